@@ -1,0 +1,9 @@
+/// <summary>
+/// Empty placeholder type with no fields.
+/// </summary>
+public class FindOppModel
+{
+	public FindOppModel ()
+	{
+	}
+}

@@ -1,0 +1,1288 @@
+using Assets.SimpleAndroidNotifications;
+using SimpleJSON;
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using UnityEngine;
+using UnityEngine.Events;
+using UnityEngine.SceneManagement;
+using UnityEngine.UI;
+
+/// <summary>
+/// Persistent network hub: queues server push packages, applies them to UserModel on the main
+/// thread, forwards each to active screens, and drives the loading overlay and scene-change
+/// transition.
+/// </summary>
+public class NetController : MonoBehaviour
+{
+    public static float MAX_TIME_LOADING = 10f;
+
+    [SerializeField]
+    private Animator m_AnimLoading;
+
+    [SerializeField]
+    private Animator m_AnimLoadingScene;
+
+    [SerializeField]
+    private Canvas m_Canvas;
+
+    private string nextScene = string.Empty;
+
+    private bool isChangeScene;
+
+    private float timeLoading;
+
+    private OnPublicNoDataCallback cannotReceiveDataCB;
+
+    private static OnPublicDataCallback ub;
+
+    private List<PackageData> lstPackageData = new List<PackageData>();
+
+    /// <summary>
+    /// Registers a one-shot handler that Update calls when the loading overlay times out.
+    /// </summary>
+    public void onCannotReceiveDataCallback(OnPublicNoDataCallback func)
+    {
+        this.cannotReceiveDataCB = func;
+    }
+
+    /// <summary>
+    /// Shows the overlay at once in its "def" state and switches it to the "loading" animation
+    /// after delay seconds unless a reply hides it first; a call while it is already visible does
+    /// nothing.
+    /// </summary>
+    public void showLoading(float delay)
+    {
+        if (this.m_AnimLoading.gameObject.activeSelf)
+        {
+            return;
+        }
+        Util.showGo(this.m_AnimLoading.gameObject);
+        this.m_AnimLoading.Play("def");
+        base.Invoke("showLoadingNow", delay);
+    }
+
+    public void showLoading()
+    {
+        this.showLoading(1f);
+    }
+
+    public void showLoadingNow()
+    {
+        // Cancels any pending delayed call so a direct call and a scheduled one do not both fire.
+        base.CancelInvoke("showLoadingNow");
+        Util.showGo(this.m_AnimLoading.gameObject);
+        this.m_AnimLoading.Play("loading");
+    }
+
+    public void hideLoading()
+    {
+        // Cancelling the pending switch stops a reply that arrives within the delay from bringing
+        // the overlay back.
+        base.CancelInvoke("showLoadingNow");
+        this.timeLoading = 0f;
+        Util.hideGo(this.m_AnimLoading.gameObject);
+    }
+
+    /// <summary>
+    /// Requests for the scene recorded in nextScene are ignored. nextScene is only updated when a
+    /// load actually starts, so a request that goes to the card-sort screen keeps the old value.
+    /// </summary>
+    public void loadScene(string nextScene, bool isShowAnim = true)
+    {
+        if (!this.nextScene.Equals(nextScene))
+        {
+            bool flag = true;
+            // On the card-sort screen with a finished sort, the target is stored on the user and
+            // the sort screen finishes the change itself, so this method loads nothing.
+            if (this.isSameScene("SortHeroCard"))
+            {
+                SortCardScene component = GameObject.Find("Script").GetComponent<SortCardScene>();
+                if (component.sorted)
+                {
+                    UserModel.User.nextScene = nextScene;
+                    component.onSortHeroCardDone();
+                    flag = false;
+                }
+            }
+            if (isShowAnim)
+            {
+                // An active transition overlay means a change is already running; the second
+                // request is dropped.
+                if (flag && !this.m_AnimLoadingScene.gameObject.activeSelf)
+                {
+                    Util.showGo(this.m_AnimLoadingScene.gameObject);
+                    this.m_AnimLoadingScene.Play("start");
+                    this.nextScene = nextScene;
+                    // Pauses package processing in Update until endChangeScene clears the flag.
+                    this.isChangeScene = true;
+                    base.StartCoroutine(this.loadScene());
+                }
+            }
+            else if (flag)
+            {
+                this.nextScene = nextScene;
+                SceneManager.LoadScene(nextScene);
+            }
+        }
+    }
+
+
+    public bool isSameScene(string sceneName)
+    {
+        return SceneManager.GetActiveScene().name.Equals(sceneName);
+    }
+
+    /// <summary>
+    /// Gives the "start" animation 0.1 s before loading, then waits one frame so the new scene's
+    /// camera exists before it is bound to the canvas.
+    /// </summary>
+    private IEnumerator loadScene()
+    {
+        yield return new WaitForSeconds(0.1f);
+        SceneManager.LoadScene(this.nextScene);
+        yield return null;
+        // This canvas survives scene loads, so it needs a camera from the new scene when it has
+        // none.
+        if (this.m_Canvas.worldCamera == null)
+        {
+            this.m_Canvas.worldCamera = CameraManager.Cam.main;
+        }
+        base.StartCoroutine(this.endChangeScene());
+    }
+
+    /// <summary>
+    /// Plays the closing animation, reopens package processing, then shows effects queued during
+    /// the change; the queue is cleared afterwards, so each effect shows once.
+    /// </summary>
+    private IEnumerator endChangeScene()
+    {
+        this.m_AnimLoadingScene.Play("end");
+        yield return new WaitForSeconds(0.1f);
+        Util.hideGo(this.m_AnimLoadingScene.gameObject);
+        this.isChangeScene = false;
+        for (int i = 0; i < UserModel.getInstance().eventEffect.lstEvent.Count; i++)
+        {
+            int item = UserModel.getInstance().eventEffect.lstEvent[i];
+            UnityEngine.Debug.Log(item);
+            // Only NEW_MAP has a visual here; LEVEL_UP and every other queued effect are dropped
+            // by the Clear below.
+            if (item != UserEventEffect.LEVEL_UP)
+            {
+                if (item == UserEventEffect.NEW_MAP)
+                {
+                    GameObject effectMap = Util.createPrefabWithParent("Prefabs/EffectGame/NewMap", Util.CanvasPopupPanel);
+                    effectMap.GetComponentInChildren<Text>().text = "Mở bản đồ \n<size='35'>" + GGDataBase.DB.getMap(UserModel.getInstance().mapNow.idMap).name + "</size>";
+                }
+            }
+        }
+        UserModel.getInstance().eventEffect.lstEvent.Clear();
+    }
+
+    /// <summary>
+    /// Called from the network side; packages are only applied later in Update, on the main thread.
+    /// </summary>
+    public void addPackage(int eventId, byte[] data)
+    {
+        this.lstPackageData.Add(new PackageData(eventId, data));
+    }
+
+    /// <summary>
+    /// Applies one server push to the user model by event id, then always forwards the raw bytes to
+    /// every active screen, whichever branch ran.
+    /// </summary>
+    public void processPackage(int eventId, byte[] data)
+    {
+        if (eventId == XConstant.ACT_TOAST)
+        {
+            melrano.CommonVector commonVector = GGHttpRequest.parse<melrano.CommonVector>(data);
+            Toast.show(commonVector.aString[0], 1.5f);
+        }
+        else if (eventId == XConstant.HERO_FULL_INFO)
+        {
+            melrano.UserData userData = GGHttpRequest.parse<melrano.UserData>(data);
+            for (int i = 0; i < userData.aHero.Count; i++)
+            {
+                melrano.PbHero pbHero = userData.aHero[i];
+                HeroModel heroData = HeroModel.parse(pbHero, true);
+                UserModel.User.addHero(heroData);
+            }
+        }
+        else if (eventId == XConstant.LIST_SKIN_HERO)
+        {
+            melrano.CommonVector commonVector2 = GGHttpRequest.parse<melrano.CommonVector>(data);
+            UserModel.getInstance().dataSkin.Clear();
+            Debug.Log("SKIN: " + commonVector2.aLong.Count);
+            // Skins come as flat triples (id, expiry, slot index); for example [5, 1700, 2] is
+            // skin 5 in slot 2. A length that is not a multiple of 3 reads past the end.
+            for (int j = 0; j < commonVector2.aLong.Count; j += 3)
+            {
+                int skinId = (int)commonVector2.aLong[j];
+                long expired = commonVector2.aLong[j + 1];
+                int indexUsed = (int)commonVector2.aLong[j + 2];
+                // The catalogue entry is copied so the per-user fields set below do not change the
+                // shared database record.
+                SkinModel skinModel = GGDataBase.getInstanse().getSkin(skinId).ShallowCopy();
+                Debug.Log("SKIN: " + skinModel.name);
+                if (skinModel != null)
+                {
+                    skinModel.indexUsed = indexUsed;
+                    skinModel.expired = expired;
+                    skinModel.creatorType = 24;
+                }
+                UserModel.User.addSkin(skinModel);
+            }
+            UserModel.getInstance().getAllSkinHero = true;
+        }
+        else if (eventId == XConstant.RECEIVE_ITEM)
+        {
+            UserModel.User.receiveItem = GGHttpRequest.parse<melrano.CommonVector>(data);
+        }
+        else if (eventId == XConstant.KUNGFU_SEIZE)
+        {
+            melrano.CommonVector commonVector3 = GGHttpRequest.parse<melrano.CommonVector>(data);
+            KungFuModel kungFu = UserModel.User.getKungFuSoul((int)commonVector3.aLong[0]);
+            // A soul is taken off the local count only for a known kung fu that still has souls
+            // left, so the count never goes below zero here.
+            if (kungFu.resKey > 0 && kungFu.numberSoul > 0)
+            {
+                kungFu.numberSoul--;
+            }
+            PopupConfirm.showYourSelf(commonVector3.aString[0], "Đóng", string.Empty, null, null, null, null);
+        }
+        else if (eventId == XConstant.NEED_NAP || eventId == XConstant.NEED_BUY)
+        {
+            melrano.CommonVector commonVector4 = GGHttpRequest.parse<melrano.CommonVector>(data);
+            PopupConfirm.showYourSelf("Yêu cầu nạp thêm vàng!", "Đồng ý", "Hủy bỏ", delegate
+            {
+                PopupBenifetStoreIAP.ShowYourself(2);
+            }, null, null, null);
+        }
+        else if (eventId == XConstant.CLOSE_TAB)
+        {
+            melrano.CommonVector commonVector5 = GGHttpRequest.parse<melrano.CommonVector>(data);
+            UserModel.User.lstBGTabLock.Clear();
+            for (int k = 0; k < commonVector5.aLong.Count; k++)
+            {
+                UserModel.User.lstBGTabLock.Add((int)commonVector5.aLong[k]);
+            }
+        }
+        else if (eventId == XConstant.USER_VIP)
+        {
+            melrano.CommonVector commonVector6 = GGHttpRequest.parse<melrano.CommonVector>(data);
+            UserModel.User.baseInfo.goldNextVip = commonVector6.aLong[0];
+            UserModel.User.baseInfo.vipId = (int)commonVector6.aLong[1];
+            UserModel.User.baseInfo.strengthMax = (int)commonVector6.aLong[2];
+            UserModel.User.timeAuto = (int)commonVector6.aLong[3];
+            UserModel.User.percentUpGem = (int)commonVector6.aLong[4];
+            UserModel.User.percentUpVoCong = (int)commonVector6.aLong[5];
+            UserModel.User.percentUpItemx2 = (int)commonVector6.aLong[6];
+        }
+        else if (eventId == XConstant.ACTION_NAPTHE)
+        {
+            melrano.CommonVector commonVector7 = GGHttpRequest.parse<melrano.CommonVector>(data);
+            UserModel.User.baseInfo.gold = commonVector7.aLong[0];
+            PopupConfirm.showYourSelf(commonVector7.aString[0], "Đóng", string.Empty, null, null, null, null);
+        }
+        else if (eventId == XConstant.NOTIFI_CHAT)
+        {
+            melrano.CommonVector commonVector8 = GGHttpRequest.parse<melrano.CommonVector>(data);
+            // The four counters are all added to the unread total; only the second one also raises
+            // the clan marker.
+            UserModel.User.newChatNotify += (int)commonVector8.aLong[0];
+            UserModel.User.newChatNotify += (int)commonVector8.aLong[1];
+            UserModel.User.newChatNotify += (int)commonVector8.aLong[2];
+            UserModel.User.newChatNotify += (int)commonVector8.aLong[3];
+            if ((int)commonVector8.aLong[1] > 0)
+            {
+                UserModel.User.m_IsnoteClan = true;
+            }
+        }
+        else if (eventId == XConstant.UPGRADE_USER_GOLD)
+        {
+            melrano.CommonVector commonVector9 = GGHttpRequest.parse<melrano.CommonVector>(data);
+            UserModel.User.baseInfo.gold = commonVector9.aLong[0];
+        }
+        else if (eventId == XConstant.UPGRADE_USER_SILVER)
+        {
+            melrano.CommonVector commonVector10 = GGHttpRequest.parse<melrano.CommonVector>(data);
+            UserModel.User.baseInfo.silver = commonVector10.aLong[0];
+        }
+        else if (eventId == XConstant.ACTION_REQUIRE_LOGIN)
+        {
+            PopupConfirm.showYourSelf("Bạn cần đăng nhập!", "Đồng ý", string.Empty, delegate (object data1)
+            {
+                UserModel.recreateModel();
+                this.loadScene("LoginScene", true);
+            }, null, null, null);
+        }
+        else if (eventId == XConstant.ACTION_MSG_SLIDER)
+        {
+            melrano.CommonVector commonVector11 = GGHttpRequest.parse<melrano.CommonVector>(data);
+            SlideMessage.showYourSelf(commonVector11.aString);
+        }
+        else if (eventId == XConstant.ACTION_MSG_POPUP)
+        {
+            melrano.CommonVector commonVector12 = GGHttpRequest.parse<melrano.CommonVector>(data);
+            base.StartCoroutine(this.DelayShowMessage(0.3f, commonVector12.aString[0]));
+        }
+        else if (eventId == XConstant.CLAN_RECIEVE_TROOP)
+        {
+            melrano.CommonVector commonVector13 = GGHttpRequest.parse<melrano.CommonVector>(data);
+            UserModel.User.heroSupport.idHero = (int)commonVector13.aLong[0];
+            UserModel.User.heroSupport.ownerHero = commonVector13.aString[0];
+			UnityEngine.Debug.Log ("SP NAME: " + commonVector13.aString [0]);
+            string text = GGDataBase.getInstanse().getHero((int)commonVector13.aLong[0]).name;
+            string text2 = commonVector13.aString[0];
+        }
+        else if (eventId == XConstant.EVENT_COMPLETE)
+        {
+            UserModel.User.newMission = 1;
+        }
+        else if (eventId == XConstant.MG_FOOD_STATUS)
+        {
+            melrano.CommonVector commonVector14 = GGHttpRequest.parse<melrano.CommonVector>(data);
+            UserModel.User.miniUongRuou = new MiniUongRuou((int)commonVector14.aLong[0]);
+            // Index 1 or 2 lights the activity marker; 0, -1 and -2 clear it. Any other index
+            // leaves the previous value.
+            switch (UserModel.User.miniUongRuou.index)
+            {
+                case 0:
+                    UserModel.User.m_IsnoteHoatdong = false;
+                    break;
+                case 1:
+                case 2:
+                    UserModel.User.m_IsnoteHoatdong = true;
+                    break;
+                case -2:
+                case -1:
+                    UserModel.User.m_IsnoteHoatdong = false;
+                    break;
+            }
+        }
+        else if (eventId == XConstant.KING_ITEM_STATUS)
+        {
+            UserModel.getInstance().miniQuayDo = new MiniQuayDo();
+            melrano.CommonVector commonVector15 = GGHttpRequest.parse<melrano.CommonVector>(data);
+            // Only the even slots 0, 2 and 4 of the payload are kept, so the payload needs at
+            // least 5 values.
+            UserModel.getInstance().miniQuayDo.time = new float[3];
+            UserModel.getInstance().miniQuayDo.time[0] = commonVector15.aLong[0];
+            UserModel.getInstance().miniQuayDo.time[1] = commonVector15.aLong[2];
+            UserModel.getInstance().miniQuayDo.time[2] = commonVector15.aLong[4];
+            // A value of zero or less in slot 1 or 2 lights the marker.
+            if (UserModel.getInstance().miniQuayDo.time[1] <= 0f || UserModel.getInstance().miniQuayDo.time[2] <= 0f)
+            {
+                UserModel.getInstance().m_IsnoteRen = true;
+            }
+            else
+            {
+                UserModel.getInstance().m_IsnoteRen = false;
+            }
+        }
+        else if (eventId == XConstant.THUAN_STATUS)
+        {
+            melrano.CommonVector commonVector16 = GGHttpRequest.parse<melrano.CommonVector>(data);
+            int num = (int)commonVector16.aLong[0];
+            // The marker lights from 5 upward.
+            if (num >= 5)
+            {
+                UserModel.getInstance().m_IsnoteThuan = true;
+            }
+            else
+            {
+                UserModel.getInstance().m_IsnoteThuan = false;
+            }
+        }
+        else if (eventId == XConstant.MISSION_COMPLETE)
+        {
+            UserModel.User.newAchie = 1;
+        }
+        else if (eventId == XConstant.UPDATE_CHIENLUC)
+        {
+            melrano.CommonVector commonVector17 = GGHttpRequest.parse<melrano.CommonVector>(data);
+            UserModel.User.baseInfo.strength = (int)commonVector17.aLong[0];
+            // The value is narrowed to int before it becomes a TimeStruct, so it must fit in 32
+            // bits.
+            UserModel.User.baseInfo.strengthCD = (TimeStruct)(long)((int)commonVector17.aLong[1]);
+        }
+        else if (eventId == XConstant.CHECK_GIFT_BOX)
+        {
+            melrano.CommonVector commonVector18 = GGHttpRequest.parse<melrano.CommonVector>(data);
+            UserModel.User.newBonus = (int)commonVector18.aLong[0];
+        }
+        else if (eventId == XConstant.THONG_BAO_PVP)
+        {
+            UserModel.User.newThongbao = 1;
+            DateTime now = DateTime.Now;
+            // At most one attack popup every 30 seconds; a push inside that window only raises the
+            // flag and clears the cached log.
+            if (now.Subtract(UserModel.User.dtLastGetLogPVP).TotalSeconds > 30.0)
+            {
+                UserModel.User.dtLastGetLogPVP = now;
+                melrano.ListActivity listActivity = GGHttpRequest.parse<melrano.ListActivity>(data);
+                if (listActivity.aLog.Count > 0)
+                {
+                    UserModel.User.logChienBao = listActivity.aLog[0];
+                    string oppName = UserModel.User.logChienBao.oppName;
+                    int trophy = UserModel.User.logChienBao.trophy;
+                    long silver = UserModel.User.logChienBao.silver;
+                    // Trophy is added to the current total, while silver replaces it with the
+                    // server value.
+                    UserModel.User.baseInfo.trophy += trophy;
+                    UserModel.User.baseInfo.silver = silver;
+                    PopupConfirm.showYourSelf("Bạn vừa bị " + UIText.StringColor(oppName, "red") + " tấn công!", "Xem", "Bỏ qua", delegate (object data1)
+                    {
+                        UserModel.getInstance().getLogPvp = false;
+                        UserModel.getInstance().listLogPvp.Clear();
+                        this.LoadScene("InboxScene", false);
+                    }, null, null, null);
+                }
+            }
+            else
+            {
+                UnityEngine.Debug.Log("------ IGNORE PVP WARNING");
+            }
+            // Runs on both paths so the inbox refetches the PvP log on next open.
+            UserModel.User.getLogPvp = false;
+            UserModel.User.listLogPvp.Clear();
+        }
+        else if (eventId == XConstant.UPDATE_USER_STATUS)
+        {
+            melrano.CommonVector commonVector19 = GGHttpRequest.parse<melrano.CommonVector>(data);
+            UserModel.User.baseInfo.level = (int)commonVector19.aLong[0];
+            UserModel.User.baseInfo.exp = commonVector19.aLong[1];
+            UserModel.User.baseInfo.gold = commonVector19.aLong[2];
+            UserModel.User.baseInfo.silver = commonVector19.aLong[3];
+            UserModel.User.baseInfo.strength = (int)commonVector19.aLong[4];
+            UserModel.User.baseInfo.strengthCD = (TimeStruct)(long)((int)commonVector19.aLong[5]);
+            UserModel.User.countDownShield = (TimeStruct)commonVector19.aLong[6];
+        }
+        else if (eventId == XConstant.CLAN_UPDATE_JOIN)
+        {
+            melrano.CommonVector commonVector20 = GGHttpRequest.parse<melrano.CommonVector>(data);
+            if (UserModel.User.userClan == null)
+            {
+                UserModel.User.userClan = new ClanModel();
+            }
+            // A first value of 0 means the player left the clan, marked by clanId -1; otherwise
+            // the second value is the new clan id.
+            if (commonVector20.aLong[0] == 0L)
+            {
+                UserModel.User.userClan.clanId = -1;
+                PopupConfirm.showYourSelf("Bạn đã bị đuổi khỏi liên minh", "Đóng", string.Empty, null, null, null, null);
+            }
+            else
+            {
+                UserModel.User.userClan.clanId = (int)commonVector20.aLong[1];
+                PopupConfirm.showYourSelf("Bạn đã được chấp nhận vào liên minh " + UIText.StringColor(commonVector20.aString[0], "#ffff00"), "Đóng", string.Empty, null, null, null, null);
+            }
+        }
+        else if (eventId == XConstant.CLAN_GET_SUPPORT_TIME)
+        {
+            melrano.CommonVector commonVector21 = GGHttpRequest.parse<melrano.CommonVector>(data);
+            UserModel.User.heroSupport.timeCD = (TimeStruct)commonVector21.aLong[0];
+            Debug.Log("SIZE COMMON: " + commonVector21.aLong.Count);
+        }
+        else if (eventId == XConstant.RATE_KHAM_NGOC)
+        {
+            melrano.CommonVector commonVector22 = GGHttpRequest.parse<melrano.CommonVector>(data);
+            UserModel.User.rate_inlay = commonVector22;
+        }
+        else if (eventId == XConstant.COPHU_CONFIG)
+        {
+            melrano.CommonVector commonVector23 = GGHttpRequest.parse<melrano.CommonVector>(data);
+            UserModel.User.cophu_config = commonVector23;
+        }
+        else if (eventId == XConstant.HERO_LIST)
+        {
+            melrano.CommonVector commonVector24 = GGHttpRequest.parse<melrano.CommonVector>(data);
+            // Heroes come as flat groups of 6: id, star, level, exp, timestamp, active. Rows with
+            // exp 0 or less are skipped.
+            for (int l = 0; l < commonVector24.aLong.Count; l += 6)
+            {
+                int heroId = (int)commonVector24.aLong[l];
+				int star = (int)commonVector24.aLong [l + 1];
+                int level = (int)commonVector24.aLong[l + 2];
+                int exp = (int)commonVector24.aLong[l + 3];
+                long timeOfHeroSmith = commonVector24.aLong[l + 4];
+                int active = (int)commonVector24.aLong[l + 5];
+                if (exp > 0)
+                {
+                    UserModel.User.addHero(heroId, star, level, exp, timeOfHeroSmith, active);
+                }
+            }
+            UserModel.User.getAllHero = true;
+        }
+        else if (eventId == XConstant.LIST_SOUL)
+        {
+            melrano.CommonVector commonVector25 = GGHttpRequest.parse<melrano.CommonVector>(data);
+            UserModel.User.dataHeroSoul.Clear();
+            // Pairs of (hero id, soul count). An existing soul entry is reused; otherwise a copy
+            // of the catalogue hero is made.
+            for (int m = 0; m < commonVector25.aLong.Count; m += 2)
+            {
+                int id = (int)commonVector25.aLong[m];
+                HeroModel heroModel = UserModel.User.getHeroSoul(id);
+                if (heroModel.resKey <= 0)
+                {
+                    heroModel = GGDataBase.DB.getHero(id).ShallowCopy();
+                }
+                heroModel.soul = (int)commonVector25.aLong[m + 1];
+                UserModel.User.addHeroSoul(heroModel);
+            }
+            UserModel.User.getAllSoul = true;
+        }
+        else if (eventId == XConstant.ITEM_LIST)
+        {
+            melrano.UserData userData2 = GGHttpRequest.parse<melrano.UserData>(data);
+            UserModel.User.dataItem.Clear();
+            for (int n = 0; n < userData2.aItem.Count; n++)
+            {
+                melrano.PbItem pbItem = userData2.aItem[n];
+                ItemModel itemData = ItemModel.parse(pbItem, true);
+                UserModel.User.addItem(itemData);
+            }
+            UserModel.User.getAllItem = true;
+        }
+        else if (eventId == XConstant.KUNGFU_LIST)
+        {
+            melrano.UserData userData3 = GGHttpRequest.parse<melrano.UserData>(data);
+            UserModel.User.dataKungfu.Clear();
+            for (int num2 = 0; num2 < userData3.aKungfu.Count; num2++)
+            {
+                melrano.PbKungfu pbKungfu = userData3.aKungfu[num2];
+                KungFuModel kungFuData = KungFuModel.parse(pbKungfu, true);
+                UserModel.User.addKungfu(kungFuData);
+            }
+            UserModel.User.getAllKungfu = true;
+        }
+        else if (eventId == XConstant.COPHU_LIST)
+        {
+            melrano.UserData userData4 = GGHttpRequest.parse<melrano.UserData>(data);
+            UserModel.User.dataCophu.Clear();
+            for (int num3 = 0; num3 < userData4.aAmulet.Count; num3++)
+            {
+                melrano.PbAmulet pbAmulet = userData4.aAmulet[num3];
+                CoPhuModel cophuData = CoPhuModel.parse(pbAmulet, true);
+                UserModel.User.addCophu(cophuData);
+            }
+            UserModel.User.getAllCophu = true;
+        }
+        else if (eventId == XConstant.GEM_LIST)
+        {
+            melrano.UserData userData5 = GGHttpRequest.parse<melrano.UserData>(data);
+            UserModel.User.dataGem.Clear();
+            for (int num4 = 0; num4 < userData5.aGem.Count; num4++)
+            {
+                melrano.PbGem pbGem = userData5.aGem[num4];
+                GemModel gemData = GemModel.parse(pbGem, true);
+                UserModel.User.addGem(gemData);
+            }
+            UserModel.User.getAllGem = true;
+        }
+        else if (eventId == XConstant.ITEM_TUIDO)
+        {
+            melrano.CommonVector commonVector26 = GGHttpRequest.parse<melrano.CommonVector>(data);
+            UserModel.User.dataItemUse.Clear();
+            // Pairs of (item id, count); the shared catalogue object is updated and stored as-is,
+            // without a copy.
+            for (int num5 = 0; num5 < commonVector26.aLong.Count; num5 += 2)
+            {
+                int id2 = (int)commonVector26.aLong[num5];
+                int num6 = (int)commonVector26.aLong[num5 + 1];
+                if (id2 == 8)
+                {
+                    Debug.Log("VIEN: " + num6);
+                }
+                ItemUseModel itemUse = GGDataBase.getInstanse().getItemUse(id2);
+                itemUse.count = num6;
+                UserModel.User.addItemUse(itemUse);
+            }
+            UserModel.User.getAllItemUse = true;
+        }
+        else if (eventId == XConstant.HUYET_TE_STATUS)
+        {
+            melrano.CommonVector commonVector27 = GGHttpRequest.parse<melrano.CommonVector>(data);
+            UserModel.User.miniHuyetTe = new MiniHuyetTe();
+            UserModel.User.miniHuyetTe.setLastRequestTime();
+            UserModel.User.miniHuyetTe.feeHero = (int)commonVector27.aLong[0];
+            UserModel.User.miniHuyetTe.feeSoul = (int)commonVector27.aLong[1];
+            UserModel.User.miniHuyetTe.levelHT = new int[3];
+            UserModel.User.miniHuyetTe.pointHT = new int[3];
+            UserModel.User.miniHuyetTe.addPointHT = new int[3];
+            UserModel.User.miniHuyetTe.requirePointHT = new int[3];
+            // The first two values are fees; from index 2 on, groups of 4 fill rows 0, 1, 2. More
+            // than 3 groups overflow the 3-slot arrays.
+            int num7 = 0;
+            for (int num8 = 2; num8 < commonVector27.aLong.Count; num8 += 4)
+            {
+                UserModel.User.miniHuyetTe.levelHT[num7] = (int)commonVector27.aLong[num8];
+                UserModel.User.miniHuyetTe.pointHT[num7] = (int)commonVector27.aLong[num8 + 1];
+                UserModel.User.miniHuyetTe.addPointHT[num7] = (int)commonVector27.aLong[num8 + 2];
+                UserModel.User.miniHuyetTe.requirePointHT[num7] = (int)commonVector27.aLong[num8 + 3];
+                num7++;
+            }
+        }
+        else if (eventId == XConstant.KUNGFU_LIST_SOUL)
+        {
+            melrano.UserData userData6 = GGHttpRequest.parse<melrano.UserData>(data);
+            UserModel.User.dataKungfuSoul.Clear();
+            for (int num9 = 0; num9 < userData6.aKungfuSoul.Count; num9++)
+            {
+                melrano.PbKungfuSoul pbKungfuSoul = userData6.aKungfuSoul[num9];
+                KungFuModel kungFuModel = GGDataBase.DB.getKungFu(pbKungfuSoul.kungfuId).ShallowCopy();
+                kungFuModel.numberSoul = pbKungfuSoul.number;
+                kungFuModel.id = pbKungfuSoul.userId;
+                UserModel.User.addSoulKungfu(kungFuModel);
+            }
+            UserModel.User.getAllKungfuSoul = true;
+        }
+        else if (eventId == XConstant.LIST_SKIN_FRAGMENT)
+        {
+            melrano.CommonVector commonVector28 = GGHttpRequest.parse<melrano.CommonVector>(data);
+            UserModel.User.dataSkinSoul.Clear();
+            for (int num10 = 0; num10 < commonVector28.aLong.Count; num10 += 2)
+            {
+                int num11 = (int)commonVector28.aLong[num10];
+                int number = (int)commonVector28.aLong[num10 + 1];
+                SkinModel skinModel2 = GGDataBase.getInstanse().getSkin(num11).ShallowCopy();
+                skinModel2.number = number;
+                skinModel2.creatorType = 23;
+                UserModel.User.addSkinSoul(skinModel2);
+            }
+            UserModel.User.getAllSkinSoul = true;
+        }
+        else if (eventId == XConstant.VIP_INFO)
+        {
+            melrano.CommonVector commonVector29 = GGHttpRequest.parse<melrano.CommonVector>(data);
+            UserModel.getInstance().baseInfo.vipId = (int)commonVector29.aLong[0];
+            UserModel.getInstance().baseInfo.gold = commonVector29.aLong[1];
+        }
+        else if (eventId == XConstant.UPDATE_HERO_EXP)
+        {
+            melrano.CommonVector commonVector30 = GGHttpRequest.parse<melrano.CommonVector>(data);
+            List<long> list = new List<long>();
+            // Groups of 4 are read, with three increments inside the body and one from the for.
+            // Each group gets a leading 17 so it matches the reward list format.
+            for (int num12 = 0; num12 < commonVector30.aLong.Count; num12++)
+            {
+                long id3 = commonVector30.aLong[num12++];
+                long value2 = commonVector30.aLong[num12++];
+                long item = commonVector30.aLong[num12++];
+                long value4 = commonVector30.aLong[num12];
+                list.Add(17L);
+                list.Add(id3);
+                list.Add(value2);
+                list.Add(item);
+                list.Add(value4);
+            }
+            RewardModel.parseListReward(list, false);
+        }
+        else if (eventId == XConstant.STONE_INVENTORY)
+        {
+            melrano.CommonVector commonVector31 = GGHttpRequest.parse<melrano.CommonVector>(data);
+            // Each record takes 4 values: kind, stone id, level, amount. Kind 15 is a stone count;
+            // any other kind is a soul count.
+            for (int num13 = 0; num13 < commonVector31.aLong.Count; num13++)
+            {
+                long num14 = commonVector31.aLong[num13++];
+                int num15 = (int)commonVector31.aLong[num13++];
+                StoneModel stoneModel = (StoneModel)GGDataBase.DB.dataStone[num15].ShallowCopy();
+                stoneModel.level = (int)commonVector31.aLong[num13++];
+                if (num14 == 15L)
+                {
+                    stoneModel.numbStone = (int)commonVector31.aLong[num13];
+                    UserModel.getInstance().addStone(stoneModel);
+                }
+                else
+                {
+                    stoneModel.numbStoneSoul = (int)commonVector31.aLong[num13];
+                    UserModel.getInstance().addStoneSoul(stoneModel);
+                }
+            }
+            UserModel.getInstance().getAllStone = true;
+        }
+        else if (eventId == XConstant.POPUP_UP_VIP)
+        {
+            melrano.CommonVector commonVector32 = GGHttpRequest.parse<melrano.CommonVector>(data);
+            string text3 = commonVector32.aString[0];
+            PopupUpVipInfoScript.showYourself(text3);
+        }
+        else if (eventId == XConstant.MAIL_NOTIFY)
+        {
+            melrano.CommonVector commonVector33 = GGHttpRequest.parse<melrano.CommonVector>(data);
+            UserModel.getInstance().countUnReadMail = (int)commonVector33.aLong[0];
+        }
+        else
+        {
+            if (eventId == XConstant.GET_LIST_HORSE)
+            {
+                melrano.BigListCommonVector bigListCommonVector = GGHttpRequest.parse<melrano.BigListCommonVector>(data);
+                // Fewer than 3 sub-lists means nothing is parsed, but getAllHorse is still set to
+                // true below.
+                if (bigListCommonVector.bigVector.Count >= 3)
+                {
+                    melrano.ListCommonVector listCommonVector = bigListCommonVector.bigVector[0];
+                    melrano.ListCommonVector listCommonVector2 = bigListCommonVector.bigVector[1];
+                    melrano.ListCommonVector listCommonVector3 = bigListCommonVector.bigVector[2];
+                    for (int num16 = 0; num16 < listCommonVector.aVector.Count; num16++)
+                    {
+                        int num17 = (int)listCommonVector.aVector[num16].aLong[0];
+                        int num18 = (int)listCommonVector.aVector[num16].aLong[1];
+                        int exp2 = (int)listCommonVector.aVector[num16].aLong[2];
+                        int star2 = (int)listCommonVector.aVector[num16].aLong[3];
+                        int num19 = (int)listCommonVector.aVector[num16].aLong[4];
+                        // Rows with level 0 and soul 0 are skipped; level 0 with souls left only
+                        // adds a soul entry.
+                        if (num18 == 0 && num19 == 0)
+                        {
+                            continue;
+                        }
+                        if (GGDataBase.DB.dataHorse.ContainsKey(num17))
+                        {
+                            HorseModel horseModel = (HorseModel)GGDataBase.DB.dataHorse[num17].ShallowCopy();
+                            horseModel.creatorType = 101;
+                            horseModel.level = num18;
+                            horseModel.exp = exp2;
+                            horseModel.star = star2;
+                            // Heroes with this horse equipped get the new copy, so their horse
+                            // shows the new level, exp and star.
+                            foreach (KeyValuePair<int, HeroModel> current in UserModel.getInstance().dataHero)
+                            {
+                                if (current.Value.horse != null && current.Value.horse.id == num17)
+                                {
+                                    horseModel.idHero = current.Value.id;
+                                    current.Value.horse = horseModel;
+                                }
+                            }
+                            HorseModel horseModel2 = new HorseModel(horseModel);
+                            horseModel2.numberSoul = num19;
+                            horseModel2.creatorType = 19;
+                            if (num18 > 0)
+                            {
+                                UserModel.getInstance().addHorse(horseModel);
+                            }
+                            UserModel.getInstance().addHorseSoul(horseModel2);
+                        }
+                    }
+                    for (int num20 = 0; num20 < listCommonVector2.aVector.Count; num20++)
+                    {
+                        int num21 = (int)listCommonVector2.aVector[num20].aLong[0];
+                        int num22 = (int)listCommonVector2.aVector[num20].aLong[1];
+                        if (num22 == 0)
+                        {
+                            continue;
+                        }
+                        if (GGDataBase.DB.horseEquip.ContainsKey(num21))
+                        {
+                            HorseEquipModel horseEquipModel = (HorseEquipModel)GGDataBase.DB.horseEquip[num21].ShallowCopy();
+                            horseEquipModel.number = num22;
+                            UserModel.getInstance().addHorseEquip(horseEquipModel);
+                        }
+                    }
+                    for (int num23 = 0; num23 < listCommonVector3.aVector.Count; num23++)
+                    {
+                        int num24 = (int)listCommonVector3.aVector[num23].aLong[0];
+                        int num25 = (int)listCommonVector3.aVector[num23].aLong[1];
+                        if (num25 == 0)
+                        {
+                            continue;
+                        }
+                        if (GGDataBase.DB.horseFood.ContainsKey(num24))
+                        {
+                            HorseFoodModel horseFoodModel = (HorseFoodModel)GGDataBase.DB.horseFood[num24].ShallowCopy();
+                            horseFoodModel.number = num25;
+                            UserModel.getInstance().addHorseFood(horseFoodModel);
+                        }
+                    }
+                }
+                UserModel.getInstance().getAllHorse = true;
+            }
+            else if (eventId == XConstant.GIAMDINH_LIST_SCROLL_ITEM)
+            {
+                melrano.ListPbScroll listPbScroll = GGHttpRequest.parse<melrano.ListPbScroll>(data);
+                List<melrano.PbScroll> aScroll = listPbScroll.aScroll;
+                List<ScrollModel> scrollList = new List<ScrollModel>();
+                List<ScrollFragmentModel> scrollFragmentList = new List<ScrollFragmentModel>();
+                Debug.Log("-------- Num scroll ret: " + aScroll.Count);
+                for (int num26 = 0; num26 < aScroll.Count; num26++)
+                {
+                    melrano.PbScroll pbScroll = aScroll[num26];
+                    int id4 = pbScroll.id;
+                    int number2 = pbScroll.number;
+                    int type = pbScroll.type;
+                    // Type 3 is a whole scroll and type 4 a fragment; other types are ignored.
+                    if (type == 3)
+                    {
+                        ScrollModel scrollModel = (ScrollModel)GGDataBase.DB.getScroll(id4).ShallowCopy();
+                        scrollModel.m_Number = number2;
+                        scrollList.Add(scrollModel);
+                        UserModel.getInstance().setScrollModel(scrollModel);
+                    }
+                    else
+                    {
+                        if (type != 4)
+                        {
+                            continue;
+                        }
+                        ScrollFragmentModel scrollFragmentModel = (ScrollFragmentModel)GGDataBase.DB.getScrollFragment(id4).ShallowCopy();
+                        scrollFragmentModel.m_Number = number2;
+                        scrollFragmentList.Add(scrollFragmentModel);
+                        UserModel.getInstance().setScrollModelFragment(scrollFragmentModel);
+                    }
+                }
+                UserModel.getInstance().getAllScroll = true;
+            }
+            else if (eventId == XConstant.ALL_DISABLE_GAME)
+            {
+                // Set before parsing, so the flag is on even when the list is empty. The show
+                // flags are only ever set to true here.
+                UserModel.getInstance().getStatusAllGame = true;
+                melrano.CommonVector commonVector34 = GGHttpRequest.parse<melrano.CommonVector>(data);
+                for (int num27 = 0; num27 < commonVector34.aString.Count; num27++)
+                {
+                    if (commonVector34.aString[num27].Equals("luckyspin"))
+                    {
+                        UserModel.getInstance().showLuckySpin = true;
+                    }
+                    else if (commonVector34.aString[num27].Equals("mission7day"))
+                    {
+                        UserModel.getInstance().showQuest7Day = true;
+                    }
+                    else if (commonVector34.aString[num27].Equals("commit"))
+                    {
+                        UserModel.getInstance().showCommission = true;
+                    }
+                }
+            }
+            else if (eventId == XConstant.CLAN_NOTIFY_AWARD)
+            {
+                melrano.CommonVector commonVector35 = GGHttpRequest.parse<melrano.CommonVector>(data);
+                // An empty payload leaves the award flag as it was.
+                if (commonVector35.aLong.Count > 0)
+                {
+                    if (commonVector35.aLong[0] == 1L)
+                    {
+                        UserModel.getInstance().haveClanAward = true;
+                    }
+                    else
+                    {
+                        UserModel.getInstance().haveClanAward = false;
+                    }
+                }
+            }
+            else if (eventId == XConstant.RECOVERY_EVENT)
+            {
+                PopupLookBack.ShowYourself(data);
+            }
+        }
+        this.sendPackageToScene(eventId, data);
+    }
+
+    private IEnumerator DelayShowMessage(float delay, string message)
+    {
+        yield return new WaitForSeconds(delay);
+        PopupConfirm.showYourSelf(message, "Đóng", string.Empty, null, null, null, null);
+        yield break;
+    }
+
+    /// <summary>
+    /// Sends one web response to every active listener. status 0 is success and is routed by URL
+    /// substring; any other status shows the desc text as a toast once per active listener.
+    /// </summary>
+    public void processHTTP(WWW www)
+    {
+        int i = 0;
+        while (i < Game.Instance.handler.Count)
+        {
+            GameStateListener gameStateListener = Game.Instance.handler[i];
+            if (gameStateListener.activeSelf)
+            {
+                JSONNode jsonnode = JSON.Parse(www.text);
+                int asInt = jsonnode["status"].AsInt;
+                string value = jsonnode["desc"].Value;
+                if (asInt == 0)
+                {
+                    if (www.url.IndexOf("login?") >= 0)
+                    {
+                        gameStateListener.RequestHttpComplete("login", www.text);
+                    }
+                    else if (www.url.IndexOf("register?") >= 0)
+                    {
+                        gameStateListener.RequestHttpComplete("register", www.text);
+                    }
+                    else if (www.url.IndexOf("changePassword?") >= 0)
+                    {
+                        gameStateListener.RequestHttpComplete("changePassword", www.text);
+                    }
+                    else if (www.url.IndexOf("config?") >= 0)
+                    {
+                        gameStateListener.RequestHttpComplete("config", www.text);
+                    }
+                    else if (www.url.IndexOf("loginFB?") >= 0)
+                    {
+                        gameStateListener.RequestHttpComplete("loginFB", www.text);
+                    }
+                    else if (www.url.IndexOf("sub") >= 0)
+                    {
+                        gameStateListener.RequestHttpComplete("sub", www.text);
+                    }
+                    else if (www.url.IndexOf("loginInstant") >= 0)
+                    {
+                        gameStateListener.RequestHttpComplete("loginInstant", www.text);
+                    }
+                    else if (www.url.IndexOf("linkAcc") >= 0)
+                    {
+                        gameStateListener.RequestHttpComplete("linkAcc", www.text);
+                    }
+                    else if (www.url.IndexOf("pack4") >= 0)
+                    {
+                        gameStateListener.RequestHttpComplete("pack", www.text);
+                    }
+                }
+                else
+                {
+                    Toast.show(value, 1.5f);
+                }
+            }
+            i++;
+        }
+    }
+
+    private void sendPackageToScene(int eventId, byte[] data)
+    {
+        for (int i = 0; i < Game.Instance.handler.Count; i++)
+        {
+            GameStateListener gameStateListener = Game.Instance.handler[i];
+            if (gameStateListener.activeSelf)
+            {
+                gameStateListener.ProcessKEvent(eventId, data);
+            }
+        }
+    }
+
+    /// <summary>
+    /// Goes through the registered instance, and by default skips the transition animation.
+    /// </summary>
+    public void LoadScene(string scene, bool isShowAnim = false)
+    {
+        Game.Instance.netControl.loadScene(scene, isShowAnim);
+    }
+
+    /// <summary>
+    /// Makes sure one persistent NetController exists, looked up by object name.
+    /// </summary>
+    public static void showYourSelf()
+    {
+        GameObject gameObject = GameObject.Find("NetController");
+        if (gameObject == null)
+        {
+            gameObject = (UnityEngine.Object.Instantiate(Util.createPrefab("Prefabs/Common/NetController")) as GameObject);
+            gameObject.name = "NetController";
+        }
+    }
+
+    private void Awake()
+    {
+        // Keeps the whole root alive across scene loads so queued packages and the overlay survive
+        // a change.
+        UnityEngine.Object.DontDestroyOnLoad(base.transform.root.gameObject);
+        if (this.m_Canvas.worldCamera == null)
+        {
+            this.m_Canvas.worldCamera = CameraManager.Cam.main;
+        }
+        // Registers this instance as the global one; a later instance replaces it.
+        Game.Instance.netControl = this;
+    }
+
+    private void Start()
+    {
+    }
+
+    private void Update()
+    {
+        // Packages wait while a scene change is in flight, so handlers never run against a
+        // half-loaded scene; the queue drains in arrival order once isChangeScene clears.
+        while (this.lstPackageData.Count > 0 && !this.isChangeScene)
+        {
+            // Any incoming package counts as a server reply, so the loading overlay and its
+            // timeout are reset before the package is applied.
+            this.hideLoading();
+            PackageData packageData = this.lstPackageData[0];
+            this.processPackage(packageData.eventId, packageData.data);
+            // Removal happens after processing, so an exception inside processPackage leaves the
+            // package at the head and it is tried again next frame.
+            this.lstPackageData.RemoveAt(0);
+        }
+        // The timeout only counts while the overlay is visible; hideLoading zeroes timeLoading, so
+        // each new wait starts from 0.
+        if (this.m_AnimLoading.gameObject.activeSelf)
+        {
+            this.timeLoading += Time.deltaTime;
+            // With MAX_TIME_LOADING at 10, a wait with no package for 10 seconds of frame time
+            // ends the wait as a failed request.
+            if (this.timeLoading >= NetController.MAX_TIME_LOADING)
+            {
+                this.timeLoading = 0f;
+                this.hideLoading();
+                Toast.show("Không nhận được dữ liệu. Bạn hãy thử lại sau!", 2f);
+                // Stops every coroutine on this component, which includes a running scene
+                // transition or a delayed popup message.
+                Game.Instance.netControl.StopAllCoroutines();
+                GGHttpRequest.getInstance().isLoading = false;
+                if (this.cannotReceiveDataCB != null)
+                {
+                    // The callback is cleared after one call, so it fires once per registration.
+                    this.cannotReceiveDataCB();
+                    this.cannotReceiveDataCB = null;
+                }
+            }
+        }
+    }
+
+    private void OnApplicationPause(bool isPause)
+    {
+        Debug.Log("On Application Pause: " + isPause);
+
+		// Pending reminders are cancelled on both pause and resume so they never pile up; they are
+		// only rescheduled when going to background.
+		NotificationManager.CancelAll();
+        if (isPause) this.ScheduleNotification();
+    }
+
+    private void OnApplicationQuit()
+    {
+        Debug.Log("On Application Quit");
+        NotificationManager.CancelAll();
+        this.ScheduleNotification();
+    }
+
+    /// <summary>
+    /// Schedules today's remaining reminders by seconds since local midnight; times already passed
+    /// are skipped. For example, at 10:00 (36000 s) the 12:00 reminder fires in 7200 s.
+    /// </summary>
+    private void ScheduleNotification()
+    {
+        // This default is always replaced before any use.
+        long fireTime = 86400;
+        long secondFromMidnight = System.DateTime.Now.Hour * 3600 + System.DateTime.Now.Minute * 60 + System.DateTime.Now.Second;
+
+        string title = "Nhắc nhở.";
+        string content = "Bạn đã lâu không vào game. Bạn bè của bạn đang rất nhớ bạn đấy!";
+        
+        // Replaces the generic text above, so that text is never shown.
+        title = "Nhận thể lực miễn phí."; 
+        content = "Bạn hãy đăng nhập vào game để nhận thể lực miễn phí.";
+
+        #region [Thông báo nhận thể lực]
+        if (secondFromMidnight <= 43200)
+        {
+            fireTime = 43200 - secondFromMidnight;
+
+            if (fireTime > 0)
+            {
+                NotificationManager.SendWithAppIcon(
+                    System.TimeSpan.FromSeconds(fireTime),
+                    title,
+                    content,
+                    new Color(0, 0.6f, 1),
+                    NotificationIcon.Clock);
+            }
+        }
+
+        if (secondFromMidnight <= 64800)
+        {
+            fireTime = 64800 - secondFromMidnight;
+
+            if (fireTime > 0)
+            {
+                NotificationManager.SendWithAppIcon(
+                    System.TimeSpan.FromSeconds(fireTime),
+                    title,
+                    content,
+                    new Color(0, 0.6f, 1),
+                    NotificationIcon.Clock);
+            }
+        }
+
+        title = "Thể lực đã đầy.";
+        content = "Thể lực của bạn đã đầy. Hãy vào game để chiến đấu nào!";
+
+        if (UserModel.User.baseInfo.strength < UserModel.User.baseInfo.strengthMax)
+        {
+            // Time to full strength: the current cooldown plus 600 s for each further point. For
+            // example, 3 short with a 200 s cooldown gives 200 + 2*600 = 1400 s.
+            fireTime = UserModel.User.baseInfo.strengthCD.Time + (UserModel.User.baseInfo.strengthMax - UserModel.User.baseInfo.strength - 1) * 600;
+
+            if (fireTime > 0)
+            {
+                NotificationManager.SendWithAppIcon(
+                    System.TimeSpan.FromSeconds(fireTime),
+                    title,
+                    content,
+                    new Color(0, 0.6f, 1),
+                    NotificationIcon.Clock);
+            }
+        }
+        #endregion
+
+        title = "Rèn miễn phí.";
+        content = "Bạn hãy vào game để rèn miễn phí nào!";
+
+        if (UserModel.getInstance().miniQuayDo != null)
+        {
+            for (int i = 0; i < UserModel.getInstance().miniQuayDo.time.Length; i++)
+            {
+                // Slot 0 is skipped; only the last two timers schedule reminders.
+                if (i > 0)
+                {
+                    fireTime = (long)UserModel.getInstance().miniQuayDo.time[i];
+
+                    if (fireTime > 0)
+                    {
+                        NotificationManager.SendWithAppIcon(
+                            System.TimeSpan.FromSeconds(fireTime),
+                            title,
+                            content,
+                            new Color(0, 0.6f, 1),
+                            NotificationIcon.Clock);
+                    }
+                }
+            }
+        }
+
+        title = "Quốc chiến.";
+        content = "Đã đến thời gian quốc chiến. Hãy vào để chinh phạt!";
+
+        if (secondFromMidnight <= 39600)
+        {
+            fireTime = 39600 - secondFromMidnight;
+
+            if (fireTime > 0)
+            {
+                NotificationManager.SendWithAppIcon(
+                    System.TimeSpan.FromSeconds(fireTime),
+                    title,
+                    content,
+                    new Color(0, 0.6f, 1),
+                    NotificationIcon.Clock);
+            }
+        }
+
+        if (secondFromMidnight <= 57600)
+        {
+            fireTime = 57600 - secondFromMidnight;
+
+            if (fireTime > 0)
+            {
+                NotificationManager.SendWithAppIcon(
+                    System.TimeSpan.FromSeconds(fireTime),
+                    title,
+                    content,
+                    new Color(0, 0.6f, 1),
+                    NotificationIcon.Clock);
+            }
+        }
+
+        if (secondFromMidnight <= 75600)
+        {
+            fireTime = 75600 - secondFromMidnight;
+
+            if (fireTime > 0)
+            {
+                NotificationManager.SendWithAppIcon(
+                    System.TimeSpan.FromSeconds(fireTime),
+                    title,
+                    content,
+                    new Color(0, 0.6f, 1),
+                    NotificationIcon.Clock);
+            }
+        }
+
+        title = "Đánh Boss.";
+        content = "Boss đã xuất hiện. Tiêu diệt để nhận thưởng nào!";
+
+        if (secondFromMidnight <= 46800)
+        {
+            fireTime = 46800 - secondFromMidnight;
+
+            if (fireTime > 0)
+            {
+                NotificationManager.SendWithAppIcon(
+                    System.TimeSpan.FromSeconds(fireTime),
+                    title,
+                    content,
+                    new Color(0, 0.6f, 1),
+                    NotificationIcon.Clock);
+            }
+        }
+
+        if (secondFromMidnight <= 77400)
+        {
+            fireTime = 77400 - secondFromMidnight;
+
+            if (fireTime > 0)
+            {
+                NotificationManager.SendWithAppIcon(
+                    System.TimeSpan.FromSeconds(fireTime),
+                    title,
+                    content,
+                    new Color(0, 0.6f, 1),
+                    NotificationIcon.Clock);
+            }
+        }
+
+        title = "Lôi đài.";
+        content = "Lôi đài đã bắt đầu!";
+
+        if (secondFromMidnight <= 36000)
+        {
+            fireTime = 36000 - secondFromMidnight;
+
+            if (fireTime > 0)
+            {
+                NotificationManager.SendWithAppIcon(
+                    System.TimeSpan.FromSeconds(fireTime),
+                    title,
+                    content,
+                    new Color(0, 0.6f, 1),
+                    NotificationIcon.Clock);
+            }
+        }
+
+        if (secondFromMidnight <= 72000)
+        {
+            fireTime = 72000 - secondFromMidnight;
+
+            if (fireTime > 0)
+            {
+                NotificationManager.SendWithAppIcon(
+                    System.TimeSpan.FromSeconds(fireTime),
+                    title,
+                    content,
+                    new Color(0, 0.6f, 1),
+                    NotificationIcon.Clock);
+            }
+        }
+
+        title = "Càn quét.";
+        content  = "Tướng lĩnh đã càn quét xong. Hãy vào nhận thưởng thôi!";
+
+        // Fires when the auto-sweep cooldown ends, using the static PanelMMAuto timer.
+        if (PanelMMAuto.timeCD > 0)
+        {
+            fireTime = (long)PanelMMAuto.timeCD.Time;
+
+            if (fireTime > 0)
+            {
+                NotificationManager.SendWithAppIcon(
+                    System.TimeSpan.FromSeconds(fireTime),
+                    title,
+                    content,
+                    new Color(0, 0.6f, 1),
+                    NotificationIcon.Clock);
+            }
+        }
+    }
+}

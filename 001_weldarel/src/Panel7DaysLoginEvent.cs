@@ -1,0 +1,53 @@
+using UnityEngine;
+using System.Collections.Generic;
+
+/// <summary>
+/// Shows the daily-login reward list in a pooled vertical list.
+/// </summary>
+public class Panel7DaysLoginEvent: MonoBehaviour
+{
+	public BoxGameEventInfo m_BoxEventInfo;
+	public VerticalPoolGroup m_PoolGroup;
+
+	private Game7DaysLoginEvent m_GameEvent;
+	private bool m_InitPool;
+	
+	private void Start ()
+	{		
+	}
+
+	public void LoadEventData (Game7DaysLoginEvent gameEvent, bool isFresh = false)
+	{
+		this.m_GameEvent = gameEvent;
+		this.m_BoxEventInfo.SetInfo (gameEvent.m_EventTitle, gameEvent.m_TimeLeft, gameEvent.m_FeatDesc, gameEvent.m_PathImageFeat, gameEvent.m_Desc, false);
+		this.m_BoxEventInfo.SetBackground (gameEvent.m_PathImageBgr);
+		
+		List<object> dataList = new List<object> ();
+		foreach (var item in gameEvent.m_LstRewardData) {
+			dataList.Add (item);
+		}
+		
+		// The cell binder is registered only once; its closure keeps the gameEvent from the first
+		// load, so later loads show that event's id.
+		if (this.m_InitPool == false) {
+			this.m_PoolGroup.howToUseCellData (delegate(GameObject go, object data) {
+				Cell7DaysLoginReward cell = go.GetComponent<Cell7DaysLoginReward> ();
+				LoginReward reward = (LoginReward)data;
+				cell.ShowData (gameEvent.m_EventId, reward);
+			});			
+			this.m_InitPool = true;
+		}
+		
+		bool isAnim = true;
+		// A refresh rebuilds the list without the entry animation.
+		if (isFresh) {
+			isAnim = false;	
+		}
+		
+		this.m_PoolGroup.setAdapter (dataList, isAnim);
+	}
+
+	private void Update ()
+	{
+	}
+}
