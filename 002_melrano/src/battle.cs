@@ -648,41 +648,6 @@ namespace melrano {
       { return global::ProtoBuf.Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }
   }
   
-  /// <summary>
-  /// Holds parallel-looking long and string lists next to the citadel list. The lengths of these
-  /// lists are not linked or checked here.
-  /// </summary>
-  [global::System.Serializable, global::ProtoBuf.ProtoContract(Name=@"CitadelConfig")]
-  public class CitadelConfig : pb::IExtensible {
-    public CitadelConfig() {}
-    
-    private readonly scg::List<long> _aLong = new scg::List<long>();
-    [global::ProtoBuf.ProtoMember(1, Name=@"aLong", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
-    public scg::List<long> aLong {
-      get { return _aLong; }
-    }
-  
-    /// <summary>
-    /// Strings are written as length-prefixed UTF-8. A null item in the list cannot be serialized
-    /// by protobuf-net.
-    /// </summary>
-    private readonly scg::List<string> _aStr = new scg::List<string>();
-    [global::ProtoBuf.ProtoMember(2, Name=@"aStr", DataFormat = global::ProtoBuf.DataFormat.Default)]
-    public scg::List<string> aStr {
-      get { return _aStr; }
-    }
-  
-    private readonly scg::List<Citadel> _aCitadel = new scg::List<Citadel>();
-    [global::ProtoBuf.ProtoMember(3, Name=@"aCitadel", DataFormat = global::ProtoBuf.DataFormat.Default)]
-    public scg::List<Citadel> aCitadel {
-      get { return _aCitadel; }
-    }
-  
-    private global::ProtoBuf.IExtension extensionObject;
-    global::ProtoBuf.IExtension pb::IExtensible.GetExtensionObject(bool createIfMissing)
-      { return global::ProtoBuf.Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }
-  }
-  
   #endregion
   
 }

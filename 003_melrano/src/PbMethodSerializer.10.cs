@@ -20,12 +20,12 @@ public sealed partial class PbMethodSerializer : ProtoBuf.Meta.TypeModel {
 		// constructor gives it. A zero therefore comes back as zero only if that constructor also
 		// leaves it at zero. The same rule holds for every scalar member in this file.
 		if (@__val != default(global::System.Int32)) {
-			ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Varint, dest);
+			ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Variant, dest);
 			ProtoBuf.ProtoWriter.WriteInt32(@__val, dest);
 		}
 		@__val = @__t.type;
 		if (@__val != default(global::System.Int32)) {
-			ProtoBuf.ProtoWriter.WriteFieldHeader(2, ProtoBuf.WireType.Varint, dest);
+			ProtoBuf.ProtoWriter.WriteFieldHeader(2, ProtoBuf.WireType.Variant, dest);
 			ProtoBuf.ProtoWriter.WriteInt32(@__val, dest);
 		}
 		global::System.String __vals = @__t.username;
@@ -37,7 +37,7 @@ public sealed partial class PbMethodSerializer : ProtoBuf.Meta.TypeModel {
 		}
 		@__val = @__t.level;
 		if (@__val != default(global::System.Int32)) {
-			ProtoBuf.ProtoWriter.WriteFieldHeader(4, ProtoBuf.WireType.Varint, dest);
+			ProtoBuf.ProtoWriter.WriteFieldHeader(4, ProtoBuf.WireType.Variant, dest);
 			ProtoBuf.ProtoWriter.WriteInt32(@__val, dest);
 		}
 		// silver is a 64-bit varint. Small positive values stay short, e.g. 300 takes two bytes. A
@@ -45,12 +45,12 @@ public sealed partial class PbMethodSerializer : ProtoBuf.Meta.TypeModel {
 		// bytes.
 		global::System.Int64 __valu = @__t.silver;
 		if (__valu != default(global::System.Int64)) {
-			ProtoBuf.ProtoWriter.WriteFieldHeader(5, ProtoBuf.WireType.Varint, dest);
+			ProtoBuf.ProtoWriter.WriteFieldHeader(5, ProtoBuf.WireType.Variant, dest);
 			ProtoBuf.ProtoWriter.WriteInt64(__valu, dest);
 		}
 		@__val = @__t.countdown;
 		if (@__val != default(global::System.Int32)) {
-			ProtoBuf.ProtoWriter.WriteFieldHeader(6, ProtoBuf.WireType.Varint, dest);
+			ProtoBuf.ProtoWriter.WriteFieldHeader(6, ProtoBuf.WireType.Variant, dest);
 			ProtoBuf.ProtoWriter.WriteInt32(@__val, dest);
 		}
 		// A null list and an empty list both write nothing. Each element gets its own field-7
@@ -164,7 +164,7 @@ public sealed partial class PbMethodSerializer : ProtoBuf.Meta.TypeModel {
 		global::System.Int32 @__val;
 		@__val = @__t.id;
 		if (@__val != default(global::System.Int32)) {
-			ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Varint, dest);
+			ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Variant, dest);
 			ProtoBuf.ProtoWriter.WriteInt32(@__val, dest);
 		}
 		global::System.String __vals = @__t.username;
@@ -179,57 +179,57 @@ public sealed partial class PbMethodSerializer : ProtoBuf.Meta.TypeModel {
 		}
 		@__val = @__t.gold;
 		if (@__val != default(global::System.Int32)) {
-			ProtoBuf.ProtoWriter.WriteFieldHeader(4, ProtoBuf.WireType.Varint, dest);
+			ProtoBuf.ProtoWriter.WriteFieldHeader(4, ProtoBuf.WireType.Variant, dest);
 			ProtoBuf.ProtoWriter.WriteInt32(@__val, dest);
 		}
 		global::System.Int64 __valu = @__t.silver;
 		if (__valu != default(global::System.Int64)) {
-			ProtoBuf.ProtoWriter.WriteFieldHeader(5, ProtoBuf.WireType.Varint, dest);
+			ProtoBuf.ProtoWriter.WriteFieldHeader(5, ProtoBuf.WireType.Variant, dest);
 			ProtoBuf.ProtoWriter.WriteInt64(__valu, dest);
 		}
 		@__val = @__t.strength;
 		if (@__val != default(global::System.Int32)) {
-			ProtoBuf.ProtoWriter.WriteFieldHeader(6, ProtoBuf.WireType.Varint, dest);
+			ProtoBuf.ProtoWriter.WriteFieldHeader(6, ProtoBuf.WireType.Variant, dest);
 			ProtoBuf.ProtoWriter.WriteInt32(@__val, dest);
 		}
 		@__val = @__t.trophy;
 		if (@__val != default(global::System.Int32)) {
-			ProtoBuf.ProtoWriter.WriteFieldHeader(7, ProtoBuf.WireType.Varint, dest);
+			ProtoBuf.ProtoWriter.WriteFieldHeader(7, ProtoBuf.WireType.Variant, dest);
 			ProtoBuf.ProtoWriter.WriteInt32(@__val, dest);
 		}
 		@__val = @__t.hornor;
 		if (@__val != default(global::System.Int32)) {
-			ProtoBuf.ProtoWriter.WriteFieldHeader(8, ProtoBuf.WireType.Varint, dest);
+			ProtoBuf.ProtoWriter.WriteFieldHeader(8, ProtoBuf.WireType.Variant, dest);
 			ProtoBuf.ProtoWriter.WriteInt32(@__val, dest);
 		}
 		__valu = @__t.exp;
 		if (__valu != default(global::System.Int64)) {
-			ProtoBuf.ProtoWriter.WriteFieldHeader(9, ProtoBuf.WireType.Varint, dest);
+			ProtoBuf.ProtoWriter.WriteFieldHeader(9, ProtoBuf.WireType.Variant, dest);
 			ProtoBuf.ProtoWriter.WriteInt64(__valu, dest);
 		}
 		@__val = @__t.level;
 		if (@__val != default(global::System.Int32)) {
-			ProtoBuf.ProtoWriter.WriteFieldHeader(10, ProtoBuf.WireType.Varint, dest);
+			ProtoBuf.ProtoWriter.WriteFieldHeader(10, ProtoBuf.WireType.Variant, dest);
 			ProtoBuf.ProtoWriter.WriteInt32(@__val, dest);
 		}
 		@__val = @__t.currentMap;
 		if (@__val != default(global::System.Int32)) {
-			ProtoBuf.ProtoWriter.WriteFieldHeader(11, ProtoBuf.WireType.Varint, dest);
+			ProtoBuf.ProtoWriter.WriteFieldHeader(11, ProtoBuf.WireType.Variant, dest);
 			ProtoBuf.ProtoWriter.WriteInt32(@__val, dest);
 		}
 		@__val = @__t.strCountdown;
 		if (@__val != default(global::System.Int32)) {
-			ProtoBuf.ProtoWriter.WriteFieldHeader(12, ProtoBuf.WireType.Varint, dest);
+			ProtoBuf.ProtoWriter.WriteFieldHeader(12, ProtoBuf.WireType.Variant, dest);
 			ProtoBuf.ProtoWriter.WriteInt32(@__val, dest);
 		}
 		@__val = @__t.shieldCountdown;
 		if (@__val != default(global::System.Int32)) {
-			ProtoBuf.ProtoWriter.WriteFieldHeader(13, ProtoBuf.WireType.Varint, dest);
+			ProtoBuf.ProtoWriter.WriteFieldHeader(13, ProtoBuf.WireType.Variant, dest);
 			ProtoBuf.ProtoWriter.WriteInt32(@__val, dest);
 		}
 		@__val = @__t.clanId;
 		if (@__val != default(global::System.Int32)) {
-			ProtoBuf.ProtoWriter.WriteFieldHeader(14, ProtoBuf.WireType.Varint, dest);
+			ProtoBuf.ProtoWriter.WriteFieldHeader(14, ProtoBuf.WireType.Variant, dest);
 			ProtoBuf.ProtoWriter.WriteInt32(@__val, dest);
 		}
 		__vals = @__t.clanName;
@@ -239,22 +239,22 @@ public sealed partial class PbMethodSerializer : ProtoBuf.Meta.TypeModel {
 		}
 		@__val = @__t.firstHeroId;
 		if (@__val != default(global::System.Int32)) {
-			ProtoBuf.ProtoWriter.WriteFieldHeader(16, ProtoBuf.WireType.Varint, dest);
+			ProtoBuf.ProtoWriter.WriteFieldHeader(16, ProtoBuf.WireType.Variant, dest);
 			ProtoBuf.ProtoWriter.WriteInt32(@__val, dest);
 		}
 		@__val = @__t.bonusNumber;
 		if (@__val != default(global::System.Int32)) {
-			ProtoBuf.ProtoWriter.WriteFieldHeader(17, ProtoBuf.WireType.Varint, dest);
+			ProtoBuf.ProtoWriter.WriteFieldHeader(17, ProtoBuf.WireType.Variant, dest);
 			ProtoBuf.ProtoWriter.WriteInt32(@__val, dest);
 		}
 		@__val = @__t.msgNumber;
 		if (@__val != default(global::System.Int32)) {
-			ProtoBuf.ProtoWriter.WriteFieldHeader(18, ProtoBuf.WireType.Varint, dest);
+			ProtoBuf.ProtoWriter.WriteFieldHeader(18, ProtoBuf.WireType.Variant, dest);
 			ProtoBuf.ProtoWriter.WriteInt32(@__val, dest);
 		}
 		@__val = @__t.achieveNumber;
 		if (@__val != default(global::System.Int32)) {
-			ProtoBuf.ProtoWriter.WriteFieldHeader(19, ProtoBuf.WireType.Varint, dest);
+			ProtoBuf.ProtoWriter.WriteFieldHeader(19, ProtoBuf.WireType.Variant, dest);
 			ProtoBuf.ProtoWriter.WriteInt32(@__val, dest);
 		}
 		global::System.Collections.Generic.List<global::System.Int32> __valsi = @__t.rank;
@@ -266,7 +266,7 @@ public sealed partial class PbMethodSerializer : ProtoBuf.Meta.TypeModel {
 					// List elements are written unpacked, and zeros are kept (unlike scalar
 					// members), so the list length is preserved. At two header bytes per element,
 					// three elements of value 5 take 3 × (2 + 1) = 9 bytes.
-					ProtoBuf.ProtoWriter.WriteFieldHeader(20, ProtoBuf.WireType.Varint, dest);
+					ProtoBuf.ProtoWriter.WriteFieldHeader(20, ProtoBuf.WireType.Variant, dest);
 					ProtoBuf.ProtoWriter.WriteInt32(__val1, dest);
 				}
 			}
@@ -280,7 +280,7 @@ public sealed partial class PbMethodSerializer : ProtoBuf.Meta.TypeModel {
 			try {
 				while (__arr1.MoveNext()) {
 					global::System.Int32 __val1 = __arr1.Current;
-					ProtoBuf.ProtoWriter.WriteFieldHeader(21, ProtoBuf.WireType.Varint, dest);
+					ProtoBuf.ProtoWriter.WriteFieldHeader(21, ProtoBuf.WireType.Variant, dest);
 					ProtoBuf.ProtoWriter.WriteInt32(__val1, dest);
 				}
 			}
@@ -304,7 +304,7 @@ public sealed partial class PbMethodSerializer : ProtoBuf.Meta.TypeModel {
 		}
 		@__val = @__t.clanDonated;
 		if (@__val != default(global::System.Int32)) {
-			ProtoBuf.ProtoWriter.WriteFieldHeader(23, ProtoBuf.WireType.Varint, dest);
+			ProtoBuf.ProtoWriter.WriteFieldHeader(23, ProtoBuf.WireType.Variant, dest);
 			ProtoBuf.ProtoWriter.WriteInt32(@__val, dest);
 		}
 		__vals = @__t.kungfuClan;
@@ -314,12 +314,12 @@ public sealed partial class PbMethodSerializer : ProtoBuf.Meta.TypeModel {
 		}
 		@__val = @__t.medal;
 		if (@__val != default(global::System.Int32)) {
-			ProtoBuf.ProtoWriter.WriteFieldHeader(25, ProtoBuf.WireType.Varint, dest);
+			ProtoBuf.ProtoWriter.WriteFieldHeader(25, ProtoBuf.WireType.Variant, dest);
 			ProtoBuf.ProtoWriter.WriteInt32(@__val, dest);
 		}
 		@__val = @__t.avatar;
 		if (@__val != default(global::System.Int32)) {
-			ProtoBuf.ProtoWriter.WriteFieldHeader(26, ProtoBuf.WireType.Varint, dest);
+			ProtoBuf.ProtoWriter.WriteFieldHeader(26, ProtoBuf.WireType.Variant, dest);
 			ProtoBuf.ProtoWriter.WriteInt32(@__val, dest);
 		}
 		ProtoBuf.ProtoWriter.AppendExtensionData(@__t, dest);
@@ -457,7 +457,7 @@ public sealed partial class PbMethodSerializer : ProtoBuf.Meta.TypeModel {
 				} else {
 					// Reads varints until the packed block's declared length is used up.
 					ProtoBuf.SubItemToken __token = ProtoBuf.ProtoReader.StartSubItem(source);
-					while (ProtoBuf.ProtoReader.HasSubValue(ProtoBuf.WireType.Varint, source)) __vals.Add(source.ReadInt32());
+					while (ProtoBuf.ProtoReader.HasSubValue(ProtoBuf.WireType.Variant, source)) __vals.Add(source.ReadInt32());
 					ProtoBuf.ProtoReader.EndSubItem(__token, source);
 				}
 			} break;
@@ -473,7 +473,7 @@ public sealed partial class PbMethodSerializer : ProtoBuf.Meta.TypeModel {
 					} while (source.TryReadFieldHeader(__fieldNumber));
 				} else {
 					ProtoBuf.SubItemToken __token = ProtoBuf.ProtoReader.StartSubItem(source);
-					while (ProtoBuf.ProtoReader.HasSubValue(ProtoBuf.WireType.Varint, source)) __vals.Add(source.ReadInt32());
+					while (ProtoBuf.ProtoReader.HasSubValue(ProtoBuf.WireType.Variant, source)) __vals.Add(source.ReadInt32());
 					ProtoBuf.ProtoReader.EndSubItem(__token, source);
 				}
 			} break;
@@ -583,33 +583,33 @@ public sealed partial class PbMethodSerializer : ProtoBuf.Meta.TypeModel {
 		// Scalars here follow the same skip-on-zero and skip-on-empty rules as in Tower and User.
 		global::System.Int64 __valu = @__t.silver;
 		if (__valu != default(global::System.Int64)) {
-			ProtoBuf.ProtoWriter.WriteFieldHeader(4, ProtoBuf.WireType.Varint, dest);
+			ProtoBuf.ProtoWriter.WriteFieldHeader(4, ProtoBuf.WireType.Variant, dest);
 			ProtoBuf.ProtoWriter.WriteInt64(__valu, dest);
 		}
 		global::System.Int32 @__val;
 		@__val = @__t.gold;
 		if (@__val != default(global::System.Int32)) {
-			ProtoBuf.ProtoWriter.WriteFieldHeader(5, ProtoBuf.WireType.Varint, dest);
+			ProtoBuf.ProtoWriter.WriteFieldHeader(5, ProtoBuf.WireType.Variant, dest);
 			ProtoBuf.ProtoWriter.WriteInt32(@__val, dest);
 		}
 		@__val = @__t.trophy;
 		if (@__val != default(global::System.Int32)) {
-			ProtoBuf.ProtoWriter.WriteFieldHeader(6, ProtoBuf.WireType.Varint, dest);
+			ProtoBuf.ProtoWriter.WriteFieldHeader(6, ProtoBuf.WireType.Variant, dest);
 			ProtoBuf.ProtoWriter.WriteInt32(@__val, dest);
 		}
 		@__val = @__t.hornor;
 		if (@__val != default(global::System.Int32)) {
-			ProtoBuf.ProtoWriter.WriteFieldHeader(7, ProtoBuf.WireType.Varint, dest);
+			ProtoBuf.ProtoWriter.WriteFieldHeader(7, ProtoBuf.WireType.Variant, dest);
 			ProtoBuf.ProtoWriter.WriteInt32(@__val, dest);
 		}
 		@__val = @__t.rankTrophy;
 		if (@__val != default(global::System.Int32)) {
-			ProtoBuf.ProtoWriter.WriteFieldHeader(8, ProtoBuf.WireType.Varint, dest);
+			ProtoBuf.ProtoWriter.WriteFieldHeader(8, ProtoBuf.WireType.Variant, dest);
 			ProtoBuf.ProtoWriter.WriteInt32(@__val, dest);
 		}
 		@__val = @__t.level;
 		if (@__val != default(global::System.Int32)) {
-			ProtoBuf.ProtoWriter.WriteFieldHeader(9, ProtoBuf.WireType.Varint, dest);
+			ProtoBuf.ProtoWriter.WriteFieldHeader(9, ProtoBuf.WireType.Variant, dest);
 			ProtoBuf.ProtoWriter.WriteInt32(@__val, dest);
 		}
 		global::System.String __valstr = @__t.name;
@@ -657,7 +657,7 @@ public sealed partial class PbMethodSerializer : ProtoBuf.Meta.TypeModel {
 			try {
 				while (__arr1.MoveNext()) {
 					global::System.Int32 __val1 = __arr1.Current;
-					ProtoBuf.ProtoWriter.WriteFieldHeader(13, ProtoBuf.WireType.Varint, dest);
+					ProtoBuf.ProtoWriter.WriteFieldHeader(13, ProtoBuf.WireType.Variant, dest);
 					ProtoBuf.ProtoWriter.WriteInt32(__val1, dest);
 				}
 			}

@@ -285,7 +285,7 @@ public sealed partial class PbMethodSerializer : TypeModel
     /// Writes value using the serializer chosen by key. The value must be of the type for that key,
     /// or the cast throws InvalidCastException before any byte is written.
     /// </summary>
-    protected internal override void Serialize(System.Int32 key, System.Object value, ProtoBuf.ProtoWriter dest)
+    protected override void Serialize(System.Int32 key, System.Object value, ProtoBuf.ProtoWriter dest)
     {
         switch (key)
         {
@@ -514,7 +514,7 @@ public sealed partial class PbMethodSerializer : TypeModel
     /// object, or an existing object of that type, whose fields are merged from the stream. The
     /// returned object is the one to use, because a new object is created when value is null.
     /// </summary>
-    protected internal override System.Object Deserialize(System.Int32 key, System.Object value, ProtoBuf.ProtoReader source)
+    protected override System.Object Deserialize(System.Int32 key, System.Object value, ProtoBuf.ProtoReader source)
     {
         switch (key)
         {

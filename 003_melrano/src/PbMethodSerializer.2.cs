@@ -148,7 +148,7 @@ public sealed partial class PbMethodSerializer : TypeModel
 			foreach(var item in aLong) {
 				// Every element gets its own header, e.g. field 1 as a varint has the header byte
 				// (1 << 3) | 0 = 8. A null list writes nothing, the same as an empty one.
-				ProtoWriter.WriteFieldHeader(1, WireType.Varint, dest);
+				ProtoWriter.WriteFieldHeader(1, WireType.Variant, dest);
 				ProtoWriter.WriteInt64(item, dest);
 			}
 		}
@@ -184,7 +184,7 @@ public sealed partial class PbMethodSerializer : TypeModel
 					// than at a field header. The token must go back to EndSubItem so the reader
 					// returns to the outer message's bounds.
 					SubItemToken token = ProtoReader.StartSubItem(source);
-					while (ProtoReader.HasSubValue(WireType.Varint, source)) tmp.Add(source.ReadInt64());
+					while (ProtoReader.HasSubValue(WireType.Variant, source)) tmp.Add(source.ReadInt64());
 					ProtoReader.EndSubItem(token, source);
 				}
 				else do tmp.Add(source.ReadInt64()); while(source.TryReadFieldHeader(1)); break;
@@ -225,7 +225,7 @@ public sealed partial class PbMethodSerializer : TypeModel
 		// Zero is not written, so a reader cannot tell an explicit 0 from an absent field.
 		if(tmpsilver != default(long))
 		{
-			ProtoWriter.WriteFieldHeader(2, WireType.Varint, dest);
+			ProtoWriter.WriteFieldHeader(2, WireType.Variant, dest);
 			ProtoWriter.WriteInt64(tmpsilver, dest);
 		}
 		var tmpmessage = value.message;
@@ -236,7 +236,7 @@ public sealed partial class PbMethodSerializer : TypeModel
 		var tmptime = value.time;
 		if(tmptime != default(long))
 		{
-			ProtoWriter.WriteFieldHeader(4, WireType.Varint, dest);
+			ProtoWriter.WriteFieldHeader(4, WireType.Variant, dest);
 			ProtoWriter.WriteInt64(tmptime, dest);
 		}
 		ProtoWriter.AppendExtensionData(value, dest);
@@ -294,14 +294,14 @@ public sealed partial class PbMethodSerializer : TypeModel
 			foreach(var item in point) {
 				// A negative int is written as a sign-extended varint of ten bytes: -1 takes ten
 				// bytes where 1 takes one.
-				ProtoWriter.WriteFieldHeader(1, WireType.Varint, dest);
+				ProtoWriter.WriteFieldHeader(1, WireType.Variant, dest);
 				ProtoWriter.WriteInt32(item, dest);
 			}
 		}
 		var rank = value.rank;
 		if(rank != null) {
 			foreach(var item in rank) {
-				ProtoWriter.WriteFieldHeader(2, WireType.Varint, dest);
+				ProtoWriter.WriteFieldHeader(2, WireType.Variant, dest);
 				ProtoWriter.WriteInt32(item, dest);
 			}
 		}
@@ -336,7 +336,7 @@ public sealed partial class PbMethodSerializer : TypeModel
 				if(source.WireType == WireType.String)
 				{
 					SubItemToken token = ProtoReader.StartSubItem(source);
-					while (ProtoReader.HasSubValue(WireType.Varint, source)) tmp.Add(source.ReadInt32());
+					while (ProtoReader.HasSubValue(WireType.Variant, source)) tmp.Add(source.ReadInt32());
 					ProtoReader.EndSubItem(token, source);
 				}
 				else do tmp.Add(source.ReadInt32()); while(source.TryReadFieldHeader(1)); break;
@@ -347,7 +347,7 @@ public sealed partial class PbMethodSerializer : TypeModel
 				if(source.WireType == WireType.String)
 				{
 					SubItemToken token = ProtoReader.StartSubItem(source);
-					while (ProtoReader.HasSubValue(WireType.Varint, source)) tmp.Add(source.ReadInt32());
+					while (ProtoReader.HasSubValue(WireType.Variant, source)) tmp.Add(source.ReadInt32());
 					ProtoReader.EndSubItem(token, source);
 				}
 				else do tmp.Add(source.ReadInt32()); while(source.TryReadFieldHeader(2)); break;
@@ -382,7 +382,7 @@ public sealed partial class PbMethodSerializer : TypeModel
 		var tmpuserId = value.userId;
 		if(tmpuserId != default(int))
 		{
-			ProtoWriter.WriteFieldHeader(1, WireType.Varint, dest);
+			ProtoWriter.WriteFieldHeader(1, WireType.Variant, dest);
 			ProtoWriter.WriteInt32(tmpuserId, dest);
 		}
 		var tmpusername = value.username;
@@ -398,37 +398,37 @@ public sealed partial class PbMethodSerializer : TypeModel
 		var tmprankTrophy = value.rankTrophy;
 		if(tmprankTrophy != default(int))
 		{
-			ProtoWriter.WriteFieldHeader(4, WireType.Varint, dest);
+			ProtoWriter.WriteFieldHeader(4, WireType.Variant, dest);
 			ProtoWriter.WriteInt32(tmprankTrophy, dest);
 		}
 		var tmpheroId = value.heroId;
 		if(tmpheroId != default(int))
 		{
-			ProtoWriter.WriteFieldHeader(5, WireType.Varint, dest);
+			ProtoWriter.WriteFieldHeader(5, WireType.Variant, dest);
 			ProtoWriter.WriteInt32(tmpheroId, dest);
 		}
 		var tmppoint = value.point;
 		if(tmppoint != default(int))
 		{
-			ProtoWriter.WriteFieldHeader(6, WireType.Varint, dest);
+			ProtoWriter.WriteFieldHeader(6, WireType.Variant, dest);
 			ProtoWriter.WriteInt32(tmppoint, dest);
 		}
 		var tmpstealPoint = value.stealPoint;
 		if(tmpstealPoint != default(int))
 		{
-			ProtoWriter.WriteFieldHeader(7, WireType.Varint, dest);
+			ProtoWriter.WriteFieldHeader(7, WireType.Variant, dest);
 			ProtoWriter.WriteInt32(tmpstealPoint, dest);
 		}
 		var tmprankGame = value.rankGame;
 		if(tmprankGame != default(int))
 		{
-			ProtoWriter.WriteFieldHeader(8, WireType.Varint, dest);
+			ProtoWriter.WriteFieldHeader(8, WireType.Variant, dest);
 			ProtoWriter.WriteInt32(tmprankGame, dest);
 		}
 		var tmplevel = value.level;
 		if(tmplevel != default(int))
 		{
-			ProtoWriter.WriteFieldHeader(9, WireType.Varint, dest);
+			ProtoWriter.WriteFieldHeader(9, WireType.Variant, dest);
 			ProtoWriter.WriteInt32(tmplevel, dest);
 		}
 		var tmpkingdom = value.kingdom;
@@ -439,7 +439,7 @@ public sealed partial class PbMethodSerializer : TypeModel
 		var tmpavatar = value.avatar;
 		if(tmpavatar != default(int))
 		{
-			ProtoWriter.WriteFieldHeader(11, WireType.Varint, dest);
+			ProtoWriter.WriteFieldHeader(11, WireType.Variant, dest);
 			ProtoWriter.WriteInt32(tmpavatar, dest);
 		}
 		ProtoWriter.AppendExtensionData(value, dest);

@@ -733,7 +733,7 @@ public sealed partial class PbMethodSerializer : TypeModel {
                // Hero ids are written unpacked, each with its own field-3 varint header (tag
                // 0x18). For example, [7, 300] becomes 18 07 18 AC 02. A negative id takes ten
                // bytes, because a negative int32 is sign-extended to 64 bits in varint form.
-               ProtoBuf.ProtoWriter.WriteFieldHeader(3, ProtoBuf.WireType.Varint, writer);
+               ProtoBuf.ProtoWriter.WriteFieldHeader(3, ProtoBuf.WireType.Variant, writer);
                ProtoBuf.ProtoWriter.WriteInt32(num, writer);
             }
          }

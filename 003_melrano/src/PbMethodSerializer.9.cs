@@ -23,42 +23,42 @@ public sealed partial class PbMethodSerializer : TypeModel
 		id = val.id;
 		if (id != 0)
 		{
-			ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Varint, dest);
+			ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Variant, dest);
 			ProtoBuf.ProtoWriter.WriteInt32(id, dest);
 		}
 		int stoneId;
 		stoneId = val.stoneId;
 		if (stoneId != 0)
 		{
-			ProtoBuf.ProtoWriter.WriteFieldHeader(2, ProtoBuf.WireType.Varint, dest);
+			ProtoBuf.ProtoWriter.WriteFieldHeader(2, ProtoBuf.WireType.Variant, dest);
 			ProtoBuf.ProtoWriter.WriteInt32(stoneId, dest);
 		}
 		int heroId;
 		heroId = val.heroId;
 		if (heroId != 0)
 		{
-			ProtoBuf.ProtoWriter.WriteFieldHeader(3, ProtoBuf.WireType.Varint, dest);
+			ProtoBuf.ProtoWriter.WriteFieldHeader(3, ProtoBuf.WireType.Variant, dest);
 			ProtoBuf.ProtoWriter.WriteInt32(heroId, dest);
 		}
 		int level;
 		level = val.level;
 		if (level != 0)
 		{
-			ProtoBuf.ProtoWriter.WriteFieldHeader(4, ProtoBuf.WireType.Varint, dest);
+			ProtoBuf.ProtoWriter.WriteFieldHeader(4, ProtoBuf.WireType.Variant, dest);
 			ProtoBuf.ProtoWriter.WriteInt32(level, dest);
 		}
 		int number;
 		number = val.number;
 		if (number != 0)
 		{
-			ProtoBuf.ProtoWriter.WriteFieldHeader(5, ProtoBuf.WireType.Varint, dest);
+			ProtoBuf.ProtoWriter.WriteFieldHeader(5, ProtoBuf.WireType.Variant, dest);
 			ProtoBuf.ProtoWriter.WriteInt32(number, dest);
 		}
 		int point;
 		point = val.point;
 		if (point != 0)
 		{
-			ProtoBuf.ProtoWriter.WriteFieldHeader(6, ProtoBuf.WireType.Varint, dest);
+			ProtoBuf.ProtoWriter.WriteFieldHeader(6, ProtoBuf.WireType.Variant, dest);
 			ProtoBuf.ProtoWriter.WriteInt32(point, dest);
 		}
 		// Unknown fields kept from an earlier read are written last, after the known fields, so
@@ -179,35 +179,35 @@ public sealed partial class PbMethodSerializer : TypeModel
 		id = val.id;
 		if (id != 0)
 		{
-			ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Varint, dest);
+			ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Variant, dest);
 			ProtoBuf.ProtoWriter.WriteInt32(id, dest);
 		}
 		int stoneId;
 		stoneId = val.stoneId;
 		if (stoneId != 0)
 		{
-			ProtoBuf.ProtoWriter.WriteFieldHeader(2, ProtoBuf.WireType.Varint, dest);
+			ProtoBuf.ProtoWriter.WriteFieldHeader(2, ProtoBuf.WireType.Variant, dest);
 			ProtoBuf.ProtoWriter.WriteInt32(stoneId, dest);
 		}
 		int heroId;
 		heroId = val.heroId;
 		if (heroId != 0)
 		{
-			ProtoBuf.ProtoWriter.WriteFieldHeader(3, ProtoBuf.WireType.Varint, dest);
+			ProtoBuf.ProtoWriter.WriteFieldHeader(3, ProtoBuf.WireType.Variant, dest);
 			ProtoBuf.ProtoWriter.WriteInt32(heroId, dest);
 		}
 		int level;
 		level = val.level;
 		if (level != 0)
 		{
-			ProtoBuf.ProtoWriter.WriteFieldHeader(4, ProtoBuf.WireType.Varint, dest);
+			ProtoBuf.ProtoWriter.WriteFieldHeader(4, ProtoBuf.WireType.Variant, dest);
 			ProtoBuf.ProtoWriter.WriteInt32(level, dest);
 		}
 		int number;
 		number = val.number;
 		if (number != 0)
 		{
-			ProtoBuf.ProtoWriter.WriteFieldHeader(5, ProtoBuf.WireType.Varint, dest);
+			ProtoBuf.ProtoWriter.WriteFieldHeader(5, ProtoBuf.WireType.Variant, dest);
 			ProtoBuf.ProtoWriter.WriteInt32(number, dest);
 		}
 		ProtoBuf.ProtoWriter.AppendExtensionData(val, dest);
@@ -304,7 +304,7 @@ public sealed partial class PbMethodSerializer : TypeModel
 		id = val.id;
 		if (id != 0)
 		{
-			ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Varint, dest);
+			ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Variant, dest);
 			ProtoBuf.ProtoWriter.WriteInt32(id, dest);
 		}
 		string username;
@@ -325,7 +325,7 @@ public sealed partial class PbMethodSerializer : TypeModel
 		heroId = val.heroId;
 		if (heroId != 0)
 		{
-			ProtoBuf.ProtoWriter.WriteFieldHeader(4, ProtoBuf.WireType.Varint, dest);
+			ProtoBuf.ProtoWriter.WriteFieldHeader(4, ProtoBuf.WireType.Variant, dest);
 			ProtoBuf.ProtoWriter.WriteInt32(heroId, dest);
 		}
 		string detail;
@@ -353,7 +353,7 @@ public sealed partial class PbMethodSerializer : TypeModel
 		avatar = val.avatar;
 		if (avatar != 0)
 		{
-			ProtoBuf.ProtoWriter.WriteFieldHeader(8, ProtoBuf.WireType.Varint, dest);
+			ProtoBuf.ProtoWriter.WriteFieldHeader(8, ProtoBuf.WireType.Variant, dest);
 			ProtoBuf.ProtoWriter.WriteInt32(avatar, dest);
 		}
 		ProtoBuf.ProtoWriter.AppendExtensionData(val, dest);
@@ -497,7 +497,7 @@ public sealed partial class PbMethodSerializer : TypeModel
 		showType = val.showType;
 		if (showType != 0)
 		{
-			ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Varint, dest);
+			ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Variant, dest);
 			ProtoBuf.ProtoWriter.WriteInt32(showType, dest);
 		}
 		string iconInfo;
@@ -511,7 +511,7 @@ public sealed partial class PbMethodSerializer : TypeModel
 		countDown = val.countDown;
 		if (countDown != 0)
 		{
-			ProtoBuf.ProtoWriter.WriteFieldHeader(3, ProtoBuf.WireType.Varint, dest);
+			ProtoBuf.ProtoWriter.WriteFieldHeader(3, ProtoBuf.WireType.Variant, dest);
 			ProtoBuf.ProtoWriter.WriteInt64(countDown, dest);
 		}
 		string name;
@@ -891,7 +891,7 @@ public sealed partial class PbMethodSerializer : TypeModel
 		userId = val.userId;
 		if (userId != 0)
 		{
-			ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Varint, dest);
+			ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Variant, dest);
 			ProtoBuf.ProtoWriter.WriteInt32(userId, dest);
 		}
 		string screenname;
@@ -905,28 +905,28 @@ public sealed partial class PbMethodSerializer : TypeModel
 		rank = val.rank;
 		if (rank != 0)
 		{
-			ProtoBuf.ProtoWriter.WriteFieldHeader(3, ProtoBuf.WireType.Varint, dest);
+			ProtoBuf.ProtoWriter.WriteFieldHeader(3, ProtoBuf.WireType.Variant, dest);
 			ProtoBuf.ProtoWriter.WriteInt32(rank, dest);
 		}
 		int level;
 		level = val.level;
 		if (level != 0)
 		{
-			ProtoBuf.ProtoWriter.WriteFieldHeader(4, ProtoBuf.WireType.Varint, dest);
+			ProtoBuf.ProtoWriter.WriteFieldHeader(4, ProtoBuf.WireType.Variant, dest);
 			ProtoBuf.ProtoWriter.WriteInt32(level, dest);
 		}
 		int trophy;
 		trophy = val.trophy;
 		if (trophy != 0)
 		{
-			ProtoBuf.ProtoWriter.WriteFieldHeader(5, ProtoBuf.WireType.Varint, dest);
+			ProtoBuf.ProtoWriter.WriteFieldHeader(5, ProtoBuf.WireType.Variant, dest);
 			ProtoBuf.ProtoWriter.WriteInt32(trophy, dest);
 		}
 		int stealTrophy;
 		stealTrophy = val.stealTrophy;
 		if (stealTrophy != 0)
 		{
-			ProtoBuf.ProtoWriter.WriteFieldHeader(6, ProtoBuf.WireType.Varint, dest);
+			ProtoBuf.ProtoWriter.WriteFieldHeader(6, ProtoBuf.WireType.Variant, dest);
 			ProtoBuf.ProtoWriter.WriteInt32(stealTrophy, dest);
 		}
 		ProtoBuf.ProtoWriter.AppendExtensionData(val, dest);

@@ -10,6 +10,36 @@ public sealed partial class PbMethodSerializer : global::ProtoBuf.Meta.TypeModel
     /// </summary>
     static readonly Dictionary<Type, int> knownTypes;
 
+    /// <summary>
+    /// Fills knownTypes with each type at the index of its case in Serialize and Deserialize.
+    /// </summary>
+    static PbMethodSerializer()
+    {
+        Type[] types =
+        {
+            typeof(melrano.Action), typeof(melrano.ActivityLog), typeof(melrano.BigListCommonVector), typeof(melrano.BonusProto),
+            typeof(melrano.ChatHistory), typeof(melrano.ChatMsg), typeof(melrano.Citadel), typeof(melrano.CitadelConfig),
+            typeof(melrano.ClanInfor), typeof(melrano.ClanList), typeof(melrano.ClanMember), typeof(melrano.CommonVector),
+            typeof(melrano.DefenseLog), typeof(melrano.Kingdom), typeof(melrano.KingdomMember), typeof(melrano.ListActivity),
+            typeof(melrano.ListBonusProto), typeof(melrano.ListCommonVector), typeof(melrano.ListKingdomMember), typeof(melrano.ListMail),
+            typeof(melrano.ListMsg), typeof(melrano.ListPbHero), typeof(melrano.ListPbScroll), typeof(melrano.ListTopBattle),
+            typeof(melrano.ListTopUser), typeof(melrano.ListTower), typeof(melrano.ListUser), typeof(melrano.ListUserData),
+            typeof(melrano.Login), typeof(melrano.Mail), typeof(melrano.MsgLog), typeof(melrano.PbAmulet),
+            typeof(melrano.PbAtkInfor), typeof(melrano.PbAttack), typeof(melrano.PbBattleHero), typeof(melrano.PbBattleInfo),
+            typeof(melrano.PbBattlePrepare), typeof(melrano.PbBattleReplay), typeof(melrano.PbBattleResult), typeof(melrano.PbBattleVerify),
+            typeof(melrano.PbBraveTrial), typeof(melrano.PbGameAward), typeof(melrano.PbGem), typeof(melrano.PbHero),
+            typeof(melrano.PbHeroAttack), typeof(melrano.PbHorse), typeof(melrano.PbIdentifySlot), typeof(melrano.PbInput),
+            typeof(melrano.PbItem), typeof(melrano.PbKungfu), typeof(melrano.PbKungfuSoul), typeof(melrano.PbListBattleInfo),
+            typeof(melrano.PbListTopUser), typeof(melrano.PbMyTrialTeam), typeof(melrano.PbNewHero), typeof(melrano.PbScroll),
+            typeof(melrano.PbSlot), typeof(melrano.PbStage), typeof(melrano.PbStone), typeof(melrano.PbStoneSoul),
+            typeof(melrano.PbTopUserInfo), typeof(melrano.PbTopUsers), typeof(melrano.RequestData), typeof(melrano.ResponseData),
+            typeof(melrano.TopBattle), typeof(melrano.Tower), typeof(melrano.User), typeof(melrano.UserData)
+        };
+        knownTypes = new Dictionary<Type, int>(types.Length);
+        for (int key = 0; key < types.Length; key++)
+            knownTypes.Add(types[key], key);
+    }
+
     private static void Write(melrano.Action obj, ProtoWriter writer)
     {
         // Only the exact type is written. A subclass would throw, because its extra members would

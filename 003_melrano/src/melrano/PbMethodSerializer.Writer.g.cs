@@ -1,6 +1,4 @@
 #pragma warning disable CS0612
-namespace melrano
-{
     using global::System;
     using ProtoBuf;
     using ProtoBuf.Meta;
@@ -623,5 +621,4 @@ namespace melrano
         }
         
     }
-}
 #pragma warning restore CS0612

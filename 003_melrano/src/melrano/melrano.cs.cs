@@ -20,7 +20,7 @@ namespace melrano
     /// IsRequired=false with DefaultValue(0) omits winType when it is 0, so a reader cannot tell 0
     /// from missing.
     /// </summary>
-    [global::System.Runtime.Serialization.DataMember(Order=1, IsRequired=false, Name=@"winType", DataFormat=global::System.Runtime.Serialization.DataFormat.TwosComplement)]
+    [global::System.Runtime.Serialization.DataMember(Order=1, IsRequired=false, Name=@"winType")]
     [global::ProtoBuf.ProtoMember(1, IsRequired = false, Name=@"winType", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
     [global::System.ComponentModel.DefaultValue(default(int))]
     public int winType
@@ -33,7 +33,7 @@ namespace melrano
     /// TwosComplement writes a plain varint, so a negative value such as -5 costs ten bytes.
     /// Switching to ZigZag would change the bytes and no longer match data already written.
     /// </summary>
-    [global::System.Runtime.Serialization.DataMember(Order=2, IsRequired=false, Name=@"defendAdditionalPercent", DataFormat=global::System.Runtime.Serialization.DataFormat.TwosComplement)]
+    [global::System.Runtime.Serialization.DataMember(Order=2, IsRequired=false, Name=@"defendAdditionalPercent")]
     [global::ProtoBuf.ProtoMember(2, IsRequired = false, Name=@"defendAdditionalPercent", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
     [global::System.ComponentModel.DefaultValue(default(int))]
     public int defendAdditionalPercent
@@ -65,7 +65,7 @@ namespace melrano
     /// Only number 1 identifies this field on the wire. Renaming the property leaves stored data
     /// readable; renumbering does not.
     /// </summary>
-    [global::System.Runtime.Serialization.DataMember(Order=1, IsRequired=false, Name=@"Money", DataFormat=global::System.Runtime.Serialization.DataFormat.Default)]
+    [global::System.Runtime.Serialization.DataMember(Order=1, IsRequired=false, Name=@"Money")]
     [global::ProtoBuf.ProtoMember(1, IsRequired = false, Name=@"Money", DataFormat = global::ProtoBuf.DataFormat.Default)]
     [global::System.ComponentModel.DefaultValue(default(string))]
     public string Money
@@ -74,7 +74,7 @@ namespace melrano
       set { _money = value; }
     }
     private string _coins = default(string);
-    [global::System.Runtime.Serialization.DataMember(Order=2, IsRequired=false, Name=@"Coins", DataFormat=global::System.Runtime.Serialization.DataFormat.Default)]
+    [global::System.Runtime.Serialization.DataMember(Order=2, IsRequired=false, Name=@"Coins")]
     [global::ProtoBuf.ProtoMember(2, IsRequired = false, Name=@"Coins", DataFormat = global::ProtoBuf.DataFormat.Default)]
     [global::System.ComponentModel.DefaultValue(default(string))]
     public string Coins
@@ -83,7 +83,7 @@ namespace melrano
       set { _coins = value; }
     }
     private string _freeCoins = default(string);
-    [global::System.Runtime.Serialization.DataMember(Order=3, IsRequired=false, Name=@"FreeCoins", DataFormat=global::System.Runtime.Serialization.DataFormat.Default)]
+    [global::System.Runtime.Serialization.DataMember(Order=3, IsRequired=false, Name=@"FreeCoins")]
     [global::ProtoBuf.ProtoMember(3, IsRequired = false, Name=@"FreeCoins", DataFormat = global::ProtoBuf.DataFormat.Default)]
     [global::System.ComponentModel.DefaultValue(default(string))]
     public string FreeCoins
@@ -115,7 +115,7 @@ namespace melrano
     /// <summary>
     /// No IsPacked is set, so each long gets its own header: a list of 3 values costs 3 headers.
     /// </summary>
-    [global::System.Runtime.Serialization.DataMember(Order=1, Name=@"aLong", DataFormat=global::System.Runtime.Serialization.DataFormat.TwosComplement)]
+    [global::System.Runtime.Serialization.DataMember(Order=1, Name=@"aLong")]
     [global::ProtoBuf.ProtoMember(1, Name=@"aLong", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
     public global::System.Collections.Generic.List<long> aLong
     {
@@ -124,7 +124,7 @@ namespace melrano
     }
         
     private global::System.Collections.Generic.List<string> _aStr = new global::System.Collections.Generic.List<string>();
-    [global::System.Runtime.Serialization.DataMember(Order=2, Name=@"aStr", DataFormat=global::System.Runtime.Serialization.DataFormat.Default)]
+    [global::System.Runtime.Serialization.DataMember(Order=2, Name=@"aStr")]
     [global::ProtoBuf.ProtoMember(2, Name=@"aStr", DataFormat = global::ProtoBuf.DataFormat.Default)]
     public global::System.Collections.Generic.List<string> aStr
     {
@@ -136,7 +136,7 @@ namespace melrano
     /// Each WinConfig is written as its own length-delimited field 3 entry, in list order.
     /// </summary>
     private global::System.Collections.Generic.List<melrano.WinConfig> _aWin = new global::System.Collections.Generic.List<melrano.WinConfig>();
-    [global::System.Runtime.Serialization.DataMember(Order=3, Name=@"aWin", DataFormat=global::System.Runtime.Serialization.DataFormat.Default)]
+    [global::System.Runtime.Serialization.DataMember(Order=3, Name=@"aWin")]
     [global::ProtoBuf.ProtoMember(3, Name=@"aWin", DataFormat = global::ProtoBuf.DataFormat.Default)]
     public global::System.Collections.Generic.List<melrano.WinConfig> aWin
     {
@@ -145,7 +145,7 @@ namespace melrano
     }
         
     private global::System.Collections.Generic.List<melrano.Payment> _aPayment = new global::System.Collections.Generic.List<melrano.Payment>();
-    [global::System.Runtime.Serialization.DataMember(Order=4, Name=@"aPayment", DataFormat=global::System.Runtime.Serialization.DataFormat.Default)]
+    [global::System.Runtime.Serialization.DataMember(Order=4, Name=@"aPayment")]
     [global::ProtoBuf.ProtoMember(4, Name=@"aPayment", DataFormat = global::ProtoBuf.DataFormat.Default)]
     public global::System.Collections.Generic.List<melrano.Payment> aPayment
     {
@@ -168,7 +168,7 @@ namespace melrano
          public Citadel() {}
          
          private int _citadelId = default(int);
-         [global::System.Runtime.Serialization.DataMember(Order=1, IsRequired=false, Name=@"citadelId", DataFormat=global::System.Runtime.Serialization.DataFormat.TwosComplement)]
+         [global::System.Runtime.Serialization.DataMember(Order=1, IsRequired=false, Name=@"citadelId")]
          [global::ProtoBuf.ProtoMember(1, IsRequired = false, Name=@"citadelId", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
          [global::System.ComponentModel.DefaultValue(default(int))]
          public int citadelId
@@ -177,7 +177,7 @@ namespace melrano
              set { _citadelId = value; }
          }
          private int _type = default(int);
-         [global::System.Runtime.Serialization.DataMember(Order=2, IsRequired=false, Name=@"type", DataFormat=global::System.Runtime.Serialization.DataFormat.TwosComplement)]
+         [global::System.Runtime.Serialization.DataMember(Order=2, IsRequired=false, Name=@"type")]
          [global::ProtoBuf.ProtoMember(2, IsRequired = false, Name=@"type", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
          [global::System.ComponentModel.DefaultValue(default(int))]
          public int type
@@ -186,7 +186,7 @@ namespace melrano
              set { _type = value; }
          }
          private int _numOfGate = default(int);
-         [global::System.Runtime.Serialization.DataMember(Order=3, IsRequired=false, Name=@"numOfGate", DataFormat=global::System.Runtime.Serialization.DataFormat.TwosComplement)]
+         [global::System.Runtime.Serialization.DataMember(Order=3, IsRequired=false, Name=@"numOfGate")]
          [global::ProtoBuf.ProtoMember(3, IsRequired = false, Name=@"numOfGate", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
          [global::System.ComponentModel.DefaultValue(default(int))]
          public int numOfGate
@@ -195,7 +195,7 @@ namespace melrano
              set { _numOfGate = value; }
          }
          private int _clanId = default(int);
-         [global::System.Runtime.Serialization.DataMember(Order=4, IsRequired=false, Name=@"clanId", DataFormat=global::System.Runtime.Serialization.DataFormat.TwosComplement)]
+         [global::System.Runtime.Serialization.DataMember(Order=4, IsRequired=false, Name=@"clanId")]
          [global::ProtoBuf.ProtoMember(4, IsRequired = false, Name=@"clanId", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
          [global::System.ComponentModel.DefaultValue(default(int))]
          public int clanId
@@ -208,7 +208,7 @@ namespace melrano
          /// Field 5 is int64 and the serializer reads it with ReadInt64, so a value such as
          /// 3000000000, above int.MaxValue, round-trips.
          /// </summary>
-         [global::System.Runtime.Serialization.DataMember(Order=5, IsRequired=false, Name=@"timedef", DataFormat=global::System.Runtime.Serialization.DataFormat.TwosComplement)]
+         [global::System.Runtime.Serialization.DataMember(Order=5, IsRequired=false, Name=@"timedef")]
          [global::ProtoBuf.ProtoMember(5, IsRequired = false, Name=@"timedef", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
          [global::System.ComponentModel.DefaultValue(default(long))]
          public long timedef
@@ -221,7 +221,7 @@ namespace melrano
          /// The serializer leaves clanName out when null or empty. DefaultValue(null) gives the
          /// same omission for null on this path.
          /// </summary>
-         [global::System.Runtime.Serialization.DataMember(Order=6, IsRequired=false, Name=@"clanName", DataFormat=global::System.Runtime.Serialization.DataFormat.Default)]
+         [global::System.Runtime.Serialization.DataMember(Order=6, IsRequired=false, Name=@"clanName")]
          [global::ProtoBuf.ProtoMember(6, IsRequired = false, Name=@"clanName", DataFormat = global::ProtoBuf.DataFormat.Default)]
          [global::System.ComponentModel.DefaultValue(default(string))]
          public string clanName
@@ -234,7 +234,7 @@ namespace melrano
          /// differ: only the latter writes a zero-length field 7.
          /// </summary>
          private melrano.ListCommonVector _aGate = default(melrano.ListCommonVector);
-         [global::System.Runtime.Serialization.DataMember(Order=7, IsRequired=false, Name=@"aGate", DataFormat=global::System.Runtime.Serialization.DataFormat.Default)]
+         [global::System.Runtime.Serialization.DataMember(Order=7, IsRequired=false, Name=@"aGate")]
          [global::ProtoBuf.ProtoMember(7, IsRequired = false, Name=@"aGate", DataFormat = global::ProtoBuf.DataFormat.Default)]
          [global::System.ComponentModel.DefaultValue(default(melrano.ListCommonVector))]
          public melrano.ListCommonVector aGate
@@ -246,7 +246,7 @@ namespace melrano
          /// <summary>
          /// aLog uses the same message type as aGate, so fields 7 and 8 share one layout.
          /// </summary>
-         [global::System.Runtime.Serialization.DataMember(Order=8, IsRequired=false, Name=@"aLog", DataFormat=global::System.Runtime.Serialization.DataFormat.Default)]
+         [global::System.Runtime.Serialization.DataMember(Order=8, IsRequired=false, Name=@"aLog")]
          [global::ProtoBuf.ProtoMember(8, IsRequired = false, Name=@"aLog", DataFormat = global::ProtoBuf.DataFormat.Default)]
          [global::System.ComponentModel.DefaultValue(default(melrano.ListCommonVector))]
          public melrano.ListCommonVector aLog
@@ -277,7 +277,7 @@ namespace melrano
         /// unlike scalar fields.
         /// </summary>
         private global::System.Collections.Generic.List<long> _aLong = new global::System.Collections.Generic.List<long>();
-        [global::System.Runtime.Serialization.DataMember(Order=1, Name=@"aLong", DataFormat=global::System.Runtime.Serialization.DataFormat.TwosComplement)]
+        [global::System.Runtime.Serialization.DataMember(Order=1, Name=@"aLong")]
         [global::ProtoBuf.ProtoMember(1, Name=@"aLong", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
         public global::System.Collections.Generic.List<long> aLong
         {
@@ -285,7 +285,7 @@ namespace melrano
             set { _aLong = value; }
         }
         private global::System.Collections.Generic.List<string> _aStr = new global::System.Collections.Generic.List<string>();
-        [global::System.Runtime.Serialization.DataMember(Order=2, Name=@"aStr", DataFormat=global::System.Runtime.Serialization.DataFormat.Default)]
+        [global::System.Runtime.Serialization.DataMember(Order=2, Name=@"aStr")]
         [global::ProtoBuf.ProtoMember(2, Name=@"aStr", DataFormat = global::ProtoBuf.DataFormat.Default)]
         public global::System.Collections.Generic.List<string> aStr
         {
@@ -297,7 +297,7 @@ namespace melrano
         /// records follow any already present.
         /// </summary>
         private global::System.Collections.Generic.List<melrano.Citadel> _aCitadel = new global::System.Collections.Generic.List<melrano.Citadel>();
-        [global::System.Runtime.Serialization.DataMember(Order=3, Name=@"aCitadel", DataFormat=global::System.Runtime.Serialization.DataFormat.Default)]
+        [global::System.Runtime.Serialization.DataMember(Order=3, Name=@"aCitadel")]
         [global::ProtoBuf.ProtoMember(3, Name=@"aCitadel", DataFormat = global::ProtoBuf.DataFormat.Default)]
         public global::System.Collections.Generic.List<melrano.Citadel> aCitadel
         {
@@ -321,7 +321,7 @@ namespace melrano
       public ClanInfor() {}
         
       private int _id = default(int);
-      [global::System.Runtime.Serialization.DataMember(Order=1, IsRequired=false, Name=@"id", DataFormat=global::System.Runtime.Serialization.DataFormat.TwosComplement)]
+      [global::System.Runtime.Serialization.DataMember(Order=1, IsRequired=false, Name=@"id")]
       [global::ProtoBuf.ProtoMember(1, IsRequired = false, Name=@"id", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
       [global::System.ComponentModel.DefaultValue(default(int))]
       public int id
@@ -330,7 +330,7 @@ namespace melrano
         set { _id = value; }
       }
       private string _name = default(string);
-      [global::System.Runtime.Serialization.DataMember(Order=2, IsRequired=false, Name=@"name", DataFormat=global::System.Runtime.Serialization.DataFormat.Default)]
+      [global::System.Runtime.Serialization.DataMember(Order=2, IsRequired=false, Name=@"name")]
       [global::ProtoBuf.ProtoMember(2, IsRequired = false, Name=@"name", DataFormat = global::ProtoBuf.DataFormat.Default)]
       [global::System.ComponentModel.DefaultValue(default(string))]
       public string name
@@ -339,7 +339,7 @@ namespace melrano
         set { _name = value; }
       }
       private string _owner = default(string);
-      [global::System.Runtime.Serialization.DataMember(Order=3, IsRequired=false, Name=@"owner", DataFormat=global::System.Runtime.Serialization.DataFormat.Default)]
+      [global::System.Runtime.Serialization.DataMember(Order=3, IsRequired=false, Name=@"owner")]
       [global::ProtoBuf.ProtoMember(3, IsRequired = false, Name=@"owner", DataFormat = global::ProtoBuf.DataFormat.Default)]
       [global::System.ComponentModel.DefaultValue(default(string))]
       public string owner
@@ -348,7 +348,7 @@ namespace melrano
         set { _owner = value; }
       }
       private string _ownerName = default(string);
-      [global::System.Runtime.Serialization.DataMember(Order=4, IsRequired=false, Name=@"ownerName", DataFormat=global::System.Runtime.Serialization.DataFormat.Default)]
+      [global::System.Runtime.Serialization.DataMember(Order=4, IsRequired=false, Name=@"ownerName")]
       [global::ProtoBuf.ProtoMember(4, IsRequired = false, Name=@"ownerName", DataFormat = global::ProtoBuf.DataFormat.Default)]
       [global::System.ComponentModel.DefaultValue(default(string))]
       public string ownerName
@@ -357,7 +357,7 @@ namespace melrano
         set { _ownerName = value; }
       }
       private int _numberMember = default(int);
-      [global::System.Runtime.Serialization.DataMember(Order=5, IsRequired=false, Name=@"numberMember", DataFormat=global::System.Runtime.Serialization.DataFormat.TwosComplement)]
+      [global::System.Runtime.Serialization.DataMember(Order=5, IsRequired=false, Name=@"numberMember")]
       [global::ProtoBuf.ProtoMember(5, IsRequired = false, Name=@"numberMember", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
       [global::System.ComponentModel.DefaultValue(default(int))]
       public int numberMember
@@ -366,7 +366,7 @@ namespace melrano
         set { _numberMember = value; }
       }
       private int _maxMember = default(int);
-      [global::System.Runtime.Serialization.DataMember(Order=6, IsRequired=false, Name=@"maxMember", DataFormat=global::System.Runtime.Serialization.DataFormat.TwosComplement)]
+      [global::System.Runtime.Serialization.DataMember(Order=6, IsRequired=false, Name=@"maxMember")]
       [global::ProtoBuf.ProtoMember(6, IsRequired = false, Name=@"maxMember", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
       [global::System.ComponentModel.DefaultValue(default(int))]
       public int maxMember
@@ -375,7 +375,7 @@ namespace melrano
         set { _maxMember = value; }
       }
       private int _trophy = default(int);
-      [global::System.Runtime.Serialization.DataMember(Order=7, IsRequired=false, Name=@"trophy", DataFormat=global::System.Runtime.Serialization.DataFormat.TwosComplement)]
+      [global::System.Runtime.Serialization.DataMember(Order=7, IsRequired=false, Name=@"trophy")]
       [global::ProtoBuf.ProtoMember(7, IsRequired = false, Name=@"trophy", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
       [global::System.ComponentModel.DefaultValue(default(int))]
       public int trophy
@@ -384,7 +384,7 @@ namespace melrano
         set { _trophy = value; }
       }
       private int _joinRule = default(int);
-      [global::System.Runtime.Serialization.DataMember(Order=8, IsRequired=false, Name=@"joinRule", DataFormat=global::System.Runtime.Serialization.DataFormat.TwosComplement)]
+      [global::System.Runtime.Serialization.DataMember(Order=8, IsRequired=false, Name=@"joinRule")]
       [global::ProtoBuf.ProtoMember(8, IsRequired = false, Name=@"joinRule", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
       [global::System.ComponentModel.DefaultValue(default(int))]
       public int joinRule
@@ -393,7 +393,7 @@ namespace melrano
         set { _joinRule = value; }
       }
       private int _joinTrophy = default(int);
-      [global::System.Runtime.Serialization.DataMember(Order=9, IsRequired=false, Name=@"joinTrophy", DataFormat=global::System.Runtime.Serialization.DataFormat.TwosComplement)]
+      [global::System.Runtime.Serialization.DataMember(Order=9, IsRequired=false, Name=@"joinTrophy")]
       [global::ProtoBuf.ProtoMember(9, IsRequired = false, Name=@"joinTrophy", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
       [global::System.ComponentModel.DefaultValue(default(int))]
       public int joinTrophy
@@ -407,7 +407,7 @@ namespace melrano
       /// present.
       /// </summary>
       private readonly global::System.Collections.Generic.List<melrano.ClanMember> _member = new global::System.Collections.Generic.List<melrano.ClanMember>();
-      [global::System.Runtime.Serialization.DataMember(Order=10, Name=@"member", DataFormat=global::System.Runtime.Serialization.DataFormat.Default)]
+      [global::System.Runtime.Serialization.DataMember(Order=10, Name=@"member")]
       [global::ProtoBuf.ProtoMember(10, Name=@"member", DataFormat = global::ProtoBuf.DataFormat.Default)]
       public global::System.Collections.Generic.List<melrano.ClanMember> member
       {
@@ -415,7 +415,7 @@ namespace melrano
       }
     
       private string _status = default(string);
-      [global::System.Runtime.Serialization.DataMember(Order=11, IsRequired=false, Name=@"status", DataFormat=global::System.Runtime.Serialization.DataFormat.Default)]
+      [global::System.Runtime.Serialization.DataMember(Order=11, IsRequired=false, Name=@"status")]
       [global::ProtoBuf.ProtoMember(11, IsRequired = false, Name=@"status", DataFormat = global::ProtoBuf.DataFormat.Default)]
       [global::System.ComponentModel.DefaultValue(default(string))]
       public string status
@@ -427,7 +427,7 @@ namespace melrano
       /// Same readonly rule as member. Entries keep wire order, and an empty list writes nothing.
       /// </summary>
       private readonly global::System.Collections.Generic.List<string> _activityLog = new global::System.Collections.Generic.List<string>();
-      [global::System.Runtime.Serialization.DataMember(Order=12, Name=@"activityLog", DataFormat=global::System.Runtime.Serialization.DataFormat.Default)]
+      [global::System.Runtime.Serialization.DataMember(Order=12, Name=@"activityLog")]
       [global::ProtoBuf.ProtoMember(12, Name=@"activityLog", DataFormat = global::ProtoBuf.DataFormat.Default)]
       public global::System.Collections.Generic.List<string> activityLog
       {
@@ -435,7 +435,7 @@ namespace melrano
       }
     
       private string _kungfu = default(string);
-      [global::System.Runtime.Serialization.DataMember(Order=13, IsRequired=false, Name=@"kungfu", DataFormat=global::System.Runtime.Serialization.DataFormat.Default)]
+      [global::System.Runtime.Serialization.DataMember(Order=13, IsRequired=false, Name=@"kungfu")]
       [global::ProtoBuf.ProtoMember(13, IsRequired = false, Name=@"kungfu", DataFormat = global::ProtoBuf.DataFormat.Default)]
       [global::System.ComponentModel.DefaultValue(default(string))]
       public string kungfu
@@ -444,7 +444,7 @@ namespace melrano
         set { _kungfu = value; }
       }
       private int _level = default(int);
-      [global::System.Runtime.Serialization.DataMember(Order=14, IsRequired=false, Name=@"level", DataFormat=global::System.Runtime.Serialization.DataFormat.TwosComplement)]
+      [global::System.Runtime.Serialization.DataMember(Order=14, IsRequired=false, Name=@"level")]
       [global::ProtoBuf.ProtoMember(14, IsRequired = false, Name=@"level", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
       [global::System.ComponentModel.DefaultValue(default(int))]
       public int level
@@ -457,7 +457,7 @@ namespace melrano
       /// such as 5000000000 survives.
       /// </summary>
       private long _exp = default(long);
-      [global::System.Runtime.Serialization.DataMember(Order=15, IsRequired=false, Name=@"exp", DataFormat=global::System.Runtime.Serialization.DataFormat.TwosComplement)]
+      [global::System.Runtime.Serialization.DataMember(Order=15, IsRequired=false, Name=@"exp")]
       [global::ProtoBuf.ProtoMember(15, IsRequired = false, Name=@"exp", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
       [global::System.ComponentModel.DefaultValue(default(long))]
       public long exp
@@ -469,7 +469,7 @@ namespace melrano
       /// Readonly and never null. Empty and absent read back the same, as an empty list.
       /// </summary>
       private readonly global::System.Collections.Generic.List<string> _info = new global::System.Collections.Generic.List<string>();
-      [global::System.Runtime.Serialization.DataMember(Order=16, Name=@"info", DataFormat=global::System.Runtime.Serialization.DataFormat.Default)]
+      [global::System.Runtime.Serialization.DataMember(Order=16, Name=@"info")]
       [global::ProtoBuf.ProtoMember(16, Name=@"info", DataFormat = global::ProtoBuf.DataFormat.Default)]
       public global::System.Collections.Generic.List<string> info
       {
@@ -494,7 +494,7 @@ namespace melrano
       /// Same readonly rule as ClanInfor.member: never null, and only added to on read.
       /// </summary>
       private readonly global::System.Collections.Generic.List<melrano.ClanInfor> _clan = new global::System.Collections.Generic.List<melrano.ClanInfor>();
-      [global::System.Runtime.Serialization.DataMember(Order=1, Name=@"clan", DataFormat=global::System.Runtime.Serialization.DataFormat.Default)]
+      [global::System.Runtime.Serialization.DataMember(Order=1, Name=@"clan")]
       [global::ProtoBuf.ProtoMember(1, Name=@"clan", DataFormat = global::ProtoBuf.DataFormat.Default)]
       public global::System.Collections.Generic.List<melrano.ClanInfor> clan
       {
@@ -515,7 +515,7 @@ namespace melrano
       /// uses to create instances.
       /// </summary>
       private int _id = default(int);
-      [global::System.Runtime.Serialization.DataMember(Order=1, IsRequired=false, Name=@"id", DataFormat=global::System.Runtime.Serialization.DataFormat.TwosComplement)]
+      [global::System.Runtime.Serialization.DataMember(Order=1, IsRequired=false, Name=@"id")]
       [global::ProtoBuf.ProtoMember(1, IsRequired = false, Name=@"id", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
       [global::System.ComponentModel.DefaultValue(default(int))]
       public int id
@@ -524,7 +524,7 @@ namespace melrano
         set { _id = value; }
       }
       private string _name = default(string);
-      [global::System.Runtime.Serialization.DataMember(Order=2, IsRequired=false, Name=@"name", DataFormat=global::System.Runtime.Serialization.DataFormat.Default)]
+      [global::System.Runtime.Serialization.DataMember(Order=2, IsRequired=false, Name=@"name")]
       [global::ProtoBuf.ProtoMember(2, IsRequired = false, Name=@"name", DataFormat = global::ProtoBuf.DataFormat.Default)]
       [global::System.ComponentModel.DefaultValue(default(string))]
       public string name
@@ -533,7 +533,7 @@ namespace melrano
         set { _name = value; }
       }
       private int _trophy = default(int);
-      [global::System.Runtime.Serialization.DataMember(Order=3, IsRequired=false, Name=@"trophy", DataFormat=global::System.Runtime.Serialization.DataFormat.TwosComplement)]
+      [global::System.Runtime.Serialization.DataMember(Order=3, IsRequired=false, Name=@"trophy")]
       [global::ProtoBuf.ProtoMember(3, IsRequired = false, Name=@"trophy", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
       [global::System.ComponentModel.DefaultValue(default(int))]
       public int trophy
@@ -542,7 +542,7 @@ namespace melrano
         set { _trophy = value; }
       }
       private int _warPoint = default(int);
-      [global::System.Runtime.Serialization.DataMember(Order=4, IsRequired=false, Name=@"warPoint", DataFormat=global::System.Runtime.Serialization.DataFormat.TwosComplement)]
+      [global::System.Runtime.Serialization.DataMember(Order=4, IsRequired=false, Name=@"warPoint")]
       [global::ProtoBuf.ProtoMember(4, IsRequired = false, Name=@"warPoint", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
       [global::System.ComponentModel.DefaultValue(default(int))]
       public int warPoint
@@ -551,7 +551,7 @@ namespace melrano
         set { _warPoint = value; }
       }
       private int _level = default(int);
-      [global::System.Runtime.Serialization.DataMember(Order=5, IsRequired=false, Name=@"level", DataFormat=global::System.Runtime.Serialization.DataFormat.TwosComplement)]
+      [global::System.Runtime.Serialization.DataMember(Order=5, IsRequired=false, Name=@"level")]
       [global::ProtoBuf.ProtoMember(5, IsRequired = false, Name=@"level", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
       [global::System.ComponentModel.DefaultValue(default(int))]
       public int level
@@ -560,7 +560,7 @@ namespace melrano
         set { _level = value; }
       }
       private int _receiveTroop = default(int);
-      [global::System.Runtime.Serialization.DataMember(Order=6, IsRequired=false, Name=@"receiveTroop", DataFormat=global::System.Runtime.Serialization.DataFormat.TwosComplement)]
+      [global::System.Runtime.Serialization.DataMember(Order=6, IsRequired=false, Name=@"receiveTroop")]
       [global::ProtoBuf.ProtoMember(6, IsRequired = false, Name=@"receiveTroop", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
       [global::System.ComponentModel.DefaultValue(default(int))]
       public int receiveTroop
@@ -569,7 +569,7 @@ namespace melrano
         set { _receiveTroop = value; }
       }
       private int _sendTroop = default(int);
-      [global::System.Runtime.Serialization.DataMember(Order=7, IsRequired=false, Name=@"sendTroop", DataFormat=global::System.Runtime.Serialization.DataFormat.TwosComplement)]
+      [global::System.Runtime.Serialization.DataMember(Order=7, IsRequired=false, Name=@"sendTroop")]
       [global::ProtoBuf.ProtoMember(7, IsRequired = false, Name=@"sendTroop", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
       [global::System.ComponentModel.DefaultValue(default(int))]
       public int sendTroop
@@ -582,7 +582,7 @@ namespace melrano
       /// the value 1.
       /// </summary>
       private bool _isNew = default(bool);
-      [global::System.Runtime.Serialization.DataMember(Order=8, IsRequired=false, Name=@"isNew", DataFormat=global::System.Runtime.Serialization.DataFormat.Default)]
+      [global::System.Runtime.Serialization.DataMember(Order=8, IsRequired=false, Name=@"isNew")]
       [global::ProtoBuf.ProtoMember(8, IsRequired = false, Name=@"isNew", DataFormat = global::ProtoBuf.DataFormat.Default)]
       [global::System.ComponentModel.DefaultValue(default(bool))]
       public bool isNew
@@ -591,7 +591,7 @@ namespace melrano
         set { _isNew = value; }
       }
       private int _position = default(int);
-      [global::System.Runtime.Serialization.DataMember(Order=9, IsRequired=false, Name=@"position", DataFormat=global::System.Runtime.Serialization.DataFormat.TwosComplement)]
+      [global::System.Runtime.Serialization.DataMember(Order=9, IsRequired=false, Name=@"position")]
       [global::ProtoBuf.ProtoMember(9, IsRequired = false, Name=@"position", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
       [global::System.ComponentModel.DefaultValue(default(int))]
       public int position
@@ -600,7 +600,7 @@ namespace melrano
         set { _position = value; }
       }
       private int _vip = default(int);
-      [global::System.Runtime.Serialization.DataMember(Order=10, IsRequired=false, Name=@"vip", DataFormat=global::System.Runtime.Serialization.DataFormat.TwosComplement)]
+      [global::System.Runtime.Serialization.DataMember(Order=10, IsRequired=false, Name=@"vip")]
       [global::ProtoBuf.ProtoMember(10, IsRequired = false, Name=@"vip", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
       [global::System.ComponentModel.DefaultValue(default(int))]
       public int vip
@@ -609,7 +609,7 @@ namespace melrano
         set { _vip = value; }
       }
       private int _rankTrophy = default(int);
-      [global::System.Runtime.Serialization.DataMember(Order=11, IsRequired=false, Name=@"rankTrophy", DataFormat=global::System.Runtime.Serialization.DataFormat.TwosComplement)]
+      [global::System.Runtime.Serialization.DataMember(Order=11, IsRequired=false, Name=@"rankTrophy")]
       [global::ProtoBuf.ProtoMember(11, IsRequired = false, Name=@"rankTrophy", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
       [global::System.ComponentModel.DefaultValue(default(int))]
       public int rankTrophy
@@ -618,7 +618,7 @@ namespace melrano
         set { _rankTrophy = value; }
       }
       private int _avatar = default(int);
-      [global::System.Runtime.Serialization.DataMember(Order=12, IsRequired=false, Name=@"avatar", DataFormat=global::System.Runtime.Serialization.DataFormat.TwosComplement)]
+      [global::System.Runtime.Serialization.DataMember(Order=12, IsRequired=false, Name=@"avatar")]
       [global::ProtoBuf.ProtoMember(12, IsRequired = false, Name=@"avatar", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
       [global::System.ComponentModel.DefaultValue(default(int))]
       public int avatar
@@ -627,7 +627,7 @@ namespace melrano
         set { _avatar = value; }
       }
       private int _curDonated = default(int);
-      [global::System.Runtime.Serialization.DataMember(Order=13, IsRequired=false, Name=@"curDonated", DataFormat=global::System.Runtime.Serialization.DataFormat.TwosComplement)]
+      [global::System.Runtime.Serialization.DataMember(Order=13, IsRequired=false, Name=@"curDonated")]
       [global::ProtoBuf.ProtoMember(13, IsRequired = false, Name=@"curDonated", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
       [global::System.ComponentModel.DefaultValue(default(int))]
       public int curDonated
@@ -640,7 +640,7 @@ namespace melrano
       /// Numbers jump from 13 to 23. The ProtoMember number, not the declaration position, decides
       /// the wire tag, so 23 must stay 23. Tags 16 and above take a two-byte header.
       /// </summary>
-      [global::System.Runtime.Serialization.DataMember(Order=23, IsRequired=false, Name=@"clanDonated", DataFormat=global::System.Runtime.Serialization.DataFormat.TwosComplement)]
+      [global::System.Runtime.Serialization.DataMember(Order=23, IsRequired=false, Name=@"clanDonated")]
       [global::ProtoBuf.ProtoMember(23, IsRequired = false, Name=@"clanDonated", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
       [global::System.ComponentModel.DefaultValue(default(int))]
       public int clanDonated
@@ -649,7 +649,7 @@ namespace melrano
         set { _clanDonated = value; }
       }
       private string _kungfuClan = default(string);
-      [global::System.Runtime.Serialization.DataMember(Order=24, IsRequired=false, Name=@"kungfuClan", DataFormat=global::System.Runtime.Serialization.DataFormat.Default)]
+      [global::System.Runtime.Serialization.DataMember(Order=24, IsRequired=false, Name=@"kungfuClan")]
       [global::ProtoBuf.ProtoMember(24, IsRequired = false, Name=@"kungfuClan", DataFormat = global::ProtoBuf.DataFormat.Default)]
       [global::System.ComponentModel.DefaultValue(default(string))]
       public string kungfuClan
@@ -661,7 +661,7 @@ namespace melrano
       /// <summary>
       /// int64 like timedef; the serializer writes it with WriteInt64 and skips it when 0.
       /// </summary>
-      [global::System.Runtime.Serialization.DataMember(Order=25, IsRequired=false, Name=@"lastAction", DataFormat=global::System.Runtime.Serialization.DataFormat.TwosComplement)]
+      [global::System.Runtime.Serialization.DataMember(Order=25, IsRequired=false, Name=@"lastAction")]
       [global::ProtoBuf.ProtoMember(25, IsRequired = false, Name=@"lastAction", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
       [global::System.ComponentModel.DefaultValue(default(long))]
       public long lastAction

@@ -19,7 +19,7 @@ namespace proto
     /// IsRequired=false with DefaultValue(0) lets protobuf-net leave Id out when it is 0, matching
     /// the zero-skip rule in the serializer.
     /// </summary>
-    [global::System.Runtime.Serialization.DataMember(Order=1, IsRequired=false, Name=@"Id", DataFormat=global::System.Runtime.Serialization.DataFormat.TwosComplement)]
+    [global::System.Runtime.Serialization.DataMember(Order=1, IsRequired=false, Name=@"Id")]
     [global::ProtoBuf.ProtoMember(1, IsRequired = false, Name=@"Id", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
     [global::System.ComponentModel.DefaultValue(default(int))]
     public int Id
@@ -28,7 +28,7 @@ namespace proto
       set { _id = value; }
     }
     private int _type = default(int);
-    [global::System.Runtime.Serialization.DataMember(Order=2, IsRequired=false, Name=@"type", DataFormat=global::System.Runtime.Serialization.DataFormat.TwosComplement)]
+    [global::System.Runtime.Serialization.DataMember(Order=2, IsRequired=false, Name=@"type")]
     [global::ProtoBuf.ProtoMember(2, IsRequired = false, Name=@"type", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
     [global::System.ComponentModel.DefaultValue(default(int))]
     public int type
@@ -37,7 +37,7 @@ namespace proto
       set { _type = value; }
     }
     private int _num_of_gate = default(int);
-    [global::System.Runtime.Serialization.DataMember(Order=3, IsRequired=false, Name=@"num_of_gate", DataFormat=global::System.Runtime.Serialization.DataFormat.TwosComplement)]
+    [global::System.Runtime.Serialization.DataMember(Order=3, IsRequired=false, Name=@"num_of_gate")]
     [global::ProtoBuf.ProtoMember(3, IsRequired = false, Name=@"num_of_gate", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
     [global::System.ComponentModel.DefaultValue(default(int))]
     public int num_of_gate
@@ -46,7 +46,7 @@ namespace proto
       set { _num_of_gate = value; }
     }
     private int _clan_id = default(int);
-    [global::System.Runtime.Serialization.DataMember(Order=4, IsRequired=false, Name=@"clan_id", DataFormat=global::System.Runtime.Serialization.DataFormat.TwosComplement)]
+    [global::System.Runtime.Serialization.DataMember(Order=4, IsRequired=false, Name=@"clan_id")]
     [global::ProtoBuf.ProtoMember(4, IsRequired = false, Name=@"clan_id", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
     [global::System.ComponentModel.DefaultValue(default(int))]
     public int clan_id
@@ -55,7 +55,7 @@ namespace proto
       set { _clan_id = value; }
     }
     private long _timedef = default(long);
-    [global::System.Runtime.Serialization.DataMember(Order=5, IsRequired=false, Name=@"timedef", DataFormat=global::System.Runtime.Serialization.DataFormat.TwosComplement)]
+    [global::System.Runtime.Serialization.DataMember(Order=5, IsRequired=false, Name=@"timedef")]
     [global::ProtoBuf.ProtoMember(5, IsRequired = false, Name=@"timedef", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
     [global::System.ComponentModel.DefaultValue(default(long))]
     public long timedef
@@ -64,7 +64,7 @@ namespace proto
       set { _timedef = value; }
     }
     private string _clan_name = default(string);
-    [global::System.Runtime.Serialization.DataMember(Order=6, IsRequired=false, Name=@"clan_name", DataFormat=global::System.Runtime.Serialization.DataFormat.Default)]
+    [global::System.Runtime.Serialization.DataMember(Order=6, IsRequired=false, Name=@"clan_name")]
     [global::ProtoBuf.ProtoMember(6, IsRequired = false, Name=@"clan_name", DataFormat = global::ProtoBuf.DataFormat.Default)]
     [global::System.ComponentModel.DefaultValue(default(string))]
     public string clan_name
@@ -76,7 +76,7 @@ namespace proto
     /// aGate and aLog start as null rather than empty, so an unset vector writes no field 7 or 8.
     /// </summary>
     private global::proto.ListCommonVector _a_gate = null;
-    [global::System.Runtime.Serialization.DataMember(Order=7, IsRequired=false, Name=@"aGate", DataFormat=global::System.Runtime.Serialization.DataFormat.Default)]
+    [global::System.Runtime.Serialization.DataMember(Order=7, IsRequired=false, Name=@"aGate")]
     [global::ProtoBuf.ProtoMember(7, IsRequired = false, Name=@"aGate", DataFormat = global::ProtoBuf.DataFormat.Default)]
     public global::proto.ListCommonVector aGate
     {
@@ -84,7 +84,7 @@ namespace proto
       set { _a_gate = value; }
     }
     private global::proto.ListStrVector _a_log = null;
-    [global::System.Runtime.Serialization.DataMember(Order=8, IsRequired=false, Name=@"aLog", DataFormat=global::System.Runtime.Serialization.DataFormat.Default)]
+    [global::System.Runtime.Serialization.DataMember(Order=8, IsRequired=false, Name=@"aLog")]
     [global::ProtoBuf.ProtoMember(8, IsRequired = false, Name=@"aLog", DataFormat = global::ProtoBuf.DataFormat.Default)]
     public global::proto.ListStrVector aLog
     {
