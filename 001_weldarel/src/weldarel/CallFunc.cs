@@ -10,7 +10,7 @@ namespace weldarel
         public CallBack mCall;
         public object mData;
 
-        public CallFunc(CallBack mCall, object mData)
+        public CallFunc(CallBack mCall, object mData = null)
         {
             this.mCall = mCall;
             this.mData = mData;

@@ -1,6 +1,6 @@
 using melrano;
 using weldarel;
-using GGHttpRequest;
+using static GGHttpRequest;
 using System.Collections.Generic;
 using UnityEngine;
 
@@ -117,7 +117,7 @@ namespace weldarel
             }
             else if (eventId == XConstant.KUNGFU_SOUL_MERGE)
             {
-                CommonVector commonVector = Http.parse<CommonVector>(data);
+                CommonVector commonVector = GGHttpRequest.parse<CommonVector>(data);
                 // aLong holds, in order, the new technique id, the fragments left, and a flag
                 // where 0 means the fragment entry is removed.
                 int resKey = (int)commonVector.aLong[0];
@@ -140,7 +140,7 @@ namespace weldarel
             }
             else if (eventId == XConstant.KUNGFU_LIST_SEIZE)
             {
-                CommonVector commonVector = Http.parse<CommonVector>(data);
+                CommonVector commonVector = GGHttpRequest.parse<CommonVector>(data);
                 // Each seize list reply replaces the whole raid state, so seizeId, seizeDone and
                 // showSeize go back to their defaults.
                 UserModel.User.miniTanChuong = new MiniTanChuong();
@@ -173,7 +173,7 @@ namespace weldarel
             }
             else if (eventId == XConstant.KUNGFU_BATTLE_SEIZE)
             {
-                PbBattleInfo battleInfo = Http.parse<PbBattleInfo>(data);
+                PbBattleInfo battleInfo = GGHttpRequest.parse<PbBattleInfo>(data);
                 BattleModel.resetData();
                 BattleModel.getInstance().parseData(battleInfo);
                 // The technique id travels with the battle so the result reply can update that
@@ -185,7 +185,7 @@ namespace weldarel
             }
             else if (eventId == XConstant.KUNGFU_RESULT_SEIZE)
             {
-                CommonVector commonVector = Http.parse<CommonVector>(data);
+                CommonVector commonVector = GGHttpRequest.parse<CommonVector>(data);
                 int win = (int)commonVector.aLong[0];
                 // aLong is win flag (1 means won), fragments now held, strength and strength
                 // cooldown; showSeize is cleared so the next initData shows the outcome popup
