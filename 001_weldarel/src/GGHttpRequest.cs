@@ -6,7 +6,6 @@ using System.Collections.Generic;
 using System.IO;
 using System;
 using ProtoBuf.Meta;
-using com.nhn.pig;
 using battle.common.entity;
 using Action = melrano.Action;
 
@@ -14,7 +13,8 @@ using Action = melrano.Action;
 public class GGHttpRequest
 {
     public string OS = "ANDROID";
-    private string SERVER_LOGIN = "http://api.game-server.example:9020/"; // IMMORTAL #1
+    // The login server address; the SERVER_LOGIN setting (environment) points it elsewhere, e.g. at a stand-in.
+    private string SERVER_LOGIN = Environment.GetEnvironmentVariable("SERVER_LOGIN") ?? "http://api.game-server.example:9020/"; // IMMORTAL #1
 
     // khai báo biết biến kết nui.
     private static GGHttpRequest instance;
@@ -1451,7 +1451,7 @@ public class GGHttpRequest
         sendCommonVector(XConstant.KUNGFU_LIST_SEIZE, cv);
     }
 
-    public void kungfuBattleSeize(int index, bool support)
+    public void kungfuBattleSeize(int index, bool support = false)
     {
         melrano.CommonVector cv = new melrano.CommonVector();
         cv.aLong.Add(index);

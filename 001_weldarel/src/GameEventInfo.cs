@@ -30,6 +30,9 @@ public class GameEventInfo {
     public const int EVENT_LOGIN_7_DAYS = 6;
     public const int EVENT_DISCOUNT_ITEM = 7;
     public const int EVENT_DEPLOANKHANVANG = 8;
+    // The same ids under the names the event panels use (HttpEventLoader.ParseEventData).
+    public const int TEMPLATE_TOP_RACING = 1, TEMPLATE_ACCUMULATED = 2, TEMPLATE_FIGHT_BOSS = 3, TEMPLATE_EXCHANGE_ITEM = 4,
+        TEMPLATE_GROWTH_FUND = 5, TEMPLATE_7DAYS_LOGIN = 6, TEMPLATE_DISCOUNT_ITEM = 7, TEMPLATE_BATTLEGROUND = 8;
 
 
 

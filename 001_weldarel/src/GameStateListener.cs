@@ -1,6 +1,4 @@
 using UnityEngine;
-using PbTool;
-using PbSerializer;
 using ProtoBuf;
 using melrano;
 

@@ -2,8 +2,6 @@ using System;
 using System.Collections.Generic;
 using UnityEngine;
 using UnityEngine.UI;
-using Holder;
-using GameSerialize;
 
 /// <summary>
 /// Fills one hero's equipment slots for the chosen tab and routes slot clicks to the equip and

@@ -1,9 +1,6 @@
 using UnityEngine;
 using System.Collections.Generic;
 using UnityEngine.UI;
-using mygame.protocol;
-using grep.grepbrowser;
-using mygame;
 using weldarel;
 using melrano;
 

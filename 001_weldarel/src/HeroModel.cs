@@ -134,7 +134,7 @@ public class HeroModel : Creator
     {
         return this.hp / 10 + this.atk / 3 + this.def + this.anger + this.crit + this.block + this.accurate + this.flee;
     }
-    public static HeroModel parse(PbHero pb, bool isMe)
+    public static HeroModel parse(PbHero pb, bool isMe = true)
     {
         // A new hero has resKey 0, so for any hero other than the player's own the database
         // template is used.

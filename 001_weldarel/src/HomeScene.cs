@@ -3,9 +3,6 @@ using System.Collections;
 using UnityEngine.UI;
 using System;
 using System.Collections.Generic;
-using mygame;
-using mygame.protocol;
-using grep.grepbrowser;
 using melrano;
 using weldarel;
 

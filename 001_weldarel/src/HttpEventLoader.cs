@@ -1,6 +1,5 @@
 using UnityEngine;
 using System.Collections;
-using PbProtocol;
 using System.Text;
 using System;
 using SimpleJSON;

@@ -1,9 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using pbserver;
 using melrano;
-using pbmessage;
 using UnityEngine.UI;
 using UnityEngine;
 

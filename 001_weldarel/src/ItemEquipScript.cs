@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using UnityEngine;
-using Holder;
 
 /// <summary>
 /// One equipment slot: locked, empty with an add button, or filled with an item icon, with an

@@ -1,6 +1,5 @@
 using UnityEngine;
 using UnityEngine.UI;
-using GameSerialize;
 
 /// <summary>
 /// List entry for one mount; the hero name stays empty when the mount has no hero (idHero 0).

@@ -59,7 +59,7 @@ public class ItemModel : Creator
         this.creatorType = Creator.ITEM;
 	}
 	
-	public static ItemModel parse(PbItem pb,bool isMe)
+	public static ItemModel parse(PbItem pb,bool isMe = true)
 	{
 		// A new item has resKey 0, so for other players the template is always used.
 		ItemModel model = isMe? UserModel.User.getItem(pb.id) : new ItemModel();

@@ -16,7 +16,7 @@ public class ItemUIScript : BaseItemUI {
     /// <summary>
     /// Shows the count label if hidden; negative counts display as blank.
     /// </summary>
-    public void fillTextNum(long num)
+    public void fillTextNum(long num = -1)
     {
         if (!m_TxtNum.gameObject.activeSelf)
         {

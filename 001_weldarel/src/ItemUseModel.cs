@@ -91,6 +91,8 @@ public class ItemUseModel : Creator
     public bool canUse;
 	public int count;
 	public int classId;
+    // classId of items whose desc is JSON with a "tempo_shop" text (3 and 5 are read by PopupBuyItemCommon).
+    public enum TYPE { OHTER = 4 }
     
 	public ItemUseModel ()
 	{

@@ -630,7 +630,7 @@ public class ItemUseScene : GameStateListener
 			else
 			{
 				List<RewardModel> listItem =
-					RewardModel.parseListReward(t.aLong, isClone: true);
+					RewardModel.parseListReward(t.aLong, true);
 				PopupChooseItem.ShowYourSelf(idItemUse, listItem, this.chooseItem);
 			}
 		}

@@ -1,5 +1,5 @@
 using melrano;
-using GGHttpRequest;
+using static GGHttpRequest;
 using UnityEngine;
 using UnityEngine.UI;
 

@@ -1,4 +1,4 @@
-using GGHttpRequest;
+using static GGHttpRequest;
 using weldarel;
 using System;
 using UnityEngine;

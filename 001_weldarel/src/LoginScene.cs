@@ -2,7 +2,6 @@ using System;
 using System.Collections;
 using System.Collections.Generic;
 using melrano;
-using PbMethodLib;
 using SimpleJSON;
 using UnityEngine;
 using UnityEngine.UI;

@@ -81,11 +81,11 @@ public class LoiDaiListPanel : GameStateListener
         {
             if (UserModel.getInstance().miniLoiDai.status == MiniLoiDai.STATUS_PLAYING)
             {
-                GGHttpRequest.GGHttpRequest.getInstance().loiDaiList();
+                GGHttpRequest.getInstance().loiDaiList();
             }
             else
             {
-                GGHttpRequest.GGHttpRequest.getInstance().loiDaiListLast();
+                GGHttpRequest.getInstance().loiDaiListLast();
             }
         }
         else
@@ -137,12 +137,12 @@ public class LoiDaiListPanel : GameStateListener
 
     public void updateListClick()
     {
-        GGHttpRequest.GGHttpRequest.getInstance().loiDaiList();
+        GGHttpRequest.getInstance().loiDaiList();
     }
 
     public void rewardClick()
     {
-        GGHttpRequest.GGHttpRequest.getInstance().loiDaiReward();
+        GGHttpRequest.getInstance().loiDaiReward();
     }
 
     public override void ProcessKEvent(int eventId, byte[] data)

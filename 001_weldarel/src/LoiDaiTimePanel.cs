@@ -56,14 +56,14 @@ public class LoiDaiTimePanel : MonoBehaviour {
     {
         if (UserModel.getInstance().miniLoiDai.status == MiniLoiDai.STATUS_REGISTER)
         {
-            GGHttpRequest.GGHttpRequest.getInstance().loiDaiJoin();
+            GGHttpRequest.getInstance().loiDaiJoin();
         }else if (UserModel.getInstance().miniLoiDai.status == MiniLoiDai.STATUS_NONE || UserModel.getInstance().miniLoiDai.status== MiniLoiDai.STATUS_REWARD)
         {
-            GGHttpRequest.GGHttpRequest.getInstance().loiDaiListLast();
+            GGHttpRequest.getInstance().loiDaiListLast();
         }
         else
         {
-            GGHttpRequest.GGHttpRequest.getInstance().loiDaiList();
+            GGHttpRequest.getInstance().loiDaiList();
         }
     }
 

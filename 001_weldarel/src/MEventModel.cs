@@ -30,6 +30,10 @@ public class MEventModel
 
 	public const long TIME_DELAY = 60L;
 
+	// Names the event screens read for the same status and typeEvent values.
+	public const int STATUS_NON_DONE = STT_NO_REVEIVE, STATUS_COMPLETED = STT_CAN_RECEIVE, STATUS_DONE = STT_RECEIVED;
+	public const int TYPE_EVENT_1 = TYPE_TICH_LUY, TYPE_EVENT_2 = TYPE_DOI_THUONG, TYPE_EVENT_3 = TYPE_XEP_HANG_CA_NHAN, TYPE_EVENT_4 = TYPE_XEP_HANG_CLAN;
+
 	public int eventId;
 
 	public int imgId;

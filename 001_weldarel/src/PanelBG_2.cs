@@ -1,6 +1,6 @@
 using UnityEngine;
 using melrano;
-using GGHttpRequest;
+using static GGHttpRequest;
 using weldarel;
 
 public class PanelBG_2 : BasePanel
@@ -15,7 +15,7 @@ public class PanelBG_2 : BasePanel
         // cached status is shown straight away.
         if (UserModel.getInstance().miniLoiDai.expiredTimeCache())
         {
-            GGHttpRequest.GGHttpRequest.getInstance().loiDaiStatus();
+            GGHttpRequest.getInstance().loiDaiStatus();
         }
         else
         {
@@ -73,7 +73,7 @@ public class PanelBG_2 : BasePanel
             {
                 UserModel.getInstance().miniLoiDai.status = MiniLoiDai.STATUS_NONE;
             }
-            ListBonusProto bonus = GGHttpRequest.GGHttpRequest.parse<ListBonusProto>(data);
+            ListBonusProto bonus = GGHttpRequest.parse<ListBonusProto>(data);
             PopupGif.ShowYourself(bonus, false);
         }
         else if (eventId == XConstant.LOIDAI_LIST || eventId == XConstant.LOIDAI_LIST_LAST)
@@ -93,7 +93,7 @@ public class PanelBG_2 : BasePanel
         }
         else if (eventId == XConstant.LOIDAI_BATTLE)
         {
-            melrano.PbBattleInfo battleInfo = Http.parse<melrano.PbBattleInfo>(data);
+            melrano.PbBattleInfo battleInfo = GGHttpRequest.parse<melrano.PbBattleInfo>(data);
             BattleModel.resetData();
             BattleModel.getInstance().parseData(battleInfo);
             BattleModel.getInstance().backScene = "BattlegroundScene";
@@ -103,7 +103,7 @@ public class PanelBG_2 : BasePanel
         }
         else if (eventId == XConstant.LOIDAI_RESULT)
         {
-            CommonVector commonVector = Http.parse<CommonVector>(data);
+            CommonVector commonVector = GGHttpRequest.parse<CommonVector>(data);
             // aLong is rank, total points, points gained, attack cooldown and gold, in that order.
             UserModel.getInstance().miniLoiDai.memberMe.rankGame = (int)commonVector.aLong[0];
             UserModel.getInstance().miniLoiDai.memberMe.point = (int)commonVector.aLong[1];
@@ -135,7 +135,7 @@ public class PanelBG_3 : BasePanel
         base.initData(idTab);
         if (UserModel.getInstance().ExpiredTimeCache(XConstant.QUOCCHIEN_STATUS))
         {
-            GGHttpRequest.GGHttpRequest.getInstance().quocChienStatus();
+            GGHttpRequest.getInstance().quocChienStatus();
         }
         else
         {
@@ -162,7 +162,7 @@ public class PanelBG_3 : BasePanel
         }
         else if (eventId == XConstant.QUOCCHIEN_KINGDOM_STATUS || eventId == XConstant.QUOCCHIEN_KINGDOM_STATUS_LAST)
         {
-            melrano.Kingdom kingdom = GGHttpRequest.GGHttpRequest.parse<melrano.Kingdom>(data);
+            melrano.Kingdom kingdom = GGHttpRequest.parse<melrano.Kingdom>(data);
             UserModel.getInstance().miniQuocChien.kingdom = kingdom;
 
             if (!quocChienTimePanel.activeSelf)
@@ -200,7 +200,7 @@ public class PanelBG_3 : BasePanel
         }
         else if (eventId == XConstant.QUOCCHIEN_JOIN)
         {
-            CommonVector commonVector = GGHttpRequest.GGHttpRequest.parse<CommonVector>(data);
+            CommonVector commonVector = GGHttpRequest.parse<CommonVector>(data);
             UserModel.getInstance().miniQuocChien.status = MiniQuocChien.STATUS_PLAYING;
             UserModel.getInstance().miniQuocChien.kingdomIndex = (int)commonVector.aLong[0];
             UserModel.getInstance().miniQuocChien.newReg = true;

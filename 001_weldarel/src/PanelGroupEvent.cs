@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 using UnityEngine;
-using GameEvent;
 using SimpleJSON;
 using System;
 using System.Linq;

@@ -1,6 +1,5 @@
 using UnityEngine;
 using UnityEngine.UI;
-using UnityExtensions;
 
 public class PlayerHeadKhoLuyen : MonoBehaviour {
 

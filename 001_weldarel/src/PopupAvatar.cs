@@ -1,6 +1,7 @@
 using UnityEngine;
 using System.Collections.Generic;
 using weldarel;
+using melrano;
 using UnityEngine.UI;
 using DG.Tweening;
 using System;

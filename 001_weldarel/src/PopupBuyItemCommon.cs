@@ -55,7 +55,7 @@ public class PopupBuyItemCommon : MonoBehaviour {
                 item = (ItemUseModel)mItem;
             }
             else
-                item = GGDataBase.getInstanse().getItemUse(mItem.resKey).ShallowCopy();
+                item = (ItemUseModel)GGDataBase.getInstanse().getItemUse(mItem.resKey).ShallowCopy();
             // Ids 13 to 17 show the fixed label "Túi quà" instead of the item's description.
             if(mItem.id >= 13 && mItem.id <= 17)
             {

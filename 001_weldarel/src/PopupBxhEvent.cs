@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using UnityEngine;
 
 using System.Linq;
-using GameEvent;
 using SimpleJSON;
 using System;
 

@@ -1,6 +1,5 @@
 using UnityEngine;
 using UnityEngine.UI;
-using START.GG;
 
 /// <summary>
 /// Prompt with up to two buttons; each runs its own callback with its own data after the hide

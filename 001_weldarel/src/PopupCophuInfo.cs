@@ -98,7 +98,7 @@ public class PopupCophuInfo : MonoBehaviour
     /// Callback order is [0] upgrade and [1] change. A null or shorter array leaves the missing
     /// ones unset.
     /// </summary>
-    public static void showYourSelf(CoPhuModel model, OnPublicDataCallback[] onClickCallback = null)
+    public static void showYourSelf(CoPhuModel model, params OnPublicDataCallback[] onClickCallback)
     {
         GameObject g = Util.createPrefabWithParent("Prefabs/InventoryScene/PopupCophuInfo", Util.CanvasPopupPanel);
         PopupCophuInfo popupCophuInfo = g.GetComponent<PopupCophuInfo>();

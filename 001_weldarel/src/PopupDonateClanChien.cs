@@ -1,12 +1,10 @@
 using UnityEngine;
 using protobuf = global::melrano;
-using PbMethodSerializer;
+using Action = System.Action;
 using System.Collections.Generic;
-using PbMethodLib;
 using UnityEngine.UI;
 using melrano;
 using System;
-using XUtility;
 
 /// <summary>
 /// Popup for spending silver to raise a teammate's donated unit level; it listens for the upgrade

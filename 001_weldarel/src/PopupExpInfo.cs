@@ -1,4 +1,3 @@
-using Holder;
 using UnityEngine;
 using UnityEngine.UI;
 

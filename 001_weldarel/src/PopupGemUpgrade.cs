@@ -4,7 +4,6 @@ using System.Linq;
 using UnityEngine;
 using UnityEngine.UI;
 using melrano;
-using pbmeta;
 
 /// <summary>
 /// Screen for combining spare gems into a target gem. arrId holds one gem id per slot, with 0 for

@@ -1,6 +1,5 @@
 using UnityEngine;
 using UnityEngine.UI;
-using PbAntiCheat;
 using SimpleJSON;
 using System;
 using UnityEngine.SceneManagement;
@@ -247,7 +246,7 @@ public class PopupLoginEvvaTorController : GameStateListener
 
     void InitLayout()
     {
-        LoginModel loginInfo = UserModel.User.loginInfo;
+        UserModel.LoginInfoStruct loginInfo = UserModel.User.loginInfo;
         // For name logins the linked name takes precedence over the plain username; guest and
         // Facebook logins prefill only when a linked name exists.
         if (loginInfo.loginType.Equals("login"))

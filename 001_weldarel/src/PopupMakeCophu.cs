@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using UnityEngine;
 using UnityEngine.UI;
 using melrano;
-using PbMethodLib;
 
 /// <summary>
 /// Amulet crafting popup. Nine materials map to slots through indexMap and idMap, which are

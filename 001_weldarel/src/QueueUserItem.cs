@@ -1,6 +1,5 @@
 using UnityEngine;
 using UnityEngine.UI;
-using ThuThanh;
 
 /// <summary>
 /// Row for one queued player.

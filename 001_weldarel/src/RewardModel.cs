@@ -20,7 +20,7 @@ public class RewardModel :Creator
     /// later record would be misread. Example: an ITEM_USE record [type, 7, 3] gives an
     /// ItemUseReward with id 7 and count 3.
     /// </summary>
-    public static List<RewardModel> parseListReward(List<long> common , bool review)
+    public static List<RewardModel> parseListReward(List<long> common , bool review = false)
     {
         List<RewardModel> lst = new List<RewardModel>();
         try

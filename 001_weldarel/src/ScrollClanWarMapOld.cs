@@ -2,7 +2,6 @@ using UnityEngine;
 using System.Collections.Generic;
 using UnityEngine.EventSystems;
 using DG.Tweening;
-using XUtility;
 using melrano;
 
 /// <summary>
@@ -108,7 +107,7 @@ public class ScrollClanWarMapOld : GameStateListener, IBeginDragHandler, IDragHa
 
     public void SetViewMode(ClanChienScene.MapViewMode mode) {
         m_ViewMode = mode;
-        if (mode == ClanChienScene.MapViewMode.MY_CLAN) {
+        if (mode == ClanChienScene.MapViewMode.VIEW_ALLY) {
             foreach (GameObject eMap in m_LstGoMapEnemy) {
                 eMap.SetActive(false);
             }
@@ -125,7 +124,7 @@ public class ScrollClanWarMapOld : GameStateListener, IBeginDragHandler, IDragHa
             }
         }
         List<GameObject> lsMap = null;
-        if (m_ViewMode == ClanChienScene.MapViewMode.MY_CLAN) {
+        if (m_ViewMode == ClanChienScene.MapViewMode.VIEW_ALLY) {
             lsMap = m_LstGoMapAlly;
         }
         else {
@@ -259,7 +258,7 @@ public class ScrollClanWarMapOld : GameStateListener, IBeginDragHandler, IDragHa
 
 	public void OnEndDrag (PointerEventData pointerData) {
         List<GameObject> lsMap = null;
-        if (m_ViewMode == ClanChienScene.MapViewMode.MY_CLAN) {
+        if (m_ViewMode == ClanChienScene.MapViewMode.VIEW_ALLY) {
             lsMap = m_LstGoMapAlly;
         }
         else {

@@ -1,6 +1,5 @@
 using UnityEngine;
 using UnityEngine.UI;
-using UnityExtensions;
 
 /// <summary>
 /// One gem slot on a hero. It shows a lock, a plus for adding, or a stone image; clicks are only

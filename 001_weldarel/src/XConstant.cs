@@ -686,4 +686,8 @@ public class XConstant {
 	public static int CFG_STATUS = 40;
 	public static int CFG_SAVE = 41;
 	
+	// Equipment slot kinds, as the Creator types that sendEquipItem sends.
+	public const int ITEM_TYPE_ID = Creator.ITEM, GEM_ID = Creator.GEM, KUNGFU_ID = Creator.KUNGFU, COPHU_ID = Creator.COPHU, TOKEN_ID = Creator.STONE;
+	// The three hero experience potions of PopupExpInfo (exp_lvl1 to exp_lvl3).
+	public enum CONST_ID_ITEM { INT_ID_ITEM_1 = ItemUseModel.EXP_NHO, INT_ID_ITEM_2 = ItemUseModel.EXP_VUA, INT_ID_ITEM_3 = ItemUseModel.EXP_LON }
 }

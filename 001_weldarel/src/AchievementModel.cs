@@ -1,0 +1,6 @@
+/// <summary>
+/// One achievement of the player (UserModel.listAchie).
+/// </summary>
+public class AchievementModel
+{
+}

@@ -1,0 +1,72 @@
+using System.Collections.Generic;
+using UnityEngine;
+using UnityEngine.UI;
+using melrano;
+
+/// <summary>
+/// Store: tab 2 lists the gold packages (key, title and price in aString, three per package).
+/// Buying goes through the platform store, whose stand-in answers unpaid, so a tap only reports
+/// that the purchase did not go through and nothing is sent to the game server.
+/// </summary>
+public class PopupBenifetStoreIAP : GameStateListener
+{
+	public const int TAB_NAP = 2;
+
+	[SerializeField]
+	private GameObject[] m_GoTabs;
+	[SerializeField]
+	private VerticalPoolGroup m_VPool;
+
+	void Start()
+	{
+		m_VPool.howToUseCellData(delegate (GameObject go, object data) {
+			IAPModel iap = (IAPModel)data;
+			go.GetComponentInChildren<Text>().text = iap.title + " - " + iap.price;
+			Button button = go.GetComponent<Button>();
+			button.onClick.RemoveAllListeners();
+			button.onClick.AddListener(() => { onBuyClick(iap); });
+		});
+		gameObject.GetComponent<TweenPopup>().onShow();
+		GGHttpRequest.getInstance().getShop();
+	}
+
+	public void onTabClick(int tab)
+	{
+		for (int i = 0; i < m_GoTabs.Length; i++) {
+			m_GoTabs[i].SetActive(i + 1 == tab);
+		}
+	}
+
+	void onBuyClick(IAPModel iap)
+	{
+		Toast.show("Giao dịch không thành công", 1.5f);
+	}
+
+	public void onClose()
+	{
+		gameObject.GetComponent<TweenPopup>().onHide((object data) => { Destroy(gameObject); });
+	}
+
+	public override void ProcessKEvent(int eventId, byte[] data)
+	{
+		base.ProcessKEvent(eventId, data);
+		if (eventId == XConstant.GET_SHOP) {
+			CommonVector cv = GGHttpRequest.parse<CommonVector>(data);
+			List<object> adapter = new List<object>();
+			for (int i = 0; i + 2 < cv.aString.Count; i += 3) {
+				IAPModel iap = new IAPModel();
+				iap.keyBuy = cv.aString[i];
+				iap.title = cv.aString[i + 1];
+				iap.price = cv.aString[i + 2];
+				adapter.Add(iap);
+			}
+			m_VPool.setAdapter(adapter, true);
+		}
+	}
+
+	public static void ShowYourself(int tab)
+	{
+		GameObject go = Util.createPrefabWithParent("Prefabs/ShopIAP/PopupBenifetStoreIAP", Util.CanvasPopupPanel);
+		go.GetComponent<PopupBenifetStoreIAP>().onTabClick(tab);
+	}
+}

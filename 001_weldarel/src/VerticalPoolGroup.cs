@@ -1,0 +1,6 @@
+/// <summary>
+/// A list view whose cells run from top to bottom.
+/// </summary>
+public class VerticalPoolGroup : BasePoolGroup
+{
+}
