@@ -1,0 +1,45 @@
+// The player's part for --login: what a person does on the login screen with the touch screen,
+// done once each form is on screen (the engine stand-in has no touch input).
+using System.Reflection;
+using UnityEngine;
+using UnityEngine.UI;
+
+public class ScriptedPlayer
+{
+    private readonly string username;
+    private readonly string password;
+    private bool loggedIn;
+    private bool confirmed;
+
+    public ScriptedPlayer(string username, string password)
+    {
+        this.username = username;
+        this.password = password;
+    }
+
+    /// <summary>Fills a form's input field, as typing into it does.</summary>
+    public static void Type(MonoBehaviour form, string field, string text)
+    {
+        InputField input = (InputField)form.GetType().GetField(field, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form);
+        input.text = text;
+    }
+
+    public void Play()
+    {
+        LoginFormScript login = Object.FindObjectOfType<LoginFormScript>();
+        if (!loggedIn && login != null && login.gameObject.activeInHierarchy)
+        {
+            Type(login, "m_IfUsername", username);
+            Type(login, "m_IfPassword", password);
+            login.onLogin();
+            loggedIn = true;
+        }
+        ServerFormScript server = Object.FindObjectOfType<ServerFormScript>();
+        if (loggedIn && !confirmed && server != null && server.gameObject.activeInHierarchy
+            && XAssetManager.Instance.dictAsset.ContainsKey(XAssetManager.DATABASE))
+        {
+            server.onConfirm();
+            confirmed = true;
+        }
+    }
+}

@@ -1,0 +1,39 @@
+using System.Linq;
+using UnityEngine;
+using UnityEngine.SceneManagement;
+using Xunit;
+
+namespace Tests
+{
+    public class LoginFlowTests
+    {
+        private static LoginScene StartAtLoginScreen()
+        {
+            TestGame.Begin();
+            SceneManager.LoadScene("LoginScene");
+            Program.SetSceneField("modeGame=NORMAL");
+            Assert.True(TestGame.RunUntil(() => Object.FindObjectOfType<LoginFormScript>().gameObject.activeInHierarchy));
+            return Object.FindObjectOfType<LoginScene>();
+        }
+
+        [Fact]
+        public void LoginFormReachesHomeSceneWithTheAnsweredUser()
+        {
+            StartAtLoginScreen();
+            ScriptedPlayer player = new ScriptedPlayer("player1", "secret1");
+            Assert.True(TestGame.RunUntil(() => { player.Play(); return SceneManager.GetActiveScene().name == "HomeScene"; }));
+            Assert.Equal("player1", UserModel.User.baseInfo.username);
+            Assert.Equal(20000, UserModel.User.baseInfo.silver);
+            Assert.NotNull(XAssetManager.Instance.getTextAsset(XAssetManager.DATABASE, "hero"));
+        }
+
+        [Fact]
+        public void WrongPasswordShowsTheAnswersError()
+        {
+            StartAtLoginScreen();
+            new ScriptedPlayer("player1", "wrong").Play();
+            Assert.True(TestGame.RunUntil(() => Object.FindObjectsOfType<Toast>().Any(t => t.m_TxtMessage.text == "Sai tên đăng nhập hoặc mật khẩu")));
+            Assert.False(Object.FindObjectOfType<ServerFormScript>().gameObject.activeInHierarchy);
+        }
+    }
+}

@@ -1,0 +1,43 @@
+// Test helpers: one stand-in server for the whole run, with the client's login server setting
+// pointed at it before any request is made, and a frame runner.
+using System;
+using System.Diagnostics;
+using System.Threading;
+using StandIn;
+using UnityEngine;
+using Xunit;
+
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+namespace Tests
+{
+    public static class TestGame
+    {
+        public static readonly StandInServers Servers = new StandInServers();
+
+        static TestGame()
+        {
+            Environment.SetEnvironmentVariable("SERVER_LOGIN", Servers.Address);
+        }
+
+        /// <summary>A fresh engine and user, as at a new start of the game.</summary>
+        public static void Begin()
+        {
+            EngineLoop.Reset();
+            UserModel.Reset();
+        }
+
+        /// <summary>Runs frames until done() holds; false after the time limit.</summary>
+        public static bool RunUntil(Func<bool> done, double seconds = 20)
+        {
+            Stopwatch clock = Stopwatch.StartNew();
+            while (clock.Elapsed.TotalSeconds < seconds)
+            {
+                EngineLoop.Tick();
+                if (done()) return true;
+                Thread.Sleep(2);
+            }
+            return false;
+        }
+    }
+}
