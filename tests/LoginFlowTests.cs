@@ -12,7 +12,7 @@ namespace Tests
             TestGame.Begin();
             SceneManager.LoadScene("LoginScene");
             Program.SetSceneField("modeGame=NORMAL");
-            Assert.True(TestGame.RunUntil(() => Object.FindObjectOfType<LoginFormScript>().gameObject.activeInHierarchy));
+            Assert.True(TestGame.RunUntil(() => Object.FindObjectOfType<LoginFormScript>() != null));
             return Object.FindObjectOfType<LoginScene>();
         }
 
@@ -33,7 +33,7 @@ namespace Tests
             StartAtLoginScreen();
             new ScriptedPlayer("player1", "wrong").Play();
             Assert.True(TestGame.RunUntil(() => Object.FindObjectsOfType<Toast>().Any(t => t.m_TxtMessage.text == "Sai tên đăng nhập hoặc mật khẩu")));
-            Assert.False(Object.FindObjectOfType<ServerFormScript>().gameObject.activeInHierarchy);
+            Assert.Null(Object.FindObjectOfType<ServerFormScript>());
         }
     }
 }

@@ -18,7 +18,6 @@ namespace UnityEngine
         public TextAsset() { content = new byte[0]; }
         internal TextAsset(string name, byte[] bytes) { this.name = name; content = bytes; }
         public string text { get { return Encoding.UTF8.GetString(content); } }
-        public byte[] bytes { get { return content; } }
     }
 
     // Resources.Load gives placeholders (the project's art and prefabs are not shipped), cached by path and type:

@@ -54,7 +54,7 @@ namespace UnityEngine
             {
                 if (mb.destroyed || mb.started || !mb.enableCalled) continue;
                 mb.started = true;
-                if (Call(mb, "Start", null) is IEnumerator routine) StartCoroutine(mb, routine, "Start");
+                if (Call(mb, "Start", null) is IEnumerator routine) StartCoroutine(mb, routine);
             }
             foreach (MonoBehaviour mb in behaviours.ToArray())
                 if (!mb.destroyed && mb.started && mb.enableCalled) Call(mb, "Update", null);
@@ -151,7 +151,7 @@ namespace UnityEngine
                 mb.enableCalled = false;
                 Call(mb, "OnDisable", null);
             }
-            if (stopCoroutines) StopCoroutines(mb, c => true);
+            if (stopCoroutines) StopCoroutines(mb);
         }
 
         internal static void EnabledChanged(MonoBehaviour mb, bool value)
@@ -223,7 +223,7 @@ namespace UnityEngine
                 foreach (FieldInfo f in t.GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
                 {
                     if (!f.IsPublic && !f.IsDefined(typeof(SerializeField), true) && !f.Name.EndsWith("k__BackingField")) continue;
-                    if (f.IsInitOnly || f.IsNotSerialized || typeof(Delegate).IsAssignableFrom(f.FieldType) || typeof(IDictionary).IsAssignableFrom(f.FieldType)) continue;
+                    if (f.IsInitOnly || f.IsDefined(typeof(NonSerializedAttribute), false) || typeof(Delegate).IsAssignableFrom(f.FieldType) || typeof(IDictionary).IsAssignableFrom(f.FieldType)) continue;
                     list.Add(f);
                 }
             fieldCache[type] = list;
@@ -564,7 +564,7 @@ namespace UnityEngine
         }
 
         // ---- coroutines ----
-        internal static Coroutine StartCoroutine(MonoBehaviour owner, IEnumerator routine, string methodName)
+        internal static Coroutine StartCoroutine(MonoBehaviour owner, IEnumerator routine)
         {
             if (routine == null) return null;
             if (owner.owner is null || !owner.owner.activeInHierarchy)
@@ -572,17 +572,17 @@ namespace UnityEngine
                 Debug.LogError("Coroutine couldn't be started because the the game object '" + owner.name + "' is inactive!");
                 return null;
             }
-            Coroutine c = new Coroutine { owner = owner, routine = routine, methodName = methodName };
+            Coroutine c = new Coroutine { owner = owner };
             c.stack.Push(routine);
             coroutines.Add(c);
             Step(c);
             return c;
         }
 
-        internal static void StopCoroutines(MonoBehaviour owner, Predicate<Coroutine> match)
+        internal static void StopCoroutines(MonoBehaviour owner)
         {
             foreach (Coroutine c in coroutines.ToArray())
-                if (ReferenceEquals(c.owner, owner) && match(c)) { c.done = true; coroutines.Remove(c); }
+                if (ReferenceEquals(c.owner, owner)) { c.done = true; coroutines.Remove(c); }
         }
 
         static void RunCoroutines(bool endOfFrame)
@@ -657,11 +657,6 @@ namespace UnityEngine
             invokes.RemoveAll(e => ReferenceEquals(e.owner, owner) && (methodName == null || e.methodName == methodName));
         }
 
-        internal static bool IsInvoking(MonoBehaviour owner, string methodName)
-        {
-            return invokes.Exists(e => ReferenceEquals(e.owner, owner) && (methodName == null || e.methodName == methodName));
-        }
-
         static void RunInvokes()
         {
             foreach (InvokeEntry e in invokes.ToArray())
@@ -680,8 +675,6 @@ namespace UnityEngine
     public sealed class Coroutine : YieldInstruction
     {
         internal MonoBehaviour owner;
-        internal IEnumerator routine;
-        internal string methodName;
         internal Stack<IEnumerator> stack = new Stack<IEnumerator>();
         internal bool done;
         internal int resumeFrame;
@@ -711,6 +704,5 @@ namespace UnityEngine
     {
         internal bool done;
         public virtual bool isDone { get { return done; } }
-        public bool allowSceneActivation = true;
     }
 }

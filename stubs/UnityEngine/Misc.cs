@@ -170,7 +170,7 @@ namespace UnityEngine
             if (obj != null && depth < 10)
                 foreach (FieldInfo f in obj.GetType().GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic))
                 {
-                    if ((!f.IsPublic && !f.IsDefined(typeof(SerializeField), true)) || f.IsNotSerialized || !Supported(f.FieldType)) continue;
+                    if ((!f.IsPublic && !f.IsDefined(typeof(SerializeField), true)) || f.IsDefined(typeof(NonSerializedAttribute), false) || !Supported(f.FieldType)) continue;
                     if (!first) s.Append(',');
                     first = false;
                     s.Append('"').Append(f.Name).Append("\":");

@@ -127,7 +127,6 @@ namespace UnityEngine
             }
             return bundle;
         }
-        public static AssetBundle LoadFromFile(string path) { return File.Exists(path) ? LoadFromMemory(File.ReadAllBytes(path)) : null; }
 
         byte[] Find(string name)
         {

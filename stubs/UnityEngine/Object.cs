@@ -37,19 +37,14 @@ namespace UnityEngine
         }
 
         public static Object Instantiate(Object original) { return EngineLoop.Instantiate(original, null, false, null, null); }
-        public static Object Instantiate(Object original, Transform parent) { return EngineLoop.Instantiate(original, parent, false, null, null); }
-        public static Object Instantiate(Object original, Transform parent, bool instantiateInWorldSpace) { return EngineLoop.Instantiate(original, parent, instantiateInWorldSpace, null, null); }
         public static Object Instantiate(Object original, Vector3 position, Quaternion rotation) { return EngineLoop.Instantiate(original, null, false, position, rotation); }
-        public static Object Instantiate(Object original, Vector3 position, Quaternion rotation, Transform parent) { return EngineLoop.Instantiate(original, parent, false, position, rotation); }
         public static T Instantiate<T>(T original) where T : Object { return (T)EngineLoop.Instantiate(original, null, false, null, null); }
         public static T Instantiate<T>(T original, Transform parent) where T : Object { return (T)EngineLoop.Instantiate(original, parent, false, null, null); }
         public static T Instantiate<T>(T original, Transform parent, bool worldPositionStays) where T : Object { return (T)EngineLoop.Instantiate(original, parent, worldPositionStays, null, null); }
         public static T Instantiate<T>(T original, Vector3 position, Quaternion rotation) where T : Object { return (T)EngineLoop.Instantiate(original, null, false, position, rotation); }
-        public static T Instantiate<T>(T original, Vector3 position, Quaternion rotation, Transform parent) where T : Object { return (T)EngineLoop.Instantiate(original, parent, false, position, rotation); }
 
         public static void Destroy(Object obj) { EngineLoop.Destroy(obj, 0f); }
         public static void Destroy(Object obj, float t) { EngineLoop.Destroy(obj, t); }
-        public static void DestroyImmediate(Object obj) { EngineLoop.DestroyNow(obj); }
         public static void DontDestroyOnLoad(Object target)
         {
             GameObject go = target as GameObject ?? (target as Component)?.gameObject;
@@ -68,7 +63,6 @@ namespace UnityEngine
             foreach (Object o in EngineLoop.FindObjects(typeof(T))) list.Add((T)o);
             return list.ToArray();
         }
-        public static Object[] FindObjectsOfType(Type type) { return new List<Object>(EngineLoop.FindObjects(type)).ToArray(); }
     }
 
     public sealed class GameObject : Object
@@ -138,14 +132,12 @@ namespace UnityEngine
             foreach (Component c in components) if (!c.destroyed && c is T t) list.Add(t);
             return list.ToArray();
         }
-        Component GetComponentInChildren(Type type, bool includeInactive)
+        public T GetComponentInChildren<T>()
         {
-            Component c = EngineLoop.FindInChildren(this, type, includeInactive);
-            if (c is null && placeholder && EngineLoop.CanAdd(type)) c = AddComponent(type);
-            return c;
+            Component c = EngineLoop.FindInChildren(this, typeof(T), false);
+            if (c is null && placeholder && EngineLoop.CanAdd(typeof(T))) c = AddComponent(typeof(T));
+            return (T)(object)c;
         }
-        public T GetComponentInChildren<T>() { return (T)(object)GetComponentInChildren(typeof(T), false); }
-        public T GetComponentInChildren<T>(bool includeInactive) { return (T)(object)GetComponentInChildren(typeof(T), includeInactive); }
         public T[] GetComponentsInChildren<T>() { return GetComponentsInChildren<T>(false); }
         public T[] GetComponentsInChildren<T>(bool includeInactive)
         {
@@ -163,13 +155,7 @@ namespace UnityEngine
             return default(T);
         }
 
-
         public static GameObject Find(string name) { return EngineLoop.FindGameObject(name); }
-        public static GameObject FindWithTag(string tag)
-        {
-            foreach (GameObject go in EngineLoop.objects) if (go.activeInHierarchy && go.tag == tag) return go;
-            return null;
-        }
     }
 
     public class Component : Object
@@ -180,11 +166,8 @@ namespace UnityEngine
         public override string name { get { return owner?.name; } set { owner.name = value; } }
 
         public T GetComponent<T>() { return owner.GetComponent<T>(); }
-        public T[] GetComponents<T>() { return owner.GetComponents<T>(); }
         public T GetComponentInChildren<T>() { return owner.GetComponentInChildren<T>(); }
-        public T GetComponentInChildren<T>(bool includeInactive) { return owner.GetComponentInChildren<T>(includeInactive); }
         public T[] GetComponentsInChildren<T>() { return owner.GetComponentsInChildren<T>(); }
-        public T[] GetComponentsInChildren<T>(bool includeInactive) { return owner.GetComponentsInChildren<T>(includeInactive); }
         public T GetComponentInParent<T>() { return owner.GetComponentInParent<T>(); }
     }
 
@@ -207,23 +190,12 @@ namespace UnityEngine
     {
         internal bool awoken, enableCalled, started;
 
-        public Coroutine StartCoroutine(IEnumerator routine) { return EngineLoop.StartCoroutine(this, routine, null); }
-        public Coroutine StartCoroutine(string methodName) { return StartCoroutine(methodName, null); }
-        public Coroutine StartCoroutine(string methodName, object value)
-        {
-            IEnumerator routine = EngineLoop.CallByName(this, methodName, value) as IEnumerator;
-            return routine == null ? null : EngineLoop.StartCoroutine(this, routine, methodName);
-        }
-        public void StopCoroutine(IEnumerator routine) { EngineLoop.StopCoroutines(this, c => c.routine == routine); }
-        public void StopCoroutine(Coroutine routine) { EngineLoop.StopCoroutines(this, c => c == routine); }
-        public void StopCoroutine(string methodName) { EngineLoop.StopCoroutines(this, c => c.methodName == methodName); }
-        public void StopAllCoroutines() { EngineLoop.StopCoroutines(this, c => true); }
+        public Coroutine StartCoroutine(IEnumerator routine) { return EngineLoop.StartCoroutine(this, routine); }
+        public void StopAllCoroutines() { EngineLoop.StopCoroutines(this); }
 
         public void Invoke(string methodName, float time) { EngineLoop.AddInvoke(this, methodName, time, -1f); }
         public void InvokeRepeating(string methodName, float time, float repeatRate) { EngineLoop.AddInvoke(this, methodName, time, repeatRate); }
         public void CancelInvoke() { EngineLoop.CancelInvoke(this, null); }
         public void CancelInvoke(string methodName) { EngineLoop.CancelInvoke(this, methodName); }
-        public bool IsInvoking() { return EngineLoop.IsInvoking(this, null); }
-        public bool IsInvoking(string methodName) { return EngineLoop.IsInvoking(this, methodName); }
     }
 }
