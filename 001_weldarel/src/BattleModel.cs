@@ -409,6 +409,8 @@ public class BattleModel : AModel
 		Debug.Log (log);
 		
 			heroEntity.point = hero.point.ToArray ();
+			// The entity reads its full health from maxHp; the server sends it as the MAX_HP point.
+			heroEntity.maxHp = heroEntity.point [BattleConfig.MAX_HP];
 		
 		heroEntity.team = team;
 		heroEntity.pos = hero.pos;

@@ -531,7 +531,9 @@ namespace UnityEngine
             Type found;
             if (behaviourTypes.TryGetValue(name, out found)) return found;
             foreach (Type t in behaviourTypes.Values) if (t.Name == name) return t;
-            foreach (Type t in behaviourTypes.Values) if (string.Equals(t.Name, name, StringComparison.OrdinalIgnoreCase)) return t;
+            foreach (Type t in behaviourTypes.Values) if (string.Equals(t.Name.Replace("_", ""), name, StringComparison.OrdinalIgnoreCase)) return t;
+            // A scene's controller may carry a longer name (InventoryScene: InventorySceneControll).
+            foreach (Type t in behaviourTypes.Values) if (t.Name.StartsWith(name, StringComparison.Ordinal) && name.EndsWith("Scene")) return t;
             return null;
         }
 

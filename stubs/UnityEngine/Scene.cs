@@ -1,7 +1,7 @@
 // Stand-in for the Unity engine (namespace UnityEngine.SceneManagement), written from the game's calls.
 // Scenes are not shipped: loading a scene destroys every object not kept by DontDestroyOnLoad and makes one
-// placeholder root named like the scene, carrying the MonoBehaviour class of that name where there is one
-// (see EngineLoop). A load asked during a frame happens at the end of that frame; outside a frame, at once.
+// placeholder root carrying the MonoBehaviour class named like the scene where there is one (see
+// EngineLoop), beside blank "Canvas" and "CanvasPopup" roots. A load asked during a frame happens at the end of that frame; outside a frame, at once.
 namespace UnityEngine.SceneManagement
 {
     public struct Scene
@@ -31,7 +31,12 @@ namespace UnityEngine.SceneManagement
             foreach (GameObject go in EngineLoop.objects.ToArray())
                 if (!go.destroyed && go.transform.parent is null && !go.dontDestroyOnLoad && !go.isAsset) EngineLoop.DestroyNow(go);
             active = new Scene { name = name };
-            EngineLoop.MakePlaceholder(name, false);
+            // Each of the game's scenes holds the two canvases that its screens find by name.
+            foreach (string canvas in new[] { "Canvas", "CanvasPopup" }) new GameObject(canvas).AddComponent<Canvas>();
+            GameObject root = EngineLoop.MakePlaceholder(name, false);
+            // The game's scenes put their controller on an object named "Script" ("GameController" in
+            // the battle scene); the game finds the controllers by these names.
+            root.name = name == "BattleScene" ? "GameController" : "Script";
         }
 
         internal static void ResetState()
