@@ -25,6 +25,7 @@ namespace Tests
             Assert.Equal("player1", UserModel.User.baseInfo.username);
             Assert.Equal(20000, UserModel.User.baseInfo.silver);
             Assert.NotNull(XAssetManager.Instance.getTextAsset(XAssetManager.DATABASE, "hero"));
+            Assert.Empty(TestGame.Exceptions());
         }
 
         [Fact]

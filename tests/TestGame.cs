@@ -2,6 +2,8 @@
 // pointed at it before any request is made, and a frame runner.
 using System;
 using System.Diagnostics;
+using System.IO;
+using System.Linq;
 using System.Threading;
 using StandIn;
 using UnityEngine;
@@ -20,11 +22,22 @@ namespace Tests
             Environment.SetEnvironmentVariable("SERVER_LOGIN", Servers.Address);
         }
 
-        /// <summary>A fresh engine and user, as at a new start of the game.</summary>
+        /// <summary>What the game wrote to the log (standard output) since Begin.</summary>
+        public static StringWriter Log = new StringWriter();
+
+        /// <summary>A fresh engine and user, as at a new start of the game; the log starts empty.</summary>
         public static void Begin()
         {
             EngineLoop.Reset();
             UserModel.Reset();
+            Log = new StringWriter();
+            Console.SetOut(Log);
+        }
+
+        /// <summary>The exceptions the frame loop caught in game code since Begin.</summary>
+        public static string[] Exceptions()
+        {
+            return Log.ToString().Split('\n').Where(line => line.StartsWith("Exception: ")).ToArray();
         }
 
         /// <summary>Runs frames until done() holds; false after the time limit.</summary>
