@@ -30,6 +30,8 @@ namespace Tests
         {
             EngineLoop.Reset();
             UserModel.Reset();
+            // A request still in flight when the last test ended is gone with its coroutine.
+            GGHttpRequest.getInstance().isLoading = false;
             Log = new StringWriter();
             Console.SetOut(Log);
         }
@@ -48,7 +50,9 @@ namespace Tests
             {
                 EngineLoop.Tick();
                 if (done()) return true;
-                Thread.Sleep(2);
+                // While a request is out, frames go at the engine's pace, so the game's own time-outs
+                // measure the real wait.
+                Thread.Sleep(GGHttpRequest.getInstance().isLoading ? (int)(EngineLoop.FrameTime * 1000) : 2);
             }
             return false;
         }

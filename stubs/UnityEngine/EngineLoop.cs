@@ -4,8 +4,9 @@
 //                       then Start (before a behaviour's first Update), Update, Invoke/InvokeRepeating,
 //                       coroutines, LateUpdate, WaitForEndOfFrame coroutines, the objects whose Destroy
 //                       is due, and last a scene load asked during the frame.
-//   EngineLoop.Reset()  forgets every object, coroutine, invoke, scene, cached asset and PlayerPrefs
-//                       value held in memory, and zeroes Time (for tests).
+//   EngineLoop.Reset()  destroys every object (their OnDisable/OnDestroy run), forgets every coroutine,
+//                       invoke, scene, cached asset and PlayerPrefs value held in memory, and zeroes
+//                       Time (for tests).
 //   EngineLoop.QuitRequested  set by Application.Quit.
 // Lifecycle: Awake and OnEnable run when a MonoBehaviour comes alive on an active object (AddComponent,
 // Instantiate, SetActive(true), enabled = true), OnDisable/OnDestroy when it goes; deactivating an object
@@ -14,10 +15,10 @@
 // make a blank object carrying the MonoBehaviour whose class is named like the scene / the path's last
 // part. On such objects GetComponent/GetComponentInChildren add a missing component, and each component
 // added gets its null public / [SerializeField] fields filled: GameObject/Transform -> a new blank child,
-// a component type -> a new blank child carrying it (an abstract one: its first concrete subclass by
+// a component type -> the one an enclosing object carries (a frame's link back to its screen), else a new blank child carrying it (an abstract one: its first concrete subclass by
 // name in the same assembly, e.g. Graphic -> Image), other engine objects (Sprite, Material...) -> a blank
 // instance, arrays and List<> of those -> PlaceholderCount (5) blanks, other arrays/lists -> empty,
-// string -> "", UnityEvent -> new. Filling stops at depth MaxPlaceholderDepth (3) below the root.
+// string -> "", UnityEvent -> new. Filling stops at depth MaxPlaceholderDepth (5) below the root.
 // Instantiate builds each component anew (field initialisers run) and copies its public and
 // [SerializeField] fields (arrays and lists copied; references into the cloned tree redirected to the
 // clones; delegates, dictionaries and UnityEvents not copied, as the engine does not serialize them).
@@ -33,7 +34,7 @@ namespace UnityEngine
     {
         public const float FrameTime = 1f / 30f;
         public const int PlaceholderCount = 5;
-        public const int MaxPlaceholderDepth = 3;
+        public const int MaxPlaceholderDepth = 4;
         public static bool QuitRequested;
 
         internal static List<GameObject> objects = new List<GameObject>();
@@ -77,6 +78,8 @@ namespace UnityEngine
 
         public static void Reset()
         {
+            // As at the end of a run, every object is destroyed with its OnDisable/OnDestroy.
+            foreach (GameObject go in objects.ToArray()) if (go.rectTransform.parentTransform is null) DestroyNow(go);
             foreach (GameObject go in objects.ToArray()) MarkDestroyed(go);
             objects.Clear();
             behaviours.Clear();
@@ -242,9 +245,17 @@ namespace UnityEngine
             foreach (FieldInfo f in SerializedFields(c.GetType()))
             {
                 if (f.GetValue(c) != null) continue;
-                object blank = Blank(f.FieldType, f.Name, c.owner, depth + 1);
+                object blank = (object)Enclosing(f.FieldType, c.owner) ?? Blank(f.FieldType, f.Name, c.owner, depth + 1);
                 if (blank != null) f.SetValue(c, blank);
             }
+        }
+
+        static Component Enclosing(Type type, GameObject go)
+        {
+            if (!typeof(Component).IsAssignableFrom(type) || typeof(Transform).IsAssignableFrom(type)) return null;
+            for (Transform t = go.rectTransform.parent; t != null; t = t.parent)
+                if (t.gameObject.FindComponent(type) is Component c) return c;
+            return null;
         }
 
         static object Blank(Type type, string name, GameObject parent, int depth)
@@ -274,6 +285,7 @@ namespace UnityEngine
                 }
                 GameObject child = new GameObject(name);
                 child.placeholder = true;
+                child.prefab = parent.prefab;
                 child.placeholderDepth = depth;
                 child.rectTransform.SetParent(parent.rectTransform, false);
                 if (type == typeof(GameObject)) return child;
@@ -317,6 +329,8 @@ namespace UnityEngine
             List<KeyValuePair<Component, Component>> copies = new List<KeyValuePair<Component, Component>>();
             GameObject root = CloneTree(source, map, copies);
             root.name = source.name + "(Clone)";
+            // An instance of a blank prefab (a list's cell) is filled as deep as a prefab loaded by path.
+            root.placeholderDepth = 0;
             foreach (KeyValuePair<Component, Component> pair in copies) Remap(pair.Key, pair.Value, map);
             Transform t = root.rectTransform;
             if (!(parent is null))
@@ -338,6 +352,7 @@ namespace UnityEngine
             clone.activeSelfValue = source.activeSelfValue;
             clone.tag = source.tag;
             clone.placeholder = source.placeholder;
+            clone.prefab = source.prefab;
             clone.placeholderDepth = source.placeholderDepth;
             RectTransform from = source.rectTransform, to = clone.rectTransform;
             to.localPosition = from.localPosition;
@@ -559,6 +574,7 @@ namespace UnityEngine
         {
             GameObject go = new GameObject(name);
             go.placeholder = true;
+            go.prefab = asset;
             go.isAsset = asset;
             Type type = FindBehaviourType(name);
             if (type != null) go.AddComponent(type);

@@ -74,7 +74,16 @@ namespace UnityEngine
             {
                 Transform found = null;
                 foreach (Transform child in current.children) if (child.name == part) { found = child; break; }
-                if (found is null) return null;
+                if (found is null && !current.gameObject.prefab) return null;
+                if (found is null)
+                {
+                    // A blank prefab has none of the prefab's children: a blank one stands in.
+                    GameObject blank = new GameObject(part);
+                    blank.placeholder = true;
+                    blank.prefab = true;
+                    blank.transform.SetParent(current, false);
+                    found = blank.transform;
+                }
                 current = found;
             }
             return current;
