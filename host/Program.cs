@@ -1,7 +1,9 @@
 // The start: does what the Unity player does at launch, and no more. It starts the stand-in
 // servers (stubs/Servers), points the client's login server setting at them, loads the first scene
 // through the engine stand-in and runs frames until Application.Quit, a frame count or a time limit.
-//   Host [--frames N] [--seconds S] [--scene-field NAME=VALUE] [--login USERNAME PASSWORD]
+//   Host [--frames N] [--seconds S] [--port P] [--scene-field NAME=VALUE] [--login USERNAME PASSWORD]
+// The stand-in servers listen on 127.0.0.1:P (8090 unless given), the same each run, since the game
+// remembers the server address it played on between runs.
 // --scene-field sets a field of the first scene's controller, as the scene's data does in the engine
 // (the scenes are not shipped), e.g. --scene-field modeGame=NORMAL.
 // --login plays the player's part on the login screen: types the name and password into the login
@@ -20,15 +22,17 @@ public static class Program
         int frames = int.MaxValue;
         double seconds = double.MaxValue;
         ScriptedPlayer player = null;
+        int port = 8090;
         System.Collections.Generic.List<string> sceneFields = new System.Collections.Generic.List<string>();
         for (int i = 0; i < args.Length; i++)
         {
             if (args[i] == "--frames") frames = int.Parse(args[++i]);
             else if (args[i] == "--seconds") seconds = double.Parse(args[++i], System.Globalization.CultureInfo.InvariantCulture);
+            else if (args[i] == "--port") port = int.Parse(args[++i]);
             else if (args[i] == "--scene-field") sceneFields.Add(args[++i]);
             else if (args[i] == "--login") { player = new ScriptedPlayer(args[i + 1], args[i + 2]); i += 2; }
         }
-        using (StandInServers servers = new StandInServers())
+        using (StandInServers servers = new StandInServers(port))
         {
             Environment.SetEnvironmentVariable("SERVER_LOGIN", servers.Address);
             Console.WriteLine("[host] stand-in servers at " + servers.Address);

@@ -37,13 +37,14 @@ namespace StandIn
         /// <summary>Address of the login server, the value GGHttpRequest.SERVER_LOGIN takes.</summary>
         public string Address { get; }
 
-        public StandInServers(string serverData = null, string gameData = null)
+        /// <param name="port">The port on 127.0.0.1; 0 takes a free one.</param>
+        public StandInServers(int port = 0, string serverData = null, string gameData = null)
         {
             this.serverData = serverData ?? Path.Combine(AppContext.BaseDirectory, "server-data");
             this.gameData = gameData ?? Path.Combine(AppContext.BaseDirectory, "game-data");
-            TcpListener probe = new TcpListener(IPAddress.Loopback, 0);
+            TcpListener probe = new TcpListener(IPAddress.Loopback, port);
             probe.Start();
-            int port = ((IPEndPoint)probe.LocalEndpoint).Port;
+            port = ((IPEndPoint)probe.LocalEndpoint).Port;
             probe.Stop();
             Address = "http://127.0.0.1:" + port + "/";
             listener.Prefixes.Add(Address);
