@@ -20,7 +20,7 @@ public class BasePoolGroup : MonoBehaviour
     /// The cell prefabs; the first one is used when no CellPrefabDelegate is set.
     /// </summary>
     [SerializeField]
-    protected List<GameObject> m_CellPrefabs = new List<GameObject>();
+    protected List<GameObject> m_CellPrefabs;
 
     protected List<object> m_Adapter = new List<object>();
     private List<GameObject> m_Cells = new List<GameObject>();

@@ -252,6 +252,7 @@ public class GGDataBase
 		// Quest7DayScene from the server.
 		dataMiniGame = string.Empty;
 		JSONNode miniGame = readAsset ("mini_game");
+		fillTabs (dataMiniGame.tabMiniGame, miniGame ["tabMiniGame"]);
 		fillTabs (dataMiniGame.tabBattleground, miniGame ["tabBattleground"]);
 		fillTabs (dataMiniGame.tabQuanDoanh, miniGame ["tabQuanDoanh"]);
 
@@ -337,7 +338,8 @@ public class GGDataBase
 
 	public HeroModel getHero (int id)
 	{
-		return find (dataHero, id);
+		// An unknown id (the upgrade screen's -1 for "no hero chosen") gives an empty model.
+		return find (dataHero, id) ?? new HeroModel ();
 	}
 
 	public KungFuModel getKungFu (int id)

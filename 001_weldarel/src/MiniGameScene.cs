@@ -2,9 +2,9 @@ using System.Collections.Generic;
 using UnityEngine;
 
 /// <summary>
-/// Mini-game screen: one tab per entry of the mini-game table, each opening its panel
-/// ("PanelMG_" plus the tab id). idTabBegin is the tab id to open first, e.g. set before a battle
-/// so the player comes back to the game that started it.
+/// Mini-game screen: one tab per entry of the mini-game table, each opening the panel prefab that
+/// the entry names (e.g. "SlotMachineScript", the slot machine). idTabBegin is the tab id to open
+/// first, e.g. set before a battle so the player comes back to the game that started it.
 /// </summary>
 public class MiniGameScene : GameStateListener
 {
@@ -42,7 +42,7 @@ public class MiniGameScene : GameStateListener
 
 	void getPanel()
 	{
-		string panelName = "PanelMG_" + idTabNow;
+		string panelName = GGDataBase.DB.dataMiniGame.tabMiniGame[idTabNow];
 		Transform tf = m_TfParent.Find(panelName);
 		if (tf == null) {
 			GameObject go = Util.createPrefabWithParent("Prefabs/Scene/MiniGame/" + panelName, m_TfParent);

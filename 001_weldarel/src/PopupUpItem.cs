@@ -74,6 +74,7 @@ public class PopupUpItem : GameStateListener
 		if (eventId == XConstant.ITEM_UPGRADE) {
 			CommonVector cv = GGHttpRequest.parse<CommonVector>(data);
 			mItem.level = (int)cv.aLong[0];
+			mItem.updateSilver();
 			if (cv.aLong.Count > 1) {
 				UserModel.getInstance().baseInfo.silver = cv.aLong[1];
 			}

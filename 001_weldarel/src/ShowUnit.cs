@@ -11,8 +11,9 @@ public class ShowUnit : MonoBehaviour {
 	public SpriteRenderer imgHorse;
 	public float timeShow = 1f;
 
-	public BattleScene gameScene;
-	public HeroBattleEntity mHero;
+	// Set by BattleScene when it makes the unit; the prefab holds no scene object.
+	[System.NonSerialized] public BattleScene gameScene;
+	[System.NonSerialized] public HeroBattleEntity mHero;
 
 	void Start () {
 		gameScene.initCardHero (mHero);
