@@ -1,28 +1,38 @@
+// The battle: a mission fight started from the world map and played by the battle screen, the
+// simulation as BattleModel runs it (heroes and skills from the game data), and the rules it rests
+// on (target choice, damage, effects).
 using System.Collections.Generic;
 using System.IO;
+using System.Reflection;
 using battle.common;
 using battle.common.entity;
 using battle.dependence;
 using battle.dependence.entity;
 using melrano;
+using UnityEngine;
+using UnityEngine.SceneManagement;
 using Xunit;
+using Object = UnityEngine.Object;
 
 namespace Tests
 {
-    /// <summary>
-    /// The battle simulation as the battle screen drives it: a whole battle from a PbBattlePrepare
-    /// to a winner and a replay, and the rules it rests on (target choice, damage, effects).
-    /// </summary>
     public class BattleTests
     {
-        static BattleEffectEntity Effect(int type, int effectType, int opponent, int percent, int anim, params int[] infor)
+        /// <summary>Logs player1 in; the game data (heroes and their skills) then comes from the downloaded bundle.</summary>
+        static void LogIn()
         {
-            return new BattleEffectEntity { type = type, effect_type = effectType, opponent = opponent, percent = percent, anim = anim, infor = infor };
+            TestGame.Begin();
+            HomeScene.m_ShowLookBackEvent = false;
+            SceneManager.LoadScene("LoginScene");
+            Program.SetSceneField("modeGame=NORMAL");
+            ScriptedPlayer player = new ScriptedPlayer("player1", "secret1");
+            Assert.True(TestGame.RunUntil(() => { player.Play(); return SceneManager.GetActiveScene().name == "HomeScene"; }));
+            BattleModel.resetData();
         }
 
         /// <summary>
-        /// Stats in the server's order (attack, defence, hp, crit, block, accuracy, flee, anger,
-        /// anger rate, then the base values 9..15).
+        /// A server hero: stats in the server's order (attack, defence, hp, crit, block, accuracy,
+        /// flee, anger, anger rate, then the base values 9..15, 11 being the full hp).
         /// </summary>
         static PbBattleHero Hero(int heroId, int pos, int atk, int def, int hp)
         {
@@ -38,58 +48,7 @@ namespace Tests
             return hero;
         }
 
-        /// <summary>
-        /// What BattleModel.getHeroBattleEntity does, with the skills given here in place of the
-        /// hero table: a basic hit on the nearest enemy, and a rage skill that hits everyone and
-        /// may freeze them.
-        /// </summary>
-        static HeroBattleEntity Entity(int team, int heroClass, PbBattleHero hero)
-        {
-            HeroBattleEntity entity = new HeroBattleEntity();
-            entity.isPvp = true;
-            entity.id = hero.heroId;
-            entity.heroClass = heroClass;
-            entity.point = hero.point.ToArray();
-            entity.team = team;
-            entity.pos = hero.pos;
-            entity.sSkill = hero.sSkill.ToArray();
-            entity.specPoint = hero.specPoint.ToArray();
-            entity.aSkill = new List<HeroSkillEntity>();
-            entity.aSkill.Add(new HeroSkillEntity(new List<BattleEffectEntity> {
-                Effect(BattleConfig.SKILL_ATTACK, BattleConfig.EFFECT_ATK, BattleConfig.OPP_FRONT_E, 100, 0) }, 1, 1));
-            entity.aSkill.Add(new HeroSkillEntity(new List<BattleEffectEntity> {
-                Effect(BattleConfig.SKILL_ATTACK, BattleConfig.EFFECT_ATK, BattleConfig.OPP_ALL, 80, 0),
-                Effect(BattleConfig.SKILL_EFFECT, 1, BattleConfig.OPP_ALL, 30, BattleConfig.EFFECT_CONGELATION, 1) }, 1, 1));
-            return entity;
-        }
-
-        static PVPMode Mode(PbBattlePrepare prepare)
-        {
-            PVPMode mode = (PVPMode)BattleUtil.getBattleSimulate();
-            List<int?> rand = new List<int?>();
-            foreach (int r in prepare.ranInt)
-            {
-                rand.Add(r);
-            }
-            mode.AngerHasTurn = false;
-            mode.Random = rand;
-            mode.MaxRound = prepare.numberRound;
-            HeroBattleEntity[] team1 = new HeroBattleEntity[9];
-            HeroBattleEntity[] team2 = new HeroBattleEntity[9];
-            foreach (PbBattleHero hero in prepare.team1)
-            {
-                team1[hero.pos] = Entity(1, 1 + hero.pos % 5, hero);
-            }
-            foreach (PbBattleHero hero in prepare.team2)
-            {
-                team2[hero.pos] = Entity(2, 1 + (hero.pos + 2) % 5, hero);
-            }
-            mode.setTeam(true, team1);
-            mode.setTeam(false, team2);
-            mode.BattleType = prepare.battleType;
-            return mode;
-        }
-
+        /// <summary>Five heroes of the data a side; team 2 stands one column over.</summary>
         static PbBattlePrepare Prepare()
         {
             PbBattlePrepare prepare = new PbBattlePrepare();
@@ -102,24 +61,31 @@ namespace Tests
             }
             for (int pos = 0; pos < 5; pos++)
             {
-                prepare.team1.Add(Hero(10 + pos, pos, 1000, 400, 8000));
-                prepare.team2.Add(Hero(20 + pos, pos + 2, 950, 400, 8000));
+                prepare.team1.Add(Hero(1 + pos, pos, 1000, 400, 8000));
+                prepare.team2.Add(Hero(1 + (pos + 2) % 5, pos + 2, 950, 400, 8000));
             }
             return prepare;
         }
 
-        [Fact]
-        public void WholeBattleEndsWithWinnerAndReplaysTheSame()
+        /// <summary>The battle message the server sends, as BattleModel.parseData reads it.</summary>
+        static PbBattleInfo Info(PbBattlePrepare prepare)
         {
-            PbBattlePrepare prepare = Prepare();
-            PVPMode mode = Mode(prepare);
-            List<HeroAttackEntity> actions = new List<HeroAttackEntity>();
-            IList<HeroAttackEntity> turn;
-            // Like BattleScene.genActionList in auto: every hero at full anger asks for its skill.
+            MemoryStream stream = new MemoryStream();
+            new PbMethodSerializer().Serialize(stream, prepare);
+            PbBattleInfo info = new PbBattleInfo();
+            info.mode = BattleModel.MODE_HAS_INPUT;
+            info.data = stream.ToArray();
+            return info;
+        }
+
+        /// <summary>Turns as BattleScene.genActionList plays them in auto, until a turn has no action.</summary>
+        static List<HeroAttackModel> PlayAuto(BattleModel model)
+        {
+            List<HeroAttackModel> actions = new List<HeroAttackModel>();
             do
             {
                 ClientInput input = new ClientInput();
-                IList<int?> anger = mode.TeamAnger;
+                IList<int?> anger = model.mode.TeamAnger;
                 for (int i = 0; i < anger.Count; i += 2)
                 {
                     if (anger[i + 1] >= 100)
@@ -127,33 +93,103 @@ namespace Tests
                         input.aPos.Add(anger[i] + 1);
                     }
                 }
-                turn = mode.simulate(input);
-                if (turn != null)
-                {
-                    actions.AddRange(turn);
-                }
+                model.simulate(input);
+                actions.AddRange(model.lstAttack);
                 Assert.True(actions.Count < 10000);
-            } while (turn != null);
+            } while (model.lstAttack.Count > 0);
+            return actions;
+        }
 
+        /// <summary>
+        /// Stands in for the skill effects' animation clips (engine data, not shipped): each effect
+        /// that the battle screen has started raises its clip's events once, cast end, hit, finished.
+        /// </summary>
+        static void PlayEffectClips(HashSet<GGSkill> played)
+        {
+            foreach (GGSkill effect in Object.FindObjectsOfType<GGSkill>())
+            {
+                if ((effect.mEffectCall == null && effect.mEffectHit == null && effect.mCallBack == null) || !played.Add(effect)) continue;
+                effect.EffectFinished();
+                effect.hit();
+                if (effect.mCallBack != null) effect.finished();
+            }
+        }
+
+        [Fact]
+        public void MissionFightFromTheMapPlaysToTheEndPopup()
+        {
+            LogIn();
+            // The world map button of the home's bottom menu (the loading overlay of the NetController
+            // prefab is hidden until a change of scene shows it).
+            ((Animator)typeof(NetController).GetField("m_AnimLoadingScene", BindingFlags.NonPublic | BindingFlags.Instance)
+                .GetValue(Game.Instance.netControl)).gameObject.SetActive(false);
+            Object.Instantiate(Resources.Load<GameObject>("Prefabs/HomeScene/MenuBottomScript")).GetComponent<MenuBottomScript>().onWorldMapClick();
+            Assert.True(TestGame.RunUntil(() => Object.FindObjectOfType<MapScript>() != null));
+            Object.FindObjectOfType<MapScript>().m_Missions[0].onClickUI();
+            Object.FindObjectOfType<PopupMapMission>().onAttackClick();
+
+            // Answered by stubs/Servers/data/game/1000.json: heroes 1 and 2 against 3 and 4.
+            Assert.True(TestGame.RunUntil(() => SceneManager.GetActiveScene().name == "BattleScene"));
+            Assert.Equal("WorldMapScene", BattleModel.getInstance().backScene);
+            Assert.True(TestGame.RunUntil(() => GameObject.Find("card_enemy_1") != null));
+            Assert.Equal(4, GameObject.Find("card_enemy_1").GetComponent<CardHero>().mHero.id);
+
+            // The battle plays over frames to its end; the verify answer (1001.json) opens the popup.
+            HashSet<GGSkill> played = new HashSet<GGSkill>();
+            Assert.True(TestGame.RunUntil(() => { PlayEffectClips(played); return Object.FindObjectOfType<PopupEndGame>() != null; }, 60));
+            Assert.NotEmpty(played);
+            Assert.True(GameObject.Find("card_enemy_0").GetComponent<CardHero>().barHealth.transform.localScale.x < 1);
+            Assert.NotEqual(0, BattleModel.getInstance().mode.TeamWin);
+            // Closing the result goes back to the map.
+            Object.FindObjectOfType<PopupEndGame>().buttonCloseClick();
+            Assert.True(TestGame.RunUntil(() => SceneManager.GetActiveScene().name == "WorldMapScene"));
+            Assert.Empty(TestGame.Exceptions());
+        }
+
+        [Fact]
+        public void ChallengeFromTheRankScreenReplaysTheServersBattle()
+        {
+            LogIn();
+            Game.Instance.netControl.loadScene("RankScene", false);
+            Assert.True(TestGame.RunUntil(() => Object.FindObjectOfType<RankScene>() != null));
+            // A player's row in the ranking opens his card; its challenge is confirmed.
+            PopupAccountBriefInfo.ShowYourSelf(2002);
+            Object.FindObjectOfType<PopupAccountBriefInfo>().challengeChat();
+            for (int frame = 0; frame < 10; frame++) EngineLoop.Tick(); // the confirm opens
+            Object.FindObjectOfType<PopupConfirm>().onClick(0);
+
+            // Answered by 259.json: a finished battle (mode 0) that the battle screen replays.
+            Assert.True(TestGame.RunUntil(() => SceneManager.GetActiveScene().name == "BattleScene"));
+            Assert.Equal(2, BattleModel.getInstance().lstAttack.Count);
+            HashSet<GGSkill> played = new HashSet<GGSkill>();
+            Assert.True(TestGame.RunUntil(() => { PlayEffectClips(played); return Object.FindObjectOfType<PopupEndGame>() != null; }, 60));
+            Assert.Equal(0f, GameObject.Find("card_enemy_0").GetComponent<CardHero>().barHealth.transform.localScale.x);
+            Assert.Equal("HomeScene", BattleModel.getInstance().backScene);
+            Assert.Empty(TestGame.Exceptions());
+        }
+
+        [Fact]
+        public void WholeBattleEndsWithWinnerAndReplaysTheSame()
+        {
+            LogIn();
+            PbBattlePrepare prepare = Prepare();
+            BattleModel.getInstance().parseData(Info(prepare));
+            Assert.Equal(GGDataBase.DB.getHero(3).classType, BattleModel.getInstance().mode.getTeam(false)[2].heroClass);
+            List<HeroAttackModel> actions = PlayAuto(BattleModel.getInstance());
+
+            PVPMode mode = BattleModel.getInstance().mode;
             Assert.True(mode.TeamWin == 1 || mode.TeamWin == 2);
-            Assert.NotEmpty(actions);
             HeroBattleEntity[] loser = mode.getTeam(mode.TeamWin == 2);
             Assert.True(mode.Round >= 20 || System.Array.TrueForAll(loser, h => h == null || h.getPoint(BattleConfig.HP) == 0));
             // What the battle screen reads of each action: a side, board slots and effect triples.
-            foreach (HeroAttackEntity action in actions)
+            foreach (HeroAttackModel action in actions)
             {
-                Assert.True(action.Team == 1 || action.Team == 2);
-                Assert.InRange(action.Pos, 0, 8);
-                foreach (AtkInfoEntity hit in action.OppTeam)
-                {
-                    Assert.InRange(hit.Pos, 0, 8);
-                }
-                Assert.Equal(0, action.StatusEffect.Count % 3);
+                Assert.True(action.teamId == 1 || action.teamId == 2);
+                Assert.InRange(action.posHero, 0, 8);
+                Assert.All(action.lstActionHero, hit => Assert.InRange(hit.posHero, 0, 8));
             }
 
-            // The replay: the prepared battle and the inputs, as GGHttpRequest.verifyBattle sends them.
-            PbBattleReplay replay = new PbBattleReplay();
-            replay.preparedBattle = prepare;
+            // The replay: the prepared battle with the inputs played, replayed by BattleModel.
             foreach (ClientInput input in mode.AInput)
             {
                 PbInput pbInput = new PbInput();
@@ -162,45 +198,25 @@ namespace Tests
                 {
                     pbInput.aPos.Add(pos.Value);
                 }
-                replay.aInput.Add(pbInput);
+                prepare.inputs.Add(pbInput);
             }
-            Assert.NotEmpty(replay.aInput);
-            MemoryStream stream = new MemoryStream();
-            new PbMethodSerializer().Serialize(stream, replay);
-            PbBattleReplay read = GGHttpRequest.parse<PbBattleReplay>(stream.ToArray());
-
-            // Played back as BattleModel does in replay: the inputs recorded for each turn.
-            PVPMode replayMode = Mode(read.preparedBattle);
-            List<HeroAttackEntity> replayed = new List<HeroAttackEntity>();
-            int index = 0;
-            for (int step = 1; ; step++)
+            Assert.NotEmpty(prepare.inputs);
+            int teamWin = mode.TeamWin;
+            BattleModel.resetData();
+            BattleModel.getInstance().parseDataReplay(Info(prepare));
+            List<HeroAttackModel> replayed = new List<HeroAttackModel>();
+            do
             {
-                ClientInput input = new ClientInput();
-                while (index < read.aInput.Count && read.aInput[index].turn <= step)
-                {
-                    if (read.aInput[index].turn == step)
-                    {
-                        foreach (int pos in read.aInput[index].aPos)
-                        {
-                            input.aPos.Add(pos);
-                        }
-                    }
-                    index++;
-                }
-                turn = replayMode.simulate(input);
-                if (turn == null)
-                {
-                    break;
-                }
-                replayed.AddRange(turn);
-            }
-            Assert.Equal(mode.TeamWin, replayMode.TeamWin);
+                BattleModel.getInstance().simulate(null);
+                replayed.AddRange(BattleModel.getInstance().lstAttack);
+            } while (BattleModel.getInstance().lstAttack.Count > 0);
+            Assert.Equal(teamWin, BattleModel.getInstance().mode.TeamWin);
             Assert.Equal(actions.Count, replayed.Count);
             for (int i = 0; i < actions.Count; i++)
             {
-                Assert.Equal(actions[i].Team, replayed[i].Team);
-                Assert.Equal(actions[i].Pos, replayed[i].Pos);
-                Assert.Equal(actions[i].AtkType, replayed[i].AtkType);
+                Assert.Equal(actions[i].teamId, replayed[i].teamId);
+                Assert.Equal(actions[i].posHero, replayed[i].posHero);
+                Assert.Equal(actions[i].actAttackId, replayed[i].actAttackId);
             }
         }
 
@@ -211,19 +227,22 @@ namespace Tests
         [Fact]
         public void BasicHitTargetsNearestEnemy()
         {
-            PbBattlePrepare prepare = Prepare();
-            PVPMode mode = Mode(prepare);
-            IList<HeroAttackEntity> first = mode.simulate(new ClientInput());
-            Assert.Equal(1, first[0].Team);
-            Assert.Equal(0, first[0].Pos);
-            Assert.Equal(3, first[0].OppTeam[0].Pos);
+            LogIn();
+            BattleModel model = BattleModel.getInstance();
+            model.parseData(Info(Prepare()));
+            model.simulate(new ClientInput());
+            Assert.Equal(1, model.lstAttack[0].teamId);
+            Assert.Equal(0, model.lstAttack[0].posHero);
+            Assert.Equal(3, model.lstAttack[0].lstActionHero[0].posHero);
 
             PbBattlePrepare front = Prepare();
             front.team2.Clear();
-            front.team2.Add(Hero(30, 1, 950, 400, 8000));
-            front.team2.Add(Hero(31, 0, 950, 400, 8000));
-            PVPMode frontMode = Mode(front);
-            Assert.Equal(0, frontMode.simulate(new ClientInput())[0].OppTeam[0].Pos);
+            front.team2.Add(Hero(3, 1, 950, 400, 8000));
+            front.team2.Add(Hero(4, 0, 950, 400, 8000));
+            BattleModel.resetData();
+            BattleModel.getInstance().parseData(Info(front));
+            BattleModel.getInstance().simulate(new ClientInput());
+            Assert.Equal(0, BattleModel.getInstance().lstAttack[0].lstActionHero[0].posHero);
         }
 
         /// <summary>
@@ -233,15 +252,16 @@ namespace Tests
         [Fact]
         public void DamageFollowsDefenceAndClass()
         {
-            PVPMode mode = (PVPMode)BattleUtil.getBattleSimulate();
-            mode.Random = new List<int?> { 50 };
+            LogIn();
+            BattleModel model = BattleModel.getInstance();
+            model.mode.Random = new List<int?> { 50 };
             PbBattleHero attackerHero = Hero(1, 0, 1000, 0, 5000);
             attackerHero.point[3] = 0;
-            HeroBattleEntity attacker = Entity(1, 1, attackerHero);
-            HeroBattleEntity even = Entity(2, 1, Hero(2, 0, 1000, 500, 5000));
-            HeroBattleEntity weak = Entity(2, 2, Hero(3, 1, 1000, 500, 5000));
-            mode.setTeam(true, new HeroBattleEntity[] { attacker, null, null, null, null, null, null, null, null });
-            mode.setTeam(false, new HeroBattleEntity[] { even, weak, null, null, null, null, null, null, null });
+            HeroBattleEntity attacker = model.getHeroBattleEntity(1, attackerHero);
+            HeroBattleEntity even = model.getHeroBattleEntity(2, Hero(1, 0, 1000, 500, 5000));
+            HeroBattleEntity weak = model.getHeroBattleEntity(2, Hero(2, 1, 1000, 500, 5000));
+            model.mode.setTeam(true, new HeroBattleEntity[] { attacker, null, null, null, null, null, null, null, null });
+            model.mode.setTeam(false, new HeroBattleEntity[] { even, weak, null, null, null, null, null, null, null });
 
             Assert.Equal(500, even.beAttack(attacker, 1000, false, false, false, false).looseHp);
             Assert.Equal(4500, even.getPoint(BattleConfig.HP));
@@ -255,15 +275,17 @@ namespace Tests
         [Fact]
         public void FreezeLandsAndStopsTheHero()
         {
-            PVPMode mode = (PVPMode)BattleUtil.getBattleSimulate();
-            mode.Random = new List<int?> { 10 };
-            HeroBattleEntity caster = Entity(1, 1, Hero(1, 0, 1000, 400, 5000));
-            HeroBattleEntity target = Entity(2, 2, Hero(2, 0, 1000, 400, 5000));
-            mode.setTeam(true, new HeroBattleEntity[] { caster, null, null, null, null, null, null, null, null });
-            mode.setTeam(false, new HeroBattleEntity[] { target, null, null, null, null, null, null, null, null });
+            LogIn();
+            BattleModel model = BattleModel.getInstance();
+            model.mode.Random = new List<int?> { 10 };
+            HeroBattleEntity caster = model.getHeroBattleEntity(1, Hero(1, 0, 1000, 400, 5000));
+            HeroBattleEntity target = model.getHeroBattleEntity(2, Hero(2, 0, 1000, 400, 5000));
+            model.mode.setTeam(true, new HeroBattleEntity[] { caster, null, null, null, null, null, null, null, null });
+            model.mode.setTeam(false, new HeroBattleEntity[] { target, null, null, null, null, null, null, null, null });
 
             HeroAttackEntity builder = new HeroAttackEntity();
-            target.beBuff(builder, caster, Effect(BattleConfig.SKILL_EFFECT, 1, BattleConfig.OPP_FRONT_E, 100, BattleConfig.EFFECT_CONGELATION, 1));
+            BattleEffectEntity freeze = new BattleEffectEntity { type = BattleConfig.SKILL_EFFECT, effect_type = 1, opponent = BattleConfig.OPP_FRONT_E, percent = 100, anim = BattleConfig.EFFECT_CONGELATION, infor = new int[] { 1 } };
+            target.beBuff(builder, caster, freeze);
 
             Assert.Equal(new int?[] { 2, 0, BattleConfig.EFFECT_CONGELATION }, builder.StatusEffect);
             Assert.True(target.mEffect.ContainsKey(BattleConfig.EFFECT_CONGELATION));

@@ -1,0 +1,291 @@
+// Events, mini games, quests, achievements, chat and messages: each screen opened the way the home
+// screen and its menus open it, filled from the stand-in servers' answers (stubs/Servers/data).
+using System.Collections.Generic;
+using System.Linq;
+using System.Reflection;
+using UnityEngine;
+using UnityEngine.SceneManagement;
+using UnityEngine.UI;
+using Xunit;
+
+namespace Tests
+{
+    public class EventTests
+    {
+        /// <summary>Logs player1 in through the login form and waits for the home screen.</summary>
+        private static HomeScene AtHome()
+        {
+            TestGame.Begin();
+            // A new start has no listeners; Begin forgets the old objects without their OnDestroy.
+            Game.Instance.handler.Clear();
+            SceneManager.LoadScene("LoginScene");
+            Program.SetSceneField("modeGame=NORMAL");
+            ScriptedPlayer player = new ScriptedPlayer("player1", "secret1");
+            Until(() => { player.Play(); return Object.FindObjectOfType<HomeScene>() != null; });
+            Settle();
+            return Object.FindObjectOfType<HomeScene>();
+        }
+
+        /// <summary>Runs a few frames, so that what just opened has started, as before a player's tap.</summary>
+        private static void Settle()
+        {
+            TestGame.RunUntil(() => false, 0.3);
+        }
+
+        /// <summary>Runs frames until done() holds; fails with the end of the game's log.</summary>
+        private static void Until(System.Func<bool> done)
+        {
+            if (!TestGame.RunUntil(done, 10))
+            {
+                string log = TestGame.Log.ToString();
+                Assert.Fail(log.Substring(System.Math.Max(0, log.Length - 3000)));
+            }
+        }
+
+        private static T Field<T>(object owner, string name)
+        {
+            return (T)owner.GetType().GetField(name, BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Instance).GetValue(owner);
+        }
+
+        /// <summary>The cells a pooled list made from its prefab, not its measuring template.</summary>
+        private static IEnumerable<T> Cells<T>() where T : Component
+        {
+            return Object.FindObjectsOfType<T>().Where(c => c.gameObject.activeInHierarchy && c.name.EndsWith("(Clone)"));
+        }
+
+        private static bool RewardShown()
+        {
+            return Object.FindObjectOfType<PopupGif>() != null;
+        }
+
+        private static bool ToastShown(string message)
+        {
+            return Object.FindObjectsOfType<Toast>().Any(t => t.m_TxtMessage.text == message);
+        }
+
+        /// <summary>Opens the events popup from the home screen and waits for the login event's rows.</summary>
+        private static Cell7DaysLoginReward[] AtLoginEvent()
+        {
+            AtHome().EventClick();
+            Until(() => Cells<Cell7DaysLoginReward>().Count() == 3);
+            return Cells<Cell7DaysLoginReward>().ToArray();
+        }
+
+        [Fact]
+        public void EventsPopupShowsTheLoginEventAndClaimsItsReward()
+        {
+            Cell7DaysLoginReward[] cells = AtLoginEvent();
+            Cell7DaysLoginReward first = cells.Single(c => c.m_TextTitle.text == "Ngày thứ 1");
+            Assert.True(first.m_GoButtonAction.activeSelf);
+            Cell7DaysLoginReward notReached = cells.Single(c => c.m_TextTitle.text == "Ngày thứ 3");
+            Assert.False(notReached.m_GoButtonAction.activeSelf);
+            Assert.Equal("Chưa đạt", notReached.m_TextStatus.text);
+
+            first.ButtonActionClick();
+            Until(RewardShown);
+            Assert.Equal(25000, UserModel.User.baseInfo.silver);
+            Assert.Contains("claimLogin7?e=7&u=1001&s=session", TestGame.Log.ToString());
+            Assert.Empty(TestGame.Exceptions());
+        }
+
+        [Fact]
+        public void RefusedLoginRewardShowsTheServersReasonAndKeepsTheButton()
+        {
+            Cell7DaysLoginReward second = AtLoginEvent().Single(c => c.m_TextTitle.text == "Ngày thứ 2");
+
+            second.ButtonActionClick();
+            Until(() => ToastShown("Chưa đến ngày nhận quà"));
+            Assert.True(second.m_GoButtonAction.activeSelf);
+            Assert.False(RewardShown());
+            Assert.Empty(TestGame.Exceptions());
+        }
+
+        [Fact]
+        public void GroupedEventsShareOneTabThatOpensTheirFirstEvent()
+        {
+            AtLoginEvent();
+            PopupGameEvents popup = Object.FindObjectOfType<PopupGameEvents>();
+            Assert.Equal(2, popup.m_LstTabButton.Count);
+
+            popup.m_LstTabButton[1].GetComponent<ButtonTabEvent>().OnClick();
+            Until(() => Cells<CellRewardAccumulatedEvent>().Any(c => c.m_TextTitle.text == "Tiêu 100 vàng"));
+            Assert.Empty(Cells<Cell7DaysLoginReward>());
+
+            Cells<ButtonTabEvent>().Single(t => t.m_EventId == 9).OnClick();
+            Until(() => ToastShown("Sự kiện không được hỗ trợ ở phiên bản này!"));
+            Assert.Empty(TestGame.Exceptions());
+        }
+
+        [Fact]
+        public void AchievementSceneListsDailyQuestsAndTakesTheCheckIn()
+        {
+            AtHome().onAchievementClick();
+            Until(() => Cells<ItemQuestController>().Count() == 2);
+            AchievementScene scene = Object.FindObjectOfType<AchievementScene>();
+            Until(() => Field<GameObject>(scene, "m_BtnDiemdanh").activeSelf);
+
+            scene.onDiemdanhClick();
+            Until(RewardShown);
+            Assert.Equal(1, AchievementScene.todayReceived);
+            Assert.False(Field<GameObject>(scene, "m_BtnDiemdanh").activeSelf);
+            Assert.Equal(21000, UserModel.User.baseInfo.silver);
+            Assert.Empty(TestGame.Exceptions());
+        }
+
+        [Fact]
+        public void DailyQuestRewardIsReceived()
+        {
+            AtHome().onAchievementClick();
+            Until(() => Cells<ItemQuestController>().Any(q => Field<Text>(q, "m_TextTitle").text == "Đánh 3 trận"));
+            ItemQuestController done = Cells<ItemQuestController>().First(q => Field<Text>(q, "m_TextTitle").text == "Đánh 3 trận");
+            Assert.True(Field<GameObject>(done, "m_BtnReceive").activeSelf);
+
+            done.onReceiveClick();
+            Until(RewardShown);
+            Assert.Equal(20500, UserModel.User.baseInfo.silver);
+            Assert.Equal(0, UserModel.User.newAchie);
+            Assert.Empty(TestGame.Exceptions());
+        }
+
+        [Fact]
+        public void DailyQuestIsSkippedForGold()
+        {
+            AtHome().onAchievementClick();
+            Until(() => Cells<ItemQuestController>().Any(q => Field<Text>(q, "m_TextTitle").text == "Nâng cấp tướng 5 lần"));
+            ItemQuestController open = Cells<ItemQuestController>().First(q => Field<Text>(q, "m_TextTitle").text == "Nâng cấp tướng 5 lần");
+            Assert.True(Field<GameObject>(open, "m_BtnChange").activeSelf);
+
+            open.onChangeClick();
+            Settle();
+            PopupConfirm confirm = Object.FindObjectOfType<PopupConfirm>();
+            confirm.onClick(0);
+            Until(() => UserModel.User.baseInfo.gold == 480);
+            Assert.Empty(TestGame.Exceptions());
+        }
+
+        [Fact]
+        public void Quest7DaysOpensTodaysTabAndReceivesItsReward()
+        {
+            AtHome().Quest7DaysClick();
+            Until(() => Cells<ItemQuestController>().Any(q => Field<Text>(q, "m_TextTitle").text == "Đăng nhập ngày 2"));
+            Assert.Equal(new[] { 1, 2, 3 }, GGDataBase.DB.dataMiniGame.tab7Days.Keys.ToArray());
+            ItemQuestController quest = Cells<ItemQuestController>().First(q => Field<Text>(q, "m_TextTitle").text == "Đăng nhập ngày 2");
+
+            quest.onReceiveClick();
+            Until(RewardShown);
+            Assert.Equal(22000, UserModel.User.baseInfo.silver);
+            Assert.Empty(TestGame.Exceptions());
+        }
+
+        [Fact]
+        public void LuckySpinShowsTurnsAndSpins()
+        {
+            AtHome().LuckySpinClick();
+            PopupLuckySpin spin = null;
+            Until(() => (spin = Object.FindObjectOfType<PopupLuckySpin>()) != null && Field<Text>(spin, "m_TextTurn").text == "3");
+
+            spin.onSpinClick();
+            Until(RewardShown);
+            Assert.Equal("2", Field<Text>(spin, "m_TextTurn").text);
+            Assert.Equal(23000, UserModel.User.baseInfo.silver);
+            Assert.Empty(TestGame.Exceptions());
+        }
+
+        [Fact]
+        public void LuckySpinStopsWhenTheTurnsAreUsedUp()
+        {
+            AtHome().LuckySpinClick();
+            PopupLuckySpin spin = null;
+            Until(() => (spin = Object.FindObjectOfType<PopupLuckySpin>()) != null && Field<Text>(spin, "m_TextTurn").text == "3");
+            for (int turn = 2; turn >= 0; turn--)
+            {
+                spin.onSpinClick();
+                Until(() => Field<Text>(spin, "m_TextTurn").text == turn.ToString());
+            }
+
+            spin.onSpinClick();
+            Until(() => ToastShown("Bạn đã hết lượt quay"));
+            Assert.Equal(3, TestGame.Log.ToString().Split("request action= 2601").Length - 1);
+        }
+
+        [Fact]
+        public void WorldChatShowsHistoryAndSendsAMessage()
+        {
+            AtHome();
+            PopupChatControl.ShowYoursefl(0, null);
+            Until(() => Cells<ChatItem>().Any(c => Field<Text>(c, "m_TextMessage").text == "Chào mọi người"));
+            PopupChatControl chat = Object.FindObjectOfType<PopupChatControl>();
+
+            chat.input_chat.text = "Xin chào";
+            chat.onSendClick();
+            Until(() => chat.input_chat.text == string.Empty);
+            Assert.Equal(2, MiniModel.Instance.lstChatWorld.Count);
+            Assert.Equal(2, UserModel.getInstance().getItemUse(9).count);
+            Assert.Empty(TestGame.Exceptions());
+        }
+
+        [Fact]
+        public void ChallengeIsPostedToTheWorldChat()
+        {
+            AtHome();
+            PopupChatControl.ShowYoursefl(0, null);
+            Until(() => MiniModel.Instance.lstChatWorld.Count == 1);
+
+            Object.FindObjectOfType<PopupChatControl>().ChallengeClick();
+            Settle();
+            PopupChatConfirmControl confirm = Object.FindObjectOfType<PopupChatConfirmControl>();
+            Field<InputField>(confirm, "m_InputMessage").text = "Ai dám <b>đấu</b>?";
+            confirm.onConfirmClick();
+            Until(() => MiniModel.Instance.lstChatWorld.Count == 2 && Object.FindObjectOfType<PopupChatConfirmControl>() == null);
+            Assert.Empty(TestGame.Exceptions());
+        }
+
+        /// <summary>Opens the mini-game screen as the home menu does; its first tab is the slot machine.</summary>
+        private static SlotMachineScript AtSlotMachine()
+        {
+            HomeScene home = AtHome();
+            home.LoadScene("MiniGameScene");
+            SlotMachineScript slot = null;
+            Until(() => (slot = Object.FindObjectOfType<SlotMachineScript>()) != null && slot.cuocLb.text == "10");
+            return slot;
+        }
+
+        [Fact]
+        public void SlotMachineSpinsForTheBetAndShowsTheWin()
+        {
+            SlotMachineScript slot = AtSlotMachine();
+            Assert.Equal("100000", slot.jackpotLb.text);
+
+            slot.PullHandle();
+            Until(() => slot.thuongLb.text == "40");
+            Assert.Equal("100040", slot.jackpotLb.text);
+            Assert.Equal(530, UserModel.User.baseInfo.gold);
+            Assert.Empty(TestGame.Exceptions());
+        }
+
+        [Fact]
+        public void SlotMachineListsTheJackpotWinners()
+        {
+            AtSlotMachine().topJackpot();
+            Until(() => Cells<TopJackpotItem>().Count() == 2);
+            Assert.Equal("100.040", Field<Text>(Object.FindObjectOfType<PopupTopJackpot>(), "m_TextJackpot").text);
+            Assert.Empty(TestGame.Exceptions());
+        }
+
+        [Fact]
+        public void HomeShowsTheLoginMessagesOneByOne()
+        {
+            AtHome();
+            PopupListMessage popup = Object.FindObjectOfType<PopupListMessage>();
+            Assert.Equal(UserModel.getInstance().listMsgSystem[0], Field<Text>(popup, "m_TextMessage").text);
+            Assert.Equal("1/" + UserModel.getInstance().listMsgSystem.Count, Field<Text>(popup, "m_TextPage").text);
+
+            for (int i = 0; i < UserModel.getInstance().listMsgSystem.Count; i++)
+            {
+                popup.onNextClick();
+            }
+            Until(() => Object.FindObjectOfType<PopupListMessage>() == null);
+            Assert.Empty(TestGame.Exceptions());
+        }
+    }
+}

@@ -1,0 +1,340 @@
+// The hero, equipment, inventory and item-use screens: each opened the way its caller opens it
+// after a login through the game's own code, its main action sent to the stand-in game server
+// (answers in stubs/Servers/data/game) and the answer applied to the user's model.
+using System;
+using System.Linq;
+using System.Reflection;
+using UnityEngine;
+using UnityEngine.SceneManagement;
+using Xunit;
+using Object = UnityEngine.Object;
+
+namespace Tests
+{
+    public class HeroTests
+    {
+        /// <summary>Logs player1 in through the login screen up to HomeScene.</summary>
+        private static void LogIn()
+        {
+            TestGame.Begin();
+            // As at a new start: no request of an earlier test still counts as loading.
+            GGHttpRequest.getInstance().isLoading = false;
+            HomeScene.m_ShowLookBackEvent = false;
+            SceneManager.LoadScene("LoginScene");
+            Program.SetSceneField("modeGame=NORMAL");
+            ScriptedPlayer player = new ScriptedPlayer("player1", "secret1");
+            Assert.True(TestGame.RunUntil(() => { player.Play(); return SceneManager.GetActiveScene().name == "HomeScene"; }));
+        }
+
+        /// <summary>Loads a scene as the game does (NetController); between frames it loads at once.</summary>
+        private static void OpenScene(string scene)
+        {
+            Game.Instance.netControl.loadScene(scene, false);
+            Assert.Equal(scene, SceneManager.GetActiveScene().name);
+        }
+
+        /// <summary>
+        /// The images of the icon views deeper in a screen than the stand-in fills its blanks
+        /// (the scene's data holds them in the engine).
+        /// </summary>
+        private static void FillIconImages()
+        {
+            foreach (BaseItemUI icon in Object.FindObjectsOfType<BaseItemUI>())
+                foreach (string field in new[] { "m_ImgItem", "m_ImgBorder", "m_ImgMask" })
+                    if (GetField<UnityEngine.UI.Image>(icon, field) == null)
+                        SetField(icon, field, new GameObject(field).AddComponent<UnityEngine.UI.Image>());
+        }
+
+        private static void SetField(object target, string field, object value)
+        {
+            target.GetType().GetField(field, BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.Instance).SetValue(target, value);
+        }
+
+        private static T GetField<T>(object target, string field)
+        {
+            return (T)target.GetType().GetField(field, BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.Instance).GetValue(target);
+        }
+
+        private static void RunFrames(int frames)
+        {
+            for (int i = 0; i < frames; i++) EngineLoop.Tick();
+        }
+
+        private static bool ToastShows(string text)
+        {
+            return Object.FindObjectsOfType<Toast>().Any(t => t.m_TxtMessage.text == text);
+        }
+
+        [Fact]
+        public void NewUserPicksTheFirstHeroAndNameThenGoesHome()
+        {
+            LogIn();
+            UserModel.User.baseInfo.screenname = string.Empty;
+            UserModel.User.dataHero.Clear();
+            OpenScene("BasicHeroScene");
+            BasicHeroScene scene = Object.FindObjectOfType<BasicHeroScene>();
+            // The scene's data gives each hero button its hero id.
+            BasicHeroScript[] heroes = GetField<BasicHeroScript[]>(scene, "m_Heroes");
+            for (int i = 0; i < heroes.Length; i++) SetField(heroes[i], "Id", i + 1);
+            RunFrames(2);
+            Assert.Equal(GGDataBase.getInstanse().getHero(3).name, GetField<UnityEngine.UI.Text>(heroes[2], "m_TxtHero").text);
+
+            heroes[2].onClick();
+            // Help shows the chosen hero's details.
+            scene.onHelp();
+            Assert.Equal(GGDataBase.getInstanse().getHero(3).name, GetField<UnityEngine.UI.Text>(Object.FindObjectOfType<HeroInfoPopupScript>(), "m_TextName").text);
+            GetField<UnityEngine.UI.InputField>(scene, "m_IfName").text = "Hiep Khach";
+            scene.onConfirm();
+            Assert.True(TestGame.RunUntil(() => SceneManager.GetActiveScene().name == "HomeScene"));
+            Assert.Equal("Hiep Khach", UserModel.User.baseInfo.screenname);
+            Assert.Equal(3, UserModel.User.baseInfo.idAvatar);
+            Assert.Equal(3, UserModel.User.getHeroBattle(1).id);
+            Assert.Empty(TestGame.Exceptions());
+        }
+
+        [Fact]
+        public void FirstHeroScreenRefusesConfirmWithoutHeroOrName()
+        {
+            LogIn();
+            UserModel.User.baseInfo.screenname = string.Empty;
+            OpenScene("BasicHeroScene");
+            BasicHeroScene scene = Object.FindObjectOfType<BasicHeroScene>();
+            BasicHeroScript[] heroes = GetField<BasicHeroScript[]>(scene, "m_Heroes");
+            for (int i = 0; i < heroes.Length; i++) SetField(heroes[i], "Id", i + 1);
+            RunFrames(2);
+
+            scene.onConfirm();
+            Assert.True(ToastShows("Bạn hãy chọn tướng đầu tiên!"));
+            heroes[0].onClick();
+            // A name made only of tags is empty once they are stripped.
+            GetField<UnityEngine.UI.InputField>(scene, "m_IfName").text = "<b></b>";
+            scene.onConfirm();
+            Assert.True(ToastShows("Bạn hãy nhập tên!"));
+            RunFrames(30);
+            Assert.Equal("BasicHeroScene", SceneManager.GetActiveScene().name);
+            Assert.Empty(TestGame.Exceptions());
+        }
+
+        /// <summary>
+        /// The hero list's click on hero 1: its full info is asked for and the answer opens
+        /// EquipScene, which asks again and fills the hero's slots.
+        /// </summary>
+        private static HESlotEquipScript OpenEquipSceneForHero1()
+        {
+            PopupHeroEquip.IdHeroBegin = 1;
+            UserModel.User.getHero(1).getFullInfo();
+            Assert.True(TestGame.RunUntil(() => UserModel.User.getHero(1).listItems.Count == 2));
+            OpenScene("EquipScene");
+            FillIconImages();
+            HESlotEquipScript slots = null;
+            Assert.True(TestGame.RunUntil(() => (slots = Object.FindObjectOfType<HESlotEquipScript>()) != null && GetField<HeroModel>(slots, "hero") != null && GetField<HeroModel>(slots, "hero").id == 1));
+            return slots;
+        }
+
+        [Fact]
+        public void EquipSceneEquipsAnItemOnTheHero()
+        {
+            LogIn();
+            UserModel.User.addItem(ItemModel.parse(new melrano.PbItem { id = 101, itemId = 1, level = 3 }, true));
+            HESlotEquipScript slots = OpenEquipSceneForHero1();
+
+            // The slot's add button: the item list popup, and a pick in it.
+            typeof(HESlotEquipScript).GetMethod("itemEquip", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(slots, new object[] { XConstant.ITEM_TYPE_ID, 0 });
+            PopupListItem list = Object.FindObjectOfType<PopupListItem>();
+            GetField<OnPublicDataCallback>(list, "onCellClickCB")(UserModel.User.getItem(101));
+            Assert.True(TestGame.RunUntil(() => UserModel.User.getHero(1).atk == 420));
+            HeroModel hero = UserModel.User.getHero(1);
+            Assert.Equal(101, hero.listItems[0].id);
+            Assert.Equal(1, UserModel.User.getItem(101).idHero);
+            Assert.Equal(0, UserModel.User.getItem(103).idHero);
+            Assert.Equal(1300, hero.hp);
+            Assert.Empty(TestGame.Exceptions());
+        }
+
+        [Fact]
+        public void EquipSceneEquipsAGemOnTheHero()
+        {
+            LogIn();
+            HESlotEquipScript slots = OpenEquipSceneForHero1();
+
+            // The gem slot's add button: the gem list popup (the gem list is asked for), and a pick.
+            typeof(HESlotEquipScript).GetMethod("otherEquip", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(slots, new object[] { XConstant.GEM_ID, 1 });
+            PopupListGem list = Object.FindObjectOfType<PopupListGem>();
+            Assert.True(TestGame.RunUntil(() => UserModel.User.getAllGem));
+            list.onCellClickCB(203);
+            Assert.True(TestGame.RunUntil(() => UserModel.User.getHero(1).atk == 360));
+            HeroModel hero = UserModel.User.getHero(1);
+            Assert.Equal(203, hero.listGems[1].id);
+            Assert.Equal(1, UserModel.User.getGem(203).idHero);
+            Assert.Equal(0, UserModel.User.getGem(202).idHero);
+            Assert.Empty(TestGame.Exceptions());
+        }
+
+        [Fact]
+        public void GemUpgradeSpendsTheChosenGemAndSilver()
+        {
+            LogIn();
+            OpenEquipSceneForHero1();
+            // The worn gem's info popup, then its upgrade button.
+            PopupGemInfor.ShowYourself(UserModel.User.getGem(201), 0, "EquipScene").GetComponent<PopupGemInfor>().upgradeGem();
+            PopupGemUpgrade popup = null;
+            Assert.True(TestGame.RunUntil(() => (popup = Object.FindObjectOfType<PopupGemUpgrade>()) != null && popup.listGemUp.Any(gem => gem.id == 203)));
+
+            // In the scene each material slot and its gem image are one object.
+            for (int i = 0; i < popup.listSlot.Length; i++) popup.listSlot[i] = popup.listGem[i].gameObject.AddComponent<GemSlot>();
+            popup.collectGem();
+            Assert.True(ToastShows("Chưa có ngọc nguyên liệu hợp thành!"));
+            popup.addGem(UserModel.User.getGem(203));
+            popup.collectGem();
+            Assert.True(TestGame.RunUntil(() => UserModel.User.getGem(201).level == 2));
+            Assert.Equal(2, UserModel.User.getHero(1).listGems[0].level);
+            Assert.False(UserModel.User.dataGem.ContainsKey(203));
+            Assert.Equal(19800, UserModel.User.baseInfo.silver);
+            RunFrames(60);
+            Assert.Empty(TestGame.Exceptions());
+        }
+
+        [Fact]
+        public void UpgradeHeroScreenShowsTheStarsAndRefusesUnmetMaterials()
+        {
+            LogIn();
+            UserModel.User.currentHeroId = 1;
+            OpenScene("UpgradeHeroScene");
+            UpgradeHeroScene scene = Object.FindObjectOfType<UpgradeHeroScene>();
+            // Hero list, soul list, then the material need of the hero (stand-in answer 256).
+            Assert.True(TestGame.RunUntil(() => scene.slotHeros[1].heroId == 4 && scene.slotHeros[0].isDone));
+            Assert.Equal("Tiến hóa", scene.labelButton.text);
+            Assert.Equal(3, scene.slotHeros[0].heroId);
+            Assert.True(scene.slotHeros[0].isDone);
+            Assert.True(scene.slotHeros[1].isDone);
+            Assert.False(scene.slotHeros[2].isDone);
+            scene.onHeroUpgrade();
+            Assert.True(ToastShows("Bạn chưa đủ thành phần nâng cấp"));
+            Assert.Empty(TestGame.Exceptions());
+        }
+
+        [Fact]
+        public void UpgradeHeroSpendsTheChosenSoulsAndRaisesTheStar()
+        {
+            LogIn();
+            UserModel.User.currentHeroId = 1;
+            OpenScene("UpgradeHeroScene");
+            UpgradeHeroScene scene = Object.FindObjectOfType<UpgradeHeroScene>();
+            Assert.True(TestGame.RunUntil(() => scene.slotHeros[1].heroId == 4 && scene.slotHeros[0].isDone));
+            // The chosen soul: the picker offers the souls of the answered class (hero 4's).
+            scene.chooseHeroList();
+            PickHero(4);
+            Assert.True(scene.slotHeros[2].isDone);
+            scene.onHeroUpgrade();
+            Assert.True(TestGame.RunUntil(() => UserModel.User.getHero(1).star == 3));
+            Assert.True(ToastShows("Nâng cấp tướng thành công"));
+            // Each soul slot spends 10 souls; hero 3 fills two slots.
+            Assert.Equal(12 - 2 * 10, UserModel.User.getHeroSoul(3).soul);
+            Assert.Empty(TestGame.Exceptions());
+        }
+
+        [Fact]
+        public void ItemUseListsTheBagAndOpensAChest()
+        {
+            LogIn();
+            OpenScene("ItemUseScene");
+            ItemUseScene scene = Object.FindObjectOfType<ItemUseScene>();
+            Assert.True(TestGame.RunUntil(() => UserModel.User.getAllItemUse));
+            Assert.Equal(2, UserModel.User.getItemUse(1).count);
+            scene.useItem(UserModel.User.getItemUse(1));
+            Assert.True(TestGame.RunUntil(() => UserModel.User.getItemUse(1).count == 1));
+            RunFrames(60);
+            Assert.Empty(TestGame.Exceptions());
+        }
+
+        /// <summary>
+        /// Presses the home menu's equipment button: the item list and sell prices are asked for,
+        /// and the item list's answer opens the inventory.
+        /// </summary>
+        private static InventorySceneControll OpenInventoryFromHome()
+        {
+            MenuCenterController menu = Object.Instantiate(Resources.Load<GameObject>("Prefabs/HomeScene/MenuCenterController"), Util.CanvasPanel).GetComponent<MenuCenterController>();
+            menu.EquipClick();
+            InventorySceneControll inventory = null;
+            Assert.True(TestGame.RunUntil(() =>
+            {
+                inventory = Object.FindObjectOfType<InventorySceneControll>();
+                return inventory != null && UserModel.User.getItem(102).silverSell == 40;
+            }));
+            RunFrames(2);
+            return inventory;
+        }
+
+        [Fact]
+        public void InventoryListsTheAnsweredItemsAndUpgradesOneWithSilver()
+        {
+            LogIn();
+            InventorySceneControll inventory = OpenInventoryFromHome();
+            Assert.Equal(new[] { 101, 102 }, inventory.viewListItem.GetComponentsInChildren<ItemInventory>().Select(cell => GetField<Creator>(cell, "mItem").id).OrderBy(id => id));
+            ItemModel sword = UserModel.User.getItem(101);
+            // The cost of the next level: the quality's price in silver_upgrade_item times the level.
+            Assert.Equal(200 * 3, sword.silver);
+
+            PopupUpItem popup = PopupUpItem.showYourSelf(sword).GetComponent<PopupUpItem>();
+            popup.onUpgradeClick(1);
+            Assert.True(TestGame.RunUntil(() => sword.level == 4));
+            Assert.Equal(19400, UserModel.User.baseInfo.silver);
+            Assert.Equal(200 * 4, sword.silver);
+            Assert.True(ToastShows("Nâng cấp thành công"));
+            Assert.Empty(TestGame.Exceptions());
+        }
+
+        [Fact]
+        public void ItemUpgradeIsRefusedWithoutEnoughSilver()
+        {
+            LogIn();
+            OpenInventoryFromHome();
+            UserModel.User.baseInfo.silver = 100;
+            ItemModel sword = UserModel.User.getItem(101);
+            PopupUpItem.showYourSelf(sword).GetComponent<PopupUpItem>().onUpgradeClick(1);
+            Assert.True(ToastShows("Không đủ bạc"));
+            RunFrames(30);
+            Assert.Equal(3, sword.level);
+            Assert.DoesNotContain("▲ request action= 303", TestGame.Log.ToString());
+            Assert.Empty(TestGame.Exceptions());
+        }
+
+        /// <summary>Taps the hero's card in the open hero picker.</summary>
+        private static void PickHero(int heroId)
+        {
+            CardHeroItemScript card = null;
+            Assert.True(TestGame.RunUntil(() => (card = Object.FindObjectsOfType<CardHeroItemScript>().FirstOrDefault(c => c.mHero.id == heroId)) != null));
+            card.onClick();
+        }
+
+        [Fact]
+        public void TransferScreenPicksSenderAndReceiverAndNeedsTheTransferItem()
+        {
+            LogIn();
+            // The item-use screen's transfer item opens the transfer screen.
+            Chuyenhon_Scene.isNew = 0;
+            OpenScene("ChuyenhonScene");
+            Chuyenhon_Scene scene = Object.FindObjectOfType<Chuyenhon_Scene>();
+            RunFrames(2);
+
+            // The full hero list is asked for first; the picker leaves out battle heroes and
+            // heroes below two stars.
+            scene.selectSender();
+            PickHero(3);
+            Assert.DoesNotContain(Object.FindObjectsOfType<CardHeroItemScript>(), c => c.mHero.id == 4 || c.mHero.isBattle);
+            Assert.Equal(3, UserModel.User.currentSenderId);
+            Assert.Equal(GGDataBase.getInstanse().getHero(3).name, scene.sendername.text);
+            scene.selectReceiver();
+            PickHero(4);
+            Assert.True(TestGame.RunUntil(() => scene.labelPercent.text == "70%"));
+
+            // Without the transfer item nothing is sent.
+            scene.sendData();
+            Assert.True(ToastShows("Bạn đã hết vật phẩm truyền công!"));
+            RunFrames(10);
+            Assert.DoesNotContain("▲ request action= 241", TestGame.Log.ToString());
+            Assert.True(UserModel.User.hasHero(3));
+            Assert.Empty(TestGame.Exceptions());
+        }
+    }
+}
