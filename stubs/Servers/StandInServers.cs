@@ -5,7 +5,8 @@
 //   login/accounts.json     the accounts the "login" route accepts; a wrong password gets
 //                           login/login_failed.json
 //   game/<actionId>.json    the game server's answer to one action of a posted RequestData: a list
-//                           of {"actionId", "type" (a message class), "data" (its fields)}
+//                           of {"actionId", "type" (a message class), "data" (its fields)}; a bytes
+//                           field holds base64 text or a nested {"type", "data"} message
 // The asset bundles that "pack4" lists are served from GET /bundles/<name>_version_<n> as a ZIP of
 // the folder game-data/<name> (the stand-in AssetBundle reads that format).
 // In the answers, {{host}} is this server's address, {{username}} the user of the session.
@@ -165,14 +166,9 @@ namespace StandIn
                 {
                     melrano.Action reply = new melrano.Action();
                     reply.actionId = (int)item["actionId"];
-                    JsonNode data = item["data"];
-                    if (data != null)
+                    if (item["data"] != null)
                     {
-                        Type type = typeof(RequestData).Assembly.GetType((string)item["type"], true);
-                        object message = data.Deserialize(type, JsonOptions);
-                        MemoryStream payload = new MemoryStream();
-                        ProtoBuf.Serializer.NonGeneric.Serialize(payload, message);
-                        reply.data = payload.ToArray();
+                        reply.data = Message(item);
                     }
                     response.aAction.Add(reply);
                 }
@@ -182,10 +178,35 @@ namespace StandIn
             return output.ToArray();
         }
 
+        /// <summary>The protobuf bytes of {"type": a message class, "data": its fields}.</summary>
+        private static byte[] Message(JsonNode item)
+        {
+            Type type = typeof(RequestData).Assembly.GetType((string)item["type"], true);
+            object message = item["data"].Deserialize(type, JsonOptions);
+            MemoryStream payload = new MemoryStream();
+            ProtoBuf.Serializer.NonGeneric.Serialize(payload, message);
+            return payload.ToArray();
+        }
+
+        /// <summary>A bytes field is base64 text or, like an answer, a nested {"type", "data"} message.</summary>
+        private class MessageBytes : JsonConverter<byte[]>
+        {
+            public override byte[] Read(ref Utf8JsonReader reader, Type typeToConvert, JsonSerializerOptions options)
+            {
+                return reader.TokenType == JsonTokenType.String ? reader.GetBytesFromBase64() : Message(JsonNode.Parse(ref reader));
+            }
+
+            public override void Write(Utf8JsonWriter writer, byte[] value, JsonSerializerOptions options)
+            {
+                writer.WriteBase64StringValue(value);
+            }
+        }
+
         private static readonly JsonSerializerOptions JsonOptions = new JsonSerializerOptions
         {
             IncludeFields = true,
             PreferredObjectCreationHandling = JsonObjectCreationHandling.Populate,
+            Converters = { new MessageBytes() },
         };
 
         private byte[] Bundle(string file)
