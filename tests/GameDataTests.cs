@@ -43,6 +43,7 @@ namespace Tests
             Assert.Contains("\"percent\"", db.getHero(1).activeSkill.data);
             Assert.Equal(12, db.getKungFu(2).point);
             Assert.Equal("Đá Thủy", db.dataStone[3].name);
+            Assert.Equal(16, db.dataStone[3].stoneQty[2]);
             Assert.Equal(new[] { 6, 4 }, db.getCophu(2).point);
             Assert.False(db.getItemUse(55).canUse);
             Assert.Equal(8, db.getItem(5).ratePoint);

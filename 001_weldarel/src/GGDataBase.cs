@@ -123,6 +123,11 @@ public class GGDataBase
 			StoneModel model = new StoneModel ();
 			fillCreator (model, node);
 			model.level = node ["level"].AsInt;
+			// The stone's amount at each level, from level 1 up.
+			JSONArray quantities = node ["stoneQty"].AsArray;
+			for (int i = 0; i < quantities.Count; i++) {
+				model.stoneQty.Add (i + 1, quantities [i].AsInt);
+			}
 			dataStone.Add (model.id, model);
 		}
 
