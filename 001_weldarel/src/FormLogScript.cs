@@ -27,7 +27,7 @@ public class FormLogScript : GameStateListener
 				string result = log.isWin ? UIText.StringColor("Thắng", "#d2d200") : UIText.StringColor("Thua", "#cd0000");
 				string side = mIsDef ? "Thủ" : "Công";
 				go.GetComponentInChildren<Text>().text = side + " - " + log.name + " (" + log.clan + "): " + result;
-				Button button = go.GetComponentInChildren<Button>();
+				Button button = go.transform.Find("ButtonReplay").GetComponent<Button>();
 				button.gameObject.SetActive(log.replay);
 				button.onClick.RemoveAllListeners();
 				button.onClick.AddListener(() => { onReplayClick(log); });

@@ -1,0 +1,201 @@
+// Pieces of the war, league and battleground screens, each opened the way its caller opens it,
+// with the server answer the caller hands it (stubs/Servers/data/game/<actionId>.json).
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Net.Http;
+using System.Reflection;
+using melrano;
+using UnityEngine;
+using UnityEngine.SceneManagement;
+using UnityEngine.UI;
+using Xunit;
+using Object = UnityEngine.Object;
+
+namespace Tests
+{
+    public class WarPiecesTests
+    {
+        /// <summary>Logs username in; at HomeScene the player gets the level the screen needs.</summary>
+        private static void AtHome(int level, string username = "player1", string password = "secret1", string scene = "HomeScene")
+        {
+            TestGame.Begin();
+            HomeScene.m_ShowLookBackEvent = false;
+            SceneManager.LoadScene("LoginScene");
+            Program.SetSceneField("modeGame=NORMAL");
+            ScriptedPlayer player = new ScriptedPlayer(username, password);
+            Runs(() => { player.Play(); return SceneManager.GetActiveScene().name == scene; });
+            UserModel.User.baseInfo.level = level;
+        }
+
+        /// <summary>Runs frames until done() holds; on time-out the end of the game's log tells why.</summary>
+        private static void Runs(Func<bool> done)
+        {
+            bool finished = TestGame.RunUntil(done);
+            string log = TestGame.Log.ToString();
+            Assert.True(finished, log.Substring(Math.Max(0, log.Length - 3000)));
+        }
+
+        private static void NoExceptions()
+        {
+            string log = TestGame.Log.ToString();
+            Assert.True(TestGame.Exceptions().Length == 0, log.Substring(Math.Max(0, log.IndexOf("Exception: "))));
+        }
+
+        private const BindingFlags Flags = BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.Instance;
+
+        private static T Field<T>(object owner, string name)
+        {
+            Type type = owner.GetType();
+            while (type.GetField(name, Flags) == null) type = type.BaseType;
+            return (T)type.GetField(name, Flags).GetValue(owner);
+        }
+
+        private static string[] CellTexts(BasePoolGroup pool)
+        {
+            return Field<List<GameObject>>(pool, "m_Cells").Select(c => c.GetComponentInChildren<Text>().text).ToArray();
+        }
+
+        /// <summary>Opens the battleground from the home's centre menu and presses the tab tabId.</summary>
+        private static void OpenBattlegroundTab(int tabId)
+        {
+            new GameObject("MenuCenter").AddComponent<MenuCenterController>().battleground();
+            Runs(() => Object.FindObjectsOfType<TabBattleground>().Any(t => t.tabId == tabId));
+            Object.FindObjectsOfType<TabBattleground>().First(t => t.tabId == tabId).onClickUI();
+        }
+
+        [Fact]
+        public void KingdomWarTabShowsTheDaysHoursAndTheJoinButton()
+        {
+            AtHome(XConstant.UNLOCK_QUOCCHIEN_LV);
+            OpenBattlegroundTab(3);
+            QuocChienTimePanel panel = null;
+            Runs(() => (panel = Object.FindObjectOfType<QuocChienTimePanel>()) != null && panel.scrollviewTime.childCount == 3);
+            Assert.Equal("Tham Gia", panel.labelButton.text);
+            Assert.Equal("20:00", panel.scrollviewTime.GetChild(1).GetComponent<ItemTimeLoiDai>().timeLabel.text);
+            NoExceptions();
+        }
+
+        [Fact]
+        public void LeagueTabNeedsItsLevelThenShowsRankAndHistory()
+        {
+            // Below level 20 the battleground's first tab stays locked and no tab is shown.
+            AtHome(XConstant.UNLOCK_QUOCCHIEN_LV);
+            OpenBattlegroundTab(5);
+            Runs(() => Object.FindObjectsOfType<Toast>().Any(t => t.m_TxtMessage.text == "Bạn cần đạt cấp độ " + XConstant.UNLOCK_LIENDAU_LV));
+            Assert.Null(GameObject.Find("PanelBG_5"));
+
+            UserModel.User.baseInfo.level = XConstant.UNLOCK_LIENDAU_LV;
+            for (int id = 100; UserModel.User.dataHero.Count < 15; id++)
+            {
+                UserModel.User.dataHero[id] = GGDataBase.DB.getHero(1).ShallowCopy();
+            }
+            // The prefab of tab 5, "PanelBG_5", is the league panel (BattlegroundScene looks for PanelLiendau on
+            // it); prefabs are not shipped, and a blank one would carry the class named PanelBG_5 instead.
+            GameObject prefab = Object.Instantiate(Resources.Load<GameObject>("Prefabs/Scene/Battleground/PanelLiendau"));
+            prefab.name = "PanelBG_5";
+            prefab.SetActive(false);
+            prefab.transform.SetParent(Field<Transform>(Object.FindObjectOfType<BattlegroundScene>(), "m_TfParent"));
+            Object.FindObjectsOfType<TabBattleground>().First(t => t.tabId == 5).onClickUI();
+            PanelLiendau league = null;
+            Runs(() => GameObject.Find("PanelBG_5") != null && (league = GameObject.Find("PanelBG_5").GetComponent<PanelLiendau>()) != null && league.m_GroupMain.m_TextRank.text == "12");
+            Assert.Equal("3/5", league.m_GroupMain.m_TextTurnLeft.text);
+
+            league.m_GroupMain.ButtonHistoryClick();
+            PopupHistoryLiendau history = null;
+            Runs(() => (history = Object.FindObjectOfType<PopupHistoryLiendau>()) != null && UserModel.User.getLogLDPvp);
+            // The answer comes after the defence tab has drawn; pressing the tabs draws them again.
+            MethodInfo tabClicks = typeof(PopupHistoryLiendau).GetMethod("tabClicks", Flags);
+            GameObject[] forms = Field<GameObject[]>(history, "lstForm");
+            tabClicks.Invoke(history, new object[] { PopupHistoryLiendau.TAB_ATK, false });
+            VerticalPoolGroup attacks = Field<VerticalPoolGroup>(forms[1].GetComponent<FormLogScript>(), "m_VPool");
+            Runs(() => CellTexts(attacks).Length == 1);
+            Assert.Equal("Công - enemy2 (Thanh Phong): " + UIText.StringColor("Thua", "#cd0000"), CellTexts(attacks)[0]);
+            tabClicks.Invoke(history, new object[] { PopupHistoryLiendau.TAB_DEF, false });
+            VerticalPoolGroup defences = Field<VerticalPoolGroup>(forms[0].GetComponent<FormLogScript>(), "m_VPool");
+            Runs(() => CellTexts(defences).Length == 1);
+            Assert.Equal("Thủ - enemy1 (Thanh Phong): " + UIText.StringColor("Thắng", "#d2d200"), CellTexts(defences)[0]);
+            NoExceptions();
+        }
+
+        [Fact]
+        public void MissionReplaysListOtherPlayersBattles()
+        {
+            AtHome(6);
+            // The loading overlay of the NetController prefab stays up until a change of scene hides it.
+            Field<Animator>(Game.Instance.netControl, "m_AnimLoadingScene").gameObject.SetActive(false);
+            Object.Instantiate(Resources.Load<GameObject>("Prefabs/HomeScene/MenuBottomScript")).GetComponent<MenuBottomScript>().onWorldMapClick();
+            Runs(() => Object.FindObjectOfType<MapScript>() != null);
+            Object.FindObjectOfType<MapScript>().m_Missions[0].onClickUI();
+            Object.FindObjectOfType<PopupMapMission>().onReplayClick();
+            PopupListReplay replays = null;
+            Runs(() => (replays = Object.FindObjectOfType<PopupListReplay>()) != null
+                && CellTexts(Field<VerticalPoolGroup>(replays, "m_VPool")).Length == 2);
+            Assert.Equal("player2 - Cấp 12 - LC 25.000", CellTexts(Field<VerticalPoolGroup>(replays, "m_VPool"))[0]);
+            // A row plays its battle (1006.json), which goes back to the map and its mission.
+            Field<List<GameObject>>(Field<VerticalPoolGroup>(replays, "m_VPool"), "m_Cells")[0].GetComponent<Button>().onClick.Invoke();
+            Runs(() => SceneManager.GetActiveScene().name == "BattleScene");
+            Assert.True(BattleModel.getInstance().isReplay);
+            Assert.Equal("WorldMapScene", BattleModel.getInstance().backScene);
+            Assert.True(PopupMapMission.isShowSetting);
+            PopupMapMission.isShowSetting = false;
+            NoExceptions();
+        }
+
+        [Fact]
+        public void ClanWarRewardShowsTheServersMessageAndRewards()
+        {
+            AtHome(XConstant.UNLOCK_CLAN_LV);
+            UserModel.User.userClan = new ClanModel();
+            UserModel.User.userClan.clanId = 7;
+            new GameObject("MenuCenter").AddComponent<MenuCenterController>().ClanClick();
+            Runs(() => Object.FindObjectOfType<ClanScene>() != null);
+            Object.FindObjectOfType<ClanScene>().onDaichienClick();
+            Runs(() => Object.FindObjectOfType<ClanChienScene>() != null && Object.FindObjectOfType<ClanChienScene>().GetWarPlayerInfo("enemy2") != null);
+
+            // The game server sends the reward on its own; it goes through the same dispatch as an answer.
+            CommonVector reward = new CommonVector();
+            reward.aString.Add("Liên minh chiến thắng");
+            reward.aLong.AddRange(new long[] { (long)TYPE_REWARD.SILVER, 5000, (long)TYPE_REWARD.SILVER, 300 });
+            MemoryStream stream = new MemoryStream();
+            new PbMethodSerializer().Serialize(stream, reward);
+            Game.Instance.ProcessKEvent(XConstant.DAICHIEN_REWARD, stream.ToArray());
+            PopupClanChienReward popup = null;
+            Runs(() => (popup = Object.FindObjectOfType<PopupClanChienReward>()) != null);
+            Assert.Equal("Liên minh chiến thắng", Field<Text>(popup, "m_TextTitle").text);
+            Assert.Equal(2, Field<Transform>(popup, "m_TfReward").childCount);
+            Assert.Equal(5000, UserModel.User.miniDaichien.reward.aLong[1]);
+            NoExceptions();
+        }
+
+        [Fact]
+        public void BattleTesterGoesToTheEditorAndPutsAHeroInASlot()
+        {
+            // The tester account is made through the login server's register route.
+            new HttpClient().Send(new HttpRequestMessage(HttpMethod.Get, TestGame.Servers.Address + "register?username=testerbattletest&password=secret9"));
+            AtHome(0, "testerbattletest", "secret9", "EditorScene");
+            EditorScene editor = GameObject.Find("Script").GetComponent<EditorScene>();
+            // The scene's ten slot images (scene data, not shipped).
+            for (int slot = 0; slot < 2 * EditorScene.TEAM_SIZE; slot++)
+            {
+                editor.m_LstImgSlot.Add(new GameObject("Slot" + slot).AddComponent<Image>());
+            }
+            editor.onSlotClick(7);
+            // The hero popup puts its hero in the chosen slot; the stats popup edits it there.
+            PopupHeroInforEditor heroPopup = Object.Instantiate(Resources.Load<GameObject>("Prefabs/EditorScene/PopupHeroInforEditor")).GetComponent<PopupHeroInforEditor>();
+            heroPopup.fillData(GGDataBase.DB.getHero(2));
+            heroPopup.upgradeHero();
+            Assert.Equal(2, editor.getCurrentHero().id);
+            Assert.Equal(2, editor.getCurrentHero().slotNumber);
+            Assert.True(editor.m_LstImgSlot[7].gameObject.activeSelf);
+            PopupSetInfor stats = Object.Instantiate(Resources.Load<GameObject>("Prefabs/EditorScene/PopupSetInfor")).GetComponent<PopupSetInfor>();
+            stats.show();
+            Assert.Equal(editor.getCurrentHero().atk.ToString(), stats.txtAtk.text);
+            stats.txtAtk.text = "1234";
+            stats.setDone();
+            Assert.Equal(1234, editor.getCurrentHero().atk);
+            NoExceptions();
+        }
+    }
+}
