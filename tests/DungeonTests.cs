@@ -1,0 +1,115 @@
+// The dungeon screen, opened by its scene name after a login, with the game server's status answer
+// (stubs/Servers/data/game/1872.json) and the answer to saving the five heroes (1873.json); and a citadel
+// gate's defending team (2205.json).
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Reflection;
+using melrano;
+using UnityEngine;
+using UnityEngine.SceneManagement;
+using UnityEngine.UI;
+using Xunit;
+using Object = UnityEngine.Object;
+
+namespace Tests
+{
+    public class DungeonTests
+    {
+        /// <summary>Runs frames until done() holds; on time-out the end of the game's log tells why.</summary>
+        private static void Runs(Func<bool> done)
+        {
+            bool finished = TestGame.RunUntil(done);
+            string log = TestGame.Log.ToString();
+            Assert.True(finished, log.Substring(Math.Max(0, log.Length - 3000)));
+        }
+
+        private static T Field<T>(object owner, string name)
+        {
+            return (T)owner.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.Instance).GetValue(owner);
+        }
+
+        private static void AtHome()
+        {
+            TestGame.Begin();
+            HomeScene.m_ShowLookBackEvent = false;
+            SceneManager.LoadScene("LoginScene");
+            Program.SetSceneField("modeGame=NORMAL");
+            ScriptedPlayer player = new ScriptedPlayer("player1", "secret1");
+            Runs(() => { player.Play(); return SceneManager.GetActiveScene().name == "HomeScene"; });
+        }
+
+        private static void NoExceptions()
+        {
+            string log = TestGame.Log.ToString();
+            Assert.True(TestGame.Exceptions().Length == 0, log.Substring(Math.Max(0, log.IndexOf("Exception: "))));
+        }
+
+        [Fact]
+        public void DungeonShowsTheFightingTeamAndSavesFiveChosenHeroes()
+        {
+            AtHome();
+            SceneManager.LoadScene("DungeonScene");
+            DungeonSceneScript dungeon = GameObject.Find("Script").GetComponent<DungeonSceneScript>();
+            Runs(() => dungeon.Txt_Gate.text == "Dễ: 2");
+            // Hero 2 fights with 80 of 100 HP; the strip holds heroes 1, 2 and 3, hero 3 dead.
+            Assert.Equal("80/100", Field<Text>(dungeon.cardMe, "m_TextHp").text);
+            Assert.Equal("2", Field<Image>(dungeon.cardMe, "m_ImgHero").sprite.name);
+            Assert.False(Field<GameObject>(dungeon.cardMe, "m_GoDead").activeSelf);
+            CardHeroMiniScript[] strip = dungeon.groupCardMe.lstCardMe.ToArray();
+            Assert.Equal(new[] { "1", "2", "3" }, strip.Take(3).Select(c => Field<Image>(c, "m_ImgHero").sprite.name));
+            Assert.Equal(0.8f, Field<Slider>(strip[1], "m_SliderHp").value);
+            Assert.True(Field<GameObject>(strip[1], "m_GoCheck").activeSelf);
+            Assert.True(Field<GameObject>(strip[2], "m_GoDead").activeSelf);
+            Assert.Equal("4/10", dungeon.Txt_NumItem4.text);
+            Assert.True(dungeon.Obj_attack.activeSelf);
+
+            // The picker: five heroes from the grid go on its five cards, then are saved.
+            dungeon.chooseHero();
+            // The popup's prefab "PopupChooseHeroes" carries PopupChooseHeroDungeon (prefabs are not shipped).
+            PopupChooseHeroDungeon picker = GameObject.Find("PopupChooseHeroes(Clone)").GetComponent<PopupChooseHeroDungeon>();
+            picker.ButtonGoToSelectClick();
+            PopupGridSelectHeros grid = picker.m_GoPopupSelectHeros.GetComponent<PopupGridSelectHeros>();
+            foreach (HeroHeadLienDau head in Field<List<GameObject>>(grid, "m_LstGoHerosHead").Select(h => h.GetComponent<HeroHeadLienDau>()))
+            {
+                head.ClickOnHeroHead();
+            }
+            grid.ButtonSaveClick();
+            Assert.Equal(grid.m_LstIdHeroCheck.Select(id => id.ToString()), picker.lstCard.Select(c => Field<Image>(c, "m_ImgHero").sprite.name));
+            Assert.Equal("class_" + GGDataBase.DB.getHero(grid.m_LstIdHeroCheck[0]).classType, Field<Image>(picker.lstCard[0], "m_ImgClass").sprite.name);
+
+            Field<Text>(dungeon.cardMe, "m_TextHp").text = "";
+            picker.saveListHero();
+            // The confirmation opens (its Start) in the next frame, before the player can press it.
+            TestGame.RunUntil(() => true);
+            Object.FindObjectOfType<PopupConfirm>().onClick(0);
+            // The save's answer asks for the status again, which draws the fighting hero anew.
+            Runs(() => Field<Text>(dungeon.cardMe, "m_TextHp").text == "80/100");
+            Assert.True(picker == null);
+            NoExceptions();
+        }
+
+        [Fact]
+        public void CitadelGateShowsItsDefendingTeam()
+        {
+            AtHome();
+            // The gate panel as the citadel screen fills it: gate 0 of citadel 3, kept by keeper1.
+            Citadel citadel = new Citadel { citadelId = 3, aGate = new ListCommonVector(), aLog = new ListCommonVector() };
+            citadel.aGate.aVector.Add(new CommonVector());
+            citadel.aGate.aVector[0].aString.Add("keeper1");
+            citadel.aGate.aVector[0].aLong.AddRange(new long[] { 0, 500, 1000, 0, 2 });
+            citadel.aLog.aVector.Add(new CommonVector());
+            CongThanh gate = Object.Instantiate(Resources.Load<GameObject>("Prefabs/Scene/Battleground/CongThanh")).GetComponent<CongThanh>();
+            gate.initData(0, citadel);
+            // The team answer (2205.json): keeper1 with heroes 1, 2 and 5.
+            gate.onViewTeam();
+            ViewTeam team = null;
+            Runs(() => (team = Object.FindObjectOfType<ViewTeam>()) != null);
+            Assert.Equal("keeper1", Field<Text>(team, "m_TextName").text);
+            List<Image> heads = Field<List<Image>>(team, "m_LstImgHero");
+            Assert.Equal(new[] { "1", "2", "5" }, heads.Take(3).Select(h => h.sprite.name));
+            Assert.False(heads[3].gameObject.activeSelf);
+            NoExceptions();
+        }
+    }
+}
