@@ -20,7 +20,7 @@ public class PopupSpHeroInfoScript : MonoBehaviour
 	[SerializeField]
 	private Text m_TextHp;
 
-	void Start()
+	private void fillData()
 	{
 		UserModel.HeroSpStruct support = UserModel.User.heroSupport;
 		m_TextOwner.text = support.ownerHero;
@@ -45,6 +45,7 @@ public class PopupSpHeroInfoScript : MonoBehaviour
 
 	public static void showYourself()
 	{
-		Util.createPrefabWithParent("Prefabs/HomeScene/PopupSpHeroInfo", Util.CanvasPopupPanel);
+		GameObject go = Util.createPrefabWithParent("Prefabs/HomeScene/PopupSpHeroInfo", Util.CanvasPopupPanel);
+		go.GetComponent<PopupSpHeroInfoScript>().fillData();
 	}
 }

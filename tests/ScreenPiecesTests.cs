@@ -1,0 +1,403 @@
+// Screens, popups and screen pieces opened the way their callers open them, after a login
+// through the game's own code, with the data or the stand-in server's answer the caller hands them
+// (answers in stubs/Servers/data/game).
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using melrano;
+using UnityEngine;
+using UnityEngine.SceneManagement;
+using UnityEngine.UI;
+using Xunit;
+using Object = UnityEngine.Object;
+
+namespace Tests
+{
+    public class ScreenPiecesTests
+    {
+        /// <summary>Logs player1 in through the login screen up to HomeScene.</summary>
+        private static void LogIn()
+        {
+            TestGame.Begin();
+            // A new start has no listeners; Begin forgets the old objects without their OnDestroy.
+            Game.Instance.handler.Clear();
+            HomeScene.m_ShowLookBackEvent = false;
+            SceneManager.LoadScene("LoginScene");
+            Program.SetSceneField("modeGame=NORMAL");
+            ScriptedPlayer player = new ScriptedPlayer("player1", "secret1");
+            Assert.True(TestGame.RunUntil(() => { player.Play(); return SceneManager.GetActiveScene().name == "HomeScene"; }));
+            // The home screen starts and its first requests are answered.
+            RunFrames(2);
+            Assert.True(TestGame.RunUntil(() => !GGHttpRequest.getInstance().isLoading));
+        }
+
+        private static void OpenScene(string scene)
+        {
+            Game.Instance.netControl.loadScene(scene, false);
+            Assert.Equal(scene, SceneManager.GetActiveScene().name);
+        }
+
+        private static T GetField<T>(object target, string field)
+        {
+            System.Type type = target.GetType();
+            while (type.GetField(field, BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.Instance) == null) type = type.BaseType;
+            return (T)type.GetField(field, BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.Instance).GetValue(target);
+        }
+
+        private static void NoExceptions()
+        {
+            string log = TestGame.Log.ToString();
+            Assert.True(TestGame.Exceptions().Length == 0, log.Substring(System.Math.Max(0, log.IndexOf("Exception: "))));
+        }
+
+        private static void SetField(object target, string field, object value)
+        {
+            System.Type type = target.GetType();
+            while (type.GetField(field, BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.Instance) == null) type = type.BaseType;
+            type.GetField(field, BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.Instance).SetValue(target, value);
+        }
+
+        private static string TextOf(object target, string field)
+        {
+            return GetField<Text>(target, field).text;
+        }
+
+        private static void RunFrames(int frames)
+        {
+            for (int i = 0; i < frames; i++) EngineLoop.Tick();
+        }
+
+        /// <summary>A message as the game server puts it in an answer's action.</summary>
+        private static byte[] Bytes(object message)
+        {
+            MemoryStream stream = new MemoryStream();
+            new PbMethodSerializer().Serialize(stream, message);
+            return stream.ToArray();
+        }
+
+        [Fact]
+        public void VipLevelUpFromTheServerShowsItsText()
+        {
+            LogIn();
+            CommonVector vip = new CommonVector();
+            vip.aString.Add("Chúc mừng bạn lên VIP 2");
+            Game.Instance.ProcessKEvent(XConstant.POPUP_UP_VIP, Bytes(vip));
+            PopupUpVipInfoScript popup = null;
+            Assert.True(TestGame.RunUntil(() => (popup = Object.FindObjectOfType<PopupUpVipInfoScript>()) != null));
+            Assert.Equal("Chúc mừng bạn lên VIP 2", TextOf(popup, "m_TextInfo"));
+            NoExceptions();
+        }
+
+        [Fact]
+        public void BagListsItsItemsAndAHeroCardShowsTheCalledHeroes()
+        {
+            LogIn();
+            OpenScene("ItemUseScene");
+            ItemUseScene scene = Object.FindObjectOfType<ItemUseScene>();
+            Assert.True(TestGame.RunUntil(() => UserModel.User.getAllItemUse && Object.FindObjectsOfType<ItemUse>().Length > 0));
+            ItemUse chest = Object.FindObjectsOfType<ItemUse>().First(cell => cell.mItem.id == 1);
+            Assert.Equal(UserModel.User.getItemUse(1).name, TextOf(chest, "m_TextName"));
+            Assert.Equal("x2", TextOf(chest, "m_TextCount"));
+
+            // A hero card in the bag; its use button: the answer names a hero and ten souls of another.
+            ItemUseModel card = new ItemUseModel { id = ItemUseModel.HERO_CARD, name = "Thẻ Tướng", count = 3 };
+            UserModel.User.addItemUse(card);
+            scene.useItem(card);
+            PopupListHeroCallScript popup = null;
+            Assert.True(TestGame.RunUntil(() => (popup = Object.FindObjectOfType<PopupListHeroCallScript>()) != null));
+            CardHeroItemScript[] cards = popup.GetComponentsInChildren<CardHeroItemScript>();
+            Assert.Equal(new[] { GGDataBase.getInstanse().getHero(5).name, GGDataBase.getInstanse().getHero(3).name }, cards.Select(c => TextOf(c, "m_TextName")));
+            NoExceptions();
+        }
+
+        [Fact]
+        public void LentHeroIsAskedForAndShownWithItsLender()
+        {
+            LogIn();
+            UserModel.User.userClan.clanId = 7;
+            UserModel.User.heroSupport.idHero = 4;
+            UserModel.User.heroSupport.ownerHero = "Bang Chu";
+            Object.FindObjectOfType<HSHeroesScript>().onSpClick();
+            PopupSpHeroInfoScript popup = null;
+            Assert.True(TestGame.RunUntil(() => (popup = Object.FindObjectOfType<PopupSpHeroInfoScript>()) != null));
+            Assert.Equal("Bang Chu", TextOf(popup, "m_TextOwner"));
+            Assert.Equal(GGDataBase.getInstanse().getHero(4).name, TextOf(popup, "m_TextName"));
+            Assert.Equal("400", TextOf(popup, "m_TextAtk"));
+            Assert.Equal("1500", TextOf(popup, "m_TextHp"));
+            NoExceptions();
+        }
+
+        [Fact]
+        public void EmptyTeamSlotOffersTheHeroesOutsideTheTeam()
+        {
+            LogIn();
+            HSHeroesScript heroes = Object.FindObjectOfType<HSHeroesScript>();
+            HeroEquipScript slot = GetField<HeroEquipScript[]>(heroes, "m_HeroEquip")[0];
+            // The slot's add button; the hero list is asked for first.
+            slot.onAddClickCB(4);
+            PopupListHeroScript popup = null;
+            Assert.True(TestGame.RunUntil(() => (popup = Object.FindObjectOfType<PopupListHeroScript>()) != null));
+            string[] names = popup.GetComponentsInChildren<CardHeroItemScript>().Select(c => TextOf(c, "m_TextName")).ToArray();
+            string[] expected = UserModel.User.dataHero.Values.Where(h => !UserModel.User.getHeroBattle().Contains(h)).OrderByDescending(h => h.star).Select(h => h.name).ToArray();
+            Assert.NotEmpty(expected);
+            Assert.Equal(expected, names);
+            NoExceptions();
+        }
+            [Fact]
+        public void ClanSpiritMapMarksTheDoneMissionsAndShowsItsHelp()
+        {
+            LogIn();
+            UserModel.User.baseInfo.level = XConstant.UNLOCK_CLAN_LV;
+            UserModel.User.userClan = new ClanModel();
+            UserModel.User.userClan.clanId = 7;
+            new GameObject("MenuCenter").AddComponent<MenuCenterController>().ClanClick();
+            Assert.True(TestGame.RunUntil(() => Object.FindObjectOfType<ClanScene>() != null && !GGHttpRequest.getInstance().isLoading));
+            // The map the server sends: cooldown, spirit, done-mission mask (missions 1 and 3), labels, name.
+            CommonVector map = new CommonVector();
+            map.aLong.AddRange(new long[] { 3600, 120, 5, 11, 12, 13, 14 });
+            map.aString.Add("Hồn Trận");
+            Game.Instance.ProcessKEvent(XConstant.SPIRIT_MAP, Bytes(map));
+            ClanSpiritMap popup = null;
+            Assert.True(TestGame.RunUntil(() => (popup = Object.FindObjectOfType<ClanSpiritMap>()) != null));
+            Assert.Equal("120", popup.spiritQty.text);
+            // The map's mission entries are scene data; the next map answer fills them.
+            for (int i = 0; i < 3; i++)
+            {
+                MissionSpiritItem mission = new GameObject("mission" + i).AddComponent<MissionSpiritItem>();
+                SetField(mission, "m_TextName", new GameObject("name").AddComponent<Text>());
+                SetField(mission, "m_GoDone", new GameObject("done"));
+                mission.transform.SetParent(popup.panelMission);
+            }
+            Game.Instance.ProcessKEvent(XConstant.SPIRIT_MAP, Bytes(map));
+            MissionSpiritItem[] missions = null;
+            Assert.True(TestGame.RunUntil(() => (missions = popup.panelMission.GetComponentsInChildren<MissionSpiritItem>()).All(m => m.getIdItem() > 0)));
+            Assert.Equal(new[] { "Hồn Trận 1", "Hồn Trận 2", "Hồn Trận 3" }, missions.Select(m => TextOf(m, "m_TextName")));
+            Assert.Equal(new[] { true, false, true }, missions.Select(m => GetField<GameObject>(m, "m_GoDone").activeSelf));
+
+            popup.help();
+            PopupHelp help = Object.FindObjectOfType<PopupHelp>();
+            Assert.Equal("HỒN TRẬN", TextOf(help, "m_TextTitle"));
+            Assert.StartsWith("-Các thành viên liên minh", TextOf(help, "m_TextContent"));
+            NoExceptions();
+        }
+            private static string[] CellTexts(BasePoolGroup pool)
+        {
+            return GetField<System.Collections.Generic.List<GameObject>>(pool, "m_Cells").Select(c => c.GetComponentInChildren<Text>().text).ToArray();
+        }
+
+        /// <summary>The hero list's click on hero 1: its full info is asked for and the answer opens EquipScene.</summary>
+        private static PopupHeroEquip OpenEquipSceneForHero1()
+        {
+            PopupHeroEquip.IdHeroBegin = 1;
+            UserModel.User.getHero(1).getFullInfo();
+            Assert.True(TestGame.RunUntil(() => UserModel.User.getHero(1).listItems.Count == 2));
+            OpenScene("EquipScene");
+            // The images of the icon views deeper in the screen than the stand-in fills its blanks.
+            foreach (BaseItemUI icon in Object.FindObjectsOfType<BaseItemUI>())
+                foreach (string field in new[] { "m_ImgItem", "m_ImgBorder", "m_ImgMask" })
+                    if (GetField<Image>(icon, field) == null)
+                        SetField(icon, field, new GameObject(field).AddComponent<Image>());
+            PopupHeroEquip equip = null;
+            Assert.True(TestGame.RunUntil(() => (equip = Object.FindObjectOfType<PopupHeroEquip>()) != null && GetField<HeroModel>(equip, "heroNow") != null && !GGHttpRequest.getInstance().isLoading));
+            return equip;
+        }
+
+        [Fact]
+        public void HorseTabFeedsBreaksThroughAndReplacesTheHeroesHorse()
+        {
+            LogIn();
+            PopupHeroEquip equip = OpenEquipSceneForHero1();
+            HEHorseScript panel = GetField<HEHorseScript>(equip, "m_HEHorse");
+            // Hero 1 rides the answered horse 1 (level 2, 50 exp, star 1); the player also owns horse 3.
+            HeroModel hero = UserModel.User.getHero(1);
+            hero.horse = UserModel.User.getHorse(1);
+            HorseModel other = (HorseModel)GGDataBase.DB.getHorse(3).ShallowCopy();
+            other.creatorType = 101;
+            other.level = 1;
+            UserModel.User.addHorse(other);
+            panel.fillData(hero);
+
+            // Below the first breakthrough level the action feeds: the answered foods are offered.
+            panel.nuoiHorse();
+            PopupExpHorse feed = Object.FindObjectOfType<PopupExpHorse>();
+            Assert.Equal("Cấp độ: 2 - 50", TextOf(feed, "m_TextLevel"));
+            Assert.Equal(new[] { "Cỏ Khô x5 (+100 kinh nghiệm)", "Đậu Xanh x1 (+500 kinh nghiệm)" }, CellTexts(GetField<VerticalPoolGroup>(feed, "m_VPool")));
+            feed.onClose();
+
+            // At level 10 with star 0 the action breaks through: souls and equipment the level asks for.
+            hero.horse.level = 10;
+            hero.horse.star = 0;
+            panel.fillData(hero);
+            panel.nuoiHorse();
+            PopupDotphaHorse breakthrough = Object.FindObjectOfType<PopupDotphaHorse>();
+            Assert.Equal("3/10", TextOf(breakthrough, "m_TextSoul"));
+            Assert.Equal(UserModel.User.getHorseEquip(1).name + " x2\n", TextOf(breakthrough, "m_TextEquip"));
+            breakthrough.onClose();
+
+            // Replace offers the other horses.
+            panel.onReplaceClick();
+            PopupListHorse list = Object.FindObjectOfType<PopupListHorse>();
+            Assert.Equal(new[] { other.name + " +0 - Cấp 1" }, CellTexts(GetField<VerticalPoolGroup>(list, "m_VPool")));
+            RunFrames(2);
+            NoExceptions();
+        }
+            [Fact]
+        public void CorruptionTabShowsTheHerosPowerAndSkills()
+        {
+            LogIn();
+            PopupHeroEquip equip = OpenEquipSceneForHero1();
+            // The corruption tab opens for a hero of five stars.
+            UserModel.User.getHero(1).star = 5;
+            equip.tabOnClick(PopupHeroEquip.TAB_EVIL);
+            HEMahoaScript mahoa = GetField<HEMahoaScript>(equip, "m_HEMahoa");
+            HeroModel hero = mahoa.heroNow;
+            Assert.Equal(1, hero.id);
+            SkillMaHoaModel skill = GGDataBase.DB.getSkillMahoa(1).ShallowCopy();
+            skill.level = 3;
+            hero.lstAtkSkill.Add(skill);
+            mahoa.boiduongClick();
+            HeroUpPowerPopupScript popup = Object.FindObjectOfType<HeroUpPowerPopupScript>();
+            Assert.Equal(hero.name, TextOf(popup, "m_TextName"));
+            Assert.Equal(Util.FormatThreeDot(hero.getLucChien()), TextOf(popup, "m_TextLucChien"));
+            Assert.Equal("Công: " + hero.atk + "\nThủ: " + hero.def + "\nMáu: " + hero.hp, TextOf(popup, "m_TextStat"));
+            Assert.Equal(skill.skillName + ": 3/10\n", TextOf(popup, "m_TextSkill"));
+            NoExceptions();
+        }
+
+        [Fact]
+        public void CallingAHorseFromItsSoulsShowsItThenListsIt()
+        {
+            LogIn();
+            OpenScene("ItemUseScene");
+            ItemUseScene scene = Object.FindObjectOfType<ItemUseScene>();
+            Assert.True(TestGame.RunUntil(() => UserModel.User.getAllItemUse));
+            // The bag's entry for the answered souls of horse 2; the answer leaves no souls.
+            scene.useItem(UserModel.User.getHorseSoul(2));
+            EffectCallHorse effect = null;
+            Assert.True(TestGame.RunUntil(() => (effect = Object.FindObjectOfType<EffectCallHorse>()) != null));
+            Assert.NotNull(GetField<Image>(effect, "m_ImgHorse").sprite);
+            Assert.Equal(1, UserModel.User.getHorse(2).level);
+            Assert.Equal(0, UserModel.User.getHorseSoul(2).numberSoul);
+            // After its time the effect is gone.
+            Assert.True(TestGame.RunUntil(() => Object.FindObjectOfType<EffectCallHorse>() == null, 5));
+            NoExceptions();
+        }
+            [Fact]
+        public void SortScreenSwapsTwoHeroesAndSendsTheOrderOnLeaving()
+        {
+            LogIn();
+            // The NetController prefab holds its scene-change overlay hidden.
+            GetField<Animator>(Game.Instance.netControl, "m_AnimLoadingScene").gameObject.SetActive(false);
+            new GameObject("MenuBottom").AddComponent<MenuBottomScript>().onSortHeroCardScene();
+            Assert.True(TestGame.RunUntil(() => SceneManager.GetActiveScene().name == "SortHeroCard" && !GetField<bool>(Game.Instance.netControl, "isChangeScene")));
+            // The screen's controller, found the way NetController finds it.
+            SortCardScene scene = GameObject.Find("Script").GetComponent<SortCardScene>();
+            RunFrames(2);
+            // The answered line-up holds slots 1 to 3; the card of the empty slot 0 is hidden.
+            HeroModel first = UserModel.User.getHeroBattle(1);
+            HeroModel second = UserModel.User.getHeroBattle(2);
+            Assert.False(scene.m_LstCard[0].gameObject.activeSelf);
+            Assert.Equal(first.id, scene.m_LstCard[1].heroId);
+            Assert.Equal(second.id, scene.m_LstCard[2].heroId);
+            Assert.NotNull(scene.m_LstCard[1].imgHero.sprite);
+
+            scene.m_LstCard[1].onClick();
+            scene.m_LstCard[2].onClick();
+            Assert.Equal(second.id, scene.m_LstCard[1].heroId);
+            Assert.Equal(first.id, scene.m_LstCard[2].heroId);
+            Assert.True(scene.sorted);
+
+            // Leaving sends the order; the scene asked for opens once the server has taken it.
+            new GameObject("MenuBottom").AddComponent<MenuBottomScript>().onHomeSceneClick();
+            Assert.True(TestGame.RunUntil(() => SceneManager.GetActiveScene().name == "HomeScene"));
+            Assert.Contains("request action= 203", TestGame.Log.ToString());
+            Assert.Equal(2, first.slotNumber);
+            NoExceptions();
+        }
+            [Fact]
+        public void GiftBoxShowsEachAnsweredRewardWithItsName()
+        {
+            LogIn();
+            UserModel.User.newBonus = 1;
+            Object.FindObjectOfType<HomeScene>().onGifBox();
+            PopupGif popup = null;
+            Assert.True(TestGame.RunUntil(() => (popup = Object.FindObjectOfType<PopupGif>()) != null));
+            Assert.Equal("Quà tặng", popup.title.text);
+            ItemGif[] cells = popup.GetComponentsInChildren<ItemGif>();
+            Assert.Equal(new[] { "Bạc", "Vàng" }, cells.Select(c => TextOf(c, "name")));
+            Assert.Equal(new[] { "1.000", "50" }, cells.Select(c => TextOf(c, "number")));
+            Assert.True(GetField<Text>(cells[0], "name").gameObject.activeSelf);
+            Assert.Equal(0, UserModel.User.newBonus);
+            NoExceptions();
+        }
+
+        [Fact]
+        public void DailyQuestsShowTheirRewardsWithoutNotes()
+        {
+            LogIn();
+            Object.FindObjectOfType<HomeScene>().onAchievementClick();
+            ItemQuestController[] quests = null;
+            Assert.True(TestGame.RunUntil(() => (quests = Object.FindObjectsOfType<ItemQuestController>().Where(q => q.gameObject.activeInHierarchy && q.name.EndsWith("(Clone)")).ToArray()).Length == 2));
+            foreach (ItemQuestController quest in quests)
+            {
+                ItemRewardMission[] rewards = GetField<Transform>(quest, "m_TfReward").GetComponentsInChildren<ItemRewardMission>();
+                QuestModel model = GetField<QuestModel>(quest, "mQuest");
+                Assert.Equal(RewardModel.parseListReward(model.listReward, true).Count, rewards.Length);
+                Assert.NotEmpty(rewards);
+                Assert.All(rewards, r => Assert.False(GetField<Text>(r, "m_TextNote").gameObject.activeSelf));
+                Assert.All(rewards, r => Assert.NotEmpty(TextOf(r, "name")));
+            }
+            NoExceptions();
+        }
+            [Fact]
+        public void SlotMachineReelsStopOnTheAnsweredCards()
+        {
+            LogIn();
+            Object.FindObjectOfType<HomeScene>().LoadScene("MiniGameScene");
+            SlotMachineScript slot = null;
+            Assert.True(TestGame.RunUntil(() => (slot = Object.FindObjectOfType<SlotMachineScript>()) != null && slot.cuocLb.text == "10"));
+            slot.PullHandle();
+            Assert.True(TestGame.RunUntil(() => slot.thuongLb.text == "40"));
+            // The answer stops every reel on card 2.
+            CardSpinScript[] results = Object.FindObjectsOfType<SlotScript>().Select(reel => reel.goCardResult.GetComponent<CardSpinScript>()).ToArray();
+            Assert.Equal(3, results.Length);
+            Assert.All(results, card => Assert.Equal(2, card.getCardId()));
+            Assert.All(results, card => Assert.NotNull(GetField<Image>(card, "m_ImgCard").sprite));
+            NoExceptions();
+        }
+            [Fact]
+        public void AmuletMakerListsTheMaterialsAndShowsItsHelp()
+        {
+            LogIn();
+            OpenScene("ItemUseScene");
+            ItemUseScene scene = Object.FindObjectOfType<ItemUseScene>();
+            Assert.True(TestGame.RunUntil(() => UserModel.User.getAllItemUse));
+            // The prefab's material slots hold their highlight, hover and count children.
+            PopupMakeCophu prefab = Resources.Load<GameObject>("Prefabs/ItemUseScene/PopupMakeCophu").GetComponent<PopupMakeCophu>();
+            foreach (Image material in prefab._2dsMaterial)
+            {
+                new GameObject("highlight").transform.SetParent(material.transform);
+                new GameObject("Hover").transform.SetParent(material.transform);
+                new GameObject("materialQty").AddComponent<Text>().transform.SetParent(material.transform);
+            }
+            // The bag's amulet materials (ids 33 to 41); the player taps the one with id 34.
+            for (int id = ItemUseModel.ITEM_COPHU1; id <= ItemUseModel.ITEM_COPHU9; id++)
+                UserModel.User.addItemUse(new ItemUseModel { id = id, name = "Nguyên liệu " + id, count = id - 30 });
+            scene.useItem(UserModel.User.getItemUse(34));
+            PopupMakeCophu popup = Object.FindObjectOfType<PopupMakeCophu>();
+            // Entries go 33, 36, 39, 34, 37...: the tapped one is the fourth, and is chosen.
+            Assert.Equal(new[] { "3", "6", "9", "4", "7" }, popup.lstCophu.Select(c => TextOf(c, "m_TextCount")));
+            Assert.Equal(new[] { false, false, false, true, false }, popup.lstCophu.Select(c => GetField<GameObject>(c, "m_GoSelected").activeSelf));
+            Assert.Equal(GGDataBase.DB.getCophu(1).name, popup.lAmuletName.text);
+
+            popup.lstCophu[0].onAllClick();
+            Assert.Equal(new[] { true, false, false, false, false }, popup.lstCophu.Select(c => GetField<GameObject>(c, "m_GoSelected").activeSelf));
+
+            popup.help();
+            PopupHelp help = Object.FindObjectOfType<PopupHelp>();
+            Assert.Equal("CỔ PHÙ", TextOf(help, "m_TextTitle"));
+            Assert.StartsWith("-Soái Phù", TextOf(help, "m_TextContent"));
+            NoExceptions();
+        }
+    }
+}
