@@ -1,0 +1,182 @@
+// The last screen pieces opened the way their callers open them, after a login through the game's own
+// code: an item's identification slots (GiamDinhBox in PopupGiamDinhItem, identify answer
+// stubs/Servers/data/game/359.json), the hero catalogue reached from the hero popup's search button
+// (CatalougeSceneScript), the clan members' copies of a hero (PopupChoseHero), and the forge slots of
+// the army camp's forge tab (PanelQuayDo in PanelQuayTrangBi, status answer stubs/Servers/data/game/2020.json, forge
+// answer 2021.json).
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Reflection;
+using UnityEngine;
+using UnityEngine.SceneManagement;
+using UnityEngine.UI;
+using Xunit;
+using Object = UnityEngine.Object;
+
+namespace Tests
+{
+    public class LastPiecesTests
+    {
+        /// <summary>Logs player1 in through the login screen up to HomeScene.</summary>
+        private static void LogIn()
+        {
+            TestGame.Begin();
+            // A new start has no listeners; Begin forgets the old objects without their OnDestroy.
+            Game.Instance.handler.Clear();
+            HomeScene.m_ShowLookBackEvent = false;
+            SceneManager.LoadScene("LoginScene");
+            Program.SetSceneField("modeGame=NORMAL");
+            ScriptedPlayer player = new ScriptedPlayer("player1", "secret1");
+            Assert.True(TestGame.RunUntil(() => { player.Play(); return SceneManager.GetActiveScene().name == "HomeScene"; }));
+            Assert.True(TestGame.RunUntil(() => !GGHttpRequest.getInstance().isLoading));
+        }
+
+        private static T GetField<T>(object target, string field)
+        {
+            Type type = target.GetType();
+            while (type.GetField(field, BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.Instance) == null) type = type.BaseType;
+            return (T)type.GetField(field, BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.Instance).GetValue(target);
+        }
+
+        private static string TextOf(object target, string field)
+        {
+            return GetField<Text>(target, field).text;
+        }
+
+        private static void NoExceptions()
+        {
+            string log = TestGame.Log.ToString();
+            Assert.True(TestGame.Exceptions().Length == 0, log.Substring(Math.Max(0, log.IndexOf("Exception: "))));
+        }
+
+        [Fact]
+        public void IdentificationPopupShowsTheItemsIdentifiedSlots()
+        {
+            LogIn();
+            ItemModel item = new ItemModel { id = 11, name = "Kiếm Sắt", desc = "Vũ khí", level = 3 };
+            item.mLstIdentityInfo.Add(new IdentityInfo(IdentityInfo.IDENTIFY_MAU, 2, 150, 1, "Máu +150"));
+            item.mLstIdentityInfo.Add(new IdentityInfo(IdentityInfo.IDENTIFY_TAN_CONG, 1, 120, 1, "Tấn công +120"));
+            PopupGiamDinhItem popup = PopupGiamDinhItem.showYourSelf(4, item).GetComponent<PopupGiamDinhItem>();
+            TestGame.RunUntil(() => true);
+            Assert.Equal("Kiếm Sắt", popup.m_TextName.text);
+            GiamDinhBox[] boxes = popup.m_LstGiamDinhBox.ToArray();
+            Assert.Equal(new[] { "Máu +150", "Tấn công +120", "Chưa giám định" }, boxes.Take(3).Select(b => TextOf(b, "m_TextDesc")));
+            Assert.Equal(new[] { "Cấp 2", "Cấp 1", "" }, boxes.Take(3).Select(b => TextOf(b, "m_TextLevel")));
+            Assert.True(GetField<GameObject>(boxes[1], "m_BtnReset").activeSelf);
+            Assert.False(GetField<GameObject>(boxes[2], "m_BtnReset").activeSelf);
+            // Start numbers the boxes in list order: the slot each sends with its requests.
+            Assert.Equal(Enumerable.Range(0, boxes.Length), boxes.Select(b => b.m_BoxIndex));
+
+            // Identifying the empty third slot: the answer (359.json) gives the item's slots anew.
+            boxes[2].OnButtonUpgradeClick();
+            bool answered = TestGame.RunUntil(() => TextOf(boxes[2], "m_TextDesc") == "Bạo kích +110");
+            string log = TestGame.Log.ToString();
+            Assert.True(answered, log.Substring(Math.Max(0, log.Length - 3000)));
+            Assert.Equal("Cấp 1", TextOf(boxes[2], "m_TextLevel"));
+            Assert.Equal("Kiếm Sắt", popup.m_TextName.text);
+            NoExceptions();
+        }
+    
+        [Fact]
+        public void HeroPopupsSearchOpensTheCatalogueWhichReturnsToTheHeroTab()
+        {
+            LogIn();
+            // In the game the prefab "PopupHeroInforEditor" carries HeroInfoPopupScript beside its own
+            // class; the stand-in's blank prefab carries only the class named like it.
+            Resources.Load<GameObject>("Prefabs/EditorScene/PopupHeroInforEditor").AddComponent<HeroInfoPopupScript>();
+            PopupHeroInforEditor.showYourSelf(UserModel.User.getHero(4));
+            PopupHeroInforEditor popup = Object.FindObjectOfType<PopupHeroInforEditor>();
+            // The NetController prefab holds its scene-change overlay hidden.
+            GetField<Animator>(Game.Instance.netControl, "m_AnimLoadingScene").gameObject.SetActive(false);
+            popup.onSearch();
+            CatalougeSceneScript catalogue = null;
+            Assert.True(TestGame.RunUntil(() => (catalogue = Object.FindObjectOfType<CatalougeSceneScript>()) != null && !GetField<bool>(Game.Instance.netControl, "isChangeScene")));
+            Assert.Equal("CatalougeScene", SceneManager.GetActiveScene().name);
+            Assert.True(popup == null);
+            catalogue.onBackClick();
+            Assert.True(TestGame.RunUntil(() => SceneManager.GetActiveScene().name == "EditorScene"));
+            NoExceptions();
+        }
+    
+        /// <summary>Opens the army camp, whose first tab is the forge, and waits for its status answer.</summary>
+        private static PanelQuayTrangBi OpenForge()
+        {
+            // In the game the forge tab's prefab "PanelQD_0" carries PanelQuayTrangBi with its three
+            // numbered slots; the stand-in's blank prefab carries no class, so they are placed here.
+            PanelQuayTrangBi prefab = Resources.Load<GameObject>("Prefabs/Scene/QuanDoanh/PanelQD_0").AddComponent<PanelQuayTrangBi>();
+            prefab.panel = prefab.panel.Take(3).ToArray();
+            for (int i = 0; i < 3; i++) prefab.panel[i].m_Index = i;
+            GetField<Animator>(Game.Instance.netControl, "m_AnimLoadingScene").gameObject.SetActive(false);
+            new GameObject("MenuCenter").AddComponent<MenuCenterController>().QuanDoanhClick();
+            PanelQuayTrangBi forge = null;
+            Assert.True(TestGame.RunUntil(() => (forge = Object.FindObjectOfType<PanelQuayTrangBi>()) != null && forge.panel[0].initDa));
+            return forge;
+        }
+
+        [Fact]
+        public void ForgeTabShowsEachSlotsCostAndCooldown()
+        {
+            LogIn();
+            // The status answer (2020.json): slot 0 free after 1 s, slot 1 free in an hour, slot 2 in
+            // two hours or 50 gold; ten at once for 500 gold.
+            PanelQuayTrangBi forge = OpenForge();
+            Assert.Equal("Rèn x10 chắc chắn nhận được Đồ Tím", forge.txt_desc.text);
+            Assert.Equal(10, forge.panel[2].m_numRen);
+            Assert.Equal(500, forge.panel[2].m_numGold);
+            Assert.Equal("50", forge.panel[2].txtGold.text);
+            Assert.Contains(forge.panel[2].txtTime.text, new[] { "02:00:00", "01:59:59" });
+            Assert.True(forge.panel[2].objGold.activeSelf);
+            Assert.Contains(forge.panel[1].txtTime.text, new[] { "01:00:00", "00:59:59" });
+            Assert.True(TestGame.RunUntil(() => forge.panel[0].txtTime.text == "Miễn phí", 3));
+            Assert.False(forge.panel[0].objGold.activeSelf);
+            NoExceptions();
+        }
+
+        [Fact]
+        public void ForgingAFreeSlotStartsItsCooldownAndShowsTheReward()
+        {
+            LogIn();
+            PanelQuayTrangBi forge = OpenForge();
+            Assert.True(TestGame.RunUntil(() => forge.panel[0].txtTime.text == "Miễn phí", 3));
+            int chests = UserModel.User.getItemUse(1).count;
+            // The answer (2021.json): an hour's cooldown, 4000 gold left, and two of item 1.
+            forge.panel[0].onRenClick();
+            Assert.True(TestGame.RunUntil(() => Object.FindObjectOfType<PopupGif>() != null));
+            Assert.Contains(forge.panel[0].txtTime.text, new[] { "01:00:00", "00:59:59" });
+            Assert.True(forge.panel[0].objGold.activeSelf);
+            Assert.Equal(4000, UserModel.User.baseInfo.gold);
+            Assert.Equal(chests + 2, UserModel.User.getItemUse(1).count);
+            Assert.True(forge.panel[0].isRen);
+            NoExceptions();
+        }
+
+        [Fact]
+        public void HeroMembersPopupListsTheClansCopiesStrongestFirstAndCloses()
+        {
+            LogIn();
+            // No first-commit code opens the popup; in the game its prefab carries the member list
+            // (CatalogHeroMemberController) beside PopupChoseHero, and the list's cell carries
+            // MemberClanItem, which the stand-in's blank objects cannot know.
+            GameObject go = Util.createPrefabWithParent("Prefabs/CatalougeScene/PopupChoseHero", Util.CanvasPopupPanel);
+            PopupChoseHero popup = go.GetComponent<PopupChoseHero>();
+            CatalogHeroMemberController members = go.AddComponent<CatalogHeroMemberController>();
+            GridPoolGroup pool = GetField<GridPoolGroup>(members, "m_VPool");
+            GetField<List<GameObject>>(pool, "m_CellPrefabs")[0].AddComponent<MemberClanItem>();
+            UserModel weak = new UserModel();
+            weak.baseInfo.screenname = "Yếu";
+            weak.addHero(new HeroModel { id = 4, atk = 300 });
+            UserModel strong = new UserModel();
+            strong.baseInfo.screenname = "Mạnh";
+            strong.addHero(new HeroModel { id = 4, atk = 900 });
+            members.fillDataMemberHero(new List<HeroMemberModel> { new HeroMemberModel { mData = weak }, new HeroMemberModel { mData = strong } }, 4);
+            MemberClanItem[] cells = GetField<List<GameObject>>(pool, "m_Cells").Select(c => c.GetComponent<MemberClanItem>()).ToArray();
+            Assert.Equal(new[] { "Mạnh", "Yếu" }, cells.Select(c => TextOf(c, "m_TextName")));
+            Assert.Equal(new[] { "300", "100" }, cells.Select(c => TextOf(c, "m_TextLucChien")));
+            popup.onClose();
+            TestGame.RunUntil(() => true);
+            Assert.True(popup == null);
+            NoExceptions();
+        }
+    }
+}
