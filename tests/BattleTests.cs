@@ -3,7 +3,6 @@
 // on (target choice, damage, effects).
 using System.Collections.Generic;
 using System.IO;
-using System.Reflection;
 using battle.common;
 using battle.common.entity;
 using battle.dependence;
@@ -13,6 +12,7 @@ using UnityEngine;
 using UnityEngine.SceneManagement;
 using Xunit;
 using Object = UnityEngine.Object;
+using static Tests.TestGame;
 
 namespace Tests
 {
@@ -21,12 +21,7 @@ namespace Tests
         /// <summary>Logs player1 in; the game data (heroes and their skills) then comes from the downloaded bundle.</summary>
         static void LogIn()
         {
-            TestGame.Begin();
-            HomeScene.m_ShowLookBackEvent = false;
-            SceneManager.LoadScene("LoginScene");
-            Program.SetSceneField("modeGame=NORMAL");
-            ScriptedPlayer player = new ScriptedPlayer("player1", "secret1");
-            Assert.True(TestGame.RunUntil(() => { player.Play(); return SceneManager.GetActiveScene().name == "HomeScene"; }));
+            TestGame.LogIn();
             BattleModel.resetData();
         }
 
@@ -119,10 +114,8 @@ namespace Tests
         public void MissionFightFromTheMapPlaysToTheEndPopup()
         {
             LogIn();
-            // The world map button of the home's bottom menu (the loading overlay of the NetController
-            // prefab is hidden until a change of scene shows it).
-            ((Animator)typeof(NetController).GetField("m_AnimLoadingScene", BindingFlags.NonPublic | BindingFlags.Instance)
-                .GetValue(Game.Instance.netControl)).gameObject.SetActive(false);
+            // The world map button of the home's bottom menu.
+            HideSceneChangeOverlay();
             Object.Instantiate(Resources.Load<GameObject>("Prefabs/HomeScene/MenuBottomScript")).GetComponent<MenuBottomScript>().onWorldMapClick();
             Assert.True(TestGame.RunUntil(() => Object.FindObjectOfType<MapScript>() != null));
             Object.FindObjectOfType<MapScript>().m_Missions[0].onClickUI();

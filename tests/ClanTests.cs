@@ -1,12 +1,12 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using System.Reflection;
 using UnityEngine;
 using UnityEngine.SceneManagement;
 using UnityEngine.UI;
 using Xunit;
 using Object = UnityEngine.Object;
+using static Tests.TestGame;
 
 namespace Tests
 {
@@ -15,11 +15,7 @@ namespace Tests
         /// <summary>Logs in to HomeScene and gives the player the clan level the clan screen needs.</summary>
         private static void AtHome(int clanId = 0)
         {
-            TestGame.Begin();
-            SceneManager.LoadScene("LoginScene");
-            Program.SetSceneField("modeGame=NORMAL");
-            ScriptedPlayer player = new ScriptedPlayer("player1", "secret1");
-            Runs(() => { player.Play(); return SceneManager.GetActiveScene().name == "HomeScene"; });
+            LogIn();
             UserModel.User.baseInfo.level = XConstant.UNLOCK_CLAN_LV;
             if (clanId != 0)
             {
@@ -32,17 +28,9 @@ namespace Tests
         private static ClanScene OpenClan()
         {
             new GameObject("MenuCenter").AddComponent<MenuCenterController>().ClanClick();
-            Runs(() => Object.FindObjectOfType<ClanScene>() != null);
+            Until(() => Object.FindObjectOfType<ClanScene>() != null);
             TestGame.RunUntil(() => false, 0.1);
             return Object.FindObjectOfType<ClanScene>();
-        }
-
-        /// <summary>Runs frames until done() holds; on time-out the end of the game's log tells why.</summary>
-        private static void Runs(Func<bool> done)
-        {
-            bool finished = TestGame.RunUntil(done);
-            string log = TestGame.Log.ToString();
-            Assert.True(finished, log.Substring(Math.Max(0, log.Length - 3000)));
         }
 
         /// <summary>Presses the first button of the confirmation that asks text.</summary>
@@ -50,26 +38,6 @@ namespace Tests
         {
             TestGame.RunUntil(() => false, 0.5);
             Object.FindObjectsOfType<PopupConfirm>().Single(p => Field<Text>(p, "m_TxtConfirm").text == text).onClick(0);
-        }
-
-        private static void NoExceptions()
-        {
-            string log = TestGame.Log.ToString();
-            Assert.True(TestGame.Exceptions().Length == 0, log.Substring(Math.Max(0, log.IndexOf("Exception: "))));
-        }
-
-        private static bool Toasted(string text)
-        {
-            return Object.FindObjectsOfType<Toast>().Any(t => t.m_TxtMessage.text == text);
-        }
-
-        private const BindingFlags Flags = BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.Instance;
-
-        private static T Field<T>(object owner, string name)
-        {
-            Type type = owner.GetType();
-            while (type.GetField(name, Flags) == null) type = type.BaseType;
-            return (T)type.GetField(name, Flags).GetValue(owner);
         }
 
         private static string[] CellTexts(BasePoolGroup pool)
@@ -83,7 +51,7 @@ namespace Tests
             AtHome();
             UserModel.User.baseInfo.level = XConstant.UNLOCK_CLAN_LV - 1;
             new GameObject("MenuCenter").AddComponent<MenuCenterController>().ClanClick();
-            Runs(() => Toasted("Bạn cần đạt cấp độ " + XConstant.UNLOCK_CLAN_LV));
+            Until(() => Toasted("Bạn cần đạt cấp độ " + XConstant.UNLOCK_CLAN_LV));
             Assert.Equal("HomeScene", SceneManager.GetActiveScene().name);
         }
 
@@ -119,10 +87,10 @@ namespace Tests
             ClanScene scene = OpenClan();
             scene.onCreateButtonClick();
             PopupCreateClan popup = null;
-            Runs(() => (popup = Object.FindObjectOfType<PopupCreateClan>()) != null);
+            Until(() => (popup = Object.FindObjectOfType<PopupCreateClan>()) != null);
             ScriptedPlayer.Type(popup, "m_InputName", "Bạch Hổ");
             popup.onCreateClick();
-            Runs(() => scene.infoPanel.activeSelf);
+            Until(() => scene.infoPanel.activeSelf);
             Assert.Equal(8, UserModel.User.userClan.clanId);
             Assert.Equal("Bạch Hổ", scene.infoPanel.GetComponent<ClanInfoPanel>().m_TextClanName.text);
             Assert.True(UserModel.User.isClanAdmin);
@@ -135,9 +103,9 @@ namespace Tests
             AtHome();
             OpenClan().onCreateButtonClick();
             PopupCreateClan popup = null;
-            Runs(() => (popup = Object.FindObjectOfType<PopupCreateClan>()) != null);
+            Until(() => (popup = Object.FindObjectOfType<PopupCreateClan>()) != null);
             popup.onCreateClick();
-            Runs(() => Toasted("Bạn cần nhập tên liên minh"));
+            Until(() => Toasted("Bạn cần nhập tên liên minh"));
             Assert.Equal(0, UserModel.User.userClan.clanId);
         }
 
@@ -149,13 +117,13 @@ namespace Tests
             Assert.True(scene.setting.activeSelf);
             scene.SettingClick();
             PopupSettingClan popup = null;
-            Runs(() => (popup = Object.FindObjectOfType<PopupSettingClan>()) != null);
+            Until(() => (popup = Object.FindObjectOfType<PopupSettingClan>()) != null);
             TestGame.RunUntil(() => false, 0.1);
             Assert.Equal("Chào mừng", Field<InputField>(popup, "m_InputNotify").text);
             Assert.Equal("100", Field<InputField>(popup, "m_InputTrophy").text);
             popup.onQuitClick();
             Confirm("Bạn muốn rời liên minh?");
-            Runs(() => scene.mainMenu.activeSelf);
+            Until(() => scene.mainMenu.activeSelf);
             Assert.False(scene.infoPanel.activeSelf);
             Assert.False(UserModel.User.isClanAdmin);
             NoExceptions();
@@ -167,7 +135,7 @@ namespace Tests
             AtHome(7);
             OpenClan().MemberClanClick();
             PopupMemberClan popup = null;
-            Runs(() => (popup = Object.FindObjectOfType<PopupMemberClan>()) != null && UserModel.User.userClan.member.Count == 3);
+            Until(() => (popup = Object.FindObjectOfType<PopupMemberClan>()) != null && UserModel.User.userClan.member.Count == 3);
             TestGame.RunUntil(() => false, 0.1);
             string[] rows = CellTexts(Field<VerticalPoolGroup>(popup, "m_VPool"));
             Assert.Equal(3, rows.Length);
@@ -181,12 +149,12 @@ namespace Tests
             AtHome();
             OpenClan().onTopButtonClick();
             PopupTopClan popup = null;
-            Runs(() => (popup = Object.FindObjectOfType<PopupTopClan>()) != null
+            Until(() => (popup = Object.FindObjectOfType<PopupTopClan>()) != null
                 && CellTexts(Field<VerticalPoolGroup>(popup, "m_VPool")).Length == 2);
             Assert.StartsWith("Hắc Long", CellTexts(Field<VerticalPoolGroup>(popup, "m_VPool"))[0]);
             Field<List<GameObject>>(Field<VerticalPoolGroup>(popup, "m_VPool"), "m_Cells")[1].GetComponent<Button>().onClick.Invoke();
             Confirm("Bạn muốn gia nhập liên minh " + UIText.StringColor("Thanh Phong", "yellow") + "?");
-            Runs(() => Toasted("Đã gửi yêu cầu gia nhập"));
+            Until(() => Toasted("Đã gửi yêu cầu gia nhập"));
             NoExceptions();
         }
 
@@ -196,13 +164,13 @@ namespace Tests
             AtHome(7);
             OpenClan().ClanShopClick();
             PopupShopClan popup = null;
-            Runs(() => (popup = Object.FindObjectOfType<PopupShopClan>()) != null
+            Until(() => (popup = Object.FindObjectOfType<PopupShopClan>()) != null
                 && CellTexts(Field<VerticalPoolGroup>(popup, "m_VPool")).Length == 2);
             VerticalPoolGroup pool = Field<VerticalPoolGroup>(popup, "m_VPool");
             Assert.Equal("20.000 bạc - 300", CellTexts(pool)[1]);
             // The clan is level 2 and the second entry needs level 3.
             Field<List<GameObject>>(pool, "m_Cells")[1].GetComponent<Button>().onClick.Invoke();
-            Runs(() => Toasted("Liên minh phải đạt cấp độ 3"));
+            Until(() => Toasted("Liên minh phải đạt cấp độ 3"));
             NoExceptions();
         }
 
@@ -213,13 +181,13 @@ namespace Tests
             ClanScene scene = OpenClan();
             UserModel.User.userClan.clanLevel = 1;
             scene.ClanSkillClick();
-            Runs(() => Toasted("Liên minh phải đạt cấp độ 2"));
+            Until(() => Toasted("Liên minh phải đạt cấp độ 2"));
             Assert.Null(Object.FindObjectOfType<PopupSkillClan>());
 
             UserModel.User.userClan.clanLevel = 2;
             scene.ClanSkillClick();
             PopupSkillClan popup = null;
-            Runs(() => (popup = Object.FindObjectOfType<PopupSkillClan>()) != null
+            Until(() => (popup = Object.FindObjectOfType<PopupSkillClan>()) != null
                 && CellTexts(Field<VerticalPoolGroup>(popup, "m_VPool")).Length == 2);
             Assert.Equal("Phòng thủ - Cấp 0 - 500", CellTexts(Field<VerticalPoolGroup>(popup, "m_VPool"))[1]);
             NoExceptions();
@@ -231,7 +199,7 @@ namespace Tests
             AtHome(7);
             OpenClan().onHontranClick();
             ClanSpiritInfo spirit = null;
-            Runs(() => (spirit = Object.FindObjectOfType<ClanSpiritInfo>()) != null);
+            Until(() => (spirit = Object.FindObjectOfType<ClanSpiritInfo>()) != null);
             Assert.Equal("500", spirit.point.text);
             Assert.Equal(2, Field<List<object>>(spirit, "listCsm").Count);
             Assert.Equal("Hạ 5 tướng", ((ClanSpiritModel)Field<List<object>>(spirit, "listCsm")[1]).content);
@@ -247,13 +215,13 @@ namespace Tests
             Assert.Equal("502", spirit.progress.text);
             spirit.ContributeClick();
             Confirm("Cống hiến sẽ làm bạn mất những tàn hồn này. Bạn có chắc chắn không?");
-            Runs(() => Toasted("Cống hiến thành công"));
+            Until(() => Toasted("Cống hiến thành công"));
             Assert.Equal("503", spirit.point.text);
             Assert.Equal(1, UserModel.User.getHeroSoul(1).soul);
 
             spirit.btnContributeInfo();
             PopupClanContributeInfo info = null;
-            Runs(() => (info = Object.FindObjectOfType<PopupClanContributeInfo>()) != null);
+            Until(() => (info = Object.FindObjectOfType<PopupClanContributeInfo>()) != null);
             Assert.Equal(2, Field<List<object>>(Field<VerticalPoolGroup>(info, "m_VPool"), "m_Adapter").Count);
             NoExceptions();
         }
@@ -264,7 +232,7 @@ namespace Tests
             AtHome(7);
             OpenClan().onDaichienClick();
             ClanChienScene war = null;
-            Runs(() => (war = Object.FindObjectOfType<ClanChienScene>()) != null && war.GetWarPlayerInfo("enemy2") != null);
+            Until(() => (war = Object.FindObjectOfType<ClanChienScene>()) != null && war.GetWarPlayerInfo("enemy2") != null);
             return war;
         }
 
@@ -319,14 +287,14 @@ namespace Tests
             TapUnit("player2");
             war.m_FramePlayerInfo.ButtonDonateClick();
             PopupDonateClanChien popup = null;
-            Runs(() => (popup = Object.FindObjectOfType<PopupDonateClanChien>()) != null
+            Until(() => (popup = Object.FindObjectOfType<PopupDonateClanChien>()) != null
                 && Field<List<object>>(Field<VerticalPoolGroup>(popup, "m_VPool"), "m_Adapter").Count == 1);
             Assert.Equal("2", Field<Text>(popup, "m_TextUnitLevel").text);
             popup.buttonIncreaseClick();
             popup.buttonIncreaseClick();
             Assert.Equal("4", Field<Text>(popup, "m_TextUnitLevel").text);
             popup.buttonConfirmClick();
-            Runs(() => UserModel.User.baseInfo.silver == 18000);
+            Until(() => UserModel.User.baseInfo.silver == 18000);
             popup.buttonCloseClick();
             Assert.Equal("4", war.m_FramePlayerInfo.m_TextDonateLevel.text);
             NoExceptions();
@@ -339,16 +307,16 @@ namespace Tests
             UserModel.User.isClanAdmin = true;
             war.m_FrameAction.ButtonConfirmMemberClick();
             PopupClanChienMember popup = null;
-            Runs(() => (popup = Object.FindObjectOfType<PopupClanChienMember>()) != null);
+            Until(() => (popup = Object.FindObjectOfType<PopupClanChienMember>()) != null);
             Assert.Equal("1/1", Field<Text>(popup, "m_TextNumSelected").text);
             CellClanMember[] cells = Object.FindObjectsOfType<CellClanMember>().Where(c => c.m_TextMemberName.text == "player2").ToArray();
             cells.Single().OnClick();
             Assert.Equal("2/1", Field<Text>(popup, "m_TextNumSelected").text);
             popup.ButtonConfirmClick();
-            Runs(() => Toasted("Chỉ được chọn tối đa 1 thành viên"));
+            Until(() => Toasted("Chỉ được chọn tối đa 1 thành viên"));
             cells.Single().OnClick();
             popup.ButtonConfirmClick();
-            Runs(() => Toasted("Đã xác nhận đội hình ra trận"));
+            Until(() => Toasted("Đã xác nhận đội hình ra trận"));
             Assert.False(war.m_FrameAction.m_ButtonConfirmFormation.activeSelf);
             NoExceptions();
         }
@@ -359,7 +327,7 @@ namespace Tests
             ClanChienScene war = AtWar();
             war.m_FrameAction.ButtonDoiHinhClick();
             PopupClanChienFormation formation = null;
-            Runs(() => (formation = Object.FindObjectOfType<PopupClanChienFormation>()) != null);
+            Until(() => (formation = Object.FindObjectOfType<PopupClanChienFormation>()) != null);
             Assert.Equal("player1", Field<Text>(formation, "m_TextPlayerName").text);
             Assert.True(Field<PanelFormationLienDau>(formation, "m_PanelFormation").m_AllowEdit);
             NoExceptions();
@@ -370,7 +338,7 @@ namespace Tests
         {
             ClanChienScene war = AtWar();
             war.m_FrameAction.ButtonThongTinClick();
-            Runs(() => Object.FindObjectsOfType<CellClanWarActivity>().Any(c => c.m_TextStatus.text.Contains("Thủ thành công") && c.m_TextPlayerDef.text == "player2"));
+            Until(() => Object.FindObjectsOfType<CellClanWarActivity>().Any(c => c.m_TextStatus.text.Contains("Thủ thành công") && c.m_TextPlayerDef.text == "player2"));
             NoExceptions();
         }
 
@@ -380,7 +348,7 @@ namespace Tests
             AtHome(7);
             OpenClan().HistoryWarClanClick();
             PopupHistoryWarClan popup = null;
-            Runs(() => (popup = Object.FindObjectOfType<PopupHistoryWarClan>()) != null
+            Until(() => (popup = Object.FindObjectOfType<PopupHistoryWarClan>()) != null
                 && CellTexts(Field<VerticalPoolGroup>(popup, "m_VPool")).Length == 1);
             Assert.StartsWith("Hắc Long - Thanh Phong: ", CellTexts(Field<VerticalPoolGroup>(popup, "m_VPool"))[0]);
             Assert.Contains("Thắng", CellTexts(Field<VerticalPoolGroup>(popup, "m_VPool"))[0]);
@@ -395,7 +363,7 @@ namespace Tests
             SceneManager.LoadScene("LoginScene");
             Program.SetSceneField("modeGame=CLAN_WAR");
             ScriptedPlayer player = new ScriptedPlayer("player1", "secret1");
-            Runs(() => { player.Play(); return Object.FindObjectOfType<EditorClanScene>() != null; });
+            Until(() => { player.Play(); return Object.FindObjectOfType<EditorClanScene>() != null; });
             Assert.Equal("Hắc Long", ClanWarEditorModel.Instance.clanName);
             Assert.Equal(7, ClanWarEditorModel.Instance.clanID);
 
@@ -407,7 +375,7 @@ namespace Tests
             Assert.Equal("player2", given.mUserNameOwner);
             Assert.Equal(hero.mHero.name, given.mHeroName);
             EditorClanScene.mInstance.onSaveClick();
-            Runs(() => TestGame.Log.ToString().Contains("request action= " + XConstant.CLAN_EVENT_SORT_BATTLE));
+            Until(() => TestGame.Log.ToString().Contains("request action= " + XConstant.CLAN_EVENT_SORT_BATTLE));
             NoExceptions();
         }
 
@@ -418,10 +386,10 @@ namespace Tests
             UserModel.User.miniQuocChien.memberMe = new melrano.KingdomMember();
             SceneManager.LoadScene("QuocChienScene");
             QuocChienScene scene = null;
-            Runs(() => (scene = Object.FindObjectOfType<QuocChienScene>()) != null && scene.panelKingdom.activeSelf);
+            Until(() => (scene = Object.FindObjectOfType<QuocChienScene>()) != null && scene.panelKingdom.activeSelf);
             Assert.False(scene.panelBattle.gameObject.activeSelf);
             scene.onKingdomClick(2);
-            Runs(() => scene.panelBattle.gameObject.activeSelf);
+            Until(() => scene.panelBattle.gameObject.activeSelf);
             Assert.False(scene.panelKingdom.activeSelf);
             Assert.Equal(2, UserModel.User.miniQuocChien.kingdomAtk);
             Assert.Equal("Địch 2", scene.panelBattle.mems[1].labelName.text);

@@ -1,57 +1,27 @@
 // The dungeon screen, opened by its scene name after a login, with the game server's status answer
 // (stubs/Servers/data/game/1872.json) and the answer to saving the five heroes (1873.json); and a citadel
 // gate's defending team (2205.json).
-using System;
 using System.Collections.Generic;
 using System.Linq;
-using System.Reflection;
 using melrano;
 using UnityEngine;
 using UnityEngine.SceneManagement;
 using UnityEngine.UI;
 using Xunit;
 using Object = UnityEngine.Object;
+using static Tests.TestGame;
 
 namespace Tests
 {
     public class DungeonTests
     {
-        /// <summary>Runs frames until done() holds; on time-out the end of the game's log tells why.</summary>
-        private static void Runs(Func<bool> done)
-        {
-            bool finished = TestGame.RunUntil(done);
-            string log = TestGame.Log.ToString();
-            Assert.True(finished, log.Substring(Math.Max(0, log.Length - 3000)));
-        }
-
-        private static T Field<T>(object owner, string name)
-        {
-            return (T)owner.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.Instance).GetValue(owner);
-        }
-
-        private static void AtHome()
-        {
-            TestGame.Begin();
-            HomeScene.m_ShowLookBackEvent = false;
-            SceneManager.LoadScene("LoginScene");
-            Program.SetSceneField("modeGame=NORMAL");
-            ScriptedPlayer player = new ScriptedPlayer("player1", "secret1");
-            Runs(() => { player.Play(); return SceneManager.GetActiveScene().name == "HomeScene"; });
-        }
-
-        private static void NoExceptions()
-        {
-            string log = TestGame.Log.ToString();
-            Assert.True(TestGame.Exceptions().Length == 0, log.Substring(Math.Max(0, log.IndexOf("Exception: "))));
-        }
-
         [Fact]
         public void DungeonShowsTheFightingTeamAndSavesFiveChosenHeroes()
         {
-            AtHome();
+            LogIn();
             SceneManager.LoadScene("DungeonScene");
             DungeonSceneScript dungeon = GameObject.Find("Script").GetComponent<DungeonSceneScript>();
-            Runs(() => dungeon.Txt_Gate.text == "Dễ: 2");
+            Until(() => dungeon.Txt_Gate.text == "Dễ: 2");
             // Hero 2 fights with 80 of 100 HP; the strip holds heroes 1, 2 and 3, hero 3 dead.
             Assert.Equal("80/100", Field<Text>(dungeon.cardMe, "m_TextHp").text);
             Assert.Equal("2", Field<Image>(dungeon.cardMe, "m_ImgHero").sprite.name);
@@ -84,7 +54,7 @@ namespace Tests
             TestGame.RunUntil(() => true);
             Object.FindObjectOfType<PopupConfirm>().onClick(0);
             // The save's answer asks for the status again, which draws the fighting hero anew.
-            Runs(() => Field<Text>(dungeon.cardMe, "m_TextHp").text == "80/100");
+            Until(() => Field<Text>(dungeon.cardMe, "m_TextHp").text == "80/100");
             Assert.True(picker == null);
             NoExceptions();
         }
@@ -92,7 +62,7 @@ namespace Tests
         [Fact]
         public void CitadelGateShowsItsDefendingTeam()
         {
-            AtHome();
+            LogIn();
             // The gate panel as the citadel screen fills it: gate 0 of citadel 3, kept by keeper1.
             Citadel citadel = new Citadel { citadelId = 3, aGate = new ListCommonVector(), aLog = new ListCommonVector() };
             citadel.aGate.aVector.Add(new CommonVector());
@@ -104,7 +74,7 @@ namespace Tests
             // The team answer (2205.json): keeper1 with heroes 1, 2 and 5.
             gate.onViewTeam();
             ViewTeam team = null;
-            Runs(() => (team = Object.FindObjectOfType<ViewTeam>()) != null);
+            Until(() => (team = Object.FindObjectOfType<ViewTeam>()) != null);
             Assert.Equal("keeper1", Field<Text>(team, "m_TextName").text);
             List<Image> heads = Field<List<Image>>(team, "m_LstImgHero");
             Assert.Equal(new[] { "1", "2", "5" }, heads.Take(3).Select(h => h.sprite.name));

@@ -2,11 +2,11 @@
 // screen and its menus open it, filled from the stand-in servers' answers (stubs/Servers/data).
 using System.Collections.Generic;
 using System.Linq;
-using System.Reflection;
 using UnityEngine;
 using UnityEngine.SceneManagement;
 using UnityEngine.UI;
 using Xunit;
+using static Tests.TestGame;
 
 namespace Tests
 {
@@ -15,13 +15,7 @@ namespace Tests
         /// <summary>Logs player1 in through the login form and waits for the home screen.</summary>
         private static HomeScene AtHome()
         {
-            TestGame.Begin();
-            // A new start has no listeners; Begin forgets the old objects without their OnDestroy.
-            Game.Instance.handler.Clear();
-            SceneManager.LoadScene("LoginScene");
-            Program.SetSceneField("modeGame=NORMAL");
-            ScriptedPlayer player = new ScriptedPlayer("player1", "secret1");
-            Until(() => { player.Play(); return Object.FindObjectOfType<HomeScene>() != null; });
+            LogIn(seconds: 10);
             Settle();
             return Object.FindObjectOfType<HomeScene>();
         }
@@ -32,19 +26,10 @@ namespace Tests
             TestGame.RunUntil(() => false, 0.3);
         }
 
-        /// <summary>Runs frames until done() holds; fails with the end of the game's log.</summary>
+        /// <summary>Runs frames until done() holds, for at most 10 seconds.</summary>
         private static void Until(System.Func<bool> done)
         {
-            if (!TestGame.RunUntil(done, 10))
-            {
-                string log = TestGame.Log.ToString();
-                Assert.Fail(log.Substring(System.Math.Max(0, log.Length - 3000)));
-            }
-        }
-
-        private static T Field<T>(object owner, string name)
-        {
-            return (T)owner.GetType().GetField(name, BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Instance).GetValue(owner);
+            TestGame.Until(done, 10);
         }
 
         /// <summary>The cells a pooled list made from its prefab, not its measuring template.</summary>
@@ -56,11 +41,6 @@ namespace Tests
         private static bool RewardShown()
         {
             return Object.FindObjectOfType<PopupGif>() != null;
-        }
-
-        private static bool ToastShown(string message)
-        {
-            return Object.FindObjectsOfType<Toast>().Any(t => t.m_TxtMessage.text == message);
         }
 
         /// <summary>Opens the events popup from the home screen and waits for the login event's rows.</summary>
@@ -94,7 +74,7 @@ namespace Tests
             Cell7DaysLoginReward second = AtLoginEvent().Single(c => c.m_TextTitle.text == "Ngày thứ 2");
 
             second.ButtonActionClick();
-            Until(() => ToastShown("Chưa đến ngày nhận quà"));
+            Until(() => Toasted("Chưa đến ngày nhận quà"));
             Assert.True(second.m_GoButtonAction.activeSelf);
             Assert.False(RewardShown());
             Assert.Empty(TestGame.Exceptions());
@@ -112,7 +92,7 @@ namespace Tests
             Assert.Empty(Cells<Cell7DaysLoginReward>());
 
             Cells<ButtonTabEvent>().Single(t => t.m_EventId == 9).OnClick();
-            Until(() => ToastShown("Sự kiện không được hỗ trợ ở phiên bản này!"));
+            Until(() => Toasted("Sự kiện không được hỗ trợ ở phiên bản này!"));
             Assert.Empty(TestGame.Exceptions());
         }
 
@@ -204,7 +184,7 @@ namespace Tests
             }
 
             spin.onSpinClick();
-            Until(() => ToastShown("Bạn đã hết lượt quay"));
+            Until(() => Toasted("Bạn đã hết lượt quay"));
             Assert.Equal(3, TestGame.Log.ToString().Split("request action= 2601").Length - 1);
         }
 

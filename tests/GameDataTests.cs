@@ -7,15 +7,12 @@ namespace Tests
     public class GameDataTests
     {
         /// <summary>
-        /// A new start of the game at the login screen. TestGame.Begin leaves the game's own statics
-        /// as the last test left them: the screens that the engine reset dropped without OnDestroy
-        /// are still listeners, a request cut off by it stays loading, and the bundles stay held.
+        /// A new start of the game at the login screen. TestGame.Begin leaves the bundles the last
+        /// test downloaded in XAssetManager; a new start holds none.
         /// </summary>
         private static void StartAtLoginScreen()
         {
             TestGame.Begin();
-            Game.Instance.handler.Clear();
-            GGHttpRequest.getInstance().isLoading = false;
             XAssetManager.reset();
             SceneManager.LoadScene("LoginScene");
             Program.SetSceneField("modeGame=NORMAL");

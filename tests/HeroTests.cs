@@ -1,38 +1,18 @@
 // The hero, equipment, inventory and item-use screens: each opened the way its caller opens it
 // after a login through the game's own code, its main action sent to the stand-in game server
 // (answers in stubs/Servers/data/game) and the answer applied to the user's model.
-using System;
 using System.Linq;
 using System.Reflection;
 using UnityEngine;
 using UnityEngine.SceneManagement;
 using Xunit;
 using Object = UnityEngine.Object;
+using static Tests.TestGame;
 
 namespace Tests
 {
     public class HeroTests
     {
-        /// <summary>Logs player1 in through the login screen up to HomeScene.</summary>
-        private static void LogIn()
-        {
-            TestGame.Begin();
-            // As at a new start: no request of an earlier test still counts as loading.
-            GGHttpRequest.getInstance().isLoading = false;
-            HomeScene.m_ShowLookBackEvent = false;
-            SceneManager.LoadScene("LoginScene");
-            Program.SetSceneField("modeGame=NORMAL");
-            ScriptedPlayer player = new ScriptedPlayer("player1", "secret1");
-            Assert.True(TestGame.RunUntil(() => { player.Play(); return SceneManager.GetActiveScene().name == "HomeScene"; }));
-        }
-
-        /// <summary>Loads a scene as the game does (NetController); between frames it loads at once.</summary>
-        private static void OpenScene(string scene)
-        {
-            Game.Instance.netControl.loadScene(scene, false);
-            Assert.Equal(scene, SceneManager.GetActiveScene().name);
-        }
-
         /// <summary>
         /// The images of the icon views deeper in a screen than the stand-in fills its blanks
         /// (the scene's data holds them in the engine).
@@ -41,28 +21,8 @@ namespace Tests
         {
             foreach (BaseItemUI icon in Object.FindObjectsOfType<BaseItemUI>())
                 foreach (string field in new[] { "m_ImgItem", "m_ImgBorder", "m_ImgMask" })
-                    if (GetField<UnityEngine.UI.Image>(icon, field) == null)
+                    if (Field<UnityEngine.UI.Image>(icon, field) == null)
                         SetField(icon, field, new GameObject(field).AddComponent<UnityEngine.UI.Image>());
-        }
-
-        private static void SetField(object target, string field, object value)
-        {
-            target.GetType().GetField(field, BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.Instance).SetValue(target, value);
-        }
-
-        private static T GetField<T>(object target, string field)
-        {
-            return (T)target.GetType().GetField(field, BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.Instance).GetValue(target);
-        }
-
-        private static void RunFrames(int frames)
-        {
-            for (int i = 0; i < frames; i++) EngineLoop.Tick();
-        }
-
-        private static bool ToastShows(string text)
-        {
-            return Object.FindObjectsOfType<Toast>().Any(t => t.m_TxtMessage.text == text);
         }
 
         [Fact]
@@ -74,16 +34,16 @@ namespace Tests
             OpenScene("BasicHeroScene");
             BasicHeroScene scene = Object.FindObjectOfType<BasicHeroScene>();
             // The scene's data gives each hero button its hero id.
-            BasicHeroScript[] heroes = GetField<BasicHeroScript[]>(scene, "m_Heroes");
+            BasicHeroScript[] heroes = Field<BasicHeroScript[]>(scene, "m_Heroes");
             for (int i = 0; i < heroes.Length; i++) SetField(heroes[i], "Id", i + 1);
             RunFrames(2);
-            Assert.Equal(GGDataBase.getInstanse().getHero(3).name, GetField<UnityEngine.UI.Text>(heroes[2], "m_TxtHero").text);
+            Assert.Equal(GGDataBase.getInstanse().getHero(3).name, Field<UnityEngine.UI.Text>(heroes[2], "m_TxtHero").text);
 
             heroes[2].onClick();
             // Help shows the chosen hero's details.
             scene.onHelp();
-            Assert.Equal(GGDataBase.getInstanse().getHero(3).name, GetField<UnityEngine.UI.Text>(Object.FindObjectOfType<HeroInfoPopupScript>(), "m_TextName").text);
-            GetField<UnityEngine.UI.InputField>(scene, "m_IfName").text = "Hiep Khach";
+            Assert.Equal(GGDataBase.getInstanse().getHero(3).name, Field<UnityEngine.UI.Text>(Object.FindObjectOfType<HeroInfoPopupScript>(), "m_TextName").text);
+            Field<UnityEngine.UI.InputField>(scene, "m_IfName").text = "Hiep Khach";
             scene.onConfirm();
             Assert.True(TestGame.RunUntil(() => SceneManager.GetActiveScene().name == "HomeScene"));
             Assert.Equal("Hiep Khach", UserModel.User.baseInfo.screenname);
@@ -99,17 +59,17 @@ namespace Tests
             UserModel.User.baseInfo.screenname = string.Empty;
             OpenScene("BasicHeroScene");
             BasicHeroScene scene = Object.FindObjectOfType<BasicHeroScene>();
-            BasicHeroScript[] heroes = GetField<BasicHeroScript[]>(scene, "m_Heroes");
+            BasicHeroScript[] heroes = Field<BasicHeroScript[]>(scene, "m_Heroes");
             for (int i = 0; i < heroes.Length; i++) SetField(heroes[i], "Id", i + 1);
             RunFrames(2);
 
             scene.onConfirm();
-            Assert.True(ToastShows("Bạn hãy chọn tướng đầu tiên!"));
+            Assert.True(Toasted("Bạn hãy chọn tướng đầu tiên!"));
             heroes[0].onClick();
             // A name made only of tags is empty once they are stripped.
-            GetField<UnityEngine.UI.InputField>(scene, "m_IfName").text = "<b></b>";
+            Field<UnityEngine.UI.InputField>(scene, "m_IfName").text = "<b></b>";
             scene.onConfirm();
-            Assert.True(ToastShows("Bạn hãy nhập tên!"));
+            Assert.True(Toasted("Bạn hãy nhập tên!"));
             RunFrames(30);
             Assert.Equal("BasicHeroScene", SceneManager.GetActiveScene().name);
             Assert.Empty(TestGame.Exceptions());
@@ -127,7 +87,7 @@ namespace Tests
             OpenScene("EquipScene");
             FillIconImages();
             HESlotEquipScript slots = null;
-            Assert.True(TestGame.RunUntil(() => (slots = Object.FindObjectOfType<HESlotEquipScript>()) != null && GetField<HeroModel>(slots, "hero") != null && GetField<HeroModel>(slots, "hero").id == 1));
+            Assert.True(TestGame.RunUntil(() => (slots = Object.FindObjectOfType<HESlotEquipScript>()) != null && Field<HeroModel>(slots, "hero") != null && Field<HeroModel>(slots, "hero").id == 1));
             return slots;
         }
 
@@ -141,7 +101,7 @@ namespace Tests
             // The slot's add button: the item list popup, and a pick in it.
             typeof(HESlotEquipScript).GetMethod("itemEquip", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(slots, new object[] { XConstant.ITEM_TYPE_ID, 0 });
             PopupListItem list = Object.FindObjectOfType<PopupListItem>();
-            GetField<OnPublicDataCallback>(list, "onCellClickCB")(UserModel.User.getItem(101));
+            Field<OnPublicDataCallback>(list, "onCellClickCB")(UserModel.User.getItem(101));
             Assert.True(TestGame.RunUntil(() => UserModel.User.getHero(1).atk == 420));
             HeroModel hero = UserModel.User.getHero(1);
             Assert.Equal(101, hero.listItems[0].id);
@@ -183,7 +143,7 @@ namespace Tests
             // In the scene each material slot and its gem image are one object.
             for (int i = 0; i < popup.listSlot.Length; i++) popup.listSlot[i] = popup.listGem[i].gameObject.AddComponent<GemSlot>();
             popup.collectGem();
-            Assert.True(ToastShows("Chưa có ngọc nguyên liệu hợp thành!"));
+            Assert.True(Toasted("Chưa có ngọc nguyên liệu hợp thành!"));
             popup.addGem(UserModel.User.getGem(203));
             popup.collectGem();
             Assert.True(TestGame.RunUntil(() => UserModel.User.getGem(201).level == 2));
@@ -209,7 +169,7 @@ namespace Tests
             Assert.True(scene.slotHeros[1].isDone);
             Assert.False(scene.slotHeros[2].isDone);
             scene.onHeroUpgrade();
-            Assert.True(ToastShows("Bạn chưa đủ thành phần nâng cấp"));
+            Assert.True(Toasted("Bạn chưa đủ thành phần nâng cấp"));
             Assert.Empty(TestGame.Exceptions());
         }
 
@@ -227,7 +187,7 @@ namespace Tests
             Assert.True(scene.slotHeros[2].isDone);
             scene.onHeroUpgrade();
             Assert.True(TestGame.RunUntil(() => UserModel.User.getHero(1).star == 3));
-            Assert.True(ToastShows("Nâng cấp tướng thành công"));
+            Assert.True(Toasted("Nâng cấp tướng thành công"));
             // Each soul slot spends 10 souls; hero 3 fills two slots.
             Assert.Equal(12 - 2 * 10, UserModel.User.getHeroSoul(3).soul);
             Assert.Empty(TestGame.Exceptions());
@@ -270,7 +230,7 @@ namespace Tests
         {
             LogIn();
             InventorySceneControll inventory = OpenInventoryFromHome();
-            Assert.Equal(new[] { 101, 102 }, inventory.viewListItem.GetComponentsInChildren<ItemInventory>().Select(cell => GetField<Creator>(cell, "mItem").id).OrderBy(id => id));
+            Assert.Equal(new[] { 101, 102 }, inventory.viewListItem.GetComponentsInChildren<ItemInventory>().Select(cell => Field<Creator>(cell, "mItem").id).OrderBy(id => id));
             ItemModel sword = UserModel.User.getItem(101);
             // The cost of the next level: the quality's price in silver_upgrade_item times the level.
             Assert.Equal(200 * 3, sword.silver);
@@ -280,7 +240,7 @@ namespace Tests
             Assert.True(TestGame.RunUntil(() => sword.level == 4));
             Assert.Equal(19400, UserModel.User.baseInfo.silver);
             Assert.Equal(200 * 4, sword.silver);
-            Assert.True(ToastShows("Nâng cấp thành công"));
+            Assert.True(Toasted("Nâng cấp thành công"));
             Assert.Empty(TestGame.Exceptions());
         }
 
@@ -292,7 +252,7 @@ namespace Tests
             UserModel.User.baseInfo.silver = 100;
             ItemModel sword = UserModel.User.getItem(101);
             PopupUpItem.showYourSelf(sword).GetComponent<PopupUpItem>().onUpgradeClick(1);
-            Assert.True(ToastShows("Không đủ bạc"));
+            Assert.True(Toasted("Không đủ bạc"));
             RunFrames(30);
             Assert.Equal(3, sword.level);
             Assert.DoesNotContain("▲ request action= 303", TestGame.Log.ToString());
@@ -330,7 +290,7 @@ namespace Tests
 
             // Without the transfer item nothing is sent.
             scene.sendData();
-            Assert.True(ToastShows("Bạn đã hết vật phẩm truyền công!"));
+            Assert.True(Toasted("Bạn đã hết vật phẩm truyền công!"));
             RunFrames(10);
             Assert.DoesNotContain("▲ request action= 241", TestGame.Log.ToString());
             Assert.True(UserModel.User.hasHero(3));

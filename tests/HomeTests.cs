@@ -3,11 +3,11 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using System.Reflection;
 using UnityEngine;
 using UnityEngine.SceneManagement;
 using Xunit;
 using Object = UnityEngine.Object;
+using static Tests.TestGame;
 
 namespace Tests
 {
@@ -21,25 +21,12 @@ namespace Tests
             typeof(BottomFloatMenuScript), typeof(ThemeHome), typeof(UserInforScript),
         };
 
-        private static void RunFrames(int frames)
-        {
-            for (int i = 0; i < frames; i++) EngineLoop.Tick();
-        }
-
         /// <summary>Logs player1 in through the login screen and waits for the home's start answers.</summary>
         private static void LogInToHome()
         {
-            TestGame.Begin();
-            HomeScene.m_ShowLookBackEvent = false;
-            SceneManager.LoadScene("LoginScene");
-            Program.SetSceneField("modeGame=NORMAL");
-            ScriptedPlayer player = new ScriptedPlayer("player1", "secret1");
-            Assert.True(TestGame.RunUntil(() => { player.Play(); return SceneManager.GetActiveScene().name == "HomeScene"; }));
+            LogIn();
             ShowHomeMenus();
-            // The NetController prefab holds its scene-change overlay hidden; while it shows, a
-            // scene change with the overlay is taken as one already running and dropped.
-            ((Animator)typeof(NetController).GetField("m_AnimLoadingScene", BindingFlags.NonPublic | BindingFlags.Instance)
-                .GetValue(Game.Instance.netControl)).gameObject.SetActive(false);
+            HideSceneChangeOverlay();
             Assert.True(TestGame.RunUntil(() => UserModel.User.getStatusAllGame && UserModel.User.getAllHorse && UserModel.User.getAllScroll));
         }
 
@@ -130,7 +117,7 @@ namespace Tests
             Open(faults, "user info (old)", () => Find<UserInforScript>().showInfor(), Shown<PopupUserInfor>());
             Open(faults, "vip", () => Find<UserInforScript>().showVip(), () => GameObject.Find("PopupVip(Clone)") != null);
             Open(faults, "chat", () => Find<BottomFloatMenuScript>().onChatClick(), Shown<PopupChatControl>());
-            Open(faults, "clan below its level", () => Find<MenuCenterController>().ClanClick(), () => Object.FindObjectsOfType<Toast>().Any(t => t.m_TxtMessage.text == "Bạn cần đạt cấp độ " + XConstant.UNLOCK_CLAN_LV));
+            Open(faults, "clan below its level", () => Find<MenuCenterController>().ClanClick(), () => Toasted("Bạn cần đạt cấp độ " + XConstant.UNLOCK_CLAN_LV));
             Open(faults, "achievements", () => Find<HomeScene>().onAchievementClick(), Scene("AchievementScene"));
             Open(faults, "quest 7 days", () => Find<HomeScene>().Quest7DaysClick(), Scene("Quest7Dayscene"));
             Open(faults, "world map", () => Find<MenuBottomScript>().onWorldMapClick(), Scene("WorldMapScene"));

@@ -7,53 +7,33 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using System.Reflection;
 using UnityEngine;
 using UnityEngine.SceneManagement;
 using UnityEngine.UI;
 using Xunit;
+using static Tests.TestGame;
 using Object = UnityEngine.Object;
 
 namespace Tests
 {
     public class LastPiecesTests
     {
-        /// <summary>Logs player1 in through the login screen up to HomeScene.</summary>
-        private static void LogIn()
+        /// <summary>Logs player1 in up to HomeScene and waits for the home's first answers.</summary>
+        private static void LogInToHome()
         {
-            TestGame.Begin();
-            // A new start has no listeners; Begin forgets the old objects without their OnDestroy.
-            Game.Instance.handler.Clear();
-            HomeScene.m_ShowLookBackEvent = false;
-            SceneManager.LoadScene("LoginScene");
-            Program.SetSceneField("modeGame=NORMAL");
-            ScriptedPlayer player = new ScriptedPlayer("player1", "secret1");
-            Assert.True(TestGame.RunUntil(() => { player.Play(); return SceneManager.GetActiveScene().name == "HomeScene"; }));
+            LogIn();
             Assert.True(TestGame.RunUntil(() => !GGHttpRequest.getInstance().isLoading));
-        }
-
-        private static T GetField<T>(object target, string field)
-        {
-            Type type = target.GetType();
-            while (type.GetField(field, BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.Instance) == null) type = type.BaseType;
-            return (T)type.GetField(field, BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.Instance).GetValue(target);
         }
 
         private static string TextOf(object target, string field)
         {
-            return GetField<Text>(target, field).text;
-        }
-
-        private static void NoExceptions()
-        {
-            string log = TestGame.Log.ToString();
-            Assert.True(TestGame.Exceptions().Length == 0, log.Substring(Math.Max(0, log.IndexOf("Exception: "))));
+            return Field<Text>(target, field).text;
         }
 
         [Fact]
         public void IdentificationPopupShowsTheItemsIdentifiedSlots()
         {
-            LogIn();
+            LogInToHome();
             ItemModel item = new ItemModel { id = 11, name = "Kiếm Sắt", desc = "Vũ khí", level = 3 };
             item.mLstIdentityInfo.Add(new IdentityInfo(IdentityInfo.IDENTIFY_MAU, 2, 150, 1, "Máu +150"));
             item.mLstIdentityInfo.Add(new IdentityInfo(IdentityInfo.IDENTIFY_TAN_CONG, 1, 120, 1, "Tấn công +120"));
@@ -63,8 +43,8 @@ namespace Tests
             GiamDinhBox[] boxes = popup.m_LstGiamDinhBox.ToArray();
             Assert.Equal(new[] { "Máu +150", "Tấn công +120", "Chưa giám định" }, boxes.Take(3).Select(b => TextOf(b, "m_TextDesc")));
             Assert.Equal(new[] { "Cấp 2", "Cấp 1", "" }, boxes.Take(3).Select(b => TextOf(b, "m_TextLevel")));
-            Assert.True(GetField<GameObject>(boxes[1], "m_BtnReset").activeSelf);
-            Assert.False(GetField<GameObject>(boxes[2], "m_BtnReset").activeSelf);
+            Assert.True(Field<GameObject>(boxes[1], "m_BtnReset").activeSelf);
+            Assert.False(Field<GameObject>(boxes[2], "m_BtnReset").activeSelf);
             // Start numbers the boxes in list order: the slot each sends with its requests.
             Assert.Equal(Enumerable.Range(0, boxes.Length), boxes.Select(b => b.m_BoxIndex));
 
@@ -81,17 +61,16 @@ namespace Tests
         [Fact]
         public void HeroPopupsSearchOpensTheCatalogueWhichReturnsToTheHeroTab()
         {
-            LogIn();
+            LogInToHome();
             // In the game the prefab "PopupHeroInforEditor" carries HeroInfoPopupScript beside its own
             // class; the stand-in's blank prefab carries only the class named like it.
             Resources.Load<GameObject>("Prefabs/EditorScene/PopupHeroInforEditor").AddComponent<HeroInfoPopupScript>();
             PopupHeroInforEditor.showYourSelf(UserModel.User.getHero(4));
             PopupHeroInforEditor popup = Object.FindObjectOfType<PopupHeroInforEditor>();
-            // The NetController prefab holds its scene-change overlay hidden.
-            GetField<Animator>(Game.Instance.netControl, "m_AnimLoadingScene").gameObject.SetActive(false);
+            HideSceneChangeOverlay();
             popup.onSearch();
             CatalougeSceneScript catalogue = null;
-            Assert.True(TestGame.RunUntil(() => (catalogue = Object.FindObjectOfType<CatalougeSceneScript>()) != null && !GetField<bool>(Game.Instance.netControl, "isChangeScene")));
+            Assert.True(TestGame.RunUntil(() => (catalogue = Object.FindObjectOfType<CatalougeSceneScript>()) != null && !Field<bool>(Game.Instance.netControl, "isChangeScene")));
             Assert.Equal("CatalougeScene", SceneManager.GetActiveScene().name);
             Assert.True(popup == null);
             catalogue.onBackClick();
@@ -107,7 +86,7 @@ namespace Tests
             PanelQuayTrangBi prefab = Resources.Load<GameObject>("Prefabs/Scene/QuanDoanh/PanelQD_0").AddComponent<PanelQuayTrangBi>();
             prefab.panel = prefab.panel.Take(3).ToArray();
             for (int i = 0; i < 3; i++) prefab.panel[i].m_Index = i;
-            GetField<Animator>(Game.Instance.netControl, "m_AnimLoadingScene").gameObject.SetActive(false);
+            HideSceneChangeOverlay();
             new GameObject("MenuCenter").AddComponent<MenuCenterController>().QuanDoanhClick();
             PanelQuayTrangBi forge = null;
             Assert.True(TestGame.RunUntil(() => (forge = Object.FindObjectOfType<PanelQuayTrangBi>()) != null && forge.panel[0].initDa));
@@ -117,7 +96,7 @@ namespace Tests
         [Fact]
         public void ForgeTabShowsEachSlotsCostAndCooldown()
         {
-            LogIn();
+            LogInToHome();
             // The status answer (2020.json): slot 0 free after 1 s, slot 1 free in an hour, slot 2 in
             // two hours or 50 gold; ten at once for 500 gold.
             PanelQuayTrangBi forge = OpenForge();
@@ -136,7 +115,7 @@ namespace Tests
         [Fact]
         public void ForgingAFreeSlotStartsItsCooldownAndShowsTheReward()
         {
-            LogIn();
+            LogInToHome();
             PanelQuayTrangBi forge = OpenForge();
             Assert.True(TestGame.RunUntil(() => forge.panel[0].txtTime.text == "Miễn phí", 3));
             int chests = UserModel.User.getItemUse(1).count;
@@ -154,15 +133,15 @@ namespace Tests
         [Fact]
         public void HeroMembersPopupListsTheClansCopiesStrongestFirstAndCloses()
         {
-            LogIn();
+            LogInToHome();
             // No first-commit code opens the popup; in the game its prefab carries the member list
             // (CatalogHeroMemberController) beside PopupChoseHero, and the list's cell carries
             // MemberClanItem, which the stand-in's blank objects cannot know.
             GameObject go = Util.createPrefabWithParent("Prefabs/CatalougeScene/PopupChoseHero", Util.CanvasPopupPanel);
             PopupChoseHero popup = go.GetComponent<PopupChoseHero>();
             CatalogHeroMemberController members = go.AddComponent<CatalogHeroMemberController>();
-            GridPoolGroup pool = GetField<GridPoolGroup>(members, "m_VPool");
-            GetField<List<GameObject>>(pool, "m_CellPrefabs")[0].AddComponent<MemberClanItem>();
+            GridPoolGroup pool = Field<GridPoolGroup>(members, "m_VPool");
+            Field<List<GameObject>>(pool, "m_CellPrefabs")[0].AddComponent<MemberClanItem>();
             UserModel weak = new UserModel();
             weak.baseInfo.screenname = "Yếu";
             weak.addHero(new HeroModel { id = 4, atk = 300 });
@@ -170,7 +149,7 @@ namespace Tests
             strong.baseInfo.screenname = "Mạnh";
             strong.addHero(new HeroModel { id = 4, atk = 900 });
             members.fillDataMemberHero(new List<HeroMemberModel> { new HeroMemberModel { mData = weak }, new HeroMemberModel { mData = strong } }, 4);
-            MemberClanItem[] cells = GetField<List<GameObject>>(pool, "m_Cells").Select(c => c.GetComponent<MemberClanItem>()).ToArray();
+            MemberClanItem[] cells = Field<List<GameObject>>(pool, "m_Cells").Select(c => c.GetComponent<MemberClanItem>()).ToArray();
             Assert.Equal(new[] { "Mạnh", "Yếu" }, cells.Select(c => TextOf(c, "m_TextName")));
             Assert.Equal(new[] { "300", "100" }, cells.Select(c => TextOf(c, "m_TextLucChien")));
             popup.onClose();

@@ -1,4 +1,3 @@
-using System.Linq;
 using UnityEngine;
 using UnityEngine.SceneManagement;
 using Xunit;
@@ -33,7 +32,7 @@ namespace Tests
         {
             StartAtLoginScreen();
             new ScriptedPlayer("player1", "wrong").Play();
-            Assert.True(TestGame.RunUntil(() => Object.FindObjectsOfType<Toast>().Any(t => t.m_TxtMessage.text == "Sai tên đăng nhập hoặc mật khẩu")));
+            Assert.True(TestGame.RunUntil(() => TestGame.Toasted("Sai tên đăng nhập hoặc mật khẩu")));
             Assert.Null(Object.FindObjectOfType<ServerFormScript>());
         }
     }

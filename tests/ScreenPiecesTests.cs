@@ -3,68 +3,30 @@
 // (answers in stubs/Servers/data/game).
 using System.IO;
 using System.Linq;
-using System.Reflection;
 using melrano;
 using UnityEngine;
 using UnityEngine.SceneManagement;
 using UnityEngine.UI;
 using Xunit;
 using Object = UnityEngine.Object;
+using static Tests.TestGame;
 
 namespace Tests
 {
     public class ScreenPiecesTests
     {
-        /// <summary>Logs player1 in through the login screen up to HomeScene.</summary>
-        private static void LogIn()
+        /// <summary>Logs player1 in up to HomeScene and waits for the home's first answers.</summary>
+        private static void LogInToHome()
         {
-            TestGame.Begin();
-            // A new start has no listeners; Begin forgets the old objects without their OnDestroy.
-            Game.Instance.handler.Clear();
-            HomeScene.m_ShowLookBackEvent = false;
-            SceneManager.LoadScene("LoginScene");
-            Program.SetSceneField("modeGame=NORMAL");
-            ScriptedPlayer player = new ScriptedPlayer("player1", "secret1");
-            Assert.True(TestGame.RunUntil(() => { player.Play(); return SceneManager.GetActiveScene().name == "HomeScene"; }));
+            LogIn();
             // The home screen starts and its first requests are answered.
             RunFrames(2);
             Assert.True(TestGame.RunUntil(() => !GGHttpRequest.getInstance().isLoading));
         }
 
-        private static void OpenScene(string scene)
-        {
-            Game.Instance.netControl.loadScene(scene, false);
-            Assert.Equal(scene, SceneManager.GetActiveScene().name);
-        }
-
-        private static T GetField<T>(object target, string field)
-        {
-            System.Type type = target.GetType();
-            while (type.GetField(field, BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.Instance) == null) type = type.BaseType;
-            return (T)type.GetField(field, BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.Instance).GetValue(target);
-        }
-
-        private static void NoExceptions()
-        {
-            string log = TestGame.Log.ToString();
-            Assert.True(TestGame.Exceptions().Length == 0, log.Substring(System.Math.Max(0, log.IndexOf("Exception: "))));
-        }
-
-        private static void SetField(object target, string field, object value)
-        {
-            System.Type type = target.GetType();
-            while (type.GetField(field, BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.Instance) == null) type = type.BaseType;
-            type.GetField(field, BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.Instance).SetValue(target, value);
-        }
-
         private static string TextOf(object target, string field)
         {
-            return GetField<Text>(target, field).text;
-        }
-
-        private static void RunFrames(int frames)
-        {
-            for (int i = 0; i < frames; i++) EngineLoop.Tick();
+            return Field<Text>(target, field).text;
         }
 
         /// <summary>A message as the game server puts it in an answer's action.</summary>
@@ -78,7 +40,7 @@ namespace Tests
         [Fact]
         public void VipLevelUpFromTheServerShowsItsText()
         {
-            LogIn();
+            LogInToHome();
             CommonVector vip = new CommonVector();
             vip.aString.Add("Chúc mừng bạn lên VIP 2");
             Game.Instance.ProcessKEvent(XConstant.POPUP_UP_VIP, Bytes(vip));
@@ -91,7 +53,7 @@ namespace Tests
         [Fact]
         public void BagListsItsItemsAndAHeroCardShowsTheCalledHeroes()
         {
-            LogIn();
+            LogInToHome();
             OpenScene("ItemUseScene");
             ItemUseScene scene = Object.FindObjectOfType<ItemUseScene>();
             Assert.True(TestGame.RunUntil(() => UserModel.User.getAllItemUse && Object.FindObjectsOfType<ItemUse>().Length > 0));
@@ -113,7 +75,7 @@ namespace Tests
         [Fact]
         public void LentHeroIsAskedForAndShownWithItsLender()
         {
-            LogIn();
+            LogInToHome();
             UserModel.User.userClan.clanId = 7;
             UserModel.User.heroSupport.idHero = 4;
             UserModel.User.heroSupport.ownerHero = "Bang Chu";
@@ -130,9 +92,9 @@ namespace Tests
         [Fact]
         public void EmptyTeamSlotOffersTheHeroesOutsideTheTeam()
         {
-            LogIn();
+            LogInToHome();
             HSHeroesScript heroes = Object.FindObjectOfType<HSHeroesScript>();
-            HeroEquipScript slot = GetField<HeroEquipScript[]>(heroes, "m_HeroEquip")[0];
+            HeroEquipScript slot = Field<HeroEquipScript[]>(heroes, "m_HeroEquip")[0];
             // The slot's add button; the hero list is asked for first.
             slot.onAddClickCB(4);
             PopupListHeroScript popup = null;
@@ -146,7 +108,7 @@ namespace Tests
             [Fact]
         public void ClanSpiritMapMarksTheDoneMissionsAndShowsItsHelp()
         {
-            LogIn();
+            LogInToHome();
             UserModel.User.baseInfo.level = XConstant.UNLOCK_CLAN_LV;
             UserModel.User.userClan = new ClanModel();
             UserModel.User.userClan.clanId = 7;
@@ -172,7 +134,7 @@ namespace Tests
             MissionSpiritItem[] missions = null;
             Assert.True(TestGame.RunUntil(() => (missions = popup.panelMission.GetComponentsInChildren<MissionSpiritItem>()).All(m => m.getIdItem() > 0)));
             Assert.Equal(new[] { "Hồn Trận 1", "Hồn Trận 2", "Hồn Trận 3" }, missions.Select(m => TextOf(m, "m_TextName")));
-            Assert.Equal(new[] { true, false, true }, missions.Select(m => GetField<GameObject>(m, "m_GoDone").activeSelf));
+            Assert.Equal(new[] { true, false, true }, missions.Select(m => Field<GameObject>(m, "m_GoDone").activeSelf));
 
             popup.help();
             PopupHelp help = Object.FindObjectOfType<PopupHelp>();
@@ -182,7 +144,7 @@ namespace Tests
         }
             private static string[] CellTexts(BasePoolGroup pool)
         {
-            return GetField<System.Collections.Generic.List<GameObject>>(pool, "m_Cells").Select(c => c.GetComponentInChildren<Text>().text).ToArray();
+            return Field<System.Collections.Generic.List<GameObject>>(pool, "m_Cells").Select(c => c.GetComponentInChildren<Text>().text).ToArray();
         }
 
         /// <summary>The hero list's click on hero 1: its full info is asked for and the answer opens EquipScene.</summary>
@@ -195,19 +157,19 @@ namespace Tests
             // The images of the icon views deeper in the screen than the stand-in fills its blanks.
             foreach (BaseItemUI icon in Object.FindObjectsOfType<BaseItemUI>())
                 foreach (string field in new[] { "m_ImgItem", "m_ImgBorder", "m_ImgMask" })
-                    if (GetField<Image>(icon, field) == null)
+                    if (Field<Image>(icon, field) == null)
                         SetField(icon, field, new GameObject(field).AddComponent<Image>());
             PopupHeroEquip equip = null;
-            Assert.True(TestGame.RunUntil(() => (equip = Object.FindObjectOfType<PopupHeroEquip>()) != null && GetField<HeroModel>(equip, "heroNow") != null && !GGHttpRequest.getInstance().isLoading));
+            Assert.True(TestGame.RunUntil(() => (equip = Object.FindObjectOfType<PopupHeroEquip>()) != null && Field<HeroModel>(equip, "heroNow") != null && !GGHttpRequest.getInstance().isLoading));
             return equip;
         }
 
         [Fact]
         public void HorseTabFeedsBreaksThroughAndReplacesTheHeroesHorse()
         {
-            LogIn();
+            LogInToHome();
             PopupHeroEquip equip = OpenEquipSceneForHero1();
-            HEHorseScript panel = GetField<HEHorseScript>(equip, "m_HEHorse");
+            HEHorseScript panel = Field<HEHorseScript>(equip, "m_HEHorse");
             // Hero 1 rides the answered horse 1 (level 2, 50 exp, star 1); the player also owns horse 3.
             HeroModel hero = UserModel.User.getHero(1);
             hero.horse = UserModel.User.getHorse(1);
@@ -221,7 +183,7 @@ namespace Tests
             panel.nuoiHorse();
             PopupExpHorse feed = Object.FindObjectOfType<PopupExpHorse>();
             Assert.Equal("Cấp độ: 2 - 50", TextOf(feed, "m_TextLevel"));
-            Assert.Equal(new[] { "Cỏ Khô x5 (+100 kinh nghiệm)", "Đậu Xanh x1 (+500 kinh nghiệm)" }, CellTexts(GetField<VerticalPoolGroup>(feed, "m_VPool")));
+            Assert.Equal(new[] { "Cỏ Khô x5 (+100 kinh nghiệm)", "Đậu Xanh x1 (+500 kinh nghiệm)" }, CellTexts(Field<VerticalPoolGroup>(feed, "m_VPool")));
             feed.onClose();
 
             // At level 10 with star 0 the action breaks through: souls and equipment the level asks for.
@@ -237,19 +199,19 @@ namespace Tests
             // Replace offers the other horses.
             panel.onReplaceClick();
             PopupListHorse list = Object.FindObjectOfType<PopupListHorse>();
-            Assert.Equal(new[] { other.name + " +0 - Cấp 1" }, CellTexts(GetField<VerticalPoolGroup>(list, "m_VPool")));
+            Assert.Equal(new[] { other.name + " +0 - Cấp 1" }, CellTexts(Field<VerticalPoolGroup>(list, "m_VPool")));
             RunFrames(2);
             NoExceptions();
         }
             [Fact]
         public void CorruptionTabShowsTheHerosPowerAndSkills()
         {
-            LogIn();
+            LogInToHome();
             PopupHeroEquip equip = OpenEquipSceneForHero1();
             // The corruption tab opens for a hero of five stars.
             UserModel.User.getHero(1).star = 5;
             equip.tabOnClick(PopupHeroEquip.TAB_EVIL);
-            HEMahoaScript mahoa = GetField<HEMahoaScript>(equip, "m_HEMahoa");
+            HEMahoaScript mahoa = Field<HEMahoaScript>(equip, "m_HEMahoa");
             HeroModel hero = mahoa.heroNow;
             Assert.Equal(1, hero.id);
             SkillMaHoaModel skill = GGDataBase.DB.getSkillMahoa(1).ShallowCopy();
@@ -267,7 +229,7 @@ namespace Tests
         [Fact]
         public void CallingAHorseFromItsSoulsShowsItThenListsIt()
         {
-            LogIn();
+            LogInToHome();
             OpenScene("ItemUseScene");
             ItemUseScene scene = Object.FindObjectOfType<ItemUseScene>();
             Assert.True(TestGame.RunUntil(() => UserModel.User.getAllItemUse));
@@ -275,7 +237,7 @@ namespace Tests
             scene.useItem(UserModel.User.getHorseSoul(2));
             EffectCallHorse effect = null;
             Assert.True(TestGame.RunUntil(() => (effect = Object.FindObjectOfType<EffectCallHorse>()) != null));
-            Assert.NotNull(GetField<Image>(effect, "m_ImgHorse").sprite);
+            Assert.NotNull(Field<Image>(effect, "m_ImgHorse").sprite);
             Assert.Equal(1, UserModel.User.getHorse(2).level);
             Assert.Equal(0, UserModel.User.getHorseSoul(2).numberSoul);
             // After its time the effect is gone.
@@ -285,11 +247,10 @@ namespace Tests
             [Fact]
         public void SortScreenSwapsTwoHeroesAndSendsTheOrderOnLeaving()
         {
-            LogIn();
-            // The NetController prefab holds its scene-change overlay hidden.
-            GetField<Animator>(Game.Instance.netControl, "m_AnimLoadingScene").gameObject.SetActive(false);
+            LogInToHome();
+            HideSceneChangeOverlay();
             new GameObject("MenuBottom").AddComponent<MenuBottomScript>().onSortHeroCardScene();
-            Assert.True(TestGame.RunUntil(() => SceneManager.GetActiveScene().name == "SortHeroCard" && !GetField<bool>(Game.Instance.netControl, "isChangeScene")));
+            Assert.True(TestGame.RunUntil(() => SceneManager.GetActiveScene().name == "SortHeroCard" && !Field<bool>(Game.Instance.netControl, "isChangeScene")));
             // The screen's controller, found the way NetController finds it.
             SortCardScene scene = GameObject.Find("Script").GetComponent<SortCardScene>();
             RunFrames(2);
@@ -317,7 +278,7 @@ namespace Tests
             [Fact]
         public void GiftBoxShowsEachAnsweredRewardWithItsName()
         {
-            LogIn();
+            LogInToHome();
             UserModel.User.newBonus = 1;
             Object.FindObjectOfType<HomeScene>().onGifBox();
             PopupGif popup = null;
@@ -326,7 +287,7 @@ namespace Tests
             ItemGif[] cells = popup.GetComponentsInChildren<ItemGif>();
             Assert.Equal(new[] { "Bạc", "Vàng" }, cells.Select(c => TextOf(c, "name")));
             Assert.Equal(new[] { "1.000", "50" }, cells.Select(c => TextOf(c, "number")));
-            Assert.True(GetField<Text>(cells[0], "name").gameObject.activeSelf);
+            Assert.True(Field<Text>(cells[0], "name").gameObject.activeSelf);
             Assert.Equal(0, UserModel.User.newBonus);
             NoExceptions();
         }
@@ -334,17 +295,17 @@ namespace Tests
         [Fact]
         public void DailyQuestsShowTheirRewardsWithoutNotes()
         {
-            LogIn();
+            LogInToHome();
             Object.FindObjectOfType<HomeScene>().onAchievementClick();
             ItemQuestController[] quests = null;
             Assert.True(TestGame.RunUntil(() => (quests = Object.FindObjectsOfType<ItemQuestController>().Where(q => q.gameObject.activeInHierarchy && q.name.EndsWith("(Clone)")).ToArray()).Length == 2));
             foreach (ItemQuestController quest in quests)
             {
-                ItemRewardMission[] rewards = GetField<Transform>(quest, "m_TfReward").GetComponentsInChildren<ItemRewardMission>();
-                QuestModel model = GetField<QuestModel>(quest, "mQuest");
+                ItemRewardMission[] rewards = Field<Transform>(quest, "m_TfReward").GetComponentsInChildren<ItemRewardMission>();
+                QuestModel model = Field<QuestModel>(quest, "mQuest");
                 Assert.Equal(RewardModel.parseListReward(model.listReward, true).Count, rewards.Length);
                 Assert.NotEmpty(rewards);
-                Assert.All(rewards, r => Assert.False(GetField<Text>(r, "m_TextNote").gameObject.activeSelf));
+                Assert.All(rewards, r => Assert.False(Field<Text>(r, "m_TextNote").gameObject.activeSelf));
                 Assert.All(rewards, r => Assert.NotEmpty(TextOf(r, "name")));
             }
             NoExceptions();
@@ -352,7 +313,7 @@ namespace Tests
             [Fact]
         public void SlotMachineReelsStopOnTheAnsweredCards()
         {
-            LogIn();
+            LogInToHome();
             Object.FindObjectOfType<HomeScene>().LoadScene("MiniGameScene");
             SlotMachineScript slot = null;
             Assert.True(TestGame.RunUntil(() => (slot = Object.FindObjectOfType<SlotMachineScript>()) != null && slot.cuocLb.text == "10"));
@@ -362,13 +323,13 @@ namespace Tests
             CardSpinScript[] results = Object.FindObjectsOfType<SlotScript>().Select(reel => reel.goCardResult.GetComponent<CardSpinScript>()).ToArray();
             Assert.Equal(3, results.Length);
             Assert.All(results, card => Assert.Equal(2, card.getCardId()));
-            Assert.All(results, card => Assert.NotNull(GetField<Image>(card, "m_ImgCard").sprite));
+            Assert.All(results, card => Assert.NotNull(Field<Image>(card, "m_ImgCard").sprite));
             NoExceptions();
         }
             [Fact]
         public void AmuletMakerListsTheMaterialsAndShowsItsHelp()
         {
-            LogIn();
+            LogInToHome();
             OpenScene("ItemUseScene");
             ItemUseScene scene = Object.FindObjectOfType<ItemUseScene>();
             Assert.True(TestGame.RunUntil(() => UserModel.User.getAllItemUse));
@@ -387,11 +348,11 @@ namespace Tests
             PopupMakeCophu popup = Object.FindObjectOfType<PopupMakeCophu>();
             // Entries go 33, 36, 39, 34, 37...: the tapped one is the fourth, and is chosen.
             Assert.Equal(new[] { "3", "6", "9", "4", "7" }, popup.lstCophu.Select(c => TextOf(c, "m_TextCount")));
-            Assert.Equal(new[] { false, false, false, true, false }, popup.lstCophu.Select(c => GetField<GameObject>(c, "m_GoSelected").activeSelf));
+            Assert.Equal(new[] { false, false, false, true, false }, popup.lstCophu.Select(c => Field<GameObject>(c, "m_GoSelected").activeSelf));
             Assert.Equal(GGDataBase.DB.getCophu(1).name, popup.lAmuletName.text);
 
             popup.lstCophu[0].onAllClick();
-            Assert.Equal(new[] { true, false, false, false, false }, popup.lstCophu.Select(c => GetField<GameObject>(c, "m_GoSelected").activeSelf));
+            Assert.Equal(new[] { true, false, false, false, false }, popup.lstCophu.Select(c => Field<GameObject>(c, "m_GoSelected").activeSelf));
 
             popup.help();
             PopupHelp help = Object.FindObjectOfType<PopupHelp>();

@@ -1,12 +1,15 @@
 // Test helpers: one stand-in server for the whole run, with the client's login server setting
-// pointed at it before any request is made, and a frame runner.
+// pointed at it before any request is made, a frame runner, the login every screen test starts
+// from, and reflection on the fields a screen keeps private.
 using System;
 using System.Diagnostics;
 using System.IO;
 using System.Linq;
+using System.Reflection;
 using System.Threading;
 using StandIn;
 using UnityEngine;
+using UnityEngine.SceneManagement;
 using Xunit;
 
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
@@ -32,6 +35,7 @@ namespace Tests
             UserModel.Reset();
             // A request still in flight when the last test ended is gone with its coroutine.
             GGHttpRequest.getInstance().isLoading = false;
+            HomeScene.m_ShowLookBackEvent = false;
             Log = new StringWriter();
             Console.SetOut(Log);
         }
@@ -55,6 +59,78 @@ namespace Tests
                 Thread.Sleep(GGHttpRequest.getInstance().isLoading ? (int)(EngineLoop.FrameTime * 1000) : 2);
             }
             return false;
+        }
+
+        /// <summary>Runs frames until done() holds; on time-out the end of the game's log tells why.</summary>
+        public static void Until(Func<bool> done, double seconds = 20)
+        {
+            bool finished = RunUntil(done, seconds);
+            string log = Log.ToString();
+            Assert.True(finished, log.Substring(Math.Max(0, log.Length - 3000)));
+        }
+
+        public static void RunFrames(int frames)
+        {
+            for (int i = 0; i < frames; i++) EngineLoop.Tick();
+        }
+
+        /// <summary>A new start, then the login form as the player fills it, until scene is up.</summary>
+        public static void LogIn(string username = "player1", string password = "secret1", string scene = "HomeScene", double seconds = 20)
+        {
+            Begin();
+            SceneManager.LoadScene("LoginScene");
+            Program.SetSceneField("modeGame=NORMAL");
+            ScriptedPlayer player = new ScriptedPlayer(username, password);
+            Until(() => { player.Play(); return SceneManager.GetActiveScene().name == scene; }, seconds);
+        }
+
+        /// <summary>Fails with the log from the first exception the frame loop caught.</summary>
+        public static void NoExceptions()
+        {
+            string log = Log.ToString();
+            Assert.True(Exceptions().Length == 0, log.Substring(Math.Max(0, log.IndexOf("Exception: "))));
+        }
+
+        /// <summary>Loads a scene as the game does (NetController); between frames it loads at once.</summary>
+        public static void OpenScene(string scene)
+        {
+            Game.Instance.netControl.loadScene(scene, false);
+            Assert.Equal(scene, SceneManager.GetActiveScene().name);
+        }
+
+        /// <summary>Whether a toast with this text is on screen.</summary>
+        public static bool Toasted(string text)
+        {
+            return UnityEngine.Object.FindObjectsOfType<Toast>().Any(t => t.m_TxtMessage.text == text);
+        }
+
+        /// <summary>
+        /// The NetController prefab holds its scene-change overlay hidden; the stand-in's blank one
+        /// shows, and while it shows a scene change with the overlay is taken as one already running.
+        /// </summary>
+        public static void HideSceneChangeOverlay()
+        {
+            Field<Animator>(Game.Instance.netControl, "m_AnimLoadingScene").gameObject.SetActive(false);
+        }
+
+        private const BindingFlags Fields = BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.Instance;
+
+        private static FieldInfo FieldOf(object owner, string name)
+        {
+            Type type = owner.GetType();
+            while (type.GetField(name, Fields) == null) type = type.BaseType;
+            return type.GetField(name, Fields);
+        }
+
+        /// <summary>A field of owner's class or of a base class, private or not.</summary>
+        public static T Field<T>(object owner, string name)
+        {
+            return (T)FieldOf(owner, name).GetValue(owner);
+        }
+
+        public static void SetField(object owner, string name, object value)
+        {
+            FieldOf(owner, name).SetValue(owner, value);
         }
     }
 }

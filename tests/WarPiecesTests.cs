@@ -1,6 +1,5 @@
 // Pieces of the war, league and battleground screens, each opened the way its caller opens it,
 // with the server answer the caller hands it (stubs/Servers/data/game/<actionId>.json).
-using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
@@ -12,6 +11,7 @@ using UnityEngine.SceneManagement;
 using UnityEngine.UI;
 using Xunit;
 using Object = UnityEngine.Object;
+using static Tests.TestGame;
 
 namespace Tests
 {
@@ -20,36 +20,8 @@ namespace Tests
         /// <summary>Logs username in; at HomeScene the player gets the level the screen needs.</summary>
         private static void AtHome(int level, string username = "player1", string password = "secret1", string scene = "HomeScene")
         {
-            TestGame.Begin();
-            HomeScene.m_ShowLookBackEvent = false;
-            SceneManager.LoadScene("LoginScene");
-            Program.SetSceneField("modeGame=NORMAL");
-            ScriptedPlayer player = new ScriptedPlayer(username, password);
-            Runs(() => { player.Play(); return SceneManager.GetActiveScene().name == scene; });
+            LogIn(username, password, scene);
             UserModel.User.baseInfo.level = level;
-        }
-
-        /// <summary>Runs frames until done() holds; on time-out the end of the game's log tells why.</summary>
-        private static void Runs(Func<bool> done)
-        {
-            bool finished = TestGame.RunUntil(done);
-            string log = TestGame.Log.ToString();
-            Assert.True(finished, log.Substring(Math.Max(0, log.Length - 3000)));
-        }
-
-        private static void NoExceptions()
-        {
-            string log = TestGame.Log.ToString();
-            Assert.True(TestGame.Exceptions().Length == 0, log.Substring(Math.Max(0, log.IndexOf("Exception: "))));
-        }
-
-        private const BindingFlags Flags = BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.Instance;
-
-        private static T Field<T>(object owner, string name)
-        {
-            Type type = owner.GetType();
-            while (type.GetField(name, Flags) == null) type = type.BaseType;
-            return (T)type.GetField(name, Flags).GetValue(owner);
         }
 
         private static string[] CellTexts(BasePoolGroup pool)
@@ -61,7 +33,7 @@ namespace Tests
         private static void OpenBattlegroundTab(int tabId)
         {
             new GameObject("MenuCenter").AddComponent<MenuCenterController>().battleground();
-            Runs(() => Object.FindObjectsOfType<TabBattleground>().Any(t => t.tabId == tabId));
+            Until(() => Object.FindObjectsOfType<TabBattleground>().Any(t => t.tabId == tabId));
             Object.FindObjectsOfType<TabBattleground>().First(t => t.tabId == tabId).onClickUI();
         }
 
@@ -71,7 +43,7 @@ namespace Tests
             AtHome(XConstant.UNLOCK_QUOCCHIEN_LV);
             OpenBattlegroundTab(3);
             QuocChienTimePanel panel = null;
-            Runs(() => (panel = Object.FindObjectOfType<QuocChienTimePanel>()) != null && panel.scrollviewTime.childCount == 3);
+            Until(() => (panel = Object.FindObjectOfType<QuocChienTimePanel>()) != null && panel.scrollviewTime.childCount == 3);
             Assert.Equal("Tham Gia", panel.labelButton.text);
             Assert.Equal("20:00", panel.scrollviewTime.GetChild(1).GetComponent<ItemTimeLoiDai>().timeLabel.text);
             NoExceptions();
@@ -83,7 +55,7 @@ namespace Tests
             // Below level 20 the battleground's first tab stays locked and no tab is shown.
             AtHome(XConstant.UNLOCK_QUOCCHIEN_LV);
             OpenBattlegroundTab(5);
-            Runs(() => Object.FindObjectsOfType<Toast>().Any(t => t.m_TxtMessage.text == "Bạn cần đạt cấp độ " + XConstant.UNLOCK_LIENDAU_LV));
+            Until(() => Toasted("Bạn cần đạt cấp độ " + XConstant.UNLOCK_LIENDAU_LV));
             Assert.Null(GameObject.Find("PanelBG_5"));
 
             UserModel.User.baseInfo.level = XConstant.UNLOCK_LIENDAU_LV;
@@ -99,22 +71,22 @@ namespace Tests
             prefab.transform.SetParent(Field<Transform>(Object.FindObjectOfType<BattlegroundScene>(), "m_TfParent"));
             Object.FindObjectsOfType<TabBattleground>().First(t => t.tabId == 5).onClickUI();
             PanelLiendau league = null;
-            Runs(() => GameObject.Find("PanelBG_5") != null && (league = GameObject.Find("PanelBG_5").GetComponent<PanelLiendau>()) != null && league.m_GroupMain.m_TextRank.text == "12");
+            Until(() => GameObject.Find("PanelBG_5") != null && (league = GameObject.Find("PanelBG_5").GetComponent<PanelLiendau>()) != null && league.m_GroupMain.m_TextRank.text == "12");
             Assert.Equal("3/5", league.m_GroupMain.m_TextTurnLeft.text);
 
             league.m_GroupMain.ButtonHistoryClick();
             PopupHistoryLiendau history = null;
-            Runs(() => (history = Object.FindObjectOfType<PopupHistoryLiendau>()) != null && UserModel.User.getLogLDPvp);
+            Until(() => (history = Object.FindObjectOfType<PopupHistoryLiendau>()) != null && UserModel.User.getLogLDPvp);
             // The answer comes after the defence tab has drawn; pressing the tabs draws them again.
-            MethodInfo tabClicks = typeof(PopupHistoryLiendau).GetMethod("tabClicks", Flags);
+            MethodInfo tabClicks = typeof(PopupHistoryLiendau).GetMethod("tabClicks", BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.Instance);
             GameObject[] forms = Field<GameObject[]>(history, "lstForm");
             tabClicks.Invoke(history, new object[] { PopupHistoryLiendau.TAB_ATK, false });
             VerticalPoolGroup attacks = Field<VerticalPoolGroup>(forms[1].GetComponent<FormLogScript>(), "m_VPool");
-            Runs(() => CellTexts(attacks).Length == 1);
+            Until(() => CellTexts(attacks).Length == 1);
             Assert.Equal("Công - enemy2 (Thanh Phong): " + UIText.StringColor("Thua", "#cd0000"), CellTexts(attacks)[0]);
             tabClicks.Invoke(history, new object[] { PopupHistoryLiendau.TAB_DEF, false });
             VerticalPoolGroup defences = Field<VerticalPoolGroup>(forms[0].GetComponent<FormLogScript>(), "m_VPool");
-            Runs(() => CellTexts(defences).Length == 1);
+            Until(() => CellTexts(defences).Length == 1);
             Assert.Equal("Thủ - enemy1 (Thanh Phong): " + UIText.StringColor("Thắng", "#d2d200"), CellTexts(defences)[0]);
             NoExceptions();
         }
@@ -123,19 +95,18 @@ namespace Tests
         public void MissionReplaysListOtherPlayersBattles()
         {
             AtHome(6);
-            // The loading overlay of the NetController prefab stays up until a change of scene hides it.
-            Field<Animator>(Game.Instance.netControl, "m_AnimLoadingScene").gameObject.SetActive(false);
+            HideSceneChangeOverlay();
             Object.Instantiate(Resources.Load<GameObject>("Prefabs/HomeScene/MenuBottomScript")).GetComponent<MenuBottomScript>().onWorldMapClick();
-            Runs(() => Object.FindObjectOfType<MapScript>() != null);
+            Until(() => Object.FindObjectOfType<MapScript>() != null);
             Object.FindObjectOfType<MapScript>().m_Missions[0].onClickUI();
             Object.FindObjectOfType<PopupMapMission>().onReplayClick();
             PopupListReplay replays = null;
-            Runs(() => (replays = Object.FindObjectOfType<PopupListReplay>()) != null
+            Until(() => (replays = Object.FindObjectOfType<PopupListReplay>()) != null
                 && CellTexts(Field<VerticalPoolGroup>(replays, "m_VPool")).Length == 2);
             Assert.Equal("player2 - Cấp 12 - LC 25.000", CellTexts(Field<VerticalPoolGroup>(replays, "m_VPool"))[0]);
             // A row plays its battle (1006.json), which goes back to the map and its mission.
             Field<List<GameObject>>(Field<VerticalPoolGroup>(replays, "m_VPool"), "m_Cells")[0].GetComponent<Button>().onClick.Invoke();
-            Runs(() => SceneManager.GetActiveScene().name == "BattleScene");
+            Until(() => SceneManager.GetActiveScene().name == "BattleScene");
             Assert.True(BattleModel.getInstance().isReplay);
             Assert.Equal("WorldMapScene", BattleModel.getInstance().backScene);
             Assert.True(PopupMapMission.isShowSetting);
@@ -150,9 +121,9 @@ namespace Tests
             UserModel.User.userClan = new ClanModel();
             UserModel.User.userClan.clanId = 7;
             new GameObject("MenuCenter").AddComponent<MenuCenterController>().ClanClick();
-            Runs(() => Object.FindObjectOfType<ClanScene>() != null);
+            Until(() => Object.FindObjectOfType<ClanScene>() != null);
             Object.FindObjectOfType<ClanScene>().onDaichienClick();
-            Runs(() => Object.FindObjectOfType<ClanChienScene>() != null && Object.FindObjectOfType<ClanChienScene>().GetWarPlayerInfo("enemy2") != null);
+            Until(() => Object.FindObjectOfType<ClanChienScene>() != null && Object.FindObjectOfType<ClanChienScene>().GetWarPlayerInfo("enemy2") != null);
 
             // The game server sends the reward on its own; it goes through the same dispatch as an answer.
             CommonVector reward = new CommonVector();
@@ -162,7 +133,7 @@ namespace Tests
             new PbMethodSerializer().Serialize(stream, reward);
             Game.Instance.ProcessKEvent(XConstant.DAICHIEN_REWARD, stream.ToArray());
             PopupClanChienReward popup = null;
-            Runs(() => (popup = Object.FindObjectOfType<PopupClanChienReward>()) != null);
+            Until(() => (popup = Object.FindObjectOfType<PopupClanChienReward>()) != null);
             Assert.Equal("Liên minh chiến thắng", Field<Text>(popup, "m_TextTitle").text);
             Assert.Equal(2, Field<Transform>(popup, "m_TfReward").childCount);
             Assert.Equal(5000, UserModel.User.miniDaichien.reward.aLong[1]);
