@@ -112,11 +112,14 @@ namespace StandIn
             string username = query["username"];
             if (route == "login")
             {
+                // A name registered in this run, else one of the accounts file.
                 string password;
-                JsonNode accounts = JsonNode.Parse(ReadAnswer("login/accounts.json", null));
-                JsonNode account = accounts.AsArray().FirstOrDefault(a => (string)a["username"] == username);
-                if (registered.TryGetValue(username ?? string.Empty, out password) ? password != query["password"]
-                    : account == null || (string)account["password"] != query["password"])
+                if (!registered.TryGetValue(username ?? string.Empty, out password))
+                {
+                    JsonNode accounts = JsonNode.Parse(ReadAnswer("login/accounts.json", null));
+                    password = (string)accounts.AsArray().FirstOrDefault(a => (string)a["username"] == username)?["password"];
+                }
+                if (password == null || password != query["password"])
                 {
                     return ReadAnswer("login/login_failed.json", username);
                 }
