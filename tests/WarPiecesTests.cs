@@ -63,12 +63,6 @@ namespace Tests
             {
                 UserModel.User.dataHero[id] = GGDataBase.DB.getHero(1).ShallowCopy();
             }
-            // The prefab of tab 5, "PanelBG_5", is the league panel (BattlegroundScene looks for PanelLiendau on
-            // it); prefabs are not shipped, and a blank one would carry the class named PanelBG_5 instead.
-            GameObject prefab = Object.Instantiate(Resources.Load<GameObject>("Prefabs/Scene/Battleground/PanelLiendau"));
-            prefab.name = "PanelBG_5";
-            prefab.SetActive(false);
-            prefab.transform.SetParent(Field<Transform>(Object.FindObjectOfType<BattlegroundScene>(), "m_TfParent"));
             Object.FindObjectsOfType<TabBattleground>().First(t => t.tabId == 5).onClickUI();
             PanelLiendau league = null;
             Until(() => GameObject.Find("PanelBG_5") != null && (league = GameObject.Find("PanelBG_5").GetComponent<PanelLiendau>()) != null && league.m_GroupMain.m_TextRank.text == "12");
