@@ -115,7 +115,6 @@ namespace Tests
         {
             LogIn();
             // The world map button of the home's bottom menu.
-            HideSceneChangeOverlay();
             Object.Instantiate(Resources.Load<GameObject>("Prefabs/HomeScene/MenuBottomScript")).GetComponent<MenuBottomScript>().onWorldMapClick();
             Assert.True(TestGame.RunUntil(() => Object.FindObjectOfType<MapScript>() != null));
             Object.FindObjectOfType<MapScript>().m_Missions[0].onClickUI();

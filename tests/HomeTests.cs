@@ -26,7 +26,6 @@ namespace Tests
         {
             LogIn();
             ShowHomeMenus();
-            HideSceneChangeOverlay();
             Assert.True(TestGame.RunUntil(() => UserModel.User.getStatusAllGame && UserModel.User.getAllHorse && UserModel.User.getAllScroll));
         }
 

@@ -67,7 +67,6 @@ namespace Tests
             Resources.Load<GameObject>("Prefabs/EditorScene/PopupHeroInforEditor").AddComponent<HeroInfoPopupScript>();
             PopupHeroInforEditor.showYourSelf(UserModel.User.getHero(4));
             PopupHeroInforEditor popup = Object.FindObjectOfType<PopupHeroInforEditor>();
-            HideSceneChangeOverlay();
             popup.onSearch();
             CatalougeSceneScript catalogue = null;
             Assert.True(TestGame.RunUntil(() => (catalogue = Object.FindObjectOfType<CatalougeSceneScript>()) != null && !Field<bool>(Game.Instance.netControl, "isChangeScene")));
@@ -86,7 +85,6 @@ namespace Tests
             PanelQuayTrangBi prefab = Resources.Load<GameObject>("Prefabs/Scene/QuanDoanh/PanelQD_0").AddComponent<PanelQuayTrangBi>();
             prefab.panel = prefab.panel.Take(3).ToArray();
             for (int i = 0; i < 3; i++) prefab.panel[i].m_Index = i;
-            HideSceneChangeOverlay();
             new GameObject("MenuCenter").AddComponent<MenuCenterController>().QuanDoanhClick();
             PanelQuayTrangBi forge = null;
             Assert.True(TestGame.RunUntil(() => (forge = Object.FindObjectOfType<PanelQuayTrangBi>()) != null && forge.panel[0].initDa));

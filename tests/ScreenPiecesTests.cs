@@ -248,7 +248,6 @@ namespace Tests
         public void SortScreenSwapsTwoHeroesAndSendsTheOrderOnLeaving()
         {
             LogInToHome();
-            HideSceneChangeOverlay();
             new GameObject("MenuBottom").AddComponent<MenuBottomScript>().onSortHeroCardScene();
             Assert.True(TestGame.RunUntil(() => SceneManager.GetActiveScene().name == "SortHeroCard" && !Field<bool>(Game.Instance.netControl, "isChangeScene")));
             // The screen's controller, found the way NetController finds it.

@@ -104,15 +104,6 @@ namespace Tests
             return UnityEngine.Object.FindObjectsOfType<Toast>().Any(t => t.m_TxtMessage.text == text);
         }
 
-        /// <summary>
-        /// The NetController prefab holds its scene-change overlay hidden; the stand-in's blank one
-        /// shows, and while it shows a scene change with the overlay is taken as one already running.
-        /// </summary>
-        public static void HideSceneChangeOverlay()
-        {
-            Field<Animator>(Game.Instance.netControl, "m_AnimLoadingScene").gameObject.SetActive(false);
-        }
-
         private const BindingFlags Fields = BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.Instance;
 
         private static FieldInfo FieldOf(object owner, string name)

@@ -89,7 +89,6 @@ namespace Tests
         public void MissionReplaysListOtherPlayersBattles()
         {
             AtHome(6);
-            HideSceneChangeOverlay();
             Object.Instantiate(Resources.Load<GameObject>("Prefabs/HomeScene/MenuBottomScript")).GetComponent<MenuBottomScript>().onWorldMapClick();
             Until(() => Object.FindObjectOfType<MapScript>() != null);
             Object.FindObjectOfType<MapScript>().m_Missions[0].onClickUI();

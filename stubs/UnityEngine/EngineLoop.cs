@@ -15,7 +15,7 @@
 // make a blank object carrying the MonoBehaviour whose class is named like the scene / the path's last
 // part. On such objects GetComponent/GetComponentInChildren add a missing component, and each component
 // added gets its null public / [SerializeField] fields filled: GameObject/Transform -> a new blank child,
-// a component type -> the one an enclosing object carries (a frame's link back to its screen), else a new blank child carrying it (an abstract one: its first concrete subclass by
+// a component type -> the one an enclosing object carries (a frame's link back to its screen), else a new blank child carrying it (hidden for an Animator; an abstract one: its first concrete subclass by
 // name in the same assembly, e.g. Graphic -> Image), other engine objects (Sprite, Material...) -> a blank
 // instance, arrays and List<> of those -> PlaceholderCount (5) blanks, other arrays/lists -> empty,
 // string -> "", UnityEvent -> new. Filling stops at depth MaxPlaceholderDepth (5) below the root.
@@ -287,6 +287,9 @@ namespace UnityEngine
                 child.placeholder = true;
                 child.prefab = parent.prefab;
                 child.placeholderDepth = depth;
+                // An animated overlay (an Animator field, as NetController's loading screens) is shown by the code
+                // before it plays, so its blank starts hidden.
+                child.activeSelfValue = !typeof(Animator).IsAssignableFrom(type);
                 child.rectTransform.SetParent(parent.rectTransform, false);
                 if (type == typeof(GameObject)) return child;
                 if (typeof(Transform).IsAssignableFrom(type)) return child.rectTransform;
