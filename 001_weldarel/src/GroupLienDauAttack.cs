@@ -187,21 +187,7 @@ public class GroupLienDauAttack : GameStateListener
 				m_LstTeamAlly.Clear();
 				// 3 đội hình
 				for (int j = 0; j < 3; j++) {
-					List<HeroModel> lstModel = new List<HeroModel>();
-					List<melrano.PbHero> lstP = uData[j].aHero;
-					foreach (var pb in lstP) {
-						HeroModel heroModel = HeroModel.parse(pb, false);
-						// Server values override those from HeroModel.parse, so the slot and stats
-						// match the saved formation.
-						heroModel.slotNumber = pb.position;
-
-						heroModel.atk = pb.attack;
-						heroModel.def = pb.defense;
-						heroModel.hp = pb.hp;
-						heroModel.anger = pb.anger;
-						lstModel.Add(heroModel);
-					}
-					m_LstTeamAlly.Add(lstModel);
+					m_LstTeamAlly.Add(ParseTeam(uData[j].aHero));
 				}
 			}
 
@@ -265,4 +251,24 @@ public class GroupLienDauAttack : GameStateListener
 		}
 	}
 
+	/// <summary>
+	/// One saved team of a team list answer.
+	/// </summary>
+	public static List<HeroModel> ParseTeam(List<melrano.PbHero> lstP)
+	{
+		List<HeroModel> lstModel = new List<HeroModel>();
+		foreach (var pb in lstP) {
+			HeroModel heroModel = HeroModel.parse(pb, false);
+			// Server values override those from HeroModel.parse, so the slot and stats
+			// match the saved formation.
+			heroModel.slotNumber = pb.position;
+
+			heroModel.atk = pb.attack;
+			heroModel.def = pb.defense;
+			heroModel.hp = pb.hp;
+			heroModel.anger = pb.anger;
+			lstModel.Add(heroModel);
+		}
+		return lstModel;
+	}
 }

@@ -67,17 +67,7 @@ public class PanelLiendau : BasePanel
 
 			m_LstHeroTeamDef.Clear();
 			for (int j = 0; j < 3; j++) {
-				List<HeroModel> lstModel = new List<HeroModel>();
-				foreach (var pb in userList.uData[j].aHero) {
-					HeroModel heroModel = HeroModel.parse(pb, false);
-					heroModel.slotNumber = pb.position;
-					heroModel.atk = pb.attack;
-					heroModel.def = pb.defense;
-					heroModel.hp = pb.hp;
-					heroModel.anger = pb.anger;
-					lstModel.Add(heroModel);
-				}
-				m_LstHeroTeamDef.Add(lstModel);
+				m_LstHeroTeamDef.Add(GroupLienDauAttack.ParseTeam(userList.uData[j].aHero));
 			}
 
 			m_GroupMain.LoadTeamDef();
