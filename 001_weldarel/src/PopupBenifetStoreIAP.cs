@@ -2,11 +2,12 @@ using System.Collections.Generic;
 using UnityEngine;
 using UnityEngine.UI;
 using melrano;
+using Stores;
 
 /// <summary>
 /// Store: tab 2 lists the gold packages (key, title and price in aString, three per package).
-/// Buying goes through the platform store, whose stand-in answers unpaid, so a tap only reports
-/// that the purchase did not go through and nothing is sent to the game server.
+/// Buying goes through the platform store (Stores.Store); only a paid purchase is sent to the game
+/// server (BUY_IAP) and kept as the last purchase, an unpaid one is reported as failed.
 /// </summary>
 public class PopupBenifetStoreIAP : GameStateListener
 {
@@ -39,7 +40,14 @@ public class PopupBenifetStoreIAP : GameStateListener
 
 	void onBuyClick(IAPModel iap)
 	{
-		Toast.show("Giao dịch không thành công", 1.5f);
+		Store.Buy(iap.keyBuy, (bool paid) => {
+			if (!paid) {
+				Toast.show("Giao dịch không thành công", 1.5f);
+				return;
+			}
+			UserModel.getInstance().lastIAP = iap.keyBuy;
+			GGHttpRequest.getInstance().buyIAP(iap.keyBuy);
+		});
 	}
 
 	public void onClose()
