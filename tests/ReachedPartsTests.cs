@@ -56,5 +56,22 @@ namespace Tests
             Assert.True(Sent(XConstant.BUY_IAP));
             Assert.Equal("gold_1", UserModel.User.lastIAP);
         }
+
+        [Fact]
+        public void BagItemOpensItsViewWhoseUseButtonUsesIt()
+        {
+            LogIn();
+            OpenScene("ItemUseScene");
+            Until(() => UserModel.User.getAllItemUse && Object.FindObjectsOfType<ItemUse>().Length > 0);
+            Object.FindObjectsOfType<ItemUse>().First(cell => cell.mItem.id == 1).onUseClick();
+            PopupItemView view = Object.FindObjectOfType<PopupItemView>();
+            Assert.Equal("Hòm Vàng", view.labelName.text);
+            Assert.True(view.m_Btn_Use.activeSelf);
+            Assert.True(view.m_Btn_UseX10.activeSelf);
+            Assert.Equal(2, UserModel.User.getItemUse(1).count);
+            view.UseItem();
+            Until(() => UserModel.User.getItemUse(1).count == 1);
+            NoExceptions();
+        }
     }
 }

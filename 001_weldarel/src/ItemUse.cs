@@ -2,8 +2,9 @@ using UnityEngine;
 using UnityEngine.UI;
 
 /// <summary>
-/// One entry of the bag: an item, stone, horse, scroll or skin. The use button passes it to
-/// onClick; items that are used by count (ItemUseModel) also get the use-ten button.
+/// One entry of the bag: an item, stone, horse, scroll or skin. A tap opens its view
+/// (PopupItemView), whose use buttons pass it to onClick and onClickX10; items that are used by
+/// count (ItemUseModel) also get the use-ten button.
 /// </summary>
 public class ItemUse : MonoBehaviour
 {
@@ -38,9 +39,8 @@ public class ItemUse : MonoBehaviour
 
 	public void onUseClick()
 	{
-		if (onClick != null) {
-			onClick(mItem);
-		}
+		ItemUseModel itemUse = mItem as ItemUseModel;
+		PopupItemView.ShowYourself(mItem, true, itemUse != null ? itemUse.count : -1, onClick, onClickX10);
 	}
 
 	public void onUseX10Click()
