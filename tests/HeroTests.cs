@@ -13,18 +13,6 @@ namespace Tests
 {
     public class HeroTests
     {
-        /// <summary>
-        /// The images of the icon views deeper in a screen than the stand-in fills its blanks
-        /// (the scene's data holds them in the engine).
-        /// </summary>
-        private static void FillIconImages()
-        {
-            foreach (BaseItemUI icon in Object.FindObjectsOfType<BaseItemUI>())
-                foreach (string field in new[] { "m_ImgItem", "m_ImgBorder", "m_ImgMask" })
-                    if (Field<UnityEngine.UI.Image>(icon, field) == null)
-                        SetField(icon, field, new GameObject(field).AddComponent<UnityEngine.UI.Image>());
-        }
-
         [Fact]
         public void NewUserPicksTheFirstHeroAndNameThenGoesHome()
         {

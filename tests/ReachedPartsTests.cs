@@ -73,5 +73,31 @@ namespace Tests
             Until(() => UserModel.User.getItemUse(1).count == 1);
             NoExceptions();
         }
+
+        [Fact]
+        public void IdentifyOpensFromAnEquippedItemsPopupAndFillsFromItsAnswer()
+        {
+            LogIn();
+            PopupHeroEquip.IdHeroBegin = 1;
+            UserModel.User.getHero(1).getFullInfo();
+            Until(() => UserModel.User.getHero(1).listItems.Count == 2);
+            OpenScene("EquipScene");
+            FillIconImages();
+            HESlotEquipScript slots = null;
+            Until(() => (slots = Object.FindObjectOfType<HESlotEquipScript>()) != null && Field<HeroModel>(slots, "hero") != null);
+            // Hero 1's first item slot is pressed: item 103 (Đại Đao), {key, type, slot}.
+            typeof(HESlotEquipScript).GetMethod("onItemClickCallback", BindingFlags.NonPublic | BindingFlags.Instance)
+                .Invoke(slots, new object[] { new int[] { 103, XConstant.ITEM_TYPE_ID, 0 } });
+            Object.FindObjectOfType<PopupUpItem>().onIdentifyClick();
+            PopupGiamDinhItem popup = Object.FindObjectOfType<PopupGiamDinhItem>();
+            Assert.Equal("Đại Đao", popup.m_TextName.text);
+            RunFrames(1);
+            GiamDinhBox box = popup.m_LstGiamDinhBox[0];
+            Assert.Equal(1, Field<int>(box, "mHeroId"));
+            box.OnButtonUpgradeClick();
+            Until(() => Field<Text>(popup.m_LstGiamDinhBox[2], "m_TextDesc").text == "Bạo kích +110");
+            Assert.Equal("Máu +150", Field<Text>(box, "m_TextDesc").text);
+            NoExceptions();
+        }
     }
 }

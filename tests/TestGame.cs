@@ -104,6 +104,18 @@ namespace Tests
             return UnityEngine.Object.FindObjectsOfType<Toast>().Any(t => t.m_TxtMessage.text == text);
         }
 
+        /// <summary>
+        /// The images of the icon views deeper in a screen than the stand-in fills its blanks
+        /// (the scene's data holds them in the engine).
+        /// </summary>
+        public static void FillIconImages()
+        {
+            foreach (BaseItemUI icon in UnityEngine.Object.FindObjectsOfType<BaseItemUI>())
+                foreach (string field in new[] { "m_ImgItem", "m_ImgBorder", "m_ImgMask" })
+                    if (Field<UnityEngine.UI.Image>(icon, field) == null)
+                        SetField(icon, field, new GameObject(field).AddComponent<UnityEngine.UI.Image>());
+        }
+
         private const BindingFlags Fields = BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.Instance;
 
         private static FieldInfo FieldOf(object owner, string name)

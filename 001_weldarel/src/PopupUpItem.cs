@@ -4,8 +4,9 @@ using melrano;
 
 /// <summary>
 /// Item upgrade: the item with its level and point; the buttons raise it by 1 or 10 levels for
-/// silver. Opened from a hero's equipment it also offers to change the item. The reply holds the
-/// new level and, when present, the player's silver.
+/// silver. Opened from a hero's equipment it also offers to change the item, and identify opens
+/// the item's identification for that hero. The reply holds the new level and, when present, the
+/// player's silver.
 /// </summary>
 public class PopupUpItem : GameStateListener
 {
@@ -25,6 +26,7 @@ public class PopupUpItem : GameStateListener
 	private GameObject m_BtnChange;
 
 	private ItemModel mItem;
+	private int mHeroId;
 	private OnPublicDataCallback onChangeCB;
 	private OnPublicDataCallback onUpgradeCB;
 	public System.Action upgradeSuccessCallback;
@@ -61,6 +63,11 @@ public class PopupUpItem : GameStateListener
 		if (onChangeCB != null) {
 			onChangeCB(mItem);
 		}
+	}
+
+	public void onIdentifyClick()
+	{
+		PopupGiamDinhItem.showYourSelf(mHeroId, mItem);
 	}
 
 	public void onClose()
@@ -103,6 +110,7 @@ public class PopupUpItem : GameStateListener
 	{
 		GameObject go = Util.createPrefabWithParent("Prefabs/Scene/Equip/PopupUpItem", Util.CanvasPopupPanel);
 		PopupUpItem popup = go.GetComponent<PopupUpItem>();
+		popup.mHeroId = heroId;
 		popup.onChangeCB = onChange;
 		popup.onUpgradeCB = onUpgrade;
 		popup.fillData(item);
