@@ -99,5 +99,40 @@ namespace Tests
             Assert.Equal("Máu +150", Field<Text>(box, "m_TextDesc").text);
             NoExceptions();
         }
+
+        [Fact]
+        public void WinningTheCurrentMissionUnlocksTheNextOnTheMap()
+        {
+            LogIn();
+            BattleModel.resetData();
+            Menu<MenuBottomScript>().onWorldMapClick();
+            Until(() => Object.FindObjectOfType<MapScript>() != null);
+            // The player's current mission is 3 (login answer); 4 is locked.
+            Object.FindObjectOfType<MapScript>().m_Missions.First(m => m.idMission == 4).onClickUI();
+            Assert.True(Toasted("Ải này chưa được mở!"));
+            Object.FindObjectOfType<MapScript>().m_Missions.First(m => m.idMission == 3).onClickUI();
+            Object.FindObjectOfType<PopupMapMission>().onAttackClick();
+            Until(() => SceneManager.GetActiveScene().name == "BattleScene");
+
+            // The battle's effect clips raise their events as in BattleTests; the result (1001.json) is a win.
+            HashSet<GGSkill> played = new HashSet<GGSkill>();
+            Until(() =>
+            {
+                foreach (GGSkill effect in Object.FindObjectsOfType<GGSkill>())
+                {
+                    if ((effect.mEffectCall == null && effect.mEffectHit == null && effect.mCallBack == null) || !played.Add(effect)) continue;
+                    effect.EffectFinished();
+                    effect.hit();
+                    if (effect.mCallBack != null) effect.finished();
+                }
+                return Object.FindObjectOfType<PopupEndGame>() != null;
+            }, 60);
+            Object.FindObjectOfType<PopupEndGame>().buttonCloseClick();
+            Until(() => SceneManager.GetActiveScene().name == "WorldMapScene" && Object.FindObjectOfType<MapScript>() != null);
+            Assert.Equal(4, UserModel.User.mapNow.idMission);
+            Object.FindObjectOfType<MapScript>().m_Missions.First(m => m.idMission == 4).onClickUI();
+            Assert.NotNull(Object.FindObjectOfType<PopupMapMission>());
+            NoExceptions();
+        }
     }
 }

@@ -31,7 +31,9 @@ public class PopupEndGame : GameStateListener
 
 	/// <summary>
 	/// teamWin is seen from the attacker, so it is turned round when the player was not the
-	/// attacker. After the last battle of a league chain its overall result is shown on top.
+	/// attacker. After the last battle of a league chain its overall result is shown on top. A won
+	/// first attack of the player's current map mission (BattleResultModel, set by parseDataWorld)
+	/// moves the current mission on to the next.
 	/// </summary>
 	public void initData(PbBattleResult result)
 	{
@@ -41,6 +43,11 @@ public class PopupEndGame : GameStateListener
 			isWin = !isWin;
 		}
 		fillData(isWin);
+		BattleResultModel stage = BattleResultModel.getInstance();
+		if (isWin && !stage.isReAttackMission && stage.mapId == UserModel.User.mapNow.idMap && stage.stageId == UserModel.User.mapNow.idMission)
+		{
+			UserModel.User.setCurrentMapMission(stage.stageId + 1);
+		}
 		List<RewardModel> list = RewardModel.parseListReward(result.aBonus, false);
 		foreach (RewardModel reward in list)
 		{
