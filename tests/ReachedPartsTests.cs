@@ -134,5 +134,36 @@ namespace Tests
             Assert.NotNull(Object.FindObjectOfType<PopupMapMission>());
             NoExceptions();
         }
+
+        [Fact]
+        public void SettingsTogglesSwitchMusicAndEffectsAndSaveThem()
+        {
+            LogIn();
+            Menu<BottomFloatMenuScript>().onSettingClick();
+            SettingScene settings = null;
+            Until(() => (settings = Object.FindObjectOfType<SettingScene>()) != null);
+            RunFrames(1);
+            ToggleScript music = Field<ToggleScript>(settings, "m_ToggleMusic");
+            ToggleScript sfx = Field<ToggleScript>(settings, "m_ToggleSFX");
+            Assert.True(music.m_IsOn && sfx.m_IsOn);
+
+            settings.onMusicClick();
+            Assert.False(music.m_IsOn);
+            Assert.True(sfx.m_IsOn);
+            Assert.Equal(0, PlayerPrefs.GetInt("Music", 1));
+            settings.onSFXClick();
+            Assert.False(sfx.m_IsOn);
+            Assert.Equal(0, PlayerPrefs.GetInt("SFX", 1));
+
+            // Back on, as the next start finds them.
+            settings.onMusicClick();
+            settings.onSFXClick();
+            Assert.True(music.m_IsOn && sfx.m_IsOn);
+            Assert.Equal(1, PlayerPrefs.GetInt("Music", 1));
+            Assert.Equal(1, PlayerPrefs.GetInt("SFX", 1));
+            settings.onBackClick();
+            Until(() => SceneManager.GetActiveScene().name == "HomeScene");
+            NoExceptions();
+        }
     }
 }
