@@ -1,0 +1,169 @@
+// Parts of the game that a press now reaches, each from a login: the store's buy (through the
+// purchase stand-in, stubs/Libs/Stores), a bag item's view and its use button (chest answer
+// 311.json), identify from an equipped item's upgrade popup (identify answer 359.json), the next map
+// mission unlocked by a win (battle answers 1000.json and 1001.json), and the settings screen's
+// sound toggles.
+using System.Collections.Generic;
+using System.Linq;
+using System.Reflection;
+using Stores;
+using UnityEngine;
+using UnityEngine.SceneManagement;
+using UnityEngine.UI;
+using Xunit;
+using static Tests.TestGame;
+using Object = UnityEngine.Object;
+
+namespace Tests
+{
+    public class ReachedPartsTests
+    {
+        /// <summary>Whether the game sent a request holding this one action.</summary>
+        private static bool Sent(int actionId)
+        {
+            return Log.ToString().Split('\n').Any(line => line.Trim() == "▲ request action= " + actionId);
+        }
+
+        /// <summary>A home menu, made from its placeholder as the home scene holds it.</summary>
+        private static T Menu<T>() where T : Component
+        {
+            return Object.Instantiate(Resources.Load<GameObject>("Prefabs/HomeScene/" + typeof(T).Name)).GetComponent<T>();
+        }
+
+        [Fact]
+        public void StoreBuyIsRefusedUnpaidAndSentOnlyWhenPaid()
+        {
+            LogIn();
+            Menu<MenuTopScript>().onShowVipBenefit();
+            PopupBenifetStoreIAP store = null;
+            List<GameObject> cells = null;
+            Until(() => (store = Object.FindObjectOfType<PopupBenifetStoreIAP>()) != null
+                && (cells = Field<List<GameObject>>(Field<VerticalPoolGroup>(store, "m_VPool"), "m_Cells")).Count == 2);
+            cells[0].GetComponent<Button>().onClick.Invoke();
+            Assert.True(Toasted("Giao dịch không thành công"));
+            Assert.False(Sent(XConstant.BUY_IAP));
+            Assert.Null(UserModel.User.lastIAP);
+
+            Store.Paid = true;
+            try
+            {
+                cells[0].GetComponent<Button>().onClick.Invoke();
+            }
+            finally
+            {
+                Store.Paid = false;
+            }
+            Assert.True(Sent(XConstant.BUY_IAP));
+            Assert.Equal("gold_1", UserModel.User.lastIAP);
+        }
+
+        [Fact]
+        public void BagItemOpensItsViewWhoseUseButtonUsesIt()
+        {
+            LogIn();
+            OpenScene("ItemUseScene");
+            Until(() => UserModel.User.getAllItemUse && Object.FindObjectsOfType<ItemUse>().Length > 0);
+            Object.FindObjectsOfType<ItemUse>().First(cell => cell.mItem.id == 1).onUseClick();
+            PopupItemView view = Object.FindObjectOfType<PopupItemView>();
+            Assert.Equal("Hòm Vàng", view.labelName.text);
+            Assert.True(view.m_Btn_Use.activeSelf);
+            Assert.True(view.m_Btn_UseX10.activeSelf);
+            Assert.Equal(2, UserModel.User.getItemUse(1).count);
+            view.UseItem();
+            Until(() => UserModel.User.getItemUse(1).count == 1);
+            NoExceptions();
+        }
+
+        [Fact]
+        public void IdentifyOpensFromAnEquippedItemsPopupAndFillsFromItsAnswer()
+        {
+            LogIn();
+            PopupHeroEquip.IdHeroBegin = 1;
+            UserModel.User.getHero(1).getFullInfo();
+            Until(() => UserModel.User.getHero(1).listItems.Count == 2);
+            OpenScene("EquipScene");
+            FillIconImages();
+            HESlotEquipScript slots = null;
+            Until(() => (slots = Object.FindObjectOfType<HESlotEquipScript>()) != null && Field<HeroModel>(slots, "hero") != null);
+            // Hero 1's first item slot is pressed: item 103 (Đại Đao), {key, type, slot}.
+            typeof(HESlotEquipScript).GetMethod("onItemClickCallback", BindingFlags.NonPublic | BindingFlags.Instance)
+                .Invoke(slots, new object[] { new int[] { 103, XConstant.ITEM_TYPE_ID, 0 } });
+            Object.FindObjectOfType<PopupUpItem>().onIdentifyClick();
+            PopupGiamDinhItem popup = Object.FindObjectOfType<PopupGiamDinhItem>();
+            Assert.Equal("Đại Đao", popup.m_TextName.text);
+            RunFrames(1);
+            GiamDinhBox box = popup.m_LstGiamDinhBox[0];
+            Assert.Equal(1, Field<int>(box, "mHeroId"));
+            box.OnButtonUpgradeClick();
+            Until(() => Field<Text>(popup.m_LstGiamDinhBox[2], "m_TextDesc").text == "Bạo kích +110");
+            Assert.Equal("Máu +150", Field<Text>(box, "m_TextDesc").text);
+            NoExceptions();
+        }
+
+        [Fact]
+        public void WinningTheCurrentMissionUnlocksTheNextOnTheMap()
+        {
+            LogIn();
+            BattleModel.resetData();
+            Menu<MenuBottomScript>().onWorldMapClick();
+            Until(() => Object.FindObjectOfType<MapScript>() != null);
+            // The player's current mission is 3 (login answer); 4 is locked.
+            Object.FindObjectOfType<MapScript>().m_Missions.First(m => m.idMission == 4).onClickUI();
+            Assert.True(Toasted("Ải này chưa được mở!"));
+            Object.FindObjectOfType<MapScript>().m_Missions.First(m => m.idMission == 3).onClickUI();
+            Object.FindObjectOfType<PopupMapMission>().onAttackClick();
+            Until(() => SceneManager.GetActiveScene().name == "BattleScene");
+
+            // The battle's effect clips raise their events as in BattleTests; the result (1001.json) is a win.
+            HashSet<GGSkill> played = new HashSet<GGSkill>();
+            Until(() =>
+            {
+                foreach (GGSkill effect in Object.FindObjectsOfType<GGSkill>())
+                {
+                    if ((effect.mEffectCall == null && effect.mEffectHit == null && effect.mCallBack == null) || !played.Add(effect)) continue;
+                    effect.EffectFinished();
+                    effect.hit();
+                    if (effect.mCallBack != null) effect.finished();
+                }
+                return Object.FindObjectOfType<PopupEndGame>() != null;
+            }, 60);
+            Object.FindObjectOfType<PopupEndGame>().buttonCloseClick();
+            Until(() => SceneManager.GetActiveScene().name == "WorldMapScene" && Object.FindObjectOfType<MapScript>() != null);
+            Assert.Equal(4, UserModel.User.mapNow.idMission);
+            Object.FindObjectOfType<MapScript>().m_Missions.First(m => m.idMission == 4).onClickUI();
+            Assert.NotNull(Object.FindObjectOfType<PopupMapMission>());
+            NoExceptions();
+        }
+
+        [Fact]
+        public void SettingsTogglesSwitchMusicAndEffectsAndSaveThem()
+        {
+            LogIn();
+            Menu<BottomFloatMenuScript>().onSettingClick();
+            SettingScene settings = null;
+            Until(() => (settings = Object.FindObjectOfType<SettingScene>()) != null);
+            RunFrames(1);
+            ToggleScript music = Field<ToggleScript>(settings, "m_ToggleMusic");
+            ToggleScript sfx = Field<ToggleScript>(settings, "m_ToggleSFX");
+            Assert.True(music.m_IsOn && sfx.m_IsOn);
+
+            settings.onMusicClick();
+            Assert.False(music.m_IsOn);
+            Assert.True(sfx.m_IsOn);
+            Assert.Equal(0, PlayerPrefs.GetInt("Music", 1));
+            settings.onSFXClick();
+            Assert.False(sfx.m_IsOn);
+            Assert.Equal(0, PlayerPrefs.GetInt("SFX", 1));
+
+            // Back on, as the next start finds them.
+            settings.onMusicClick();
+            settings.onSFXClick();
+            Assert.True(music.m_IsOn && sfx.m_IsOn);
+            Assert.Equal(1, PlayerPrefs.GetInt("Music", 1));
+            Assert.Equal(1, PlayerPrefs.GetInt("SFX", 1));
+            settings.onBackClick();
+            Until(() => SceneManager.GetActiveScene().name == "HomeScene");
+            NoExceptions();
+        }
+    }
+}
