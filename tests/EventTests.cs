@@ -240,6 +240,11 @@ namespace Tests
             Until(() => slot.thuongLb.text == "40");
             Assert.Equal("100040", slot.jackpotLb.text);
             Assert.Equal(530, UserModel.User.baseInfo.gold);
+            // The answer stops every reel on card 2.
+            CardSpinScript[] results = Object.FindObjectsOfType<SlotScript>().Select(reel => reel.goCardResult.GetComponent<CardSpinScript>()).ToArray();
+            Assert.Equal(3, results.Length);
+            Assert.All(results, card => Assert.Equal(2, card.getCardId()));
+            Assert.All(results, card => Assert.NotNull(Field<Image>(card, "m_ImgCard").sprite));
             Assert.Empty(TestGame.Exceptions());
         }
 

@@ -220,8 +220,8 @@ namespace Tests
             mahoa.boiduongClick();
             HeroUpPowerPopupScript popup = Object.FindObjectOfType<HeroUpPowerPopupScript>();
             Assert.Equal(hero.name, TextOf(popup, "m_TextName"));
-            Assert.Equal(Util.FormatThreeDot(hero.getLucChien()), TextOf(popup, "m_TextLucChien"));
-            Assert.Equal("Công: " + hero.atk + "\nThủ: " + hero.def + "\nMáu: " + hero.hp, TextOf(popup, "m_TextStat"));
+            Assert.Equal("461", TextOf(popup, "m_TextLucChien"));
+            Assert.Equal("Công: 350\nThủ: 90\nMáu: 1200", TextOf(popup, "m_TextStat"));
             Assert.Equal(skill.skillName + ": 3/10\n", TextOf(popup, "m_TextSkill"));
             NoExceptions();
         }
@@ -298,31 +298,11 @@ namespace Tests
             Object.FindObjectOfType<HomeScene>().onAchievementClick();
             ItemQuestController[] quests = null;
             Assert.True(TestGame.RunUntil(() => (quests = Object.FindObjectsOfType<ItemQuestController>().Where(q => q.gameObject.activeInHierarchy && q.name.EndsWith("(Clone)")).ToArray()).Length == 2));
-            foreach (ItemQuestController quest in quests)
-            {
-                ItemRewardMission[] rewards = Field<Transform>(quest, "m_TfReward").GetComponentsInChildren<ItemRewardMission>();
-                QuestModel model = Field<QuestModel>(quest, "mQuest");
-                Assert.Equal(RewardModel.parseListReward(model.listReward, true).Count, rewards.Length);
-                Assert.NotEmpty(rewards);
-                Assert.All(rewards, r => Assert.False(Field<Text>(r, "m_TextNote").gameObject.activeSelf));
-                Assert.All(rewards, r => Assert.NotEmpty(TextOf(r, "name")));
-            }
-            NoExceptions();
-        }
-            [Fact]
-        public void SlotMachineReelsStopOnTheAnsweredCards()
-        {
-            LogInToHome();
-            Object.FindObjectOfType<HomeScene>().LoadScene("MiniGameScene");
-            SlotMachineScript slot = null;
-            Assert.True(TestGame.RunUntil(() => (slot = Object.FindObjectOfType<SlotMachineScript>()) != null && slot.cuocLb.text == "10"));
-            slot.PullHandle();
-            Assert.True(TestGame.RunUntil(() => slot.thuongLb.text == "40"));
-            // The answer stops every reel on card 2.
-            CardSpinScript[] results = Object.FindObjectsOfType<SlotScript>().Select(reel => reel.goCardResult.GetComponent<CardSpinScript>()).ToArray();
-            Assert.Equal(3, results.Length);
-            Assert.All(results, card => Assert.Equal(2, card.getCardId()));
-            Assert.All(results, card => Assert.NotNull(Field<Image>(card, "m_ImgCard").sprite));
+            // Each answered quest (1860) gives one reward: quest 1 silver, quest 90 gold.
+            Assert.Equal(new[] { "Bạc", "Vàng" }, quests.OrderBy(q => Field<QuestModel>(q, "mQuest").idItem)
+                .Select(q => string.Join(",", Field<Transform>(q, "m_TfReward").GetComponentsInChildren<ItemRewardMission>().Select(r => TextOf(r, "name")))));
+            Assert.All(quests.SelectMany(q => Field<Transform>(q, "m_TfReward").GetComponentsInChildren<ItemRewardMission>()),
+                r => Assert.False(Field<Text>(r, "m_TextNote").gameObject.activeSelf));
             NoExceptions();
         }
             [Fact]
