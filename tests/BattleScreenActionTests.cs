@@ -41,5 +41,43 @@ namespace Tests
             Assert.Equal("Lực chiến: 2.295", Field<Text>(card, "m_TextLc").text);
             NoExceptions();
         }
+        /// <summary>A battleground panel made from its prefab and opened for tab idTab, as BattlegroundScene.getPanel opens one.</summary>
+        private static T OpenPanel<T>(string prefab, int idTab) where T : BasePanel
+        {
+            T panel = Object.Instantiate(Resources.Load<GameObject>("Prefabs/Scene/Battleground/" + prefab)).GetComponent<T>();
+            panel.initData(idTab);
+            return panel;
+        }
+
+        [Fact]
+        public void ArenaJoinsListsTheRankingAndFightsARival()
+        {
+            LogIn();
+            // The arena's panel, opened directly: the "Lôi Đài" tab (3) loads PanelBG_3, the kingdom war panel, today.
+            PanelBG_2 arena = OpenPanel<PanelBG_2>("PanelBG_2", 3);
+            LoiDaiTimePanel time = arena.loiDaiTimePanel.GetComponent<LoiDaiTimePanel>();
+            // The status (1800.json): registration is open, the arena runs at 12:00 and 20:00.
+            Until(() => time.scrollviewTime.childCount == 2);
+            Assert.Equal("Tham Gia", time.labelButton.text);
+            Assert.Equal("20:00", time.scrollviewTime.GetChild(1).GetComponent<ItemTimeLoiDai>().timeLabel.text);
+
+            // Joining (1801.json) pushes the status of a running arena, which lists the ranking (1802.json).
+            time.buttonClick();
+            LoiDaiListPanel list = arena.loiDaiListPanel.GetComponent<LoiDaiListPanel>();
+            Until(() => arena.loiDaiListPanel.activeSelf && Cells(list.scrollview).Count == 3);
+            ItemRankLoiDai rival = Cells(list.scrollview)[0].GetComponent<ItemRankLoiDai>();
+            Assert.Equal("player2", rival.labelName.text);
+            Assert.Equal("120", rival.labelCup.text);
+            Assert.Equal(100, UserModel.User.miniLoiDai.memberMe.point);
+
+            // The fight (1803.json) comes with its result (1804): rank 1 with 130 points, then the battle.
+            rival.btnChien();
+            Until(() => SceneManager.GetActiveScene().name == "BattleScene" && GameObject.Find("card_enemy_0") != null);
+            Assert.Equal(5, GameObject.Find("card_enemy_0").GetComponent<CardHero>().mHero.id);
+            Assert.Equal("BattlegroundScene", BattleModel.getInstance().backScene);
+            Assert.Equal(130, UserModel.User.miniLoiDai.memberMe.point);
+            Assert.Equal(30, UserModel.User.miniLoiDai.addPoint);
+            NoExceptions();
+        }
     }
 }
