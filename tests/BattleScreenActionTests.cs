@@ -41,6 +41,7 @@ namespace Tests
             Assert.Equal("Lực chiến: 2.295", Field<Text>(card, "m_TextLc").text);
             NoExceptions();
         }
+
         /// <summary>A battleground panel made from its prefab and opened for tab idTab, as BattlegroundScene.getPanel opens one.</summary>
         private static T OpenPanel<T>(string prefab, int idTab) where T : BasePanel
         {
@@ -77,6 +78,23 @@ namespace Tests
             Assert.Equal("BattlegroundScene", BattleModel.getInstance().backScene);
             Assert.Equal(130, UserModel.User.miniLoiDai.memberMe.point);
             Assert.Equal(30, UserModel.User.miniLoiDai.addPoint);
+            NoExceptions();
+        }
+        [Fact]
+        public void KungfuPanelListsTheFragmentsAndOffersMergeOrRaid()
+        {
+            LogIn();
+            // The kungfu panel, opened directly: no tab of mini_game.json names it today.
+            weldarel.PanelBG_1 kungfu = OpenPanel<weldarel.PanelBG_1>("PanelBG_1", 1);
+            // The fragments (317.json): 10 of Kiếm Phổ's 10, 4 of Thiết Bố Sam's 10.
+            GridPoolGroup pool = Field<GridPoolGroup>(kungfu, "m_PoolSoul");
+            Until(() => Cells(pool).Count == 2);
+            KungfuSoulScript[] cells = Cells(pool).Select(c => c.GetComponent<KungfuSoulScript>()).ToArray();
+            Assert.Equal("Kiếm Phổ", Field<Text>(cells[0], "m_TxtName").text);
+            Assert.Equal(UIText.StringColor("4/10", "yellow"), Field<Text>(cells[1], "m_TxtNum").text);
+            Assert.True(Field<GameObject>(cells[0], "m_GoJoin").activeSelf);
+            Assert.True(Field<GameObject>(cells[1], "m_GoSeize").activeSelf);
+            Assert.False(Field<GameObject>(kungfu, "m_NoKungfu").activeSelf);
             NoExceptions();
         }
     }
