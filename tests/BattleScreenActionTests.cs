@@ -97,5 +97,28 @@ namespace Tests
             Assert.False(Field<GameObject>(kungfu, "m_NoKungfu").activeSelf);
             NoExceptions();
         }
+        [Fact]
+        public void DungeonFightsWithTheChosenHeroAndShowsTheNextGate()
+        {
+            LogIn();
+            SceneManager.LoadScene("DungeonScene");
+            DungeonSceneScript dungeon = GameObject.Find("Script").GetComponent<DungeonSceneScript>();
+            // The status (1872.json) fields hero 2; hero 1 of the strip is chosen instead (1874.json).
+            Until(() => dungeon.Txt_Gate.text == "Dễ: 2");
+            CardHeroMiniScript[] strip = dungeon.groupCardMe.lstCardMe.ToArray();
+            strip[0].onClick();
+            Assert.Equal("100/100", Field<Text>(dungeon.cardMe, "m_TextHp").text);
+            // The status's own choice and this one are both answered.
+            Until(() => Log.ToString().Split("response action= 1874").Length == 3);
+
+            // The fight (1876.json): hero 1 keeps 60 HP, gate 3 comes with enemy hero 4.
+            dungeon.battle();
+            Until(() => dungeon.Txt_Gate.text == "Dễ: 3");
+            Assert.Equal(0.6f, Field<Slider>(strip[0], "m_SliderHp").value);
+            Assert.True(Field<GameObject>(strip[0], "m_GoCheck").activeSelf);
+            Assert.Equal("4", dungeon.Img_IconHero.sprite.name);
+            Assert.True(dungeon.Obj_attack.activeSelf);
+            NoExceptions();
+        }
     }
 }
