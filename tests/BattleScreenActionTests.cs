@@ -120,5 +120,63 @@ namespace Tests
             Assert.True(dungeon.Obj_attack.activeSelf);
             NoExceptions();
         }
+        /// <summary>The training panel, opened directly: no battleground tab loads PanelKhoLuyen today.</summary>
+        private static PanelKhoLuyen OpenTraining()
+        {
+            LogIn();
+            PanelKhoLuyen training = OpenPanel<PanelKhoLuyen>("PanelKhoLuyen", 6);
+            // The status (1871.json): open for another hour, so the map (1867.json) is asked for.
+            Until(() => training.m_LstPbAward.Count == 2);
+            Assert.Equal("Kết thúc sau:", training.title_clock_txt.text);
+            Assert.Equal(15, Field<List<GameObject>>(training, "m_LstGoHeroHead").Count);
+            return training;
+        }
+
+        [Fact]
+        public void TrainingMapShowsTheStagesAndFightsTheCurrentOne()
+        {
+            PanelKhoLuyen training = OpenTraining();
+            // Stages 1 and 2 are beaten; stage 3 (trial3) is the one to fight.
+            PlayerHeadKhoLuyen[] heads = Field<List<GameObject>>(training, "m_LstGoHeroHead").Select(h => h.GetComponent<PlayerHeadKhoLuyen>()).ToArray();
+            Assert.Equal("trial3", Field<Text>(heads[2], "m_TextPlayerName").text);
+            Assert.True(Field<GameObject>(heads[1], "m_GoDeath").activeSelf);
+            Assert.False(Field<GameObject>(heads[2], "m_GoDeath").activeSelf);
+
+            heads[2].OnPlayerClick();
+            PopupKhoLuyenPlayerInfo info = Object.FindObjectOfType<PopupKhoLuyenPlayerInfo>();
+            Assert.Equal("Cấp độ: 12", Field<Text>(info, "m_TextLevel").text);
+            info.ButtonFightClick();
+            // The own heroes (1868.json): heroes 1 and 2 are in the team.
+            PopupKhoLuyenFormation formation = Object.FindObjectOfType<PopupKhoLuyenFormation>();
+            Until(() => formation.m_PanelFormation.GetTeamFormation().mLstHeroSlot.Count == 2);
+            Assert.Equal(new[] { 1, 2 }, formation.m_PanelFormation.GetTeamFormation().mLstHeroSlot.Select(s => s.mHeroId));
+
+            // The fight (1869.json) plays its first battle, against hero 3.
+            formation.ButtonFightClick();
+            Until(() => SceneManager.GetActiveScene().name == "BattleScene" && GameObject.Find("card_enemy_0") != null);
+            Assert.Equal(3, GameObject.Find("card_enemy_0").GetComponent<CardHero>().mHero.id);
+            Assert.Equal("BattlegroundScene", BattleModel.getInstance().backScene);
+            NoExceptions();
+        }
+
+        [Fact]
+        public void TrainingChestIsClaimed()
+        {
+            PanelKhoLuyen training = OpenTraining();
+            training.ButtonRewardClick();
+            PopupKhoLuyenReward chests = Object.FindObjectOfType<PopupKhoLuyenReward>();
+            RunFrames(1); // the chests get their index as the popup starts
+            ChestReward first = Field<List<GameObject>>(chests, "m_LstGoChest")[0].GetComponent<ChestReward>();
+            Assert.False(first.m_GoCheck.activeSelf);
+            first.OnClick();
+            PopupKhoLuyenViewReward view = Object.FindObjectOfType<PopupKhoLuyenViewReward>();
+            Assert.True(view.m_GoButtonGetReward.activeSelf);
+            // The claim (1870.json): chest 0 is received and gold goes to 700.
+            view.ButtonGetRewardClick();
+            Until(() => Toasted("Nhận thưởng thành công"));
+            Assert.True(first.m_GoCheck.activeSelf);
+            Assert.Equal(700, UserModel.User.baseInfo.gold);
+            NoExceptions();
+        }
     }
 }
