@@ -178,5 +178,59 @@ namespace Tests
             Assert.Equal(700, UserModel.User.baseInfo.gold);
             NoExceptions();
         }
+        [Fact]
+        public void LeagueFindsAnOpponentFightsAndShowsTheResult()
+        {
+            LogIn();
+            UserModel.User.baseInfo.level = XConstant.UNLOCK_LIENDAU_LV;
+            for (int id = 100; UserModel.User.dataHero.Count < 15; id++)
+            {
+                UserModel.User.dataHero[id] = GGDataBase.DB.getHero(1).ShallowCopy();
+            }
+            new GameObject("MenuCenter").AddComponent<MenuCenterController>().battleground();
+            Until(() => Object.FindObjectsOfType<TabBattleground>().Any(t => t.tabId == 5));
+            Object.FindObjectsOfType<TabBattleground>().First(t => t.tabId == 5).onClickUI();
+            PanelLiendau league = GameObject.Find("PanelBG_5").GetComponent<PanelLiendau>();
+            // The prefab holds three team rows; the stand-in fills five.
+            league.m_GroupMain.m_LstTeamLdHeroes.RemoveRange(3, league.m_GroupMain.m_LstTeamLdHeroes.Count - 3);
+            // The defence teams (244.json, the first of its two lists) let the player fight.
+            Until(() => league.m_GroupMain.m_LienDauOk);
+            Assert.Equal(new[] { 2, 5 }, league.m_LstHeroTeamDef[1].Select(h => h.resKey));
+
+            // The opponents (246.json); the first is chosen.
+            league.m_GroupMain.ButtonFightClick();
+            PopupLienDauOpponents opponents = Object.FindObjectOfType<PopupLienDauOpponents>();
+            Until(() => opponents.m_LstCellOpponentScript[1].m_TextPlayer.text == "player3");
+            Assert.Equal("Hạng liên đấu:12", opponents.m_LstCellOpponentScript[0].m_TextRank.text);
+            // The stand-in fills fields four levels deep; the attack tabs' toggles lie deeper and get their marks here.
+            GroupLienDauAttack attack = league.m_GroupAttack;
+            foreach (ToggleScript toggle in attack.m_TabsTeam.m_LstTab.SelectMany(t => new[] { t.m_ToggleButton, t.m_ToggleFlag }))
+            {
+                SetField(toggle, "m_GoOn", new GameObject("On"));
+                SetField(toggle, "m_GoOff", new GameObject("Off"));
+            }
+            opponents.m_LstCellOpponentScript[0].OnBuuttonChienClick();
+            // The attack teams (244.json, its second list) face the opponent's first team.
+            Until(() => attack.m_CurrentTabIdx == 0);
+            Assert.Equal("player2", attack.m_TextOpponentName.text);
+            // Hero 5 in slot 0, hero 1 in slot 1 (the formation lists them by hero id).
+            Assert.Equal(new[] { "1@1", "5@0" }, attack.m_FormationAttack.GetTeamFormation().mLstHeroSlot.Select(s => s.mHeroId + "@" + s.mSlotIdx));
+
+            // The fight (247.json) brings the league result (255) and two battles, played one after the other.
+            attack.ButtonFightClick();
+            Until(() => SceneManager.GetActiveScene().name == "BattleScene");
+            HashSet<GGSkill> played = new HashSet<GGSkill>();
+            PopupEndGame end = null;
+            Until(() => { BattleTests.PlayEffectClips(played); return (end = Object.FindObjectOfType<PopupEndGame>()) != null; }, 60);
+            Assert.True(end.m_ButtonNextFight.activeSelf);
+            end.buttonNextFightClick();
+            PopupLiendauResult result = null;
+            Until(() => { BattleTests.PlayEffectClips(played); return (result = Object.FindObjectOfType<PopupLiendauResult>()) != null; }, 60);
+            Assert.Equal("player2", Field<Text>(result, "m_TextPlayer2").text);
+            Assert.Equal("2", Field<Text>(result, "m_TextResult1").text);
+            Assert.Equal("1", Field<Text>(result, "m_TextResult2").text);
+            Assert.Equal(900, UserModel.User.baseInfo.gold);
+            NoExceptions();
+        }
     }
 }

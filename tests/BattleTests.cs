@@ -99,7 +99,7 @@ namespace Tests
         /// Stands in for the skill effects' animation clips (engine data, not shipped): each effect
         /// that the battle screen has started raises its clip's events once, cast end, hit, finished.
         /// </summary>
-        static void PlayEffectClips(HashSet<GGSkill> played)
+        internal static void PlayEffectClips(HashSet<GGSkill> played)
         {
             foreach (GGSkill effect in Object.FindObjectsOfType<GGSkill>())
             {
