@@ -25,7 +25,7 @@ namespace Tests
             LogIn();
             OpenScene("RankScene");
             RankScene rank = Object.FindObjectOfType<RankScene>();
-            // The tab names (35.json) select the first tab, whose rows come from 36.json.
+            // The tab names (35.json) select the first tab, whose rows come from 36.json with the second tab's.
             Until(() => Cells(rank.scrollView).Count == 2);
             Assert.Equal(new[] { 1, 2 }, Cells(Field<HorizontalPoolGroup>(rank, "m_PoolTab")).Select(c => c.GetComponent<TabScript>().tabId));
             ItemRankTop second = Cells(rank.scrollView)[1].GetComponent<ItemRankTop>();
@@ -33,8 +33,13 @@ namespace Tests
             Assert.Equal("2", second.rank_lb.text);
             Assert.Equal("Cấp 25", second.point.text);
 
+            // The answer held the second tab's rows too: pressing it shows them without a request.
+            Cells(Field<HorizontalPoolGroup>(rank, "m_PoolTab"))[1].GetComponent<TabScript>().onClickUI();
+            Assert.Equal(3, Cells(rank.scrollView).Count);
+            Assert.Equal("LC 9.000", Cells(rank.scrollView)[0].GetComponent<ItemRankTop>().point.text);
+
             // A row opens the player's card (239.json): two heroes of 1135 and 1160 power.
-            Cells(rank.scrollView)[0].GetComponent<ItemRankTop>().OnItemClick();
+            Cells(rank.scrollView)[1].GetComponent<ItemRankTop>().OnItemClick();
             PopupAccountBriefInfo card = null;
             Until(() => (card = Object.FindObjectOfType<PopupAccountBriefInfo>()) != null && Field<Text>(card, "m_TextName").text == "player2");
             Assert.Equal("Cấp độ: 30", Field<Text>(card, "m_TextLevel").text);
