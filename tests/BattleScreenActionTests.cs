@@ -19,6 +19,14 @@ namespace Tests
             return Field<List<GameObject>>(pool, "m_Cells");
         }
 
+        /// <summary>A battleground panel made from its prefab and opened for tab idTab, as BattlegroundScene.getPanel opens one.</summary>
+        private static T OpenPanel<T>(string prefab, int idTab) where T : BasePanel
+        {
+            T panel = Object.Instantiate(Resources.Load<GameObject>("Prefabs/Scene/Battleground/" + prefab)).GetComponent<T>();
+            panel.initData(idTab);
+            return panel;
+        }
+
         [Fact]
         public void RankingShowsTheTabsAndRowsAndARowOpensThePlayersCard()
         {
@@ -45,14 +53,6 @@ namespace Tests
             Assert.Equal("Cấp độ: 30", Field<Text>(card, "m_TextLevel").text);
             Assert.Equal("Lực chiến: 2.295", Field<Text>(card, "m_TextLc").text);
             NoExceptions();
-        }
-
-        /// <summary>A battleground panel made from its prefab and opened for tab idTab, as BattlegroundScene.getPanel opens one.</summary>
-        private static T OpenPanel<T>(string prefab, int idTab) where T : BasePanel
-        {
-            T panel = Object.Instantiate(Resources.Load<GameObject>("Prefabs/Scene/Battleground/" + prefab)).GetComponent<T>();
-            panel.initData(idTab);
-            return panel;
         }
 
         [Fact]
@@ -85,6 +85,7 @@ namespace Tests
             Assert.Equal(30, UserModel.User.miniLoiDai.addPoint);
             NoExceptions();
         }
+
         [Fact]
         public void KungfuPanelListsTheFragmentsAndOffersMergeOrRaid()
         {
@@ -102,6 +103,7 @@ namespace Tests
             Assert.False(Field<GameObject>(kungfu, "m_NoKungfu").activeSelf);
             NoExceptions();
         }
+
         [Fact]
         public void DungeonFightsWithTheChosenHeroAndShowsTheNextGate()
         {
@@ -125,6 +127,7 @@ namespace Tests
             Assert.True(dungeon.Obj_attack.activeSelf);
             NoExceptions();
         }
+
         /// <summary>The training panel, opened directly: no battleground tab loads PanelKhoLuyen today.</summary>
         private static PanelKhoLuyen OpenTraining()
         {
@@ -183,6 +186,7 @@ namespace Tests
             Assert.Equal(700, UserModel.User.baseInfo.gold);
             NoExceptions();
         }
+
         [Fact]
         public void LeagueFindsAnOpponentFightsAndShowsTheResult()
         {
