@@ -248,7 +248,7 @@ public class UserModel : AModel
 
 	public static long getExpHero (int currentLevel)
 	{
-		long needExp = GGDataBase.DB.getLevelNext (UserModel.User.baseInfo.level).exp;
+		long needExp = GGDataBase.DB.getLevelNext (currentLevel).exp;
 		return needExp;
 	}
 
