@@ -4,7 +4,9 @@ using UnityEngine.UI;
 
 /// <summary>
 /// Battle test editor: ten slots, the first five for the player's team and the rest for the
-/// enemy. The hero popup puts a hero into the current slot and the stats popup edits it.
+/// enemy. A slot press opens the hero popup for that slot (the slot's hero, or the data's first);
+/// it puts a hero into the slot and the stats popup edits it. Fight plays the two teams locally
+/// and the battle comes back here.
 /// </summary>
 public class EditorScene : GameStateListener
 {
@@ -23,6 +25,41 @@ public class EditorScene : GameStateListener
 	public void onSlotClick(int slot)
 	{
 		currentSlot = slot;
+		Util.createPrefabWithParent("Prefabs/EditorScene/PopupHeroInforEditor", Util.CanvasPopupPanel).GetComponent<PopupHeroInforEditor>().fillData(getCurrentHero() ?? GGDataBase.getInstanse().getHero(1));
+	}
+
+	public void onFightClick()
+	{
+		BattleModel.getInstance().parseBattlePvpTest(getTeam(0), getTeam(TEAM_SIZE));
+		BattleModel.getInstance().backScene = "EditorScene";
+		LoadScene("BattleScene");
+	}
+
+	/// <summary>
+	/// The heroes of the five slots from first, as the local battle reads them.
+	/// </summary>
+	private HeroBattleModel[] getTeam(int first)
+	{
+		List<HeroBattleModel> team = new List<HeroBattleModel>();
+		for (int slot = first; slot < first + TEAM_SIZE; slot++) {
+			HeroModel hero = mSlotHeroes[slot];
+			if (hero != null) {
+				HeroBattleModel model = new HeroBattleModel();
+				model.heroId = hero.id;
+				model.position = hero.slotNumber;
+				model.star = hero.star;
+				model.atk = hero.atk;
+				model.def = hero.def;
+				model.hp = hero.hp;
+				model.anger = hero.anger;
+				model.crit = hero.crit;
+				model.block = hero.block;
+				model.accurate = hero.accurate;
+				model.flee = hero.flee;
+				team.Add(model);
+			}
+		}
+		return team.ToArray();
 	}
 
 	public HeroModel getCurrentHero()
