@@ -355,29 +355,6 @@ namespace Tests
             NoExceptions();
         }
 
-        [Fact]
-        public void ClanWarEditorOpensAtLoginAndSavesTheLineUp()
-        {
-            TestGame.Begin();
-            ClanWarEditorModel.reset();
-            SceneManager.LoadScene("LoginScene");
-            Program.SetSceneField("modeGame=CLAN_WAR");
-            ScriptedPlayer player = new ScriptedPlayer("player1", "secret1");
-            Until(() => { player.Play(); return Object.FindObjectOfType<EditorClanScene>() != null; });
-            Assert.Equal("Hắc Long", ClanWarEditorModel.Instance.clanName);
-            Assert.Equal(7, ClanWarEditorModel.Instance.clanID);
-
-            ClanHeroBattle hero = new ClanHeroBattle();
-            hero.name = "player2";
-            hero.mHero = GGDataBase.DB.getHero(1).ShallowCopy();
-            ClanWarEditorModel.Instance.lstTeam[2].lstHero.Add(hero);
-            EditorClanScene.MemberHero given = EditorClanScene.mInstance.GetListMemberAndHeroContributed().Single();
-            Assert.Equal("player2", given.mUserNameOwner);
-            Assert.Equal(hero.mHero.name, given.mHeroName);
-            EditorClanScene.mInstance.onSaveClick();
-            Until(() => TestGame.Log.ToString().Contains("request action= " + XConstant.CLAN_EVENT_SORT_BATTLE));
-            NoExceptions();
-        }
 
         [Fact]
         public void KingdomWarFindsOpponentsInTheChosenKingdom()

@@ -105,43 +105,6 @@ namespace Tests
             Assert.Equal(expected, names);
             NoExceptions();
         }
-            [Fact]
-        public void ClanSpiritMapMarksTheDoneMissionsAndShowsItsHelp()
-        {
-            LogInToHome();
-            UserModel.User.baseInfo.level = XConstant.UNLOCK_CLAN_LV;
-            UserModel.User.userClan = new ClanModel();
-            UserModel.User.userClan.clanId = 7;
-            new GameObject("MenuCenter").AddComponent<MenuCenterController>().ClanClick();
-            Assert.True(TestGame.RunUntil(() => Object.FindObjectOfType<ClanScene>() != null && !GGHttpRequest.getInstance().isLoading));
-            // The map the server sends: cooldown, spirit, done-mission mask (missions 1 and 3), labels, name.
-            CommonVector map = new CommonVector();
-            map.aLong.AddRange(new long[] { 3600, 120, 5, 11, 12, 13, 14 });
-            map.aString.Add("Hồn Trận");
-            Game.Instance.ProcessKEvent(XConstant.SPIRIT_MAP, Bytes(map));
-            ClanSpiritMap popup = null;
-            Assert.True(TestGame.RunUntil(() => (popup = Object.FindObjectOfType<ClanSpiritMap>()) != null));
-            Assert.Equal("120", popup.spiritQty.text);
-            // The map's mission entries are scene data; the next map answer fills them.
-            for (int i = 0; i < 3; i++)
-            {
-                MissionSpiritItem mission = new GameObject("mission" + i).AddComponent<MissionSpiritItem>();
-                SetField(mission, "m_TextName", new GameObject("name").AddComponent<Text>());
-                SetField(mission, "m_GoDone", new GameObject("done"));
-                mission.transform.SetParent(popup.panelMission);
-            }
-            Game.Instance.ProcessKEvent(XConstant.SPIRIT_MAP, Bytes(map));
-            MissionSpiritItem[] missions = null;
-            Assert.True(TestGame.RunUntil(() => (missions = popup.panelMission.GetComponentsInChildren<MissionSpiritItem>()).All(m => m.getIdItem() > 0)));
-            Assert.Equal(new[] { "Hồn Trận 1", "Hồn Trận 2", "Hồn Trận 3" }, missions.Select(m => TextOf(m, "m_TextName")));
-            Assert.Equal(new[] { true, false, true }, missions.Select(m => Field<GameObject>(m, "m_GoDone").activeSelf));
-
-            popup.help();
-            PopupHelp help = Object.FindObjectOfType<PopupHelp>();
-            Assert.Equal("HỒN TRẬN", TextOf(help, "m_TextTitle"));
-            Assert.StartsWith("-Các thành viên liên minh", TextOf(help, "m_TextContent"));
-            NoExceptions();
-        }
             private static string[] CellTexts(BasePoolGroup pool)
         {
             return Field<System.Collections.Generic.List<GameObject>>(pool, "m_Cells").Select(c => c.GetComponentInChildren<Text>().text).ToArray();

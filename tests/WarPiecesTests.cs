@@ -133,33 +133,5 @@ namespace Tests
             NoExceptions();
         }
 
-        [Fact]
-        public void BattleTesterGoesToTheEditorAndPutsAHeroInASlot()
-        {
-            // The tester account is made through the login server's register route.
-            new HttpClient().Send(new HttpRequestMessage(HttpMethod.Get, TestGame.Servers.Address + "register?username=testerbattletest&password=secret9"));
-            AtHome(0, "testerbattletest", "secret9", "EditorScene");
-            EditorScene editor = GameObject.Find("Script").GetComponent<EditorScene>();
-            // The scene's ten slot images (scene data, not shipped).
-            for (int slot = 0; slot < 2 * EditorScene.TEAM_SIZE; slot++)
-            {
-                editor.m_LstImgSlot.Add(new GameObject("Slot" + slot).AddComponent<Image>());
-            }
-            editor.onSlotClick(7);
-            // The hero popup puts its hero in the chosen slot; the stats popup edits it there.
-            PopupHeroInforEditor heroPopup = Object.Instantiate(Resources.Load<GameObject>("Prefabs/EditorScene/PopupHeroInforEditor")).GetComponent<PopupHeroInforEditor>();
-            heroPopup.fillData(GGDataBase.DB.getHero(2));
-            heroPopup.upgradeHero();
-            Assert.Equal(2, editor.getCurrentHero().id);
-            Assert.Equal(2, editor.getCurrentHero().slotNumber);
-            Assert.True(editor.m_LstImgSlot[7].gameObject.activeSelf);
-            PopupSetInfor stats = Object.Instantiate(Resources.Load<GameObject>("Prefabs/EditorScene/PopupSetInfor")).GetComponent<PopupSetInfor>();
-            stats.show();
-            Assert.Equal(editor.getCurrentHero().atk.ToString(), stats.txtAtk.text);
-            stats.txtAtk.text = "1234";
-            stats.setDone();
-            Assert.Equal(1234, editor.getCurrentHero().atk);
-            NoExceptions();
-        }
     }
 }

@@ -1,0 +1,208 @@
+// The VIP popup, the battle and clan war editors, the clan spirit map's entries and a hero's exp
+// bar, each reached from a login the way the player reaches it, with the stand-in server's answers
+// (stubs/Servers/data/game).
+using System.Collections.Generic;
+using System.Linq;
+using System.Net.Http;
+using UnityEngine;
+using UnityEngine.SceneManagement;
+using UnityEngine.UI;
+using Xunit;
+using Object = UnityEngine.Object;
+using static Tests.TestGame;
+
+namespace Tests
+{
+    public class EditorsVipAndSpiritTests
+    {
+        private static string TextOf(object target, string field)
+        {
+            return Field<Text>(target, field).text;
+        }
+
+        [Fact]
+        public void VipPopupListsTheVipLevelsAndCloses()
+        {
+            LogIn();
+            // The home's user panel (scene data), as the home tests place it; its VIP button.
+            Object.Instantiate(Resources.Load<GameObject>("Prefabs/HomeScene/UserInforScript"), Util.CanvasPanel).GetComponent<UserInforScript>().showVip();
+            RunFrames(2);
+            PopupVip popup = Object.FindObjectOfType<PopupVip>();
+            ItemVip[] rows = popup.content.GetComponentsInChildren<ItemVip>();
+            Assert.Equal(new[] { "VIP 1", "VIP 2", "VIP 3", "VIP 4", "VIP 5" }, rows.Select(r => r.labelTitle.text));
+            Assert.Equal("Tích nạp 500 Vàng", rows[1].desc.text);
+            popup.close();
+            Until(() => Object.FindObjectOfType<PopupVip>() == null);
+            NoExceptions();
+        }
+
+        [Fact]
+        public void BattleEditorFightsTwoPickedTeamsAndComesBack()
+        {
+            // The tester account is made through the login server's register route.
+            new HttpClient().Send(new HttpRequestMessage(HttpMethod.Get, Servers.Address + "register?username=testerbattletest&password=secret9"));
+            LogIn("testerbattletest", "secret9", "EditorScene");
+            EditorScene editor = GameObject.Find("Script").GetComponent<EditorScene>();
+            // The scene's ten slot images (scene data, not shipped).
+            for (int slot = 0; slot < 2 * EditorScene.TEAM_SIZE; slot++)
+            {
+                editor.m_LstImgSlot.Add(new GameObject("Slot" + slot).AddComponent<Image>());
+            }
+            // An empty slot's popup shows the data's first hero; its button puts it in the slot.
+            editor.onSlotClick(0);
+            PopupHeroInforEditor heroPopup = Object.FindObjectOfType<PopupHeroInforEditor>();
+            Assert.Equal("Kiếm Khách", TextOf(heroPopup, "NameHero"));
+            heroPopup.upgradeHero();
+            // In an enemy slot the popup's hero list picks hero 3; the stats popup edits it there.
+            editor.onSlotClick(7);
+            heroPopup = Object.FindObjectsOfType<PopupHeroInforEditor>().Single(p => p.gameObject.activeSelf);
+            heroPopup.fillData(GGDataBase.DB.getHero(3));
+            heroPopup.upgradeHero();
+            Assert.True(editor.m_LstImgSlot[7].gameObject.activeSelf);
+            PopupSetInfor stats = Object.Instantiate(Resources.Load<GameObject>("Prefabs/EditorScene/PopupSetInfor")).GetComponent<PopupSetInfor>();
+            stats.show();
+            Assert.Equal("180", stats.txtAtk.text);
+            stats.txtAtk.text = "1234";
+            stats.setDone();
+
+            editor.onFightClick();
+            Until(() => GameObject.Find("card_enemy_2") != null);
+            Assert.Equal(1, GameObject.Find("card_me_0").GetComponent<CardHero>().mHero.id);
+            Assert.Equal(3, GameObject.Find("card_enemy_2").GetComponent<CardHero>().mHero.id);
+            Assert.Equal(1234, BattleModel.getInstance().mode.getTeam(false)[2].point[0]);
+            // The battle plays to its end (the effects' clips raise their events as they would).
+            HashSet<GGSkill> played = new HashSet<GGSkill>();
+            Until(() => { PlayEffectClips(played); return Object.FindObjectOfType<PopupEndGame>() != null; }, 60);
+            Assert.Equal("Team2", Field<Text>(Object.FindObjectOfType<PopupEndGame>(), "m_TextTeam2").text);
+            Object.FindObjectOfType<PopupEndGame>().buttonCloseClick();
+            Until(() => SceneManager.GetActiveScene().name == "EditorScene");
+            NoExceptions();
+        }
+
+        /// <summary>Each effect the battle screen has started raises its clip's events once.</summary>
+        private static void PlayEffectClips(HashSet<GGSkill> played)
+        {
+            foreach (GGSkill effect in Object.FindObjectsOfType<GGSkill>())
+            {
+                if ((effect.mEffectCall == null && effect.mEffectHit == null && effect.mCallBack == null) || !played.Add(effect)) continue;
+                effect.EffectFinished();
+                effect.hit();
+                if (effect.mCallBack != null) effect.finished();
+            }
+        }
+
+        /// <summary>A clan member as the member list holds it: name and heroes from the game data.</summary>
+        private static HeroMemberModel Member(int id, string username, params int[] heroIds)
+        {
+            UserModel user = new UserModel();
+            user.baseInfo.id = id;
+            user.baseInfo.username = username;
+            user.baseInfo.screenname = username;
+            foreach (int heroId in heroIds) user.dataHero[heroId] = GGDataBase.DB.getHero(heroId).ShallowCopy();
+            return new HeroMemberModel { mData = user };
+        }
+
+        [Fact]
+        public void ClanWarEditorSavesTeamsThatHoldThePickedHeroes()
+        {
+            Begin();
+            ClanWarEditorModel.reset();
+            SceneManager.LoadScene("LoginScene");
+            Program.SetSceneField("modeGame=CLAN_WAR");
+            ScriptedPlayer player = new ScriptedPlayer("player1", "secret1");
+            Until(() => { player.Play(); return Object.FindObjectOfType<EditorClanScene>() != null; });
+            Assert.Equal("Hắc Long", ClanWarEditorModel.Instance.clanName);
+            // The members the editor lists (nothing in the game fills this list from the server).
+            ClanWarEditorModel.Instance.lstMember.Add(Member(2, "player2", 3));
+            ClanWarEditorModel.Instance.lstMember.Add(Member(3, "player3", 3, 4));
+            RunFrames(2);
+            CellHeroMember[] cells = Object.FindObjectsOfType<CellHeroMember>();
+            Assert.Equal(3, cells.Length);
+            CellHeroMember Cell(string owner, int heroId) => cells.Single(c => c.m_TextOwner.text == owner && Field<int>(c, "m_HeroId") == heroId);
+
+            Cell("player2", 3).OnClick();
+            EditorClanScene.mInstance.onTeamClick(1);
+            Cell("player3", 3).OnClick();
+            Assert.True(Toasted("player2 đã sử dung tướng này rồi"));
+            Cell("player3", 4).OnClick();
+            Assert.Equal("Đã dùng tướng Thần Xạ", Cell("player3", 3).m_TextNote.text);
+            EditorClanScene.mInstance.onSaveClick();
+            Until(() => Log.ToString().Contains("request action= " + XConstant.CLAN_EVENT_SORT_BATTLE));
+            Assert.Contains("{\"name\":\"Hắc Long\",\"teams\":[{\"team\":[3,0,180,200,1500,10,5,5,30],\"owner\":[\"player2\"]},{\"team\":[4,0,340,70,850,35,20,25,5],\"owner\":[\"player3\"]},{\"team\":[],\"owner\":[]}", Log.ToString());
+            NoExceptions();
+        }
+
+        [Fact]
+        public void ClanSpiritMapEntrySelectsItsMapAndShowsTheAnswer()
+        {
+            LogIn();
+            UserModel.User.baseInfo.level = XConstant.UNLOCK_CLAN_LV;
+            UserModel.User.userClan = new ClanModel();
+            UserModel.User.userClan.clanId = 7;
+            new GameObject("MenuCenter").AddComponent<MenuCenterController>().ClanClick();
+            Until(() => Object.FindObjectOfType<ClanScene>() != null && !GGHttpRequest.getInstance().isLoading);
+            ClanScene clan = Object.FindObjectOfType<ClanScene>();
+            clan.onHontranClick();
+            Item_ClanSpiritInfo[] entries = null;
+            Until(() => (entries = Object.FindObjectsOfType<Item_ClanSpiritInfo>()).Length == 2);
+            entries.Single(e => TextOf(e, "m_TextName") == "Hồn trận 1").onClick();
+            // Answered by 1824.json with the chosen map (action 1823).
+            ClanSpiritMap map = null;
+            Until(() => (map = Object.FindObjectOfType<ClanSpiritMap>()) != null);
+            Assert.Contains("request action= " + XConstant.SPIRIT_SELECT_MAP, Log.ToString());
+            Assert.Equal("Hồn trận 1", map.name.text);
+            Assert.Equal("100", map.spiritQty.text);
+            Assert.Equal("20", map.label_cup.text);
+
+            // The map's mission entries are scene data; the map's next answer, at the next select, fills them.
+            for (int i = 0; i < 3; i++)
+            {
+                MissionSpiritItem mission = new GameObject("mission" + i).AddComponent<MissionSpiritItem>();
+                SetField(mission, "m_TextName", new GameObject("name").AddComponent<Text>());
+                SetField(mission, "m_GoDone", new GameObject("done"));
+                mission.transform.SetParent(map.panelMission);
+            }
+            Until(() => Object.FindObjectOfType<ClanSpiritInfo>() == null);
+            clan.onHontranClick();
+            Until(() => (entries = Object.FindObjectsOfType<Item_ClanSpiritInfo>()).Length == 2);
+            entries.Single(e => TextOf(e, "m_TextName") == "Hồn trận 1").onClick();
+            MissionSpiritItem[] missions = null;
+            Until(() => (missions = map.panelMission.GetComponentsInChildren<MissionSpiritItem>()).All(m => m.getIdItem() > 0));
+            // The done-mission mask 5: missions 1 and 3.
+            Assert.Equal(new[] { true, false, true }, missions.Select(m => Field<GameObject>(m, "m_GoDone").activeSelf));
+            map.help();
+            Assert.Equal("HỒN TRẬN", TextOf(Object.FindObjectOfType<PopupHelp>(), "m_TextTitle"));
+
+            // A mission's detail (1825.json) and its fight (1826.json), which comes back to the clan.
+            missions[1].onClick();
+            ClanSpiritMapDetail detail = null;
+            Until(() => (detail = Object.FindObjectOfType<ClanSpiritMapDetail>()) != null);
+            Assert.Equal("Hồn trận 1 2", detail.title.text);
+            detail.onFire();
+            Until(() => SceneManager.GetActiveScene().name == "BattleScene");
+            Assert.Equal("ClanScene", BattleModel.getInstance().backScene);
+            NoExceptions();
+        }
+
+        [Fact]
+        public void HeroExpBarFollowsTheHerosOwnLevel()
+        {
+            LogIn();
+            // Hero 1 is level 5 with 120 exp; the player is level 6.
+            PopupHeroEquip.IdHeroBegin = 1;
+            UserModel.User.getHero(1).getFullInfo();
+            Until(() => UserModel.User.getHero(1).listItems.Count == 2);
+            OpenScene("EquipScene");
+            // The images of the icon views deeper in the screen than the stand-in fills its blanks.
+            foreach (BaseItemUI icon in Object.FindObjectsOfType<BaseItemUI>())
+                foreach (string field in new[] { "m_ImgItem", "m_ImgBorder", "m_ImgMask" })
+                    if (Field<Image>(icon, field) == null)
+                        SetField(icon, field, new GameObject(field).AddComponent<Image>());
+            HEExpLevel bar = null;
+            Until(() => (bar = Object.FindObjectOfType<HEExpLevel>()) != null && bar.idHero == 1);
+            Assert.Equal("120/1500", TextOf(bar, "m_TxtExp"));
+            Assert.Equal(0.08f, Field<Image>(bar, "m_ImgExp").fillAmount);
+            NoExceptions();
+        }
+    }
+}
