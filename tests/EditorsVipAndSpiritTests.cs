@@ -41,6 +41,8 @@ namespace Tests
         {
             // The tester account is made through the login server's register route.
             new HttpClient().Send(new HttpRequestMessage(HttpMethod.Get, Servers.Address + "register?username=testerbattletest&password=secret9"));
+            // A new start holds no battle model from an earlier battle.
+            BattleModel.resetData();
             LogIn("testerbattletest", "secret9", "EditorScene");
             EditorScene editor = GameObject.Find("Script").GetComponent<EditorScene>();
             // The scene's ten slot images (scene data, not shipped).
