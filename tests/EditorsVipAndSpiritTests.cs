@@ -94,16 +94,6 @@ namespace Tests
         }
 
         /// <summary>A clan member as the member list holds it: name and heroes from the game data.</summary>
-        private static HeroMemberModel Member(int id, string username, params int[] heroIds)
-        {
-            UserModel user = new UserModel();
-            user.baseInfo.id = id;
-            user.baseInfo.username = username;
-            user.baseInfo.screenname = username;
-            foreach (int heroId in heroIds) user.dataHero[heroId] = GGDataBase.DB.getHero(heroId).ShallowCopy();
-            return new HeroMemberModel { mData = user };
-        }
-
         [Fact]
         public void ClanWarEditorSavesTeamsThatHoldThePickedHeroes()
         {
@@ -114,10 +104,8 @@ namespace Tests
             ScriptedPlayer player = new ScriptedPlayer("player1", "secret1");
             Until(() => { player.Play(); return Object.FindObjectOfType<EditorClanScene>() != null; });
             Assert.Equal("Hắc Long", ClanWarEditorModel.Instance.clanName);
-            // The members the editor lists (nothing in the game fills this list from the server).
-            ClanWarEditorModel.Instance.lstMember.Add(Member(2, "player2", 3));
-            ClanWarEditorModel.Instance.lstMember.Add(Member(3, "player3", 3, 4));
-            RunFrames(2);
+            // The members are answered by 435.json: player2 with hero 3, player3 with heroes 3 and 4.
+            Until(() => Object.FindObjectsOfType<CellHeroMember>().Length == 3);
             CellHeroMember[] cells = Object.FindObjectsOfType<CellHeroMember>();
             Assert.Equal(3, cells.Length);
             CellHeroMember Cell(string owner, int heroId) => cells.Single(c => c.m_TextOwner.text == owner && Field<int>(c, "m_HeroId") == heroId);

@@ -4,7 +4,7 @@ using UnityEngine;
 /// <summary>
 /// Clan war editor: the leader puts members' heroes into the five teams of ClanWarEditorModel and
 /// saves the line-up. Each member may give only one hero. The members' heroes (ClanWarEditorModel
-/// lstMember) are listed in CellHeroMember cells; a picked one goes into the team being edited.
+/// lstMember, asked for at start) are listed in CellHeroMember cells; a picked one goes into the team being edited.
 /// </summary>
 public class EditorClanScene : GameStateListener
 {
@@ -43,7 +43,24 @@ public class EditorClanScene : GameStateListener
 
 	void Start()
 	{
+		GGHttpRequest.getInstance().clanEventListMember(ClanWarEditorModel.Instance.clanID);
 		fillHeroMembers();
+	}
+
+	/// <summary>
+	/// Each CLAN_EVENT_LIST_MEMBER action of the answer is one member: a Login with the member's
+	/// user and heroes.
+	/// </summary>
+	public override void ProcessKEvent(int eventId, byte[] data)
+	{
+		base.ProcessKEvent(eventId, data);
+		if (eventId == XConstant.CLAN_EVENT_LIST_MEMBER) {
+			HeroMemberModel member = new HeroMemberModel();
+			member.mData = new UserModel();
+			member.mData.parse(GGHttpRequest.parse<melrano.Login>(data), false);
+			ClanWarEditorModel.Instance.lstMember.Add(member);
+			fillHeroMembers();
+		}
 	}
 
 	/// <summary>
