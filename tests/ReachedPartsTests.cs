@@ -55,6 +55,10 @@ namespace Tests
             }
             Assert.True(Sent(XConstant.BUY_IAP));
             Assert.Equal("gold_1", UserModel.User.lastIAP);
+            // The server pushes the VIP level-up with its answer (24.json).
+            PopupUpVipInfoScript vip = null;
+            Until(() => (vip = Object.FindObjectOfType<PopupUpVipInfoScript>()) != null);
+            Assert.Equal("Chúc mừng bạn lên VIP 2", Field<Text>(vip, "m_TextInfo").text);
         }
 
         [Fact]

@@ -1,7 +1,6 @@
 // Screens, popups and screen pieces opened the way their callers open them, after a login
 // through the game's own code, with the data or the stand-in server's answer the caller hands them
 // (answers in stubs/Servers/data/game).
-using System.IO;
 using System.Linq;
 using melrano;
 using UnityEngine;
@@ -27,27 +26,6 @@ namespace Tests
         private static string TextOf(object target, string field)
         {
             return Field<Text>(target, field).text;
-        }
-
-        /// <summary>A message as the game server puts it in an answer's action.</summary>
-        private static byte[] Bytes(object message)
-        {
-            MemoryStream stream = new MemoryStream();
-            new PbMethodSerializer().Serialize(stream, message);
-            return stream.ToArray();
-        }
-
-        [Fact]
-        public void VipLevelUpFromTheServerShowsItsText()
-        {
-            LogInToHome();
-            CommonVector vip = new CommonVector();
-            vip.aString.Add("Chúc mừng bạn lên VIP 2");
-            Game.Instance.ProcessKEvent(XConstant.POPUP_UP_VIP, Bytes(vip));
-            PopupUpVipInfoScript popup = null;
-            Assert.True(TestGame.RunUntil(() => (popup = Object.FindObjectOfType<PopupUpVipInfoScript>()) != null));
-            Assert.Equal("Chúc mừng bạn lên VIP 2", TextOf(popup, "m_TextInfo"));
-            NoExceptions();
         }
 
         [Fact]

@@ -118,13 +118,7 @@ namespace Tests
             Object.FindObjectOfType<ClanScene>().onDaichienClick();
             Until(() => Object.FindObjectOfType<ClanChienScene>() != null && Object.FindObjectOfType<ClanChienScene>().GetWarPlayerInfo("enemy2") != null);
 
-            // The game server sends the reward on its own; it goes through the same dispatch as an answer.
-            CommonVector reward = new CommonVector();
-            reward.aString.Add("Liên minh chiến thắng");
-            reward.aLong.AddRange(new long[] { (long)TYPE_REWARD.SILVER, 5000, (long)TYPE_REWARD.SILVER, 300 });
-            MemoryStream stream = new MemoryStream();
-            new PbMethodSerializer().Serialize(stream, reward);
-            Game.Instance.ProcessKEvent(XConstant.DAICHIEN_REWARD, stream.ToArray());
+            // The war screen's member list answer (2117.json) carries the war's reward, which the server pushes.
             PopupClanChienReward popup = null;
             Until(() => (popup = Object.FindObjectOfType<PopupClanChienReward>()) != null);
             Assert.Equal("Liên minh chiến thắng", Field<Text>(popup, "m_TextTitle").text);
