@@ -1,4 +1,4 @@
-// The dungeon screen, opened by its scene name after a login, with the game server's status answer
+// The dungeon panel, the battleground's first tab (Địa lao), opened from the home after a login, with the game server's status answer
 // (stubs/Servers/data/game/1872.json) and the answer to saving the five heroes (1873.json); and a citadel
 // gate's defending team (2205.json).
 using System.Collections.Generic;
@@ -19,9 +19,9 @@ namespace Tests
         public void DungeonShowsTheFightingTeamAndSavesFiveChosenHeroes()
         {
             LogIn();
-            SceneManager.LoadScene("DungeonScene");
-            DungeonSceneScript dungeon = GameObject.Find("Script").GetComponent<DungeonSceneScript>();
-            Until(() => dungeon.Txt_Gate.text == "Dễ: 2");
+            new GameObject("MenuCenter").AddComponent<MenuCenterController>().battleground();
+            DungeonSceneScript dungeon = null;
+            Until(() => GameObject.Find("PanelBG_7") != null && (dungeon = GameObject.Find("PanelBG_7").GetComponent<DungeonSceneScript>()).Txt_Gate.text == "Dễ: 2");
             // Hero 2 fights with 80 of 100 HP; the strip holds heroes 1, 2 and 3, hero 3 dead.
             Assert.Equal("80/100", Field<Text>(dungeon.cardMe, "m_TextHp").text);
             Assert.Equal("2", Field<Image>(dungeon.cardMe, "m_ImgHero").sprite.name);
@@ -36,7 +36,6 @@ namespace Tests
 
             // The picker: five heroes from the grid go on its five cards, then are saved.
             dungeon.chooseHero();
-            // The popup's prefab "PopupChooseHeroes" carries PopupChooseHeroDungeon (prefabs are not shipped).
             PopupChooseHeroDungeon picker = GameObject.Find("PopupChooseHeroes(Clone)").GetComponent<PopupChooseHeroDungeon>();
             picker.ButtonGoToSelectClick();
             PopupGridSelectHeros grid = picker.m_GoPopupSelectHeros.GetComponent<PopupGridSelectHeros>();

@@ -98,6 +98,21 @@ namespace Tests
         }
 
         [Fact]
+        public void UserInfoPopupShowsThePlayerAndOpensTheAvatars()
+        {
+            LogInToHome();
+            Find<MenuTopScript>().onShowInfoDetail();
+            PopupUserInforNew info = null;
+            Assert.True(TestGame.RunUntil(() => (info = Find<PopupUserInforNew>()) != null && info.level.text != ""));
+            Assert.Equal("User: player1", info.name.text);
+            Assert.Equal("ID: 1001", info.id.text);
+            Assert.Equal("Cấp độ: 6", info.level.text);
+            info.ChangeIconAvatar();
+            Assert.True(TestGame.RunUntil(() => Find<PopupAvatar>() != null));
+            Assert.Empty(TestGame.Exceptions());
+        }
+
+        [Fact]
         public void EachPlaceFromHomeOpens()
         {
             LogInToHome();
@@ -109,9 +124,7 @@ namespace Tests
             Open(faults, "play time", () => Find<HomeScene>().GameRateClick(), Shown<PopupTimeInGame>());
             Open(faults, "lucky spin", () => Find<HomeScene>().LuckySpinClick(), Shown<PopupLuckySpin>());
             Open(faults, "commission", () => Find<HomeScene>().CommissionClick(), Shown<PopupCommission>());
-            // Its prefab is named PopupUserInfoNew, unlike its class PopupUserInforNew: the stand-in
-            // gives it no controller, so only the popup is checked.
-            Open(faults, "user info", () => Find<MenuTopScript>().onShowInfoDetail(), () => GameObject.Find("PopupUserInfoNew(Clone)") != null);
+            Open(faults, "user info", () => Find<MenuTopScript>().onShowInfoDetail(), Shown<PopupUserInforNew>());
             Open(faults, "vip store", () => Find<MenuTopScript>().onShowVipBenefit(), Shown<PopupBenifetStoreIAP>());
             Open(faults, "user info (old)", () => Find<UserInforScript>().showInfor(), Shown<PopupUserInfor>());
             Open(faults, "vip", () => Find<UserInforScript>().showVip(), () => GameObject.Find("PopupVip(Clone)") != null);

@@ -62,9 +62,6 @@ namespace Tests
         public void HeroPopupsSearchOpensTheCatalogueWhichReturnsToTheHeroTab()
         {
             LogInToHome();
-            // In the game the prefab "PopupHeroInforEditor" carries HeroInfoPopupScript beside its own
-            // class; the stand-in's blank prefab carries only the class named like it.
-            Resources.Load<GameObject>("Prefabs/EditorScene/PopupHeroInforEditor").AddComponent<HeroInfoPopupScript>();
             PopupHeroInforEditor.showYourSelf(UserModel.User.getHero(4));
             PopupHeroInforEditor popup = Object.FindObjectOfType<PopupHeroInforEditor>();
             popup.onSearch();
@@ -80,9 +77,8 @@ namespace Tests
         /// <summary>Opens the army camp, whose first tab is the forge, and waits for its status answer.</summary>
         private static PanelQuayTrangBi OpenForge()
         {
-            // In the game the forge tab's prefab "PanelQD_0" carries PanelQuayTrangBi with its three
-            // numbered slots; the stand-in's blank prefab carries no class, so they are placed here.
-            PanelQuayTrangBi prefab = Resources.Load<GameObject>("Prefabs/Scene/QuanDoanh/PanelQD_0").AddComponent<PanelQuayTrangBi>();
+            // In the game the forge tab's prefab "PanelQD_0" holds three numbered slots (prefab data).
+            PanelQuayTrangBi prefab = Resources.Load<GameObject>("Prefabs/Scene/QuanDoanh/PanelQD_0").GetComponent<PanelQuayTrangBi>();
             prefab.panel = prefab.panel.Take(3).ToArray();
             for (int i = 0; i < 3; i++) prefab.panel[i].m_Index = i;
             new GameObject("MenuCenter").AddComponent<MenuCenterController>().QuanDoanhClick();

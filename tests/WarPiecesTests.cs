@@ -32,6 +32,8 @@ namespace Tests
         /// <summary>Opens the battleground from the home's centre menu and presses the tab tabId.</summary>
         private static void OpenBattlegroundTab(int tabId)
         {
+            // The home is up (its Start has run) before the player presses.
+            RunFrames(2);
             new GameObject("MenuCenter").AddComponent<MenuCenterController>().battleground();
             Until(() => Object.FindObjectsOfType<TabBattleground>().Any(t => t.tabId == tabId));
             Object.FindObjectsOfType<TabBattleground>().First(t => t.tabId == tabId).onClickUI();
@@ -41,7 +43,7 @@ namespace Tests
         public void KingdomWarTabShowsTheDaysHoursAndTheJoinButton()
         {
             AtHome(XConstant.UNLOCK_QUOCCHIEN_LV);
-            OpenBattlegroundTab(3);
+            OpenBattlegroundTab(1);
             QuocChienTimePanel panel = null;
             Until(() => (panel = Object.FindObjectOfType<QuocChienTimePanel>()) != null && panel.scrollviewTime.childCount == 3);
             Assert.Equal("Tham Gia", panel.labelButton.text);
@@ -52,7 +54,7 @@ namespace Tests
         [Fact]
         public void LeagueTabNeedsItsLevelThenShowsRankAndHistory()
         {
-            // Below level 20 the battleground's first tab stays locked and no tab is shown.
+            // Below its level the league tab is refused and its panel is not made.
             AtHome(XConstant.UNLOCK_QUOCCHIEN_LV);
             OpenBattlegroundTab(5);
             Until(() => Toasted("Bạn cần đạt cấp độ " + XConstant.UNLOCK_LIENDAU_LV));
@@ -82,6 +84,60 @@ namespace Tests
             VerticalPoolGroup defences = Field<VerticalPoolGroup>(forms[0].GetComponent<FormLogScript>(), "m_VPool");
             Until(() => CellTexts(defences).Length == 1);
             Assert.Equal("Thủ - enemy1 (Thanh Phong): " + UIText.StringColor("Thắng", "#d2d200"), CellTexts(defences)[0]);
+            NoExceptions();
+        }
+
+        /// <summary>The battleground panel that is open, from the prefab of tab tabId.</summary>
+        private static BasePanel OpenPanel(int tabId)
+        {
+            GameObject panel = GameObject.Find("PanelBG_" + tabId);
+            return panel == null ? null : panel.GetComponent<BasePanel>();
+        }
+
+        [Fact]
+        public void EachBattlegroundTabOpensItsOwnPanelAndAFightComesBackToItsTab()
+        {
+            AtHome(XConstant.UNLOCK_KHOLUYEN_LV);
+            for (int id = 100; UserModel.User.dataHero.Count < 15; id++)
+            {
+                UserModel.User.dataHero[id] = GGDataBase.DB.getHero(1).ShallowCopy();
+            }
+            // The first tab, Địa lao (7), opens with the screen.
+            OpenBattlegroundTab(7);
+            Until(() => OpenPanel(7) is DungeonSceneScript);
+            OpenBattlegroundTab(1);
+            Until(() => OpenPanel(1) is PanelBG_3);
+            OpenBattlegroundTab(2);
+            Until(() => OpenPanel(2) is weldarel.PanelBG_1);
+            OpenBattlegroundTab(3);
+            Until(() => OpenPanel(3) is PanelBG_2);
+            OpenBattlegroundTab(5);
+            Until(() => OpenPanel(5) is PanelLiendau);
+            OpenBattlegroundTab(6);
+            Until(() => OpenPanel(6) is PanelKhoLuyen);
+
+            // A fight keeps the index of its tab in the list, and the battle's end loads the
+            // battleground again: Quốc chiến 1, tab 2's kungfu panel 2, Lôi đài 3, league 4, training 5.
+            int[][] returns = { new[] { 1, 1 }, new[] { 2, 2 }, new[] { 3, 3 }, new[] { 4, 5 }, new[] { 5, 6 } };
+            foreach (int[] back in returns)
+            {
+                BattlegroundScene.idTabBegin = back[0];
+                SceneManager.LoadScene("BattlegroundScene");
+                Until(() => OpenPanel(back[1]) != null);
+            }
+            NoExceptions();
+        }
+
+        [Fact]
+        public void BelowATabsLevelItsToastShowsOnceAndTheTabsStay()
+        {
+            AtHome(10);
+            OpenBattlegroundTab(1);
+            RunFrames(60);
+            string toast = "Toast: Bạn cần đạt cấp độ " + XConstant.UNLOCK_QUOCCHIEN_LV;
+            Assert.Single(Log.ToString().Split('\n'), line => line.Trim() == toast);
+            Assert.Equal(6, Object.FindObjectsOfType<TabBattleground>().Length);
+            Assert.True(OpenPanel(7) is DungeonSceneScript);
             NoExceptions();
         }
 

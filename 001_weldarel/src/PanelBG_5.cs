@@ -1,7 +1,10 @@
+using UnityEngine;
+
 /// <summary>
-/// Battleground tab 5 (TAB_LIENDAU). BattlegroundScene loads each tab's panel from the prefab named
-/// "PanelBG_" + tab id and resets tab 5's as the league panel, so this panel is the league panel.
+/// The class a citadel gate's action button (CongThanhAction) looks up on the scene's "Script" object;
+/// the first commit holds nothing more of it. Battleground tab 5's prefab "PanelBG_5" carries the league
+/// panel (PanelLiendau).
 /// </summary>
-public class PanelBG_5 : PanelLiendau
+public class PanelBG_5 : MonoBehaviour
 {
 }

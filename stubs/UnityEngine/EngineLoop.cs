@@ -285,7 +285,8 @@ namespace UnityEngine
                 }
                 GameObject child = new GameObject(name);
                 child.placeholder = true;
-                child.prefab = parent.prefab;
+                // A blank button, as a blank prefab, lacks the icon and label children its button has.
+                child.prefab = parent.prefab || typeof(UI.Button).IsAssignableFrom(type);
                 child.placeholderDepth = depth;
                 // An animated overlay (an Animator field, as NetController's loading screens) is shown by the code
                 // before it plays, so its blank starts hidden.
@@ -527,7 +528,7 @@ namespace UnityEngine
         static Dictionary<string, Type> behaviourTypes;
         static int assemblyCount;
 
-        // The MonoBehaviour class named `name` in the loaded assemblies: exact case first, then any case.
+        // The MonoBehaviour class named `name` (full or short name) in the loaded assemblies.
         internal static Type FindBehaviourType(string name)
         {
             LoadReferences();
@@ -549,9 +550,6 @@ namespace UnityEngine
             Type found;
             if (behaviourTypes.TryGetValue(name, out found)) return found;
             foreach (Type t in behaviourTypes.Values) if (t.Name == name) return t;
-            foreach (Type t in behaviourTypes.Values) if (string.Equals(t.Name.Replace("_", ""), name, StringComparison.OrdinalIgnoreCase)) return t;
-            // A scene's controller may carry a longer name (InventoryScene: InventorySceneControll).
-            foreach (Type t in behaviourTypes.Values) if (t.Name.StartsWith(name, StringComparison.Ordinal) && name.EndsWith("Scene")) return t;
             return null;
         }
 
@@ -572,15 +570,21 @@ namespace UnityEngine
                 }
         }
 
-        // A blank object for a scene root (inScene) or a prefab asset, carrying the class named `name` if any.
+        // A blank object for a scene root (inScene) or a prefab asset, carrying the classes that
+        // PlaceholderClasses lists for `name`, else the class named `name` if any.
         internal static GameObject MakePlaceholder(string name, bool asset)
         {
             GameObject go = new GameObject(name);
             go.placeholder = true;
             go.prefab = asset;
             go.isAsset = asset;
-            Type type = FindBehaviourType(name);
-            if (type != null) go.AddComponent(type);
+            string[] carried;
+            if (!PlaceholderClasses.Carried.TryGetValue(name, out carried)) carried = new[] { name };
+            foreach (string className in carried)
+            {
+                Type type = FindBehaviourType(className);
+                if (type != null) go.AddComponent(type);
+            }
             return go;
         }
 

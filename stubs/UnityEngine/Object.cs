@@ -74,7 +74,7 @@ namespace UnityEngine
         // Made from a placeholder (blank scene root, blank prefab, blank field filler): GetComponent adds what is missing.
         internal bool placeholder;
         internal int placeholderDepth;
-        // Part of a blank prefab or of a copy of one: Transform.Find gives a blank child for a path it lacks.
+        // Part of a blank prefab or of a copy of one, or a blank button: Transform.Find gives a blank child for a path it lacks.
         internal bool prefab;
         // A prefab held as an asset (Resources.Load): not in the scene, no lifecycle until instantiated.
         internal bool isAsset;
