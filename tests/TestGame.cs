@@ -33,6 +33,7 @@ namespace Tests
         {
             EngineLoop.Reset();
             UserModel.Reset();
+            GuideManager.resetData();
             // A request still in flight when the last test ended is gone with its coroutine.
             GGHttpRequest.getInstance().isLoading = false;
             HomeScene.m_ShowLookBackEvent = false;

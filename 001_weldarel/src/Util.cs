@@ -99,13 +99,14 @@ public static class Util
 
     /// <summary>
     /// A world position of a screen-space UI object (in pixels) as a position on a canvas that
-    /// the scaler sizes to its reference resolution, measured from the canvas centre.
+    /// the scaler sizes to its reference resolution, measured from the canvas's lower-left corner,
+    /// where the guide anchors its copies (BaseGuide.normalizeUIAnchor).
     /// </summary>
     public static Vector3 WorldToCanvasPoint(CanvasScaler canvasScaler, Vector3 worldPosition)
     {
         Vector2 reference = canvasScaler.referenceResolution;
-        return new Vector3((worldPosition.x / Screen.width - 0.5f) * reference.x,
-            (worldPosition.y / Screen.height - 0.5f) * reference.y, 0f);
+        return new Vector3(worldPosition.x / Screen.width * reference.x,
+            worldPosition.y / Screen.height * reference.y, 0f);
     }
 
     /// <summary>

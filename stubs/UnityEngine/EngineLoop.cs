@@ -393,7 +393,16 @@ namespace UnityEngine
         {
             foreach (FieldInfo f in SerializedFields(copy.GetType()))
             {
-                if (typeof(UnityEventBase).IsAssignableFrom(f.FieldType)) continue;
+                if (typeof(UnityEventBase).IsAssignableFrom(f.FieldType))
+                {
+                    // The copy keeps the calls set in data (on its own components where the target was
+                    // copied too), not the listeners added at run time.
+                    UnityEventBase from = (UnityEventBase)f.GetValue(source), to = (UnityEventBase)f.GetValue(copy);
+                    if (from != null && to != null)
+                        foreach (KeyValuePair<Object, string> call in from.persistentCalls)
+                            to.persistentCalls.Add(new KeyValuePair<Object, string>((Object)MapValue(call.Key, map), call.Value));
+                    continue;
+                }
                 object value = f.GetValue(source);
                 if (value is Array array)
                 {

@@ -1,7 +1,9 @@
 // Stand-in for the Unity engine (UnityEngine.Events: UnityEvent, UnityEvent<T>, UnityAction),
-// written from the game's calls. Listeners added at run time; Invoke calls them in order.
+// written from the game's calls. Listeners added at run time; Invoke calls them in order, after the
+// calls that scene data sets (persistentCalls), which Instantiate copies.
 using System;
 using System.Collections.Generic;
+using System.Reflection;
 
 namespace UnityEngine.Events
 {
@@ -12,22 +14,29 @@ namespace UnityEngine.Events
     public abstract class UnityEventBase
     {
         protected List<Delegate> listeners = new List<Delegate>();
+        // Set in the scene's data (the Inspector's list): a method without arguments of a component, by name.
+        internal readonly List<KeyValuePair<Object, string>> persistentCalls = new List<KeyValuePair<Object, string>>();
         public void RemoveAllListeners() { listeners.Clear(); }
         protected void Add(Delegate call) { listeners.Add(call); }
         protected Delegate[] Snapshot() { return listeners.ToArray(); }
+        protected void InvokePersistent()
+        {
+            foreach (KeyValuePair<Object, string> call in persistentCalls.ToArray())
+                call.Key.GetType().GetMethod(call.Value, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic, null, Type.EmptyTypes, null).Invoke(call.Key, null);
+        }
     }
 
     [Serializable]
     public class UnityEvent : UnityEventBase
     {
         public void AddListener(UnityAction call) { Add(call); }
-        public void Invoke() { foreach (Delegate d in Snapshot()) ((UnityAction)d)(); }
+        public void Invoke() { InvokePersistent(); foreach (Delegate d in Snapshot()) ((UnityAction)d)(); }
     }
 
     [Serializable]
     public class UnityEvent<T0> : UnityEventBase
     {
         public void AddListener(UnityAction<T0> call) { Add(call); }
-        public void Invoke(T0 arg0) { foreach (Delegate d in Snapshot()) ((UnityAction<T0>)d)(arg0); }
+        public void Invoke(T0 arg0) { InvokePersistent(); foreach (Delegate d in Snapshot()) ((UnityAction<T0>)d)(arg0); }
     }
 }

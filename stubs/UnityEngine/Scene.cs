@@ -11,6 +11,10 @@ namespace UnityEngine.SceneManagement
 
     public static class SceneManager
     {
+        // Scene, button, the class and method its click calls: the home's "Vượt ải" button opens the
+        // world map (the guide's first step, GuideManager.cs:199, leads there: MapScript.cs:42).
+        static readonly string[][] Buttons = { new[] { "HomeScene", "ButtonVuotai", "MenuBottomScript", "onWorldMapClick" } };
+
         static Scene active;
         static string pendingName;
 
@@ -31,8 +35,19 @@ namespace UnityEngine.SceneManagement
             foreach (GameObject go in EngineLoop.objects.ToArray())
                 if (!go.destroyed && go.transform.parent is null && !go.dontDestroyOnLoad && !go.isAsset) EngineLoop.DestroyNow(go);
             active = new Scene { name = name };
-            // Each of the game's scenes holds the two canvases that its screens find by name.
-            foreach (string canvas in new[] { "Canvas", "CanvasPopup" }) new GameObject(canvas).AddComponent<Canvas>();
+            // Each of the game's scenes holds the two canvases that its screens find by name, with the
+            // scaler that the guide reads.
+            foreach (string canvas in new[] { "Canvas", "CanvasPopup" }) new GameObject(canvas).AddComponent<Canvas>().gameObject.AddComponent<UI.CanvasScaler>();
+            // The buttons that the game finds by name in the scene (its guide copies them), with the call
+            // their click makes.
+            foreach (string[] button in Buttons)
+                if (button[0] == name)
+                {
+                    GameObject go = new GameObject(button[1]);
+                    go.transform.SetParent(GameObject.Find("Canvas").transform, false);
+                    Component target = go.AddComponent(EngineLoop.FindBehaviourType(button[2]));
+                    go.AddComponent<UI.Button>().onClick.persistentCalls.Add(new System.Collections.Generic.KeyValuePair<Object, string>(target, button[3]));
+                }
             GameObject root = EngineLoop.MakePlaceholder(name, false);
             // The game's scenes put their controller on an object named "Script" ("GameController" in
             // the battle scene); the game finds the controllers by these names.

@@ -1,0 +1,51 @@
+// A new player's guide (GuideManager): its first step on the home and its next on the world map.
+using System.Linq;
+using UnityEngine;
+using UnityEngine.SceneManagement;
+using UnityEngine.UI;
+using Xunit;
+using Object = UnityEngine.Object;
+using static Tests.TestGame;
+
+namespace Tests
+{
+    public class PlaceholderAndGuideTests
+    {
+        /// <summary>The button copies that the open guide step shows above its overlay.</summary>
+        private static Transform[] GuideCopies()
+        {
+            return Object.FindObjectsOfType<GameSelectGuide>().SelectMany(g => Field<Transform>(g, "m_Content").Cast<Transform>()).ToArray();
+        }
+
+        [Fact]
+        public void NewPlayersGuideGoesFromTheHomeToTheWorldMapsMission()
+        {
+            LogIn();
+            // A new player: no name yet, so the first-hero screen comes before the home, and no
+            // guide step done on this device (the steps are kept per player id).
+            UserModel.User.baseInfo.screenname = string.Empty;
+            UserModel.User.baseInfo.id = 2002;
+            UserModel.User.dataHero.Clear();
+            OpenScene("BasicHeroScene");
+            BasicHeroScene scene = Object.FindObjectOfType<BasicHeroScene>();
+            BasicHeroScript[] heroes = Field<BasicHeroScript[]>(scene, "m_Heroes");
+            for (int i = 0; i < heroes.Length; i++) SetField(heroes[i], "Id", i + 1);
+            RunFrames(2);
+            heroes[0].onClick();
+            Field<InputField>(scene, "m_IfName").text = "Tan Binh";
+            scene.onConfirm();
+
+            // The home's step: the world map button, copied above the overlay, with its tip.
+            Until(() => GuideCopies().Any(c => c.name == "ButtonVuotai(Clone)"));
+            Assert.Equal("Chào mừng bạn đến với Đả Tam Quốc. Tôi sẽ hướng dẫn bạn khám phá thế giới tam quốc", Object.FindObjectsOfType<ArrowGuide>().Select(a => a.tip.text).Single(t => t != ""));
+            GuideCopies().Single().GetComponent<Button>().onClick.Invoke();
+
+            // The world map's step: the current mission, copied on the canvas.
+            Until(() => SceneManager.GetActiveScene().name == "WorldMapScene" && GuideCopies().Any(c => c.name == "CurrentMap(Clone)"));
+            Vector2 place = GuideCopies().Single().GetComponent<RectTransform>().anchoredPosition;
+            Assert.InRange(place.x, 0, 800);
+            Assert.InRange(place.y, 0, 600);
+            NoExceptions();
+        }
+    }
+}
