@@ -37,14 +37,21 @@ namespace UnityEngine.SceneManagement
             active = new Scene { name = name };
             // Each of the game's scenes holds the two canvases that its screens find by name, with the
             // scaler that the guide reads.
-            foreach (string canvas in new[] { "Canvas", "CanvasPopup" }) new GameObject(canvas).AddComponent<Canvas>().gameObject.AddComponent<UI.CanvasScaler>();
+            GameObject main = null;
+            foreach (string canvas in new[] { "Canvas", "CanvasPopup" })
+            {
+                GameObject go = new GameObject(canvas);
+                go.AddComponent<Canvas>();
+                go.AddComponent<UI.CanvasScaler>();
+                if (main == null) main = go;
+            }
             // The buttons that the game finds by name in the scene (its guide copies them), with the call
             // their click makes.
             foreach (string[] button in Buttons)
                 if (button[0] == name)
                 {
                     GameObject go = new GameObject(button[1]);
-                    go.transform.SetParent(GameObject.Find("Canvas").transform, false);
+                    go.transform.SetParent(main.transform, false);
                     Component target = go.AddComponent(EngineLoop.FindBehaviourType(button[2]));
                     go.AddComponent<UI.Button>().onClick.persistentCalls.Add(new System.Collections.Generic.KeyValuePair<Object, string>(target, button[3]));
                 }
