@@ -73,6 +73,8 @@ namespace UnityEngine
             // (GroupLienDauAttack.cs:247), training 5 (PopupKhoLuyenFormation.cs:227), the kungfu panel and
             // Quốc chiến their tab id (weldarel/PanelBG_1.cs:183, PanelBG_2.cs:197), so tab 2 at index 2.
             { "PanelBG_1", new[] { "PanelBG_3" } },                             // Quốc chiến
+            // Tab 2 (Boss): the first commit holds no boss panel (nothing asks for its status); the kungfu
+            // panel, a battleground panel no other tab carries, comes back to index 2.
             { "PanelBG_2", new[] { "weldarel.PanelBG_1" } },
             { "PanelBG_3", new[] { "PanelBG_2" } },                             // Lôi đài
             { "PanelBG_5", new[] { "PanelLiendau" } },                          // Liên đấu

@@ -1,7 +1,8 @@
 // Stand-in for the Unity engine (namespace UnityEngine.SceneManagement), written from the game's calls.
 // Scenes are not shipped: loading a scene destroys every object not kept by DontDestroyOnLoad and makes one
 // placeholder root carrying the MonoBehaviour class named like the scene where there is one (see
-// EngineLoop), beside blank "Canvas" and "CanvasPopup" roots. A load asked during a frame happens at the end of that frame; outside a frame, at once.
+// EngineLoop, PlaceholderClasses), beside blank "Canvas" and "CanvasPopup" roots and the buttons listed
+// below. A load asked during a frame happens at the end of that frame; outside a frame, at once.
 namespace UnityEngine.SceneManagement
 {
     public struct Scene
