@@ -66,10 +66,6 @@ namespace Tests
         public void AvatarListShowsTheOwnedAvatarsAndEquipsTheTappedOne()
         {
             AtHome();
-            // In the game the prefabs "PopupUserInfoNew" and "PopupUserAvatar" carry these classes;
-            // the stand-in's blank prefabs carry only a class named like them.
-            Resources.Load<GameObject>("Prefabs/HomeScene/PopupUserInfoNew").AddComponent<PopupUserInforNew>();
-            Resources.Load<GameObject>("Prefabs/HomeScene/PopupUserAvatar").AddComponent<PopupAvatar>();
             Object.Instantiate(Resources.Load<GameObject>("Prefabs/HomeScene/MenuTopScript")).GetComponent<MenuTopScript>().onShowInfoDetail();
             Shown(() => Object.FindObjectOfType<PopupUserInforNew>()).ChangeIconAvatar();
             Until(() => Cells<ItemAvatar>().Length == 3);
@@ -87,8 +83,6 @@ namespace Tests
             AtHome();
             OpenScene("ItemUseScene");
             Until(() => UserModel.User.getAllItemUse);
-            // In the game the prefab "Popup_ChangeName" carries PopupChangeName.
-            Resources.Load<GameObject>("Prefabs/ItemUseScene/Popup_ChangeName").AddComponent<PopupChangeName>();
             UserModel.User.addItemUse(new ItemUseModel { id = 11, name = "Thẻ đổi tên", count = 1 });
             Object.FindObjectOfType<ItemUseScene>().useItem(UserModel.User.getItemUse(11));
             PopupChangeName popup = Shown(() => Object.FindObjectOfType<PopupChangeName>());
@@ -263,8 +257,8 @@ namespace Tests
             AtHome();
             UserModel.User.baseInfo.level = XConstant.UNLOCK_QUOCCHIEN_LV;
             new GameObject("MenuCenter").AddComponent<MenuCenterController>().battleground();
-            Until(() => Object.FindObjectsOfType<TabBattleground>().Any(t => t.tabId == 3));
-            Object.FindObjectsOfType<TabBattleground>().First(t => t.tabId == 3).onClickUI();
+            Until(() => Object.FindObjectsOfType<TabBattleground>().Any(t => t.tabId == 1));
+            Object.FindObjectsOfType<TabBattleground>().First(t => t.tabId == 1).onClickUI();
             QuocChienTimePanel panel = Shown(() => Object.FindObjectOfType<QuocChienTimePanel>());
             Until(() => panel.scrollviewTime.childCount == 3);
             return panel;
