@@ -19,11 +19,14 @@ namespace Tests
             return Field<List<GameObject>>(pool, "m_Cells");
         }
 
-        /// <summary>A battleground panel made from its prefab and opened for tab idTab, as BattlegroundScene.getPanel opens one.</summary>
-        private static T OpenPanel<T>(string prefab, int idTab) where T : BasePanel
+        /// <summary>Logs in at the level the tab needs and opens the battleground tab tabId; its panel.</summary>
+        private static T AtBattlegroundTab<T>(int tabId, int level) where T : BasePanel
         {
-            T panel = Object.Instantiate(Resources.Load<GameObject>("Prefabs/Scene/Battleground/" + prefab)).GetComponent<T>();
-            panel.initData(idTab);
+            LogIn();
+            UserModel.User.baseInfo.level = level;
+            OpenBattlegroundTab(tabId);
+            T panel = null;
+            Until(() => (panel = BattlegroundPanel<T>(tabId)) != null);
             return panel;
         }
 
@@ -58,9 +61,7 @@ namespace Tests
         [Fact]
         public void ArenaJoinsListsTheRankingAndFightsARival()
         {
-            LogIn();
-            // The arena's panel, opened directly: the "Lôi Đài" tab (3) loads PanelBG_3, the kingdom war panel, today.
-            PanelBG_2 arena = OpenPanel<PanelBG_2>("PanelBG_2", 3);
+            PanelBG_2 arena = AtBattlegroundTab<PanelBG_2>(3, XConstant.UNLOCK_LOIDAO_LV);
             LoiDaiTimePanel time = arena.loiDaiTimePanel.GetComponent<LoiDaiTimePanel>();
             // The status (1800.json): registration is open, the arena runs at 12:00 and 20:00.
             Until(() => time.scrollviewTime.childCount == 2);
@@ -81,6 +82,8 @@ namespace Tests
             Until(() => SceneManager.GetActiveScene().name == "BattleScene" && GameObject.Find("card_enemy_0") != null);
             Assert.Equal(5, GameObject.Find("card_enemy_0").GetComponent<CardHero>().mHero.id);
             Assert.Equal("BattlegroundScene", BattleModel.getInstance().backScene);
+            // Back on the battleground, Lôi đài is the fourth tab of the list.
+            Assert.Equal(3, BattlegroundScene.idTabBegin);
             Assert.Equal(130, UserModel.User.miniLoiDai.memberMe.point);
             Assert.Equal(30, UserModel.User.miniLoiDai.addPoint);
             NoExceptions();
@@ -89,9 +92,7 @@ namespace Tests
         [Fact]
         public void KungfuPanelListsTheFragmentsAndOffersMergeOrRaid()
         {
-            LogIn();
-            // The kungfu panel, opened directly: no tab of mini_game.json names it today.
-            weldarel.PanelBG_1 kungfu = OpenPanel<weldarel.PanelBG_1>("PanelBG_1", 1);
+            weldarel.PanelBG_1 kungfu = AtBattlegroundTab<weldarel.PanelBG_1>(2, XConstant.UNLOCK_BOSS_LV);
             // The fragments (317.json): 10 of Kiếm Phổ's 10, 4 of Thiết Bố Sam's 10.
             GridPoolGroup pool = Field<GridPoolGroup>(kungfu, "m_PoolSoul");
             Until(() => Cells(pool).Count == 2);
@@ -128,11 +129,10 @@ namespace Tests
             NoExceptions();
         }
 
-        /// <summary>The training panel, opened directly: no battleground tab loads PanelKhoLuyen today.</summary>
+        /// <summary>The training panel, from its battleground tab.</summary>
         private static PanelKhoLuyen OpenTraining()
         {
-            LogIn();
-            PanelKhoLuyen training = OpenPanel<PanelKhoLuyen>("PanelKhoLuyen", 6);
+            PanelKhoLuyen training = AtBattlegroundTab<PanelKhoLuyen>(6, XConstant.UNLOCK_KHOLUYEN_LV);
             // The status (1871.json): open for another hour, so the map (1867.json) is asked for.
             Until(() => training.m_LstPbAward.Count == 2);
             Assert.Equal("Kết thúc sau:", training.title_clock_txt.text);
@@ -196,10 +196,9 @@ namespace Tests
             {
                 UserModel.User.dataHero[id] = GGDataBase.DB.getHero(1).ShallowCopy();
             }
-            new GameObject("MenuCenter").AddComponent<MenuCenterController>().battleground();
-            Until(() => Object.FindObjectsOfType<TabBattleground>().Any(t => t.tabId == 5));
-            Object.FindObjectsOfType<TabBattleground>().First(t => t.tabId == 5).onClickUI();
-            PanelLiendau league = GameObject.Find("PanelBG_5").GetComponent<PanelLiendau>();
+            OpenBattlegroundTab(5);
+            PanelLiendau league = null;
+            Until(() => (league = BattlegroundPanel<PanelLiendau>(5)) != null);
             // The prefab holds three team rows; the stand-in fills five.
             league.m_GroupMain.m_LstTeamLdHeroes.RemoveRange(3, league.m_GroupMain.m_LstTeamLdHeroes.Count - 3);
             // The defence teams (244.json, the first of its two lists) let the player fight.

@@ -99,6 +99,23 @@ namespace Tests
             Assert.Equal(scene, SceneManager.GetActiveScene().name);
         }
 
+        /// <summary>Opens the battleground from the home's centre menu and presses the tab tabId.</summary>
+        public static void OpenBattlegroundTab(int tabId)
+        {
+            // The home is up (its Start has run) before the player presses.
+            RunFrames(2);
+            new GameObject("MenuCenter").AddComponent<MenuCenterController>().battleground();
+            Until(() => UnityEngine.Object.FindObjectsOfType<TabBattleground>().Any(t => t.tabId == tabId));
+            UnityEngine.Object.FindObjectsOfType<TabBattleground>().First(t => t.tabId == tabId).onClickUI();
+        }
+
+        /// <summary>The battleground panel that is open, from the prefab of tab tabId.</summary>
+        public static T BattlegroundPanel<T>(int tabId) where T : BasePanel
+        {
+            GameObject panel = GameObject.Find("PanelBG_" + tabId);
+            return panel == null ? null : panel.GetComponent<T>();
+        }
+
         /// <summary>Whether a toast with this text is on screen.</summary>
         public static bool Toasted(string text)
         {

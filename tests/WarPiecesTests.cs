@@ -29,16 +29,6 @@ namespace Tests
             return Field<List<GameObject>>(pool, "m_Cells").Select(c => c.GetComponentInChildren<Text>().text).ToArray();
         }
 
-        /// <summary>Opens the battleground from the home's centre menu and presses the tab tabId.</summary>
-        private static void OpenBattlegroundTab(int tabId)
-        {
-            // The home is up (its Start has run) before the player presses.
-            RunFrames(2);
-            new GameObject("MenuCenter").AddComponent<MenuCenterController>().battleground();
-            Until(() => Object.FindObjectsOfType<TabBattleground>().Any(t => t.tabId == tabId));
-            Object.FindObjectsOfType<TabBattleground>().First(t => t.tabId == tabId).onClickUI();
-        }
-
         [Fact]
         public void KingdomWarTabShowsTheDaysHoursAndTheJoinButton()
         {
@@ -87,13 +77,6 @@ namespace Tests
             NoExceptions();
         }
 
-        /// <summary>The battleground panel that is open, from the prefab of tab tabId.</summary>
-        private static BasePanel OpenPanel(int tabId)
-        {
-            GameObject panel = GameObject.Find("PanelBG_" + tabId);
-            return panel == null ? null : panel.GetComponent<BasePanel>();
-        }
-
         [Fact]
         public void EachBattlegroundTabOpensItsOwnPanelAndAFightComesBackToItsTab()
         {
@@ -104,17 +87,17 @@ namespace Tests
             }
             // The first tab, Địa lao (7), opens with the screen.
             OpenBattlegroundTab(7);
-            Until(() => OpenPanel(7) is DungeonSceneScript);
+            Until(() => BattlegroundPanel<BasePanel>(7) is DungeonSceneScript);
             OpenBattlegroundTab(1);
-            Until(() => OpenPanel(1) is PanelBG_3);
+            Until(() => BattlegroundPanel<BasePanel>(1) is PanelBG_3);
             OpenBattlegroundTab(2);
-            Until(() => OpenPanel(2) is weldarel.PanelBG_1);
+            Until(() => BattlegroundPanel<BasePanel>(2) is weldarel.PanelBG_1);
             OpenBattlegroundTab(3);
-            Until(() => OpenPanel(3) is PanelBG_2);
+            Until(() => BattlegroundPanel<BasePanel>(3) is PanelBG_2);
             OpenBattlegroundTab(5);
-            Until(() => OpenPanel(5) is PanelLiendau);
+            Until(() => BattlegroundPanel<BasePanel>(5) is PanelLiendau);
             OpenBattlegroundTab(6);
-            Until(() => OpenPanel(6) is PanelKhoLuyen);
+            Until(() => BattlegroundPanel<BasePanel>(6) is PanelKhoLuyen);
 
             // A fight keeps the index of its tab in the list, and the battle's end loads the
             // battleground again: Quốc chiến 1, tab 2's kungfu panel 2, Lôi đài 3, league 4, training 5.
@@ -123,7 +106,7 @@ namespace Tests
             {
                 BattlegroundScene.idTabBegin = back[0];
                 SceneManager.LoadScene("BattlegroundScene");
-                Until(() => OpenPanel(back[1]) != null);
+                Until(() => BattlegroundPanel<BasePanel>(back[1]) != null);
             }
             NoExceptions();
         }
@@ -137,7 +120,7 @@ namespace Tests
             string toast = "Toast: Bạn cần đạt cấp độ " + XConstant.UNLOCK_QUOCCHIEN_LV;
             Assert.Single(Log.ToString().Split('\n'), line => line.Trim() == toast);
             Assert.Equal(6, Object.FindObjectsOfType<TabBattleground>().Length);
-            Assert.True(OpenPanel(7) is DungeonSceneScript);
+            Assert.True(BattlegroundPanel<BasePanel>(7) is DungeonSceneScript);
             NoExceptions();
         }
 
