@@ -61,10 +61,10 @@ namespace Tests
             Assert.Equal(UserModel.User.getItemUse(1).name, TextOf(chest, "m_TextName"));
             Assert.Equal("x2", TextOf(chest, "m_TextCount"));
 
-            // A hero card in the bag; its use button: the answer names a hero and ten souls of another.
+            // A hero card in the bag; its use-ten button (361.json): the answer names a hero and ten souls of another.
             ItemUseModel card = new ItemUseModel { id = ItemUseModel.HERO_CARD, name = "Thẻ Tướng", count = 3 };
             UserModel.User.addItemUse(card);
-            scene.useItem(card);
+            scene.useItemX10(card);
             PopupListHeroCallScript popup = null;
             Assert.True(TestGame.RunUntil(() => (popup = Object.FindObjectOfType<PopupListHeroCallScript>()) != null));
             CardHeroItemScript[] cards = popup.GetComponentsInChildren<CardHeroItemScript>();
