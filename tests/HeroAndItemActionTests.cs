@@ -1,0 +1,198 @@
+// The hero and item jobs that send an action, each from a login through the game's own code: the
+// player's press sends the action, the stand-in game server answers from stubs/Servers/data/game
+// (the answer named in each test), and the screen shows the result.
+using System.Linq;
+using UnityEngine;
+using UnityEngine.SceneManagement;
+using UnityEngine.UI;
+using Xunit;
+using static Tests.TestGame;
+using Object = UnityEngine.Object;
+
+namespace Tests
+{
+    public class HeroAndItemActionTests
+    {
+        /// <summary>Logs player1 in up to HomeScene and waits for the home's first answers.</summary>
+        private static void LogInToHome()
+        {
+            LogIn();
+            Assert.True(TestGame.RunUntil(() => !GGHttpRequest.getInstance().isLoading));
+        }
+
+        private static string TextOf(object target, string field)
+        {
+            return Field<Text>(target, field).text;
+        }
+
+        /// <summary>Taps the hero's card in the open hero picker.</summary>
+        private static void PickHero(int heroId)
+        {
+            CardHeroItemScript card = null;
+            Assert.True(TestGame.RunUntil(() => (card = Object.FindObjectsOfType<CardHeroItemScript>().FirstOrDefault(c => c.mHero.id == heroId)) != null));
+            card.onClick();
+        }
+
+        /// <summary>Presses the first button of the confirmation on screen.</summary>
+        private static void Confirm()
+        {
+            PopupConfirm confirm = null;
+            Assert.True(TestGame.RunUntil(() => (confirm = Object.FindObjectOfType<PopupConfirm>()) != null));
+            confirm.onClick(0);
+        }
+
+        /// <summary>The hero list's click on hero 1: its full info is asked for and the answer opens EquipScene.</summary>
+        private static PopupHeroEquip OpenEquipSceneForHero1()
+        {
+            PopupHeroEquip.IdHeroBegin = 1;
+            UserModel.User.getHero(1).getFullInfo();
+            Assert.True(TestGame.RunUntil(() => UserModel.User.getHero(1).listItems.Count == 2));
+            OpenScene("EquipScene");
+            // The images of the icon views deeper in the screen than the stand-in fills its blanks.
+            foreach (BaseItemUI icon in Object.FindObjectsOfType<BaseItemUI>())
+                foreach (string field in new[] { "m_ImgItem", "m_ImgBorder", "m_ImgMask" })
+                    if (Field<Image>(icon, field) == null)
+                        SetField(icon, field, new GameObject(field).AddComponent<Image>());
+            PopupHeroEquip equip = null;
+            Assert.True(TestGame.RunUntil(() => (equip = Object.FindObjectOfType<PopupHeroEquip>()) != null && Field<HeroModel>(equip, "heroNow") != null && !GGHttpRequest.getInstance().isLoading));
+            return equip;
+        }
+
+        /// <summary>Opens the bag from the game's own scene load and waits for its lists.</summary>
+        private static ItemUseScene OpenBag()
+        {
+            OpenScene("ItemUseScene");
+            ItemUseScene scene = Object.FindObjectOfType<ItemUseScene>();
+            Assert.True(TestGame.RunUntil(() => UserModel.User.getAllItemUse && !GGHttpRequest.getInstance().isLoading));
+            return scene;
+        }
+
+        [Fact]
+        public void EmptyTeamSlotTakesThePickedHero()
+        {
+            LogInToHome();
+            HSHeroesScript heroes = Object.FindObjectOfType<HSHeroesScript>();
+            HeroEquipScript[] slots = Field<HeroEquipScript[]>(heroes, "m_HeroEquip");
+            slots[3].onAddClickCB(3);
+            // The answer (202.json) is hero 3, put into the first free line-up number (the team holds 1 to 3).
+            PickHero(3);
+            Assert.True(TestGame.RunUntil(() => UserModel.User.getHero(3).isBattle));
+            Assert.Equal(0, UserModel.User.getHero(3).slotNumber);
+            Assert.Contains(slots, s => s.idHero == 3);
+            NoExceptions();
+        }
+
+        [Fact]
+        public void HeroInfoReplacesTheShownHeroInTheTeam()
+        {
+            LogInToHome();
+            PopupHeroEquip equip = OpenEquipSceneForHero1();
+            int slotNumber = UserModel.User.getHero(1).slotNumber;
+            equip.onBtnClick("replace");
+            PickHero(3);
+            // The answered hero 3 takes hero 1's place; hero 1's equipment is taken off.
+            Assert.True(TestGame.RunUntil(() => UserModel.User.getHero(3).isBattle));
+            Assert.Equal(slotNumber, UserModel.User.getHero(3).slotNumber);
+            Assert.DoesNotContain(UserModel.User.getHero(1).listItems, item => item != null && item.id > 0);
+            NoExceptions();
+        }
+
+        [Fact]
+        public void HeroWearsASkinAndTheBagCallsOne()
+        {
+            LogInToHome();
+            // The hero screen asks for the skin list (159.json: hero 1's skin 1, not worn); the hero's
+            // info asked for on the next visit carries it.
+            OpenEquipSceneForHero1();
+            PopupHeroEquip equip = OpenEquipSceneForHero1();
+            // The costume button opens the skin's card.
+            equip.UseTrangbi();
+            HECardTrangphucScript card = null;
+            Assert.True(TestGame.RunUntil(() => (card = Object.FindObjectOfType<HECardTrangphucScript>()) != null));
+            Assert.Equal("Kiếm Khách Áo Trắng", card.m_TxtnameTrangphuc.text);
+            Assert.False(card.m_ImgUsing.activeSelf);
+            // Wearing it: the answer (160.json) gives three days of use; the card closes.
+            card.clickBtnXemTrangphuc();
+            Assert.True(TestGame.RunUntil(() => card == null));
+            Assert.Equal(1, UserModel.User.getHero(1).idSkin);
+            Assert.Equal(1, UserModel.User.getSkinHero(1).indexUsed);
+            Assert.Equal(259200, UserModel.User.getSkinHero(1).expired);
+
+            // The bag's skin souls (162.json: skin 1 x3); calling skin 1 leaves 2 (161.json) and shows it.
+            ItemUseScene bag = OpenBag();
+            Assert.True(TestGame.RunUntil(() => UserModel.User.getAllSkinSoul));
+            bag.useItem(UserModel.User.getSkinSoul(1));
+            PopUpCallSkin called = null;
+            Assert.True(TestGame.RunUntil(() => (called = Object.FindObjectOfType<PopUpCallSkin>()) != null));
+            Assert.Equal("<color='yellow'>Kiếm Khách Áo Trắng</color>", called.labelName.text);
+            Assert.Equal(2, UserModel.User.getSkinSoul(1).number);
+            NoExceptions();
+        }
+
+        [Fact]
+        public void ExpPotionRaisesTheHerosLevel()
+        {
+            LogInToHome();
+            PopupHeroEquip equip = OpenEquipSceneForHero1();
+            // The hero tab shows the level bar and its potion button.
+            equip.tabOnClick(PopupHeroEquip.TAB_TUONG);
+            Field<HEExpLevel>(equip, "m_Exp_Level").clickUpgardeExp();
+            PopupExpUpgrade popup = Object.FindObjectOfType<PopupExpUpgrade>();
+            // The bag's potions (310.json: 4, 2 and 1); the small one is chosen, a tap uses one.
+            Assert.True(TestGame.RunUntil(() => popup.m_number1.text == "4"));
+            Assert.Equal("Lv. 5", popup.m_level.text);
+            popup.clickExpNho();
+            // The answer (348.json): potions left 3, 2, 1, level 6 with 150 exp; the bar is the
+            // player's next level's 2100.
+            Assert.True(TestGame.RunUntil(() => popup.m_level.text == "Lv. 6"));
+            Assert.Equal("3", popup.m_number1.text);
+            Assert.Equal("150/2100", popup.m_Exp.text);
+            NoExceptions();
+        }
+
+        [Fact]
+        public void CorruptionSkillUpgradeRaisesTheSkillLevel()
+        {
+            LogInToHome();
+            PopupHeroEquip equip = OpenEquipSceneForHero1();
+            UserModel.User.getHero(1).star = 5;
+            equip.tabOnClick(PopupHeroEquip.TAB_EVIL);
+            Assert.True(TestGame.RunUntil(() => !GGHttpRequest.getInstance().isLoading));
+            // A hero with three corruption points and the first attack skill at level 0, as the tab
+            // fills its first skill cell; the cell's tap opens the skill.
+            HeroModel hero = UserModel.User.getHero(1);
+            hero.starPoint = 3;
+            SkillMaHoaModel skill = GGDataBase.DB.getSkillMahoa(1).ShallowCopy();
+            hero.lstAtkSkill.Add(skill);
+            MahoaItemScript cell = Field<MahoaItemScript[]>(Field<HEMahoaScript>(equip, "m_HEMahoa"), "m_MHAtk")[0];
+            cell.fillData(true, 1, skill);
+            cell.onShowSkill();
+            PopupMahoaInfo popup = Object.FindObjectOfType<PopupMahoaInfo>();
+            Assert.Equal("Ma Công cấp 0", TextOf(popup, "m_TxtName"));
+            popup.onBtnClick("upgrade");
+            // The server pushes the hero's info after the upgrade (217.json): two points left.
+            Assert.True(TestGame.RunUntil(() => TextOf(popup, "m_TxtName") == "Ma Công cấp 1"));
+            Assert.True(Toasted("Nâng cấp thành công!"));
+            Assert.Equal("Còn lại: <color=yellow>2</color>\nđiểm ma hóa.", TextOf(popup, "m_TxtPointLeft"));
+            NoExceptions();
+        }
+
+        [Fact]
+        public void CorruptionSpendsTheSoulsAndRaisesTheCorruptionLevel()
+        {
+            LogInToHome();
+            UserModel.User.currentHeroId = 1;
+            OpenScene("UpgradeHeroScene");
+            UpgradeHeroScene scene = Object.FindObjectOfType<UpgradeHeroScene>();
+            Assert.True(TestGame.RunUntil(() => scene.slotHeros[1].heroId == 4 && scene.slotHeros[0].isDone));
+            // The corruption button (the scene's button for heroes of five stars) asks first.
+            scene.mahoaHero();
+            Confirm();
+            // The answer (257.json): corruption level 1, 3 points, hero 3 left with 2 souls.
+            Assert.True(TestGame.RunUntil(() => UserModel.User.getHero(1).starOver == 1));
+            Assert.True(Toasted("Ma hóa thành công điểm ma hóa hiện tại 3 cấp hiện tại 1"));
+            Assert.Equal(2, UserModel.User.getHeroSoul(3).soul);
+            NoExceptions();
+        }
+    }
+}
