@@ -194,5 +194,65 @@ namespace Tests
             Assert.Equal(2, UserModel.User.getHeroSoul(3).soul);
             NoExceptions();
         }
+
+        [Fact]
+        public void HorseTabMountsAHorseAndFeedsIt()
+        {
+            LogInToHome();
+            // The horse tab opens from level 50.
+            UserModel.User.baseInfo.level = 50;
+            PopupHeroEquip equip = OpenEquipSceneForHero1();
+            equip.tabOnClick(PopupHeroEquip.TAB_NGUA);
+            HEHorseScript panel = Field<HEHorseScript>(equip, "m_HEHorse");
+            // Hero 1 rides none: the list offers the answered horses (330.json); the player taps horse 1.
+            ItemHorseView cell = null;
+            Assert.True(TestGame.RunUntil(() => (cell = panel.listHorse.GetComponentsInChildren<ItemHorseView>().FirstOrDefault(c => c.nameHorse.text == "Hắc Mã")) != null));
+            cell.ItemClick();
+            Confirm();
+            // The answer (327.json) gives the hero's new stats; the panel shows the mounted horse.
+            Assert.True(TestGame.RunUntil(() => UserModel.User.getHero(1).horse != null && !GGHttpRequest.getInstance().isLoading));
+            Assert.Equal(1, UserModel.User.getHero(1).horse.id);
+            Assert.Equal(1, UserModel.User.getHorse(1).idHero);
+            Assert.Equal("Hắc Mã<color=#60FF13> +1</color>", TextOf(panel, "m_TxtName"));
+            Assert.Equal("Cấp độ: 2", TextOf(panel, "m_level"));
+
+            // Feeding: a tap on the first food feeds one; the answer (328.json) gives level 2 with 150
+            // exp and the foods left.
+            panel.nuoiHorse();
+            PopupExpHorse feed = Object.FindObjectOfType<PopupExpHorse>();
+            VerticalPoolGroup foods = Field<VerticalPoolGroup>(feed, "m_VPool");
+            Field<System.Collections.Generic.List<GameObject>>(foods, "m_Cells")[0].GetComponent<Button>().onClick.Invoke();
+            Assert.True(TestGame.RunUntil(() => TextOf(feed, "m_TextLevel") == "Cấp độ: 2 - 150"));
+            Assert.Equal(new[] { "Cỏ Khô x4 (+100 kinh nghiệm)", "Đậu Xanh x1 (+500 kinh nghiệm)" }, Field<System.Collections.Generic.List<GameObject>>(foods, "m_Cells").Select(c => c.GetComponentInChildren<Text>().text));
+            NoExceptions();
+        }
+
+        [Fact]
+        public void KungfuUpgradeSpendsTheMaterialAndRaisesTheLevel()
+        {
+            LogInToHome();
+            MenuCenterController menu = Object.Instantiate(Resources.Load<GameObject>("Prefabs/HomeScene/MenuCenterController"), Util.CanvasPanel).GetComponent<MenuCenterController>();
+            menu.EquipClick();
+            InventorySceneControll inventory = null;
+            Assert.True(TestGame.RunUntil(() => (inventory = Object.FindObjectOfType<InventorySceneControll>()) != null && !GGHttpRequest.getInstance().isLoading));
+            // The kungfu tab asks for the list (316.json: 301 and 303 of kind 3, 302 of kind 4).
+            typeof(InventorySceneControll).GetMethod("TabOnClick", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance, new[] { typeof(object) }).Invoke(inventory, new object[] { 5 });
+            Assert.True(TestGame.RunUntil(() => UserModel.User.getAllKungfu && !GGHttpRequest.getInstance().isLoading));
+            // The kungfu's info popup and its upgrade button; 303 is put in a material slot.
+            PopupGemInfor.ShowYourself(UserModel.User.getKungFu(301), "InventoryScene").GetComponent<PopupGemInfor>().upgradeGem();
+            PopupKungfuUpgrade popup = Object.FindObjectOfType<PopupKungfuUpgrade>();
+            Assert.True(TestGame.RunUntil(() => !GGHttpRequest.getInstance().isLoading));
+            Assert.Equal("Cấp: 1", popup.labelLevel.text);
+            // In the scene each material slot and its kungfu image are one object.
+            for (int i = 0; i < popup.listSlot.Length; i++) popup.listSlot[i] = popup.listKungFu[i].gameObject.AddComponent<KungFuSlot>();
+            popup.addKungFu(UserModel.User.getKungFu(303));
+            popup.collectKungFu();
+            // The answer (320.json): 19500 silver left, level 2.
+            Assert.True(TestGame.RunUntil(() => popup.labelLevel.text == "Cấp: 2"));
+            Assert.True(Toasted("Thành công"));
+            Assert.Null(UserModel.User.dataKungfu.Values.FirstOrDefault(k => k.id == 303));
+            Assert.Equal(19500, UserModel.User.baseInfo.silver);
+            NoExceptions();
+        }
     }
 }
