@@ -254,5 +254,108 @@ namespace Tests
             Assert.Equal(19500, UserModel.User.baseInfo.silver);
             NoExceptions();
         }
+
+        [Fact]
+        public void AmuletMakerMakesAnAmuletFromThreeMaterials()
+        {
+            LogInToHome();
+            ItemUseScene bag = OpenBag();
+            // The prefab's material slots hold their highlight, hover and count children.
+            PopupMakeCophu prefab = Resources.Load<GameObject>("Prefabs/ItemUseScene/PopupMakeCophu").GetComponent<PopupMakeCophu>();
+            foreach (Image material in prefab._2dsMaterial)
+            {
+                new GameObject("highlight").transform.SetParent(material.transform);
+                new GameObject("Hover").transform.SetParent(material.transform);
+                new GameObject("materialQty").AddComponent<Text>().transform.SetParent(material.transform);
+            }
+            UserModel.User.addItemUse(ItemUseModel.ITEM_COPHU1, 3);
+            bag.useItem(UserModel.User.getItemUse(ItemUseModel.ITEM_COPHU1));
+            PopupMakeCophu popup = Object.FindObjectOfType<PopupMakeCophu>();
+            // Making takes three (the amulet config pushed with the login, 340 in 100.json); the
+            // answer (341.json) is amulet 501 of kind 1 with 6% and 5%, none of the material left.
+            popup.make();
+            Assert.True(TestGame.RunUntil(() => UserModel.User.dataCophu.ContainsKey(501)));
+            Assert.True(Toasted("Luyện chế phù thành công,hãy vào tab tướng để sử dụng!"));
+            Assert.Equal(new[] { 6, 5 }, UserModel.User.getCophu(501).point);
+            Assert.Equal(0, UserModel.User.getItemUse(ItemUseModel.ITEM_COPHU1).count);
+            Assert.Equal("0", TextOf(popup.lstCophu[0], "m_TextCount"));
+            Assert.NotNull(Object.FindObjectOfType<Popup_Ghep_Cophu>());
+            NoExceptions();
+        }
+
+        [Fact]
+        public void InventoryUpgradesAnAmuletAndDecomposesIt()
+        {
+            LogInToHome();
+            MenuCenterController menu = Object.Instantiate(Resources.Load<GameObject>("Prefabs/HomeScene/MenuCenterController"), Util.CanvasPanel).GetComponent<MenuCenterController>();
+            menu.EquipClick();
+            InventorySceneControll inventory = null;
+            Assert.True(TestGame.RunUntil(() => (inventory = Object.FindObjectOfType<InventorySceneControll>()) != null && !GGHttpRequest.getInstance().isLoading));
+            // Amulet 101 (345.json) in its upgrade popup, as its info's upgrade button opens it: the
+            // support price and the stones spent come from the amulet config (340).
+            PopupUpgradeCophu.showYourSelf1(101);
+            PopupUpgradeCophu upgrade = Object.FindObjectOfType<PopupUpgradeCophu>();
+            Assert.True(TestGame.RunUntil(() => upgrade.lMaterialQty.text == "5"));
+            Assert.Equal("10", upgrade.lCheckbox.text);
+            Assert.Equal("Tiêu tốn: 1", upgrade.lMaterialLoss.text);
+            upgrade.upgrade();
+            // The answer (343.json): success, 8% and 7%, 450 gold, four stones left.
+            Assert.True(TestGame.RunUntil(() => upgrade.lType[0].text == "8%"));
+            Assert.Equal("7%", upgrade.lType[1].text);
+            Assert.Equal("4", upgrade.lMaterialQty.text);
+            Assert.Equal(450, UserModel.User.baseInfo.gold);
+            Assert.True(Toasted("Nâng cấp thành công!"));
+
+            // Decomposing it, as its info's decompose button asks: the answer (342.json) gives six stones.
+            inventory.phanraCophu(101);
+            Confirm();
+            Assert.True(TestGame.RunUntil(() => !UserModel.User.dataCophu.ContainsKey(101)));
+            Assert.True(Toasted("Phân rã thành công!"));
+            Assert.Equal(6, UserModel.User.getItemUse(42).count);
+            NoExceptions();
+        }
+
+        /// <summary>A tap on hero 1's stone in the given slot of the equip screen.</summary>
+        private static PopupStoneUpgradeScript TapStone(PopupHeroEquip equip, int slot)
+        {
+            HESlotEquipScript slots = Field<HESlotEquipScript>(equip, "m_HESlotEquip");
+            HeroModel hero = UserModel.User.getHero(1);
+            typeof(HESlotEquipScript).GetMethod("onItemClickCallback", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).Invoke(slots, new object[] { new[] { hero.listStone[slot].id, XConstant.TOKEN_ID, slot } });
+            return Object.FindObjectOfType<PopupStoneUpgradeScript>();
+        }
+
+        [Fact]
+        public void StoneButtonFindsItsMapsOrOpensItsFusion()
+        {
+            LogInToHome();
+            PopupHeroEquip equip = OpenEquipSceneForHero1();
+            // Hero 1's stones (229.json) are of level 1; none is owned, so the button looks up the maps.
+            Assert.True(TestGame.RunUntil(() => UserModel.User.getHero(1).listStone.Count == 4 && !GGHttpRequest.getInstance().isLoading));
+            PopupStoneUpgradeScript stone = TapStone(equip, 0);
+            Assert.Equal("Nhận", stone.Action_btn.text);
+            stone.upgradeGem();
+            // The answer (235.json): map 1's missions 2 (open) and 5 (locked).
+            PopupMapByStone maps = null;
+            Assert.True(TestGame.RunUntil(() => (maps = Object.FindObjectOfType<PopupMapByStone>()) != null));
+            Assert.Equal("Đá Kim cấp 1", maps.m_TxtnameStone.text);
+            Assert.Equal("0/1", maps.m_TxtnumberStone.text);
+            Assert.Equal(2, Field<System.Collections.Generic.List<object>>(maps, "adapter").Count);
+            maps.close();
+            stone.close();
+            Assert.True(TestGame.RunUntil(() => stone == null));
+
+            // A stone of level 3 is fused: the answer (231.json) lists a level 2 stone (3 of 5) and
+            // item 55 (4 of 10).
+            UserModel.User.getHero(1).listStone[1].level = 3;
+            stone = TapStone(equip, 1);
+            Assert.Equal("Ghép", stone.Action_btn.text);
+            stone.upgradeGem();
+            PopupUpgradeSoulStone fusion = null;
+            Assert.True(TestGame.RunUntil(() => (fusion = Object.FindObjectOfType<PopupUpgradeSoulStone>()) != null));
+            Assert.Equal("Đá Mộc", fusion.name_Stone.text);
+            Assert.Equal("Ghép từ đá cấp 2 và nguyên tố sắt.", fusion.desc_Stone.text);
+            Assert.Equal("3/5", Field<Text>(fusion.item1, "m_TxtNum").text);
+            NoExceptions();
+        }
     }
 }
