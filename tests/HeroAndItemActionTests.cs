@@ -64,6 +64,9 @@ namespace Tests
             OpenScene("ItemUseScene");
             ItemUseScene scene = Object.FindObjectOfType<ItemUseScene>();
             Assert.True(TestGame.RunUntil(() => UserModel.User.getAllItemUse && !GGHttpRequest.getInstance().isLoading));
+            // The bag asks twice on opening; the second answer replaces the list too.
+            RunFrames(10);
+            Assert.True(TestGame.RunUntil(() => !GGHttpRequest.getInstance().isLoading));
             return scene;
         }
 
@@ -355,6 +358,51 @@ namespace Tests
             Assert.Equal("Đá Mộc", fusion.name_Stone.text);
             Assert.Equal("Ghép từ đá cấp 2 và nguyên tố sắt.", fusion.desc_Stone.text);
             Assert.Equal("3/5", Field<Text>(fusion.item1, "m_TxtNum").text);
+            NoExceptions();
+        }
+
+        [Fact]
+        public void BagCallsAHeroWithACardAndDrinksWine()
+        {
+            LogInToHome();
+            ItemUseScene bag = OpenBag();
+            UserModel.User.addItemUse(ItemUseModel.HERO_CARD, 3);
+            // One hero card: the answer (312.json) is hero 4, already owned, turned into 10 souls.
+            bag.useItem(UserModel.User.getItemUse(ItemUseModel.HERO_CARD));
+            PopUpCallHero called = null;
+            Assert.True(TestGame.RunUntil(() => (called = Object.FindObjectOfType<PopUpCallHero>()) != null));
+            Assert.Equal("<color='yellow'>Thần Xạ</color>\n<size='20'><i>(Đã có tướng này, tướng sẽ chuyển thành 10 tàn hồn)</i></size>", called.labelName.text);
+            Assert.Equal(2, UserModel.User.getItemUse(ItemUseModel.HERO_CARD).count);
+            // Hero 4 had 6 souls (213.json).
+            Assert.Equal(16, UserModel.User.getHeroSoul(4).soul);
+
+            // Wine (310.json: 5 of item 8): the answer (314.json) sets the strength to 80.
+            bag.useItem(UserModel.User.getItemUse(ItemUseModel.RUOU));
+            Assert.True(TestGame.RunUntil(() => UserModel.User.baseInfo.strength == 80));
+            Assert.True(Toasted("Uống rượu thành công"));
+            Assert.Equal(4, UserModel.User.getItemUse(ItemUseModel.RUOU).count);
+            NoExceptions();
+        }
+
+        [Fact]
+        public void InventorySellsTheMarkedItem()
+        {
+            LogInToHome();
+            MenuCenterController menu = Object.Instantiate(Resources.Load<GameObject>("Prefabs/HomeScene/MenuCenterController"), Util.CanvasPanel).GetComponent<MenuCenterController>();
+            menu.EquipClick();
+            InventorySceneControll inventory = null;
+            Assert.True(TestGame.RunUntil(() => (inventory = Object.FindObjectOfType<InventorySceneControll>()) != null && UserModel.User.getItem(102).silverSell == 40));
+            RunFrames(2);
+            // The sell button enters sell mode; item 102 (sold for 40) is marked, and the second press sells.
+            inventory.BuyOnClick();
+            ItemInventory cell = inventory.viewListItem.GetComponentsInChildren<ItemInventory>().First(c => Field<Creator>(c, "mItem").id == 102);
+            cell.toggle.isOn = true;
+            cell.checkBoxSellSelected();
+            inventory.BuyOnClick();
+            // The answer (308.json) is the new silver, 20040.
+            Assert.True(TestGame.RunUntil(() => UserModel.User.baseInfo.silver == 20040));
+            Assert.Equal("Bán đồ thành công.\nBạn nhận được 40", Field<Text>(Object.FindObjectOfType<PopupConfirm>(), "m_TxtConfirm").text);
+            Assert.False(UserModel.User.dataItem.ContainsKey(102));
             NoExceptions();
         }
     }
