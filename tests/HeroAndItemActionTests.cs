@@ -405,5 +405,78 @@ namespace Tests
             Assert.False(UserModel.User.dataItem.ContainsKey(102));
             NoExceptions();
         }
+
+        [Fact]
+        public void ArmyCampThuAnTabShowsItsStatusAndUpgrades()
+        {
+            LogInToHome();
+            // In the game the tab prefabs "PanelQD_0" and "PanelQD_2" carry the forge and the Thú Ấn
+            // panels; the stand-in's blank prefabs carry no class, so they are placed here.
+            Resources.Load<GameObject>("Prefabs/Scene/QuanDoanh/PanelQD_0").AddComponent<PanelQuayTrangBi>();
+            Resources.Load<GameObject>("Prefabs/Scene/QuanDoanh/PanelQD_2").AddComponent<ThuAnScript>();
+            new GameObject("MenuCenter").AddComponent<MenuCenterController>().QuanDoanhClick();
+            TabQuanDoanhScript tab = null;
+            Assert.True(TestGame.RunUntil(() => (tab = Object.FindObjectsOfType<TabQuanDoanhScript>().FirstOrDefault(t => t.tabId == 2)) != null && !GGHttpRequest.getInstance().isLoading));
+            tab.onClickUI();
+            // The status answer (135.json): 5 marks held, level 2 of grade 1.
+            ThuAnScript panel = null;
+            Assert.True(TestGame.RunUntil(() => (panel = Object.FindObjectOfType<ThuAnScript>()) != null && TextOf(panel, "title_top") == "Phẩm 1 cấp 2"));
+            Assert.Equal("Cần: 5/5", TextOf(panel, "thuan"));
+            // The upgrade (136.json) pushes the new status: level 3, no marks left.
+            panel.upGrade();
+            Assert.True(TestGame.RunUntil(() => TextOf(panel, "title_top") == "Phẩm 1 cấp 3"));
+            Assert.Equal("Cần: <color=red>0</color>/5", TextOf(panel, "thuan"));
+            Assert.Equal("3/10", TextOf(panel, "lb_tyle"));
+            NoExceptions();
+        }
+
+        [Fact]
+        public void ForgeTenTimesShowsTheRewards()
+        {
+            LogInToHome();
+            // In the game the forge tab's prefab "PanelQD_0" carries PanelQuayTrangBi with its three
+            // numbered slots; the stand-in's blank prefab carries no class, so they are placed here.
+            PanelQuayTrangBi prefab = Resources.Load<GameObject>("Prefabs/Scene/QuanDoanh/PanelQD_0").AddComponent<PanelQuayTrangBi>();
+            prefab.panel = prefab.panel.Take(3).ToArray();
+            for (int i = 0; i < 3; i++) prefab.panel[i].m_Index = i;
+            new GameObject("MenuCenter").AddComponent<MenuCenterController>().QuanDoanhClick();
+            PanelQuayTrangBi forge = null;
+            Assert.True(TestGame.RunUntil(() => (forge = Object.FindObjectOfType<PanelQuayTrangBi>()) != null && forge.panel[0].initDa));
+            // Ten at once costs 500 gold (2020.json); the answer (2019.json): 3500 gold and the rewards.
+            forge.panel[2].onRenX10Click();
+            PopupGif gifts = null;
+            Assert.True(TestGame.RunUntil(() => (gifts = Object.FindObjectOfType<PopupGif>()) != null));
+            Assert.Equal(3500, UserModel.User.baseInfo.gold);
+            ItemGif[] cells = gifts.GetComponentsInChildren<ItemGif>();
+            Assert.Equal(new[] { "Hòm Vàng", "Rượu" }, cells.Select(c => TextOf(c, "name")));
+            Assert.Equal(new[] { "2", "3" }, cells.Select(c => TextOf(c, "number")));
+            NoExceptions();
+        }
+
+        [Fact]
+        public void TransferItemMovesTheSendersPowerToTheReceiver()
+        {
+            LogInToHome();
+            ItemUseScene bag = OpenBag();
+            UserModel.User.addItemUse(ItemUseModel.ITEM_CHUYEN_HON, 2);
+            // The transfer item opens the transfer screen.
+            bag.useItem(UserModel.User.getItemUse(ItemUseModel.ITEM_CHUYEN_HON));
+            Chuyenhon_Scene scene = null;
+            Assert.True(TestGame.RunUntil(() => (scene = Object.FindObjectOfType<Chuyenhon_Scene>()) != null && !Field<bool>(Game.Instance.netControl, "isChangeScene")));
+            RunFrames(2);
+            Assert.Equal("2", scene.labelQtyItem.text);
+            scene.selectSender();
+            PickHero(3);
+            scene.selectReceiver();
+            PickHero(4);
+            scene.truyencong();
+            Confirm();
+            // The answer (241.json): done, the receiver at 3 stars, one item left; the sender is spent.
+            Assert.True(TestGame.RunUntil(() => !UserModel.User.hasHero(3)));
+            Assert.Equal(3, UserModel.User.getHero(4).star);
+            Assert.Equal("1", scene.labelQtyItem.text);
+            Assert.Equal(1, UserModel.User.getItemUse(ItemUseModel.ITEM_CHUYEN_HON).count);
+            NoExceptions();
+        }
     }
 }
