@@ -478,5 +478,70 @@ namespace Tests
             Assert.Equal(1, UserModel.User.getItemUse(ItemUseModel.ITEM_CHUYEN_HON).count);
             NoExceptions();
         }
+
+        [Fact]
+        public void GoldenItemIsExchangedForTokens()
+        {
+            LogInToHome();
+            // The equipment screen loads the player's items; a golden (quality 5) sword is among them.
+            MenuCenterController menu = Object.Instantiate(Resources.Load<GameObject>("Prefabs/HomeScene/MenuCenterController"), Util.CanvasPanel).GetComponent<MenuCenterController>();
+            menu.EquipClick();
+            Assert.True(TestGame.RunUntil(() => Object.FindObjectOfType<InventorySceneControll>() != null && UserModel.User.getAllItem && !GGHttpRequest.getInstance().isLoading));
+            UserModel.User.addItem(ItemModel.parse(new melrano.PbItem { id = 105, itemId = 6, level = 1 }, true));
+            ItemUseScene bag = OpenBag();
+            UserModel.User.addItemUse(ItemUseModel.ITEM_HOANGKIM_THE, 2);
+            bag.useItem(UserModel.User.getItemUse(ItemUseModel.ITEM_HOANGKIM_THE));
+            PopupDoiMllScript popup = Object.FindObjectOfType<PopupDoiMllScript>();
+            Assert.Equal("2", popup.labelQtyItem.text);
+            // The picker offers the golden item; its pick asks what it gives (2029.json: 20 tokens).
+            popup.selectSender();
+            PopupListItem list = Object.FindObjectOfType<PopupListItem>();
+            Field<OnPublicDataCallback>(list, "onCellClickCB")(UserModel.User.getItem(105));
+            Assert.True(TestGame.RunUntil(() => popup.label_Hon.text == "Mll: 20"));
+            Assert.Equal("Hoàng Kim Kiếm", popup.sendername.text);
+            // The exchange (2030.json): one card left.
+            popup.phanRaHK();
+            Confirm();
+            Assert.True(TestGame.RunUntil(() => popup.labelQtyItem.text == "1"));
+            Assert.Equal("Mll:--", popup.label_Hon.text);
+            NoExceptions();
+        }
+
+        [Fact]
+        public void GemIsExchangedForAnotherType()
+        {
+            LogInToHome();
+            ItemUseScene bag = OpenBag();
+            UserModel.User.addItemUse(ItemUseModel.ITEM_DOINGOC, 1);
+            bag.useItem(UserModel.User.getItemUse(ItemUseModel.ITEM_DOINGOC));
+            PopupDoiNgocScript popup = Object.FindObjectOfType<PopupDoiNgocScript>();
+            Assert.Equal("1", popup.labelQtyItem.text);
+            // The gem picker asks for the gem list; the player picks gem 202 (type 2, level 1).
+            popup.selectSender();
+            Assert.True(TestGame.RunUntil(() => UserModel.User.getAllGem && Object.FindObjectOfType<PopupListGem>() != null));
+            Object.FindObjectOfType<PopupListGem>().onCellClickCB(202);
+            Assert.Equal("Lam Ngọc", popup.name.text);
+            // The type picker lists the six other types, 1 and 3 to 7, in its six cells (the prefab's
+            // cells, which the stand-in's blank prefab lacks); the player picks type 7.
+            PopupListGemChangeScript prefab = Resources.Load<GameObject>("Prefabs/ItemUseScene/PopupListGemChange").GetComponent<PopupListGemChangeScript>();
+            for (int i = 0; i < 6; i++)
+            {
+                GemItemEquip cell = new GameObject("gem" + i).AddComponent<GemItemEquip>();
+                foreach (string image in new[] { "iconImage", "iconStart" }) SetField(cell, image, new GameObject(image).AddComponent<Image>());
+                foreach (string text in new[] { "labelStart", "labelLevel", "name" }) SetField(cell, text, new GameObject(text).AddComponent<Text>());
+                prefab.lstGem.Add(cell);
+            }
+            popup.selectReceiver();
+            PopupListGemChangeScript types = Object.FindObjectOfType<PopupListGemChangeScript>();
+            Assert.Equal(new[] { "Hồng Ngọc", "Lục Ngọc", "Hoàng Ngọc", "Tử Ngọc", "Bạch Ngọc", "Hắc Ngọc" }, types.lstGem.Take(6).Select(g => g.name.text));
+            types.lstGem[5].gemClick();
+            Assert.Equal("Hắc Ngọc", popup.name1.text);
+            popup.Doingoc();
+            Confirm();
+            // The answer (2032.json): no card left.
+            Assert.True(TestGame.RunUntil(() => popup.labelQtyItem.text == "0"));
+            Assert.True(Toasted("Đổi ngọc thành công, Vào hòm đồ để xem ngọc!"));
+            NoExceptions();
+        }
     }
 }
