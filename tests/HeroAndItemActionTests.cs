@@ -2,6 +2,7 @@
 // player's press sends the action, the stand-in game server answers from stubs/Servers/data/game
 // (the answer named in each test), and the screen shows the result.
 using System.Linq;
+using System.Text.RegularExpressions;
 using UnityEngine;
 using UnityEngine.SceneManagement;
 using UnityEngine.UI;
@@ -54,8 +55,18 @@ namespace Tests
                     if (Field<Image>(icon, field) == null)
                         SetField(icon, field, new GameObject(field).AddComponent<Image>());
             PopupHeroEquip equip = null;
-            Assert.True(TestGame.RunUntil(() => (equip = Object.FindObjectOfType<PopupHeroEquip>()) != null && Field<HeroModel>(equip, "heroNow") != null && !GGHttpRequest.getInstance().isLoading));
+            Assert.True(TestGame.RunUntil(() => (equip = Object.FindObjectOfType<PopupHeroEquip>()) != null && Field<HeroModel>(equip, "heroNow") != null
+                && new[] { XConstant.HERO_FULL_INFO, XConstant.LIST_SKIN_HERO, XConstant.STONE_SLOT_STATUS, XConstant.ITEM_TUIDO }.All(Answered)));
             return equip;
+        }
+
+        /// <summary>Whether every request that carried the action has had its answer (requests go out side by side,
+        /// and one answered while another is out clears GGHttpRequest.isLoading).</summary>
+        private static bool Answered(int action)
+        {
+            string log = TestGame.Log.ToString();
+            int asked = Regex.Matches(log, "▲ request action= (.*, )?" + action + "(,|\\r?$)", RegexOptions.Multiline).Count;
+            return Regex.Matches(log, "▼ response action= " + action + "\\r?$", RegexOptions.Multiline).Count >= asked;
         }
 
         /// <summary>Opens the bag from the game's own scene load and waits for its lists.</summary>
@@ -63,10 +74,8 @@ namespace Tests
         {
             OpenScene("ItemUseScene");
             ItemUseScene scene = Object.FindObjectOfType<ItemUseScene>();
-            Assert.True(TestGame.RunUntil(() => UserModel.User.getAllItemUse && !GGHttpRequest.getInstance().isLoading));
-            // The bag asks twice on opening; the second answer replaces the list too.
-            RunFrames(10);
-            Assert.True(TestGame.RunUntil(() => !GGHttpRequest.getInstance().isLoading));
+            // The bag asks twice on opening; each answer replaces the list.
+            Assert.True(TestGame.RunUntil(() => UserModel.User.getAllItemUse && Answered(XConstant.ITEM_TUIDO)));
             return scene;
         }
 
@@ -160,7 +169,7 @@ namespace Tests
             PopupHeroEquip equip = OpenEquipSceneForHero1();
             UserModel.User.getHero(1).star = 5;
             equip.tabOnClick(PopupHeroEquip.TAB_EVIL);
-            Assert.True(TestGame.RunUntil(() => !GGHttpRequest.getInstance().isLoading));
+            Assert.True(TestGame.RunUntil(() => Answered(XConstant.HERO_FULL_INFO) && Answered(XConstant.STONE_SLOT_STATUS)));
             // A hero with three corruption points and the first attack skill at level 0, as the tab
             // fills its first skill cell; the cell's tap opens the skill.
             HeroModel hero = UserModel.User.getHero(1);
@@ -213,7 +222,7 @@ namespace Tests
             cell.ItemClick();
             Confirm();
             // The answer (327.json) gives the hero's new stats; the panel shows the mounted horse.
-            Assert.True(TestGame.RunUntil(() => UserModel.User.getHero(1).horse != null && !GGHttpRequest.getInstance().isLoading));
+            Assert.True(TestGame.RunUntil(() => UserModel.User.getHero(1).horse != null && Answered(XConstant.HERO_FULL_INFO)));
             Assert.Equal(1, UserModel.User.getHero(1).horse.id);
             Assert.Equal(1, UserModel.User.getHorse(1).idHero);
             Assert.Equal("Hắc Mã<color=#60FF13> +1</color>", TextOf(panel, "m_TxtName"));
@@ -237,14 +246,14 @@ namespace Tests
             MenuCenterController menu = Object.Instantiate(Resources.Load<GameObject>("Prefabs/HomeScene/MenuCenterController"), Util.CanvasPanel).GetComponent<MenuCenterController>();
             menu.EquipClick();
             InventorySceneControll inventory = null;
-            Assert.True(TestGame.RunUntil(() => (inventory = Object.FindObjectOfType<InventorySceneControll>()) != null && !GGHttpRequest.getInstance().isLoading));
+            Assert.True(TestGame.RunUntil(() => (inventory = Object.FindObjectOfType<InventorySceneControll>()) != null && Answered(XConstant.ITEM_LIST) && Answered(XConstant.SELL_ITEM_PRICE)));
             // The kungfu tab asks for the list (316.json: 301 and 303 of kind 3, 302 of kind 4).
             typeof(InventorySceneControll).GetMethod("TabOnClick", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance, new[] { typeof(object) }).Invoke(inventory, new object[] { 5 });
-            Assert.True(TestGame.RunUntil(() => UserModel.User.getAllKungfu && !GGHttpRequest.getInstance().isLoading));
+            Assert.True(TestGame.RunUntil(() => UserModel.User.getAllKungfu && Answered(XConstant.KUNGFU_LIST)));
             // The kungfu's info popup and its upgrade button; 303 is put in a material slot.
             PopupGemInfor.ShowYourself(UserModel.User.getKungFu(301), "InventoryScene").GetComponent<PopupGemInfor>().upgradeGem();
             PopupKungfuUpgrade popup = Object.FindObjectOfType<PopupKungfuUpgrade>();
-            Assert.True(TestGame.RunUntil(() => !GGHttpRequest.getInstance().isLoading));
+            RunFrames(2);
             Assert.Equal("Cấp: 1", popup.labelLevel.text);
             // In the scene each material slot and its kungfu image are one object.
             for (int i = 0; i < popup.listSlot.Length; i++) popup.listSlot[i] = popup.listKungFu[i].gameObject.AddComponent<KungFuSlot>();
@@ -293,7 +302,7 @@ namespace Tests
             MenuCenterController menu = Object.Instantiate(Resources.Load<GameObject>("Prefabs/HomeScene/MenuCenterController"), Util.CanvasPanel).GetComponent<MenuCenterController>();
             menu.EquipClick();
             InventorySceneControll inventory = null;
-            Assert.True(TestGame.RunUntil(() => (inventory = Object.FindObjectOfType<InventorySceneControll>()) != null && !GGHttpRequest.getInstance().isLoading));
+            Assert.True(TestGame.RunUntil(() => (inventory = Object.FindObjectOfType<InventorySceneControll>()) != null && Answered(XConstant.ITEM_LIST) && Answered(XConstant.SELL_ITEM_PRICE)));
             // Amulet 101 (345.json) in its upgrade popup, as its info's upgrade button opens it: the
             // support price and the stones spent come from the amulet config (340).
             PopupUpgradeCophu.showYourSelf1(101);
@@ -333,7 +342,7 @@ namespace Tests
             LogInToHome();
             PopupHeroEquip equip = OpenEquipSceneForHero1();
             // Hero 1's stones (229.json) are of level 1; none is owned, so the button looks up the maps.
-            Assert.True(TestGame.RunUntil(() => UserModel.User.getHero(1).listStone.Count == 4 && !GGHttpRequest.getInstance().isLoading));
+            Assert.True(TestGame.RunUntil(() => UserModel.User.getHero(1).listStone.Count == 4 && Answered(XConstant.STONE_SLOT_STATUS)));
             PopupStoneUpgradeScript stone = TapStone(equip, 0);
             Assert.Equal("Nhận", stone.Action_btn.text);
             stone.upgradeGem();
@@ -366,8 +375,7 @@ namespace Tests
         {
             LogInToHome();
             ItemUseScene bag = OpenBag();
-            UserModel.User.addItemUse(ItemUseModel.HERO_CARD, 3);
-            // One hero card: the answer (312.json) is hero 4, already owned, turned into 10 souls.
+            // One of the three hero cards (310.json): the answer (312.json) is hero 4, already owned, turned into 10 souls.
             bag.useItem(UserModel.User.getItemUse(ItemUseModel.HERO_CARD));
             PopUpCallHero called = null;
             Assert.True(TestGame.RunUntil(() => (called = Object.FindObjectOfType<PopUpCallHero>()) != null));
@@ -458,9 +466,8 @@ namespace Tests
         {
             LogInToHome();
             ItemUseScene bag = OpenBag();
-            UserModel.User.addItemUse(ItemUseModel.ITEM_CHUYEN_HON, 2);
-            // The transfer item opens the transfer screen.
-            bag.useItem(UserModel.User.getItemUse(ItemUseModel.ITEM_CHUYEN_HON));
+            // The second transfer item (310.json: two of item 72) opens the transfer screen.
+            bag.useItem(UserModel.User.getItemUse(ItemUseModel.ITEM_TRUYEN_CONG));
             Chuyenhon_Scene scene = null;
             Assert.True(TestGame.RunUntil(() => (scene = Object.FindObjectOfType<Chuyenhon_Scene>()) != null && !Field<bool>(Game.Instance.netControl, "isChangeScene")));
             RunFrames(2);
@@ -475,7 +482,7 @@ namespace Tests
             Assert.True(TestGame.RunUntil(() => !UserModel.User.hasHero(3)));
             Assert.Equal(3, UserModel.User.getHero(4).star);
             Assert.Equal("1", scene.labelQtyItem.text);
-            Assert.Equal(1, UserModel.User.getItemUse(ItemUseModel.ITEM_CHUYEN_HON).count);
+            Assert.Equal(1, UserModel.User.getItemUse(ItemUseModel.ITEM_TRUYEN_CONG).count);
             NoExceptions();
         }
 
@@ -486,10 +493,9 @@ namespace Tests
             // The equipment screen loads the player's items; a golden (quality 5) sword is among them.
             MenuCenterController menu = Object.Instantiate(Resources.Load<GameObject>("Prefabs/HomeScene/MenuCenterController"), Util.CanvasPanel).GetComponent<MenuCenterController>();
             menu.EquipClick();
-            Assert.True(TestGame.RunUntil(() => Object.FindObjectOfType<InventorySceneControll>() != null && UserModel.User.getAllItem && !GGHttpRequest.getInstance().isLoading));
+            Assert.True(TestGame.RunUntil(() => Object.FindObjectOfType<InventorySceneControll>() != null && UserModel.User.getAllItem && Answered(XConstant.ITEM_LIST)));
             UserModel.User.addItem(ItemModel.parse(new melrano.PbItem { id = 105, itemId = 6, level = 1 }, true));
             ItemUseScene bag = OpenBag();
-            UserModel.User.addItemUse(ItemUseModel.ITEM_HOANGKIM_THE, 2);
             bag.useItem(UserModel.User.getItemUse(ItemUseModel.ITEM_HOANGKIM_THE));
             PopupDoiMllScript popup = Object.FindObjectOfType<PopupDoiMllScript>();
             Assert.Equal("2", popup.labelQtyItem.text);
@@ -512,7 +518,6 @@ namespace Tests
         {
             LogInToHome();
             ItemUseScene bag = OpenBag();
-            UserModel.User.addItemUse(ItemUseModel.ITEM_DOINGOC, 1);
             bag.useItem(UserModel.User.getItemUse(ItemUseModel.ITEM_DOINGOC));
             PopupDoiNgocScript popup = Object.FindObjectOfType<PopupDoiNgocScript>();
             Assert.Equal("1", popup.labelQtyItem.text);
@@ -541,6 +546,34 @@ namespace Tests
             // The answer (2032.json): no card left.
             Assert.True(TestGame.RunUntil(() => popup.labelQtyItem.text == "0"));
             Assert.True(Toasted("Đổi ngọc thành công, Vào hòm đồ để xem ngọc!"));
+            NoExceptions();
+        }
+
+        [Fact]
+        public void HeroDecomposeShowsWhatItGivesAndTakesTheHero()
+        {
+            LogInToHome();
+            ItemUseScene bag = OpenBag();
+            bag.useItem(UserModel.User.getItemUse(ItemUseModel.ITEM_PHANRA_DAN));
+            PopupPhanraScript popup = Object.FindObjectOfType<PopupPhanraScript>();
+            // The picker (the hero list is asked for) leaves out the team, the heroes below two stars
+            // and those of the sub-team (subTeam in 100.json holds none).
+            popup.selectSender();
+            Assert.True(TestGame.RunUntil(() => Object.FindObjectsOfType<CardHeroItemScript>().Any(c => c.mHero.id == 3)));
+            Assert.DoesNotContain(Object.FindObjectsOfType<CardHeroItemScript>(), c => c.mHero.id == 4 || c.mHero.isBattle);
+            PickHero(3);
+            // What it gives (2053.json): 20 souls of hero 3 and a chest.
+            Transform bonus = Field<Transform>(popup, "m_TfBonus");
+            Assert.True(TestGame.RunUntil(() => bonus.GetComponentsInChildren<ItemRewardController>().Length == 2));
+            Assert.Equal("Thiết Vệ", popup.sendername.text);
+            popup.phanRa();
+            Confirm();
+            // The answer (2054.json): the hero back to 0 stars, one item left, the rewards shown.
+            Assert.True(TestGame.RunUntil(() => Object.FindObjectOfType<PopupGif>() != null));
+            Assert.Equal("1", popup.labelQtyItem.text);
+            Assert.Equal(0, UserModel.User.getHero(3).star);
+            Assert.True(Toasted("Thu hồi tàn hồn thành công, bạn hãy vào danh sách tướng để xem!"));
+            Assert.Equal(new[] { "Thiết Vệ", "Hòm Vàng" }, Object.FindObjectOfType<PopupGif>().GetComponentsInChildren<ItemGif>().Select(c => TextOf(c, "name")));
             NoExceptions();
         }
     }
