@@ -576,5 +576,24 @@ namespace Tests
             Assert.Equal(new[] { "Thiết Vệ", "Hòm Vàng" }, Object.FindObjectOfType<PopupGif>().GetComponentsInChildren<ItemGif>().Select(c => TextOf(c, "name")));
             NoExceptions();
         }
+
+        [Fact]
+        public void HeroInfoRaisesTheStarWithTheHerosSouls()
+        {
+            LogInToHome();
+            PopupHeroEquip equip = OpenEquipSceneForHero1();
+            equip.tabOnClick(PopupHeroEquip.TAB_TUONG);
+            // Hero 1 has 2 stars and 25 souls (213.json) of the 20 the next star needs.
+            HEExpLevel level = Field<HEExpLevel>(equip, "m_Exp_Level");
+            Assert.Equal("25/20", TextOf(level, "m_TxtStar"));
+            level.clickUpgradeSao();
+            Confirm();
+            // The answer (214.json, read here and by the upgrade scene): 3 stars, 5 souls left.
+            Assert.True(TestGame.RunUntil(() => UserModel.User.getHero(1).star == 3));
+            Assert.True(Toasted("Nâng cấp tướng thành công"));
+            Assert.Equal(5, UserModel.User.getHeroSoul(1).soul);
+            Assert.Equal("5/50", TextOf(level, "m_TxtStar"));
+            NoExceptions();
+        }
     }
 }
