@@ -4,7 +4,6 @@
 using System.Linq;
 using System.Text.RegularExpressions;
 using UnityEngine;
-using UnityEngine.SceneManagement;
 using UnityEngine.UI;
 using Xunit;
 using static Tests.TestGame;
@@ -83,9 +82,12 @@ namespace Tests
         public void EmptyTeamSlotTakesThePickedHero()
         {
             LogInToHome();
+            // The fourth team slot opens at level 10; its add button opens the hero picker.
+            UserModel.User.baseInfo.level = 10;
             HSHeroesScript heroes = Object.FindObjectOfType<HSHeroesScript>();
+            heroes.fillData();
             HeroEquipScript[] slots = Field<HeroEquipScript[]>(heroes, "m_HeroEquip");
-            slots[3].onAddClickCB(3);
+            slots[3].onBtnClick("add");
             // The answer (202.json) is hero 3, put into the first free line-up number (the team holds 1 to 3).
             PickHero(3);
             Assert.True(TestGame.RunUntil(() => UserModel.User.getHero(3).isBattle));
@@ -196,8 +198,13 @@ namespace Tests
             UserModel.User.currentHeroId = 1;
             OpenScene("UpgradeHeroScene");
             UpgradeHeroScene scene = Object.FindObjectOfType<UpgradeHeroScene>();
-            Assert.True(TestGame.RunUntil(() => scene.slotHeros[1].heroId == 4 && scene.slotHeros[0].isDone));
-            // The corruption button (the scene's button for heroes of five stars) asks first.
+            Assert.True(TestGame.RunUntil(() => scene.slotHeros[1].heroId == 4 && scene.slotHeros[0].isDone
+                && Answered(XConstant.REQUEST_SOUL_MAHOA) && Answered(XConstant.HERO_FULL_INFO)));
+            // Hero 1 at five stars: the scene's refresh (run by its answers) turns the button into
+            // corruption, which asks first.
+            UserModel.User.getHero(1).star = 5;
+            scene.initData();
+            Assert.Equal("Ma hóa", scene.labelButton.text);
             scene.mahoaHero();
             Confirm();
             // The answer (257.json): corruption level 1, 3 points, hero 3 left with 2 souls.
@@ -399,7 +406,8 @@ namespace Tests
             MenuCenterController menu = Object.Instantiate(Resources.Load<GameObject>("Prefabs/HomeScene/MenuCenterController"), Util.CanvasPanel).GetComponent<MenuCenterController>();
             menu.EquipClick();
             InventorySceneControll inventory = null;
-            Assert.True(TestGame.RunUntil(() => (inventory = Object.FindObjectOfType<InventorySceneControll>()) != null && UserModel.User.getItem(102).silverSell == 40));
+            Assert.True(TestGame.RunUntil(() => (inventory = Object.FindObjectOfType<InventorySceneControll>()) != null && UserModel.User.getItem(102).silverSell == 40
+                && Answered(XConstant.ITEM_LIST)));
             RunFrames(2);
             // The sell button enters sell mode; item 102 (sold for 40) is marked, and the second press sells.
             inventory.BuyOnClick();
@@ -418,9 +426,8 @@ namespace Tests
         public void ArmyCampThuAnTabShowsItsStatusAndUpgrades()
         {
             LogInToHome();
-            // In the game the tab prefabs "PanelQD_0" and "PanelQD_2" carry the forge and the Thú Ấn
-            // panels; the stand-in's blank prefabs carry no class, so they are placed here.
-            Resources.Load<GameObject>("Prefabs/Scene/QuanDoanh/PanelQD_0").AddComponent<PanelQuayTrangBi>();
+            // In the game the Thú Ấn tab's prefab "PanelQD_2" carries ThuAnScript; the stand-in's blank
+            // prefab carries no class, so it is placed here.
             Resources.Load<GameObject>("Prefabs/Scene/QuanDoanh/PanelQD_2").AddComponent<ThuAnScript>();
             new GameObject("MenuCenter").AddComponent<MenuCenterController>().QuanDoanhClick();
             TabQuanDoanhScript tab = null;
@@ -466,7 +473,7 @@ namespace Tests
         {
             LogInToHome();
             ItemUseScene bag = OpenBag();
-            // The second transfer item (310.json: two of item 72) opens the transfer screen.
+            // The transfer item 72 (two in the bag, 310.json) opens the transfer screen.
             bag.useItem(UserModel.User.getItemUse(ItemUseModel.ITEM_TRUYEN_CONG));
             Chuyenhon_Scene scene = null;
             Assert.True(TestGame.RunUntil(() => (scene = Object.FindObjectOfType<Chuyenhon_Scene>()) != null && !Field<bool>(Game.Instance.netControl, "isChangeScene")));
