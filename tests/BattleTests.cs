@@ -125,6 +125,10 @@ namespace Tests
             Assert.Equal("WorldMapScene", BattleModel.getInstance().backScene);
             Assert.True(TestGame.RunUntil(() => GameObject.Find("card_enemy_1") != null));
             Assert.Equal(4, GameObject.Find("card_enemy_1").GetComponent<CardHero>().mHero.id);
+            // The sound object that the login screen made plays one of the two battle tracks.
+            AudioSource music = Field<AudioSource>(Object.FindObjectOfType<GGSoundManagerEditor>(), "m_AudioSource");
+            Assert.True(music.isPlaying);
+            Assert.Contains(music.clip, new[] { Resources.Load<AudioClip>("Sounds/fight"), Resources.Load<AudioClip>("Sounds/fight1") });
 
             // The battle plays over frames to its end; the verify answer (1001.json) opens the popup.
             HashSet<GGSkill> played = new HashSet<GGSkill>();

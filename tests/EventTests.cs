@@ -240,6 +240,8 @@ namespace Tests
             Until(() => slot.thuongLb.text == "40");
             Assert.Equal("100040", slot.jackpotLb.text);
             Assert.Equal(530, UserModel.User.baseInfo.gold);
+            // The sound object plays the spin's sound.
+            Assert.Contains(Object.FindObjectOfType<GGSoundManagerEditor>().GetComponentsInChildren<AudioSource>(), source => source.isPlaying && source.clip == slot.spinAudio);
             // The answer stops every reel on card 2.
             CardSpinScript[] results = Object.FindObjectsOfType<SlotScript>().Select(reel => reel.goCardResult.GetComponent<CardSpinScript>()).ToArray();
             Assert.Equal(3, results.Length);

@@ -151,8 +151,10 @@ namespace Tests
             ToggleScript sfx = Field<ToggleScript>(settings, "m_ToggleSFX");
             Assert.True(music.m_IsOn && sfx.m_IsOn);
 
+            AudioSource musicSource = Field<AudioSource>(Object.FindObjectOfType<GGSoundManagerEditor>(), "m_AudioSource");
             settings.onMusicClick();
             Assert.False(music.m_IsOn);
+            Assert.True(musicSource.mute);
             Assert.True(sfx.m_IsOn);
             Assert.Equal(0, PlayerPrefs.GetInt("Music", 1));
             settings.onSFXClick();
@@ -163,6 +165,7 @@ namespace Tests
             settings.onMusicClick();
             settings.onSFXClick();
             Assert.True(music.m_IsOn && sfx.m_IsOn);
+            Assert.False(musicSource.mute);
             Assert.Equal(1, PlayerPrefs.GetInt("Music", 1));
             Assert.Equal(1, PlayerPrefs.GetInt("SFX", 1));
             settings.onBackClick();
