@@ -14,11 +14,6 @@ namespace Tests
 {
     public class BattleScreenActionTests
     {
-        private static List<GameObject> Cells(BasePoolGroup pool)
-        {
-            return Field<List<GameObject>>(pool, "m_Cells");
-        }
-
         /// <summary>Logs in at the level the tab needs and opens the battleground tab tabId; its panel.</summary>
         private static T AtBattlegroundTab<T>(int tabId, int level) where T : BasePanel
         {

@@ -40,11 +40,6 @@ namespace Tests
             Object.FindObjectsOfType<PopupConfirm>().Single(p => Field<Text>(p, "m_TxtConfirm").text == text).onClick(0);
         }
 
-        private static string[] CellTexts(BasePoolGroup pool)
-        {
-            return Field<List<GameObject>>(pool, "m_Cells").Select(c => c.GetComponentInChildren<Text>().text).ToArray();
-        }
-
         [Fact]
         public void ClanButtonBelowUnlockLevelOnlyToasts()
         {
@@ -354,7 +349,6 @@ namespace Tests
             Assert.Contains("Thắng", CellTexts(Field<VerticalPoolGroup>(popup, "m_VPool"))[0]);
             NoExceptions();
         }
-
 
         [Fact]
         public void KingdomWarFindsOpponentsInTheChosenKingdom()

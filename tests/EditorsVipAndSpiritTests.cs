@@ -15,11 +15,6 @@ namespace Tests
 {
     public class EditorsVipAndSpiritTests
     {
-        private static string TextOf(object target, string field)
-        {
-            return Field<Text>(target, field).text;
-        }
-
         [Fact]
         public void VipPopupListsTheVipLevelsAndCloses()
         {

@@ -32,12 +32,6 @@ namespace Tests
             TestGame.Until(done, 10);
         }
 
-        /// <summary>The cells a pooled list made from its prefab, not its measuring template.</summary>
-        private static IEnumerable<T> Cells<T>() where T : Component
-        {
-            return Object.FindObjectsOfType<T>().Where(c => c.gameObject.activeInHierarchy && c.name.EndsWith("(Clone)"));
-        }
-
         private static bool RewardShown()
         {
             return Object.FindObjectOfType<PopupGif>() != null;

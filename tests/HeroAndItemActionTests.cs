@@ -13,18 +13,6 @@ namespace Tests
 {
     public class HeroAndItemActionTests
     {
-        /// <summary>Logs player1 in up to HomeScene and waits for the home's first answers.</summary>
-        private static void LogInToHome()
-        {
-            LogIn();
-            Assert.True(TestGame.RunUntil(() => !GGHttpRequest.getInstance().isLoading));
-        }
-
-        private static string TextOf(object target, string field)
-        {
-            return Field<Text>(target, field).text;
-        }
-
         /// <summary>Taps the hero's card in the open hero picker.</summary>
         private static void PickHero(int heroId)
         {

@@ -14,26 +14,12 @@ namespace Tests
 {
     public class HomeAndClanActionTests
     {
-        /// <summary>Logs player1 in and lets the home's first requests be answered.</summary>
-        private static HomeScene AtHome()
-        {
-            LogIn();
-            Assert.True(TestGame.RunUntil(() => !GGHttpRequest.getInstance().isLoading));
-            return Object.FindObjectOfType<HomeScene>();
-        }
-
         /// <summary>Runs frames until show() finds what it looks for.</summary>
         private static T Shown<T>(System.Func<T> show) where T : class
         {
             T found = null;
             Until(() => (found = show()) != null);
             return found;
-        }
-
-        /// <summary>The cells a pooled list made from its prefab.</summary>
-        private static T[] Cells<T>() where T : Component
-        {
-            return Object.FindObjectsOfType<T>().Where(c => c.gameObject.activeInHierarchy && c.name.EndsWith("(Clone)")).ToArray();
         }
 
         private static string[] RewardNumbers(PopupGif popup)
@@ -51,7 +37,7 @@ namespace Tests
         [Fact]
         public void TrophyPopupClaimsThePendingSilver()
         {
-            AtHome().onTrophyClick();
+            LogInToHome().onTrophyClick();
             PopupTroPhyInfor popup = Shown(() => Object.FindObjectOfType<PopupTroPhyInfor>());
             TestGame.RunUntil(() => false, 0.1);
             Assert.Equal("1.500 / 20.000", popup.silverTotal.text);
@@ -65,7 +51,7 @@ namespace Tests
         [Fact]
         public void AvatarListShowsTheOwnedAvatarsAndEquipsTheTappedOne()
         {
-            AtHome();
+            LogInToHome();
             Object.Instantiate(Resources.Load<GameObject>("Prefabs/HomeScene/MenuTopScript")).GetComponent<MenuTopScript>().onShowInfoDetail();
             Shown(() => Object.FindObjectOfType<PopupUserInforNew>()).ChangeIconAvatar();
             Until(() => Cells<ItemAvatar>().Length == 3);
@@ -80,7 +66,7 @@ namespace Tests
         [Fact]
         public void RenameCardChangesTheScreenName()
         {
-            AtHome();
+            LogInToHome();
             OpenScene("ItemUseScene");
             Until(() => UserModel.User.getAllItemUse);
             UserModel.User.addItemUse(new ItemUseModel { id = 11, name = "Thẻ đổi tên", count = 1 });
@@ -98,7 +84,7 @@ namespace Tests
         [Fact]
         public void LookBackRecoversAMissedEventForItsRewards()
         {
-            AtHome();
+            LogInToHome();
             ItemLookBack row = Shown(() => Cells<ItemLookBack>().FirstOrDefault());
             Assert.Equal("Được tìm lại: 3", row.times_count_txt.text);
             row.LookBackClick();
@@ -114,7 +100,7 @@ namespace Tests
         /// <summary>Opens the commission popup from the home and waits for its listed commission.</summary>
         private static PopupCommission AtCommissions()
         {
-            AtHome().CommissionClick();
+            LogInToHome().CommissionClick();
             Until(() => Cells<ItemCommission>().Length == 1);
             return Object.FindObjectOfType<PopupCommission>();
         }
@@ -161,7 +147,7 @@ namespace Tests
         [Fact]
         public void AccumulatedEventRewardIsClaimed()
         {
-            AtHome().EventClick();
+            LogInToHome().EventClick();
             PopupGameEvents events = Shown(() => Object.FindObjectOfType<PopupGameEvents>());
             Until(() => events.m_LstTabButton.Count == 2);
             events.m_LstTabButton[1].GetComponent<ButtonTabEvent>().OnClick();
@@ -176,18 +162,13 @@ namespace Tests
         /// <summary>Logs in and opens the clan screen from the home's centre menu, in clan clanId (0: none).</summary>
         private static ClanScene AtClan(int clanId)
         {
-            AtHome();
+            LogInToHome();
             UserModel.User.baseInfo.level = XConstant.UNLOCK_CLAN_LV;
             UserModel.User.userClan.clanId = clanId;
             new GameObject("MenuCenter").AddComponent<MenuCenterController>().ClanClick();
             ClanScene scene = Shown(() => Object.FindObjectOfType<ClanScene>());
             TestGame.RunUntil(() => false, 0.1);
             return scene;
-        }
-
-        private static string[] CellTexts(BasePoolGroup pool)
-        {
-            return Field<List<GameObject>>(pool, "m_Cells").Select(c => c.GetComponentInChildren<Text>().text).ToArray();
         }
 
         [Fact]
@@ -224,7 +205,7 @@ namespace Tests
         [Fact]
         public void HeroSupportRequestIsSentToTheClanChat()
         {
-            AtHome();
+            LogInToHome();
             UserModel.User.userClan.clanId = 7;
             Object.FindObjectOfType<HSHeroesScript>().onSpClick();
             PopupClanReqMsg popup = Shown(() => Object.FindObjectOfType<PopupClanReqMsg>());
@@ -254,7 +235,7 @@ namespace Tests
         /// <summary>Opens the battleground's kingdom war tab from the home and waits for its status.</summary>
         private static QuocChienTimePanel AtKingdomWarTab()
         {
-            AtHome();
+            LogInToHome();
             UserModel.User.baseInfo.level = XConstant.UNLOCK_QUOCCHIEN_LV;
             new GameObject("MenuCenter").AddComponent<MenuCenterController>().battleground();
             Until(() => Object.FindObjectsOfType<TabBattleground>().Any(t => t.tabId == 1));

@@ -18,18 +18,6 @@ namespace Tests
 {
     public class LastPiecesTests
     {
-        /// <summary>Logs player1 in up to HomeScene and waits for the home's first answers.</summary>
-        private static void LogInToHome()
-        {
-            LogIn();
-            Assert.True(TestGame.RunUntil(() => !GGHttpRequest.getInstance().isLoading));
-        }
-
-        private static string TextOf(object target, string field)
-        {
-            return Field<Text>(target, field).text;
-        }
-
         [Fact]
         public void IdentificationPopupShowsTheItemsIdentifiedSlots()
         {

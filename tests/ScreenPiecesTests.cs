@@ -14,20 +14,6 @@ namespace Tests
 {
     public class ScreenPiecesTests
     {
-        /// <summary>Logs player1 in up to HomeScene and waits for the home's first answers.</summary>
-        private static void LogInToHome()
-        {
-            LogIn();
-            // The home screen starts and its first requests are answered.
-            RunFrames(2);
-            Assert.True(TestGame.RunUntil(() => !GGHttpRequest.getInstance().isLoading));
-        }
-
-        private static string TextOf(object target, string field)
-        {
-            return Field<Text>(target, field).text;
-        }
-
         [Fact]
         public void BagListsItsItemsAndAHeroCardShowsTheCalledHeroes()
         {
@@ -83,11 +69,6 @@ namespace Tests
             Assert.Equal(expected, names);
             NoExceptions();
         }
-            private static string[] CellTexts(BasePoolGroup pool)
-        {
-            return Field<System.Collections.Generic.List<GameObject>>(pool, "m_Cells").Select(c => c.GetComponentInChildren<Text>().text).ToArray();
-        }
-
         /// <summary>The hero list's click on hero 1: its full info is asked for and the answer opens EquipScene.</summary>
         private static PopupHeroEquip OpenEquipSceneForHero1()
         {

@@ -85,6 +85,39 @@ namespace Tests
             Until(() => { player.Play(); return SceneManager.GetActiveScene().name == scene; }, seconds);
         }
 
+        /// <summary>Logs player1 in up to HomeScene and waits for the home's first answers.</summary>
+        public static HomeScene LogInToHome()
+        {
+            LogIn();
+            // The home screen starts and its first requests are answered.
+            RunFrames(2);
+            Until(() => !GGHttpRequest.getInstance().isLoading);
+            return UnityEngine.Object.FindObjectOfType<HomeScene>();
+        }
+
+        public static string TextOf(object target, string field)
+        {
+            return Field<UnityEngine.UI.Text>(target, field).text;
+        }
+
+        /// <summary>The cells a pooled list made from its prefab.</summary>
+        public static T[] Cells<T>() where T : Component
+        {
+            return UnityEngine.Object.FindObjectsOfType<T>().Where(c => c.gameObject.activeInHierarchy && c.name.EndsWith("(Clone)")).ToArray();
+        }
+
+        /// <summary>The cells of a pool group.</summary>
+        public static System.Collections.Generic.List<GameObject> Cells(BasePoolGroup pool)
+        {
+            return Field<System.Collections.Generic.List<GameObject>>(pool, "m_Cells");
+        }
+
+        /// <summary>The first text of each cell of a pool group.</summary>
+        public static string[] CellTexts(BasePoolGroup pool)
+        {
+            return Cells(pool).Select(c => c.GetComponentInChildren<UnityEngine.UI.Text>().text).ToArray();
+        }
+
         /// <summary>Fails with the log from the first exception the frame loop caught.</summary>
         public static void NoExceptions()
         {

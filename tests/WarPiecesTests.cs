@@ -24,11 +24,6 @@ namespace Tests
             UserModel.User.baseInfo.level = level;
         }
 
-        private static string[] CellTexts(BasePoolGroup pool)
-        {
-            return Field<List<GameObject>>(pool, "m_Cells").Select(c => c.GetComponentInChildren<Text>().text).ToArray();
-        }
-
         [Fact]
         public void KingdomWarTabShowsTheDaysHoursAndTheJoinButton()
         {
