@@ -414,9 +414,6 @@ namespace Tests
         public void ArmyCampThuAnTabShowsItsStatusAndUpgrades()
         {
             LogInToHome();
-            // In the game the Thú Ấn tab's prefab "PanelQD_2" carries ThuAnScript; the stand-in's blank
-            // prefab carries no class, so it is placed here.
-            Resources.Load<GameObject>("Prefabs/Scene/QuanDoanh/PanelQD_2").AddComponent<ThuAnScript>();
             new GameObject("MenuCenter").AddComponent<MenuCenterController>().QuanDoanhClick();
             TabQuanDoanhScript tab = null;
             Assert.True(TestGame.RunUntil(() => (tab = Object.FindObjectsOfType<TabQuanDoanhScript>().FirstOrDefault(t => t.tabId == 2)) != null && !GGHttpRequest.getInstance().isLoading));
@@ -430,29 +427,6 @@ namespace Tests
             Assert.True(TestGame.RunUntil(() => TextOf(panel, "title_top") == "Phẩm 1 cấp 3"));
             Assert.Equal("Cần: <color=red>0</color>/5", TextOf(panel, "thuan"));
             Assert.Equal("3/10", TextOf(panel, "lb_tyle"));
-            NoExceptions();
-        }
-
-        [Fact]
-        public void ForgeTenTimesShowsTheRewards()
-        {
-            LogInToHome();
-            // In the game the forge tab's prefab "PanelQD_0" carries PanelQuayTrangBi with its three
-            // numbered slots; the stand-in's blank prefab carries no class, so they are placed here.
-            PanelQuayTrangBi prefab = Resources.Load<GameObject>("Prefabs/Scene/QuanDoanh/PanelQD_0").AddComponent<PanelQuayTrangBi>();
-            prefab.panel = prefab.panel.Take(3).ToArray();
-            for (int i = 0; i < 3; i++) prefab.panel[i].m_Index = i;
-            new GameObject("MenuCenter").AddComponent<MenuCenterController>().QuanDoanhClick();
-            PanelQuayTrangBi forge = null;
-            Assert.True(TestGame.RunUntil(() => (forge = Object.FindObjectOfType<PanelQuayTrangBi>()) != null && forge.panel[0].initDa));
-            // Ten at once costs 500 gold (2020.json); the answer (2019.json): 3500 gold and the rewards.
-            forge.panel[2].onRenX10Click();
-            PopupGif gifts = null;
-            Assert.True(TestGame.RunUntil(() => (gifts = Object.FindObjectOfType<PopupGif>()) != null));
-            Assert.Equal(3500, UserModel.User.baseInfo.gold);
-            ItemGif[] cells = gifts.GetComponentsInChildren<ItemGif>();
-            Assert.Equal(new[] { "Hòm Vàng", "Rượu" }, cells.Select(c => TextOf(c, "name")));
-            Assert.Equal(new[] { "2", "3" }, cells.Select(c => TextOf(c, "number")));
             NoExceptions();
         }
 

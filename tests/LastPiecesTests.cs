@@ -113,6 +113,22 @@ namespace Tests
         }
 
         [Fact]
+        public void ForgeTenTimesShowsTheRewards()
+        {
+            LogInToHome();
+            PanelQuayTrangBi forge = OpenForge();
+            // Ten at once costs 500 gold (2020.json); the answer (2019.json): 3500 gold and the rewards.
+            forge.panel[2].onRenX10Click();
+            PopupGif gifts = null;
+            Assert.True(TestGame.RunUntil(() => (gifts = Object.FindObjectOfType<PopupGif>()) != null));
+            Assert.Equal(3500, UserModel.User.baseInfo.gold);
+            ItemGif[] cells = gifts.GetComponentsInChildren<ItemGif>();
+            Assert.Equal(new[] { "Hòm Vàng", "Rượu" }, cells.Select(c => TextOf(c, "name")));
+            Assert.Equal(new[] { "2", "3" }, cells.Select(c => TextOf(c, "number")));
+            NoExceptions();
+        }
+
+        [Fact]
         public void HeroMembersPopupListsTheClansCopiesStrongestFirstAndCloses()
         {
             LogInToHome();

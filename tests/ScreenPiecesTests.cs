@@ -64,11 +64,11 @@ namespace Tests
             PopupListHeroScript popup = null;
             Assert.True(TestGame.RunUntil(() => (popup = Object.FindObjectOfType<PopupListHeroScript>()) != null));
             string[] names = popup.GetComponentsInChildren<CardHeroItemScript>().Select(c => TextOf(c, "m_TextName")).ToArray();
-            string[] expected = UserModel.User.dataHero.Values.Where(h => !UserModel.User.getHeroBattle().Contains(h)).OrderByDescending(h => h.star).Select(h => h.name).ToArray();
-            Assert.NotEmpty(expected);
-            Assert.Equal(expected, names);
+            // Heroes 3 and 4 are outside the team; the list puts the higher star first.
+            Assert.Equal(new[] { "Thiết Vệ", "Thần Xạ" }, names);
             NoExceptions();
         }
+
         /// <summary>The hero list's click on hero 1: its full info is asked for and the answer opens EquipScene.</summary>
         private static PopupHeroEquip OpenEquipSceneForHero1()
         {
