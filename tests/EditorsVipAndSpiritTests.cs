@@ -69,26 +69,13 @@ namespace Tests
             Assert.Equal(1234, BattleModel.getInstance().mode.getTeam(false)[2].point[0]);
             // The battle plays to its end (the effects' clips raise their events as they would).
             HashSet<GGSkill> played = new HashSet<GGSkill>();
-            Until(() => { PlayEffectClips(played); return Object.FindObjectOfType<PopupEndGame>() != null; }, 60);
+            Until(() => { BattleTests.PlayEffectClips(played); return Object.FindObjectOfType<PopupEndGame>() != null; }, 60);
             Assert.Equal("Team2", Field<Text>(Object.FindObjectOfType<PopupEndGame>(), "m_TextTeam2").text);
             Object.FindObjectOfType<PopupEndGame>().buttonCloseClick();
             Until(() => SceneManager.GetActiveScene().name == "EditorScene");
             NoExceptions();
         }
 
-        /// <summary>Each effect the battle screen has started raises its clip's events once.</summary>
-        private static void PlayEffectClips(HashSet<GGSkill> played)
-        {
-            foreach (GGSkill effect in Object.FindObjectsOfType<GGSkill>())
-            {
-                if ((effect.mEffectCall == null && effect.mEffectHit == null && effect.mCallBack == null) || !played.Add(effect)) continue;
-                effect.EffectFinished();
-                effect.hit();
-                if (effect.mCallBack != null) effect.finished();
-            }
-        }
-
-        /// <summary>A clan member as the member list holds it: name and heroes from the game data.</summary>
         [Fact]
         public void ClanWarEditorSavesTeamsThatHoldThePickedHeroes()
         {

@@ -2,7 +2,6 @@
 // player's press sends the action, the stand-in game server answers from stubs/Servers/data/game
 // (the answer named in each test), and the screen shows the result.
 using System.Linq;
-using System.Text.RegularExpressions;
 using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
@@ -27,33 +26,6 @@ namespace Tests
             PopupConfirm confirm = null;
             Assert.True(TestGame.RunUntil(() => (confirm = Object.FindObjectOfType<PopupConfirm>()) != null));
             confirm.onClick(0);
-        }
-
-        /// <summary>The hero list's click on hero 1: its full info is asked for and the answer opens EquipScene.</summary>
-        private static PopupHeroEquip OpenEquipSceneForHero1()
-        {
-            PopupHeroEquip.IdHeroBegin = 1;
-            UserModel.User.getHero(1).getFullInfo();
-            Assert.True(TestGame.RunUntil(() => UserModel.User.getHero(1).listItems.Count == 2));
-            OpenScene("EquipScene");
-            // The images of the icon views deeper in the screen than the stand-in fills its blanks.
-            foreach (BaseItemUI icon in Object.FindObjectsOfType<BaseItemUI>())
-                foreach (string field in new[] { "m_ImgItem", "m_ImgBorder", "m_ImgMask" })
-                    if (Field<Image>(icon, field) == null)
-                        SetField(icon, field, new GameObject(field).AddComponent<Image>());
-            PopupHeroEquip equip = null;
-            Assert.True(TestGame.RunUntil(() => (equip = Object.FindObjectOfType<PopupHeroEquip>()) != null && Field<HeroModel>(equip, "heroNow") != null
-                && new[] { XConstant.HERO_FULL_INFO, XConstant.LIST_SKIN_HERO, XConstant.STONE_SLOT_STATUS, XConstant.ITEM_TUIDO }.All(Answered)));
-            return equip;
-        }
-
-        /// <summary>Whether every request that carried the action has had its answer (requests go out side by side,
-        /// and one answered while another is out clears GGHttpRequest.isLoading).</summary>
-        private static bool Answered(int action)
-        {
-            string log = TestGame.Log.ToString();
-            int asked = Regex.Matches(log, "▲ request action= (.*, )?" + action + "(,|\\r?$)", RegexOptions.Multiline).Count;
-            return Regex.Matches(log, "▼ response action= " + action + "\\r?$", RegexOptions.Multiline).Count >= asked;
         }
 
         /// <summary>Opens the bag from the game's own scene load and waits for its lists.</summary>

@@ -63,17 +63,10 @@ namespace Tests
             Assert.Empty(TestGame.Exceptions());
         }
 
-        /// <summary>
-        /// The hero list's click on hero 1: its full info is asked for and the answer opens
-        /// EquipScene, which asks again and fills the hero's slots.
-        /// </summary>
-        private static HESlotEquipScript OpenEquipSceneForHero1()
+        /// <summary>EquipScene for hero 1, which asks for the hero again and fills its slots.</summary>
+        private static HESlotEquipScript EquipSlotsOfHero1()
         {
-            PopupHeroEquip.IdHeroBegin = 1;
-            UserModel.User.getHero(1).getFullInfo();
-            Assert.True(TestGame.RunUntil(() => UserModel.User.getHero(1).listItems.Count == 2));
-            OpenScene("EquipScene");
-            FillIconImages();
+            OpenEquipSceneForHero1();
             HESlotEquipScript slots = null;
             Assert.True(TestGame.RunUntil(() => (slots = Object.FindObjectOfType<HESlotEquipScript>()) != null && Field<HeroModel>(slots, "hero") != null && Field<HeroModel>(slots, "hero").id == 1));
             return slots;
@@ -84,7 +77,7 @@ namespace Tests
         {
             LogIn();
             UserModel.User.addItem(ItemModel.parse(new melrano.PbItem { id = 101, itemId = 1, level = 3 }, true));
-            HESlotEquipScript slots = OpenEquipSceneForHero1();
+            HESlotEquipScript slots = EquipSlotsOfHero1();
 
             // The slot's add button: the item list popup, and a pick in it.
             typeof(HESlotEquipScript).GetMethod("itemEquip", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(slots, new object[] { XConstant.ITEM_TYPE_ID, 0 });
@@ -103,7 +96,7 @@ namespace Tests
         public void EquipSceneEquipsAGemOnTheHero()
         {
             LogIn();
-            HESlotEquipScript slots = OpenEquipSceneForHero1();
+            HESlotEquipScript slots = EquipSlotsOfHero1();
 
             // The gem slot's add button: the gem list popup (the gem list is asked for), and a pick.
             typeof(HESlotEquipScript).GetMethod("otherEquip", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(slots, new object[] { XConstant.GEM_ID, 1 });
@@ -122,7 +115,7 @@ namespace Tests
         public void GemUpgradeSpendsTheChosenGemAndSilver()
         {
             LogIn();
-            OpenEquipSceneForHero1();
+            EquipSlotsOfHero1();
             // The worn gem's info popup, then its upgrade button.
             PopupGemInfor.ShowYourself(UserModel.User.getGem(201), 0, "EquipScene").GetComponent<PopupGemInfor>().upgradeGem();
             PopupGemUpgrade popup = null;

@@ -69,23 +69,6 @@ namespace Tests
             NoExceptions();
         }
 
-        /// <summary>The hero list's click on hero 1: its full info is asked for and the answer opens EquipScene.</summary>
-        private static PopupHeroEquip OpenEquipSceneForHero1()
-        {
-            PopupHeroEquip.IdHeroBegin = 1;
-            UserModel.User.getHero(1).getFullInfo();
-            Assert.True(TestGame.RunUntil(() => UserModel.User.getHero(1).listItems.Count == 2));
-            OpenScene("EquipScene");
-            // The images of the icon views deeper in the screen than the stand-in fills its blanks.
-            foreach (BaseItemUI icon in Object.FindObjectsOfType<BaseItemUI>())
-                foreach (string field in new[] { "m_ImgItem", "m_ImgBorder", "m_ImgMask" })
-                    if (Field<Image>(icon, field) == null)
-                        SetField(icon, field, new GameObject(field).AddComponent<Image>());
-            PopupHeroEquip equip = null;
-            Assert.True(TestGame.RunUntil(() => (equip = Object.FindObjectOfType<PopupHeroEquip>()) != null && Field<HeroModel>(equip, "heroNow") != null && !GGHttpRequest.getInstance().isLoading));
-            return equip;
-        }
-
         [Fact]
         public void HorseTabFeedsBreaksThroughAndReplacesTheHeroesHorse()
         {

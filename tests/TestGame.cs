@@ -167,6 +167,29 @@ namespace Tests
                         SetField(icon, field, new GameObject(field).AddComponent<UnityEngine.UI.Image>());
         }
 
+        /// <summary>The hero list's click on hero 1: its full info is asked for and the answer opens EquipScene.</summary>
+        public static PopupHeroEquip OpenEquipSceneForHero1()
+        {
+            PopupHeroEquip.IdHeroBegin = 1;
+            UserModel.User.getHero(1).getFullInfo();
+            Assert.True(TestGame.RunUntil(() => UserModel.User.getHero(1).listItems.Count == 2));
+            OpenScene("EquipScene");
+            FillIconImages();
+            PopupHeroEquip equip = null;
+            Assert.True(TestGame.RunUntil(() => (equip = UnityEngine.Object.FindObjectOfType<PopupHeroEquip>()) != null && Field<HeroModel>(equip, "heroNow") != null
+                && new[] { XConstant.HERO_FULL_INFO, XConstant.LIST_SKIN_HERO, XConstant.STONE_SLOT_STATUS, XConstant.ITEM_TUIDO }.All(Answered)));
+            return equip;
+        }
+
+        /// <summary>Whether every request that carried the action has had its answer (requests go out side by side,
+        /// and one answered while another is out clears GGHttpRequest.isLoading).</summary>
+        public static bool Answered(int action)
+        {
+            string log = TestGame.Log.ToString();
+            int asked = System.Text.RegularExpressions.Regex.Matches(log, "▲ request action= (.*, )?" + action + "(,|\\r?$)", System.Text.RegularExpressions.RegexOptions.Multiline).Count;
+            return System.Text.RegularExpressions.Regex.Matches(log, "▼ response action= " + action + "\\r?$", System.Text.RegularExpressions.RegexOptions.Multiline).Count >= asked;
+        }
+
         private const BindingFlags Fields = BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.Instance;
 
         private static FieldInfo FieldOf(object owner, string name)
