@@ -116,14 +116,14 @@ namespace Tests
             LogIn();
             // The world map button of the home's bottom menu.
             Object.Instantiate(Resources.Load<GameObject>("Prefabs/HomeScene/MenuBottomScript")).GetComponent<MenuBottomScript>().onWorldMapClick();
-            Assert.True(TestGame.RunUntil(() => Object.FindObjectOfType<MapScript>() != null));
+            Until(() => Object.FindObjectOfType<MapScript>() != null);
             Object.FindObjectOfType<MapScript>().m_Missions[0].onClickUI();
             Object.FindObjectOfType<PopupMapMission>().onAttackClick();
 
             // Answered by stubs/Servers/data/game/1000.json: heroes 1 and 2 against 3 and 4.
-            Assert.True(TestGame.RunUntil(() => SceneManager.GetActiveScene().name == "BattleScene"));
+            Until(() => SceneManager.GetActiveScene().name == "BattleScene");
             Assert.Equal("WorldMapScene", BattleModel.getInstance().backScene);
-            Assert.True(TestGame.RunUntil(() => GameObject.Find("card_enemy_1") != null));
+            Until(() => GameObject.Find("card_enemy_1") != null);
             Assert.Equal(4, GameObject.Find("card_enemy_1").GetComponent<CardHero>().mHero.id);
             // The sound object that the login screen made plays one of the two battle tracks.
             AudioSource music = Field<AudioSource>(Object.FindObjectOfType<GGSoundManagerEditor>(), "m_AudioSource");
@@ -132,13 +132,13 @@ namespace Tests
 
             // The battle plays over frames to its end; the verify answer (1001.json) opens the popup.
             HashSet<GGSkill> played = new HashSet<GGSkill>();
-            Assert.True(TestGame.RunUntil(() => { PlayEffectClips(played); return Object.FindObjectOfType<PopupEndGame>() != null; }, 60));
+            Until(() => { PlayEffectClips(played); return Object.FindObjectOfType<PopupEndGame>() != null; }, 60);
             Assert.NotEmpty(played);
             Assert.True(GameObject.Find("card_enemy_0").GetComponent<CardHero>().barHealth.transform.localScale.x < 1);
             Assert.NotEqual(0, BattleModel.getInstance().mode.TeamWin);
             // Closing the result goes back to the map.
             Object.FindObjectOfType<PopupEndGame>().buttonCloseClick();
-            Assert.True(TestGame.RunUntil(() => SceneManager.GetActiveScene().name == "WorldMapScene"));
+            Until(() => SceneManager.GetActiveScene().name == "WorldMapScene");
             Assert.Empty(TestGame.Exceptions());
         }
 
@@ -147,7 +147,7 @@ namespace Tests
         {
             LogIn();
             Game.Instance.netControl.loadScene("RankScene", false);
-            Assert.True(TestGame.RunUntil(() => Object.FindObjectOfType<RankScene>() != null));
+            Until(() => Object.FindObjectOfType<RankScene>() != null);
             // A player's row in the ranking opens his card; its challenge is confirmed.
             PopupAccountBriefInfo.ShowYourSelf(2002);
             Object.FindObjectOfType<PopupAccountBriefInfo>().challengeChat();
@@ -155,10 +155,10 @@ namespace Tests
             Object.FindObjectOfType<PopupConfirm>().onClick(0);
 
             // Answered by 259.json: a finished battle (mode 0) that the battle screen replays.
-            Assert.True(TestGame.RunUntil(() => SceneManager.GetActiveScene().name == "BattleScene"));
+            Until(() => SceneManager.GetActiveScene().name == "BattleScene");
             Assert.Equal(2, BattleModel.getInstance().lstAttack.Count);
             HashSet<GGSkill> played = new HashSet<GGSkill>();
-            Assert.True(TestGame.RunUntil(() => { PlayEffectClips(played); return Object.FindObjectOfType<PopupEndGame>() != null; }, 60));
+            Until(() => { PlayEffectClips(played); return Object.FindObjectOfType<PopupEndGame>() != null; }, 60);
             Assert.Equal(0f, GameObject.Find("card_enemy_0").GetComponent<CardHero>().barHealth.transform.localScale.x);
             Assert.Equal("HomeScene", BattleModel.getInstance().backScene);
             Assert.Empty(TestGame.Exceptions());

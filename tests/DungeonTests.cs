@@ -18,7 +18,7 @@ namespace Tests
         [Fact]
         public void DungeonShowsTheFightingTeamAndSavesFiveChosenHeroes()
         {
-            LogIn();
+            LogInToHome();
             new GameObject("MenuCenter").AddComponent<MenuCenterController>().battleground();
             DungeonSceneScript dungeon = null;
             Until(() => GameObject.Find("PanelBG_7") != null && (dungeon = GameObject.Find("PanelBG_7").GetComponent<DungeonSceneScript>()).Txt_Gate.text == "Dễ: 2");

@@ -28,13 +28,13 @@ namespace Tests
         {
             StartAtLoginScreen();
             ScriptedPlayer player = new ScriptedPlayer("player1", "secret1");
-            Assert.True(TestGame.RunUntil(() => { player.Play(); return SceneManager.GetActiveScene().name == "HomeScene" && !GGHttpRequest.getInstance().isLoading; }));
+            TestGame.Until(() => { player.Play(); return SceneManager.GetActiveScene().name == "HomeScene" && !GGHttpRequest.getInstance().isLoading; });
 
             UserModel.Reset();
             XAssetManager.reset();
             SceneManager.LoadScene("LoginScene");
             Program.SetSceneField("modeGame=NORMAL");
-            Assert.True(TestGame.RunUntil(() => XAssetManager.Instance.dictAsset.ContainsKey(XAssetManager.DATABASE)));
+            TestGame.Until(() => XAssetManager.Instance.dictAsset.ContainsKey(XAssetManager.DATABASE));
             Assert.Equal("player1", UserModel.User.loginInfo.username);
             Assert.False(string.IsNullOrEmpty(UserModel.User.loginInfo.sessionId));
             Assert.Empty(TestGame.Exceptions());

@@ -16,7 +16,7 @@ namespace Tests
         private static void PickHero(int heroId)
         {
             CardHeroItemScript card = null;
-            Assert.True(TestGame.RunUntil(() => (card = Object.FindObjectsOfType<CardHeroItemScript>().FirstOrDefault(c => c.mHero.id == heroId)) != null));
+            Until(() => (card = Object.FindObjectsOfType<CardHeroItemScript>().FirstOrDefault(c => c.mHero.id == heroId)) != null);
             card.onClick();
         }
 
@@ -24,7 +24,7 @@ namespace Tests
         private static void Confirm()
         {
             PopupConfirm confirm = null;
-            Assert.True(TestGame.RunUntil(() => (confirm = Object.FindObjectOfType<PopupConfirm>()) != null));
+            Until(() => (confirm = Object.FindObjectOfType<PopupConfirm>()) != null);
             confirm.onClick(0);
         }
 
@@ -34,7 +34,7 @@ namespace Tests
             OpenScene("ItemUseScene");
             ItemUseScene scene = Object.FindObjectOfType<ItemUseScene>();
             // The bag asks twice on opening; each answer replaces the list.
-            Assert.True(TestGame.RunUntil(() => UserModel.User.getAllItemUse && Answered(XConstant.ITEM_TUIDO)));
+            Until(() => UserModel.User.getAllItemUse && Answered(XConstant.ITEM_TUIDO));
             return scene;
         }
 
@@ -50,7 +50,7 @@ namespace Tests
             slots[3].onBtnClick("add");
             // The answer (202.json) is hero 3, put into the first free line-up number (the team holds 1 to 3).
             PickHero(3);
-            Assert.True(TestGame.RunUntil(() => UserModel.User.getHero(3).isBattle));
+            Until(() => UserModel.User.getHero(3).isBattle);
             Assert.Equal(0, UserModel.User.getHero(3).slotNumber);
             Assert.Contains(slots, s => s.idHero == 3);
             NoExceptions();
@@ -65,7 +65,7 @@ namespace Tests
             equip.onBtnClick("replace");
             PickHero(3);
             // The answered hero 3 takes hero 1's place; hero 1's equipment is taken off.
-            Assert.True(TestGame.RunUntil(() => UserModel.User.getHero(3).isBattle));
+            Until(() => UserModel.User.getHero(3).isBattle);
             Assert.Equal(slotNumber, UserModel.User.getHero(3).slotNumber);
             Assert.DoesNotContain(UserModel.User.getHero(1).listItems, item => item != null && item.id > 0);
             NoExceptions();
@@ -82,22 +82,22 @@ namespace Tests
             // The costume button opens the skin's card.
             equip.UseTrangbi();
             HECardTrangphucScript card = null;
-            Assert.True(TestGame.RunUntil(() => (card = Object.FindObjectOfType<HECardTrangphucScript>()) != null));
+            Until(() => (card = Object.FindObjectOfType<HECardTrangphucScript>()) != null);
             Assert.Equal("Kiếm Khách Áo Trắng", card.m_TxtnameTrangphuc.text);
             Assert.False(card.m_ImgUsing.activeSelf);
             // Wearing it: the answer (160.json) gives three days of use; the card closes.
             card.clickBtnXemTrangphuc();
-            Assert.True(TestGame.RunUntil(() => card == null));
+            Until(() => card == null);
             Assert.Equal(1, UserModel.User.getHero(1).idSkin);
             Assert.Equal(1, UserModel.User.getSkinHero(1).indexUsed);
             Assert.Equal(259200, UserModel.User.getSkinHero(1).expired);
 
             // The bag's skin souls (162.json: skin 1 x3); calling skin 1 leaves 2 (161.json) and shows it.
             ItemUseScene bag = OpenBag();
-            Assert.True(TestGame.RunUntil(() => UserModel.User.getAllSkinSoul));
+            Until(() => UserModel.User.getAllSkinSoul);
             bag.useItem(UserModel.User.getSkinSoul(1));
             PopUpCallSkin called = null;
-            Assert.True(TestGame.RunUntil(() => (called = Object.FindObjectOfType<PopUpCallSkin>()) != null));
+            Until(() => (called = Object.FindObjectOfType<PopUpCallSkin>()) != null);
             Assert.Equal("<color='yellow'>Kiếm Khách Áo Trắng</color>", called.labelName.text);
             Assert.Equal(2, UserModel.User.getSkinSoul(1).number);
             NoExceptions();
@@ -113,12 +113,12 @@ namespace Tests
             Field<HEExpLevel>(equip, "m_Exp_Level").clickUpgardeExp();
             PopupExpUpgrade popup = Object.FindObjectOfType<PopupExpUpgrade>();
             // The bag's potions (310.json: 4, 2 and 1); the small one is chosen, a tap uses one.
-            Assert.True(TestGame.RunUntil(() => popup.m_number1.text == "4"));
+            Until(() => popup.m_number1.text == "4");
             Assert.Equal("Lv. 5", popup.m_level.text);
             popup.clickExpNho();
             // The answer (348.json): potions left 3, 2, 1, level 6 with 150 exp; the bar is the
             // player's next level's 2100.
-            Assert.True(TestGame.RunUntil(() => popup.m_level.text == "Lv. 6"));
+            Until(() => popup.m_level.text == "Lv. 6");
             Assert.Equal("3", popup.m_number1.text);
             Assert.Equal("150/2100", popup.m_Exp.text);
             NoExceptions();
@@ -131,7 +131,7 @@ namespace Tests
             PopupHeroEquip equip = OpenEquipSceneForHero1();
             UserModel.User.getHero(1).star = 5;
             equip.tabOnClick(PopupHeroEquip.TAB_EVIL);
-            Assert.True(TestGame.RunUntil(() => Answered(XConstant.HERO_FULL_INFO) && Answered(XConstant.STONE_SLOT_STATUS)));
+            Until(() => Answered(XConstant.HERO_FULL_INFO) && Answered(XConstant.STONE_SLOT_STATUS));
             // A hero with three corruption points and the first attack skill at level 0, as the tab
             // fills its first skill cell; the cell's tap opens the skill.
             HeroModel hero = UserModel.User.getHero(1);
@@ -145,7 +145,7 @@ namespace Tests
             Assert.Equal("Ma Công cấp 0", TextOf(popup, "m_TxtName"));
             popup.onBtnClick("upgrade");
             // The server pushes the hero's info after the upgrade (217.json): two points left.
-            Assert.True(TestGame.RunUntil(() => TextOf(popup, "m_TxtName") == "Ma Công cấp 1"));
+            Until(() => TextOf(popup, "m_TxtName") == "Ma Công cấp 1");
             Assert.True(Toasted("Nâng cấp thành công!"));
             Assert.Equal("Còn lại: <color=yellow>2</color>\nđiểm ma hóa.", TextOf(popup, "m_TxtPointLeft"));
             NoExceptions();
@@ -158,8 +158,8 @@ namespace Tests
             UserModel.User.currentHeroId = 1;
             OpenScene("UpgradeHeroScene");
             UpgradeHeroScene scene = Object.FindObjectOfType<UpgradeHeroScene>();
-            Assert.True(TestGame.RunUntil(() => scene.slotHeros[1].heroId == 4 && scene.slotHeros[0].isDone
-                && Answered(XConstant.REQUEST_SOUL_MAHOA) && Answered(XConstant.HERO_FULL_INFO)));
+            Until(() => scene.slotHeros[1].heroId == 4 && scene.slotHeros[0].isDone
+                && Answered(XConstant.REQUEST_SOUL_MAHOA) && Answered(XConstant.HERO_FULL_INFO));
             // Hero 1 at five stars: the scene's refresh (run by its answers) turns the button into
             // corruption, which asks first.
             UserModel.User.getHero(1).star = 5;
@@ -168,7 +168,7 @@ namespace Tests
             scene.mahoaHero();
             Confirm();
             // The answer (257.json): corruption level 1, 3 points, hero 3 left with 2 souls.
-            Assert.True(TestGame.RunUntil(() => UserModel.User.getHero(1).starOver == 1));
+            Until(() => UserModel.User.getHero(1).starOver == 1);
             Assert.True(Toasted("Ma hóa thành công điểm ma hóa hiện tại 3 cấp hiện tại 1"));
             Assert.Equal(2, UserModel.User.getHeroSoul(3).soul);
             NoExceptions();
@@ -185,11 +185,11 @@ namespace Tests
             HEHorseScript panel = Field<HEHorseScript>(equip, "m_HEHorse");
             // Hero 1 rides none: the list offers the answered horses (330.json); the player taps horse 1.
             ItemHorseView cell = null;
-            Assert.True(TestGame.RunUntil(() => (cell = panel.listHorse.GetComponentsInChildren<ItemHorseView>().FirstOrDefault(c => c.nameHorse.text == "Hắc Mã")) != null));
+            Until(() => (cell = panel.listHorse.GetComponentsInChildren<ItemHorseView>().FirstOrDefault(c => c.nameHorse.text == "Hắc Mã")) != null);
             cell.ItemClick();
             Confirm();
             // The answer (327.json) gives the hero's new stats; the panel shows the mounted horse.
-            Assert.True(TestGame.RunUntil(() => UserModel.User.getHero(1).horse != null && Answered(XConstant.HERO_FULL_INFO)));
+            Until(() => UserModel.User.getHero(1).horse != null && Answered(XConstant.HERO_FULL_INFO));
             Assert.Equal(1, UserModel.User.getHero(1).horse.id);
             Assert.Equal(1, UserModel.User.getHorse(1).idHero);
             Assert.Equal("Hắc Mã<color=#60FF13> +1</color>", TextOf(panel, "m_TxtName"));
@@ -201,7 +201,7 @@ namespace Tests
             PopupExpHorse feed = Object.FindObjectOfType<PopupExpHorse>();
             VerticalPoolGroup foods = Field<VerticalPoolGroup>(feed, "m_VPool");
             Field<System.Collections.Generic.List<GameObject>>(foods, "m_Cells")[0].GetComponent<Button>().onClick.Invoke();
-            Assert.True(TestGame.RunUntil(() => TextOf(feed, "m_TextLevel") == "Cấp độ: 2 - 150"));
+            Until(() => TextOf(feed, "m_TextLevel") == "Cấp độ: 2 - 150");
             Assert.Equal(new[] { "Cỏ Khô x4 (+100 kinh nghiệm)", "Đậu Xanh x1 (+500 kinh nghiệm)" }, Field<System.Collections.Generic.List<GameObject>>(foods, "m_Cells").Select(c => c.GetComponentInChildren<Text>().text));
             NoExceptions();
         }
@@ -213,10 +213,10 @@ namespace Tests
             MenuCenterController menu = Object.Instantiate(Resources.Load<GameObject>("Prefabs/HomeScene/MenuCenterController"), Util.CanvasPanel).GetComponent<MenuCenterController>();
             menu.EquipClick();
             InventorySceneControll inventory = null;
-            Assert.True(TestGame.RunUntil(() => (inventory = Object.FindObjectOfType<InventorySceneControll>()) != null && Answered(XConstant.ITEM_LIST) && Answered(XConstant.SELL_ITEM_PRICE)));
+            Until(() => (inventory = Object.FindObjectOfType<InventorySceneControll>()) != null && Answered(XConstant.ITEM_LIST) && Answered(XConstant.SELL_ITEM_PRICE));
             // The kungfu tab asks for the list (316.json: 301 and 303 of kind 3, 302 of kind 4).
             typeof(InventorySceneControll).GetMethod("TabOnClick", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance, new[] { typeof(object) }).Invoke(inventory, new object[] { 5 });
-            Assert.True(TestGame.RunUntil(() => UserModel.User.getAllKungfu && Answered(XConstant.KUNGFU_LIST)));
+            Until(() => UserModel.User.getAllKungfu && Answered(XConstant.KUNGFU_LIST));
             // The kungfu's info popup and its upgrade button; 303 is put in a material slot.
             PopupGemInfor.ShowYourself(UserModel.User.getKungFu(301), "InventoryScene").GetComponent<PopupGemInfor>().upgradeGem();
             PopupKungfuUpgrade popup = Object.FindObjectOfType<PopupKungfuUpgrade>();
@@ -227,7 +227,7 @@ namespace Tests
             popup.addKungFu(UserModel.User.getKungFu(303));
             popup.collectKungFu();
             // The answer (320.json): 19500 silver left, level 2.
-            Assert.True(TestGame.RunUntil(() => popup.labelLevel.text == "Cấp: 2"));
+            Until(() => popup.labelLevel.text == "Cấp: 2");
             Assert.True(Toasted("Thành công"));
             Assert.Null(UserModel.User.dataKungfu.Values.FirstOrDefault(k => k.id == 303));
             Assert.Equal(19500, UserModel.User.baseInfo.silver);
@@ -253,7 +253,7 @@ namespace Tests
             // Making takes three (the amulet config pushed with the login, 340 in 100.json); the
             // answer (341.json) is amulet 501 of kind 1 with 6% and 5%, none of the material left.
             popup.make();
-            Assert.True(TestGame.RunUntil(() => UserModel.User.dataCophu.ContainsKey(501)));
+            Until(() => UserModel.User.dataCophu.ContainsKey(501));
             Assert.True(Toasted("Luyện chế phù thành công,hãy vào tab tướng để sử dụng!"));
             Assert.Equal(new[] { 6, 5 }, UserModel.User.getCophu(501).point);
             Assert.Equal(0, UserModel.User.getItemUse(ItemUseModel.ITEM_COPHU1).count);
@@ -269,17 +269,17 @@ namespace Tests
             MenuCenterController menu = Object.Instantiate(Resources.Load<GameObject>("Prefabs/HomeScene/MenuCenterController"), Util.CanvasPanel).GetComponent<MenuCenterController>();
             menu.EquipClick();
             InventorySceneControll inventory = null;
-            Assert.True(TestGame.RunUntil(() => (inventory = Object.FindObjectOfType<InventorySceneControll>()) != null && Answered(XConstant.ITEM_LIST) && Answered(XConstant.SELL_ITEM_PRICE)));
+            Until(() => (inventory = Object.FindObjectOfType<InventorySceneControll>()) != null && Answered(XConstant.ITEM_LIST) && Answered(XConstant.SELL_ITEM_PRICE));
             // Amulet 101 (345.json) in its upgrade popup, as its info's upgrade button opens it: the
             // support price and the stones spent come from the amulet config (340).
             PopupUpgradeCophu.showYourSelf1(101);
             PopupUpgradeCophu upgrade = Object.FindObjectOfType<PopupUpgradeCophu>();
-            Assert.True(TestGame.RunUntil(() => upgrade.lMaterialQty.text == "5"));
+            Until(() => upgrade.lMaterialQty.text == "5");
             Assert.Equal("10", upgrade.lCheckbox.text);
             Assert.Equal("Tiêu tốn: 1", upgrade.lMaterialLoss.text);
             upgrade.upgrade();
             // The answer (343.json): success, 8% and 7%, 450 gold, four stones left.
-            Assert.True(TestGame.RunUntil(() => upgrade.lType[0].text == "8%"));
+            Until(() => upgrade.lType[0].text == "8%");
             Assert.Equal("7%", upgrade.lType[1].text);
             Assert.Equal("4", upgrade.lMaterialQty.text);
             Assert.Equal(450, UserModel.User.baseInfo.gold);
@@ -288,7 +288,7 @@ namespace Tests
             // Decomposing it, as its info's decompose button asks: the answer (342.json) gives six stones.
             inventory.phanraCophu(101);
             Confirm();
-            Assert.True(TestGame.RunUntil(() => !UserModel.User.dataCophu.ContainsKey(101)));
+            Until(() => !UserModel.User.dataCophu.ContainsKey(101));
             Assert.True(Toasted("Phân rã thành công!"));
             Assert.Equal(6, UserModel.User.getItemUse(42).count);
             NoExceptions();
@@ -309,19 +309,19 @@ namespace Tests
             LogInToHome();
             PopupHeroEquip equip = OpenEquipSceneForHero1();
             // Hero 1's stones (229.json) are of level 1; none is owned, so the button looks up the maps.
-            Assert.True(TestGame.RunUntil(() => UserModel.User.getHero(1).listStone.Count == 4 && Answered(XConstant.STONE_SLOT_STATUS)));
+            Until(() => UserModel.User.getHero(1).listStone.Count == 4 && Answered(XConstant.STONE_SLOT_STATUS));
             PopupStoneUpgradeScript stone = TapStone(equip, 0);
             Assert.Equal("Nhận", stone.Action_btn.text);
             stone.upgradeGem();
             // The answer (235.json): map 1's missions 2 (open) and 5 (locked).
             PopupMapByStone maps = null;
-            Assert.True(TestGame.RunUntil(() => (maps = Object.FindObjectOfType<PopupMapByStone>()) != null));
+            Until(() => (maps = Object.FindObjectOfType<PopupMapByStone>()) != null);
             Assert.Equal("Đá Kim cấp 1", maps.m_TxtnameStone.text);
             Assert.Equal("0/1", maps.m_TxtnumberStone.text);
             Assert.Equal(2, Field<System.Collections.Generic.List<object>>(maps, "adapter").Count);
             maps.close();
             stone.close();
-            Assert.True(TestGame.RunUntil(() => stone == null));
+            Until(() => stone == null);
 
             // A stone of level 3 is fused: the answer (231.json) lists a level 2 stone (3 of 5) and
             // item 55 (4 of 10).
@@ -330,7 +330,7 @@ namespace Tests
             Assert.Equal("Ghép", stone.Action_btn.text);
             stone.upgradeGem();
             PopupUpgradeSoulStone fusion = null;
-            Assert.True(TestGame.RunUntil(() => (fusion = Object.FindObjectOfType<PopupUpgradeSoulStone>()) != null));
+            Until(() => (fusion = Object.FindObjectOfType<PopupUpgradeSoulStone>()) != null);
             Assert.Equal("Đá Mộc", fusion.name_Stone.text);
             Assert.Equal("Ghép từ đá cấp 2 và nguyên tố sắt.", fusion.desc_Stone.text);
             Assert.Equal("3/5", Field<Text>(fusion.item1, "m_TxtNum").text);
@@ -345,7 +345,7 @@ namespace Tests
             // One of the three hero cards (310.json): the answer (312.json) is hero 4, already owned, turned into 10 souls.
             bag.useItem(UserModel.User.getItemUse(ItemUseModel.HERO_CARD));
             PopUpCallHero called = null;
-            Assert.True(TestGame.RunUntil(() => (called = Object.FindObjectOfType<PopUpCallHero>()) != null));
+            Until(() => (called = Object.FindObjectOfType<PopUpCallHero>()) != null);
             Assert.Equal("<color='yellow'>Thần Xạ</color>\n<size='20'><i>(Đã có tướng này, tướng sẽ chuyển thành 10 tàn hồn)</i></size>", called.labelName.text);
             Assert.Equal(2, UserModel.User.getItemUse(ItemUseModel.HERO_CARD).count);
             // Hero 4 had 6 souls (213.json).
@@ -353,7 +353,7 @@ namespace Tests
 
             // Wine (310.json: 5 of item 8): the answer (314.json) sets the strength to 80.
             bag.useItem(UserModel.User.getItemUse(ItemUseModel.RUOU));
-            Assert.True(TestGame.RunUntil(() => UserModel.User.baseInfo.strength == 80));
+            Until(() => UserModel.User.baseInfo.strength == 80);
             Assert.True(Toasted("Uống rượu thành công"));
             Assert.Equal(4, UserModel.User.getItemUse(ItemUseModel.RUOU).count);
             NoExceptions();
@@ -366,8 +366,8 @@ namespace Tests
             MenuCenterController menu = Object.Instantiate(Resources.Load<GameObject>("Prefabs/HomeScene/MenuCenterController"), Util.CanvasPanel).GetComponent<MenuCenterController>();
             menu.EquipClick();
             InventorySceneControll inventory = null;
-            Assert.True(TestGame.RunUntil(() => (inventory = Object.FindObjectOfType<InventorySceneControll>()) != null && UserModel.User.getItem(102).silverSell == 40
-                && Answered(XConstant.ITEM_LIST)));
+            Until(() => (inventory = Object.FindObjectOfType<InventorySceneControll>()) != null && UserModel.User.getItem(102).silverSell == 40
+                && Answered(XConstant.ITEM_LIST));
             RunFrames(2);
             // The sell button enters sell mode; item 102 (sold for 40) is marked, and the second press sells.
             inventory.BuyOnClick();
@@ -376,7 +376,7 @@ namespace Tests
             cell.checkBoxSellSelected();
             inventory.BuyOnClick();
             // The answer (308.json) is the new silver, 20040.
-            Assert.True(TestGame.RunUntil(() => UserModel.User.baseInfo.silver == 20040));
+            Until(() => UserModel.User.baseInfo.silver == 20040);
             Assert.Equal("Bán đồ thành công.\nBạn nhận được 40", Field<Text>(Object.FindObjectOfType<PopupConfirm>(), "m_TxtConfirm").text);
             Assert.False(UserModel.User.dataItem.ContainsKey(102));
             NoExceptions();
@@ -388,15 +388,15 @@ namespace Tests
             LogInToHome();
             new GameObject("MenuCenter").AddComponent<MenuCenterController>().QuanDoanhClick();
             TabQuanDoanhScript tab = null;
-            Assert.True(TestGame.RunUntil(() => (tab = Object.FindObjectsOfType<TabQuanDoanhScript>().FirstOrDefault(t => t.tabId == 2)) != null && !GGHttpRequest.getInstance().isLoading));
+            Until(() => (tab = Object.FindObjectsOfType<TabQuanDoanhScript>().FirstOrDefault(t => t.tabId == 2)) != null && !GGHttpRequest.getInstance().isLoading);
             tab.onClickUI();
             // The status answer (135.json): 5 marks held, level 2 of grade 1.
             ThuAnScript panel = null;
-            Assert.True(TestGame.RunUntil(() => (panel = Object.FindObjectOfType<ThuAnScript>()) != null && TextOf(panel, "title_top") == "Phẩm 1 cấp 2"));
+            Until(() => (panel = Object.FindObjectOfType<ThuAnScript>()) != null && TextOf(panel, "title_top") == "Phẩm 1 cấp 2");
             Assert.Equal("Cần: 5/5", TextOf(panel, "thuan"));
             // The upgrade (136.json) pushes the new status: level 3, no marks left.
             panel.upGrade();
-            Assert.True(TestGame.RunUntil(() => TextOf(panel, "title_top") == "Phẩm 1 cấp 3"));
+            Until(() => TextOf(panel, "title_top") == "Phẩm 1 cấp 3");
             Assert.Equal("Cần: <color=red>0</color>/5", TextOf(panel, "thuan"));
             Assert.Equal("3/10", TextOf(panel, "lb_tyle"));
             NoExceptions();
@@ -410,7 +410,7 @@ namespace Tests
             // The transfer item 72 (two in the bag, 310.json) opens the transfer screen.
             bag.useItem(UserModel.User.getItemUse(ItemUseModel.ITEM_TRUYEN_CONG));
             Chuyenhon_Scene scene = null;
-            Assert.True(TestGame.RunUntil(() => (scene = Object.FindObjectOfType<Chuyenhon_Scene>()) != null && !Field<bool>(Game.Instance.netControl, "isChangeScene")));
+            Until(() => (scene = Object.FindObjectOfType<Chuyenhon_Scene>()) != null && !Field<bool>(Game.Instance.netControl, "isChangeScene"));
             RunFrames(2);
             Assert.Equal("2", scene.labelQtyItem.text);
             scene.selectSender();
@@ -420,7 +420,7 @@ namespace Tests
             scene.truyencong();
             Confirm();
             // The answer (241.json): done, the receiver at 3 stars, one item left; the sender is spent.
-            Assert.True(TestGame.RunUntil(() => !UserModel.User.hasHero(3)));
+            Until(() => !UserModel.User.hasHero(3));
             Assert.Equal(3, UserModel.User.getHero(4).star);
             Assert.Equal("1", scene.labelQtyItem.text);
             Assert.Equal(1, UserModel.User.getItemUse(ItemUseModel.ITEM_TRUYEN_CONG).count);
@@ -434,7 +434,7 @@ namespace Tests
             // The equipment screen loads the player's items; a golden (quality 5) sword is among them.
             MenuCenterController menu = Object.Instantiate(Resources.Load<GameObject>("Prefabs/HomeScene/MenuCenterController"), Util.CanvasPanel).GetComponent<MenuCenterController>();
             menu.EquipClick();
-            Assert.True(TestGame.RunUntil(() => Object.FindObjectOfType<InventorySceneControll>() != null && UserModel.User.getAllItem && Answered(XConstant.ITEM_LIST)));
+            Until(() => Object.FindObjectOfType<InventorySceneControll>() != null && UserModel.User.getAllItem && Answered(XConstant.ITEM_LIST));
             UserModel.User.addItem(ItemModel.parse(new melrano.PbItem { id = 105, itemId = 6, level = 1 }, true));
             ItemUseScene bag = OpenBag();
             bag.useItem(UserModel.User.getItemUse(ItemUseModel.ITEM_HOANGKIM_THE));
@@ -444,12 +444,12 @@ namespace Tests
             popup.selectSender();
             PopupListItem list = Object.FindObjectOfType<PopupListItem>();
             Field<OnPublicDataCallback>(list, "onCellClickCB")(UserModel.User.getItem(105));
-            Assert.True(TestGame.RunUntil(() => popup.label_Hon.text == "Mll: 20"));
+            Until(() => popup.label_Hon.text == "Mll: 20");
             Assert.Equal("Hoàng Kim Kiếm", popup.sendername.text);
             // The exchange (2030.json): one card left.
             popup.phanRaHK();
             Confirm();
-            Assert.True(TestGame.RunUntil(() => popup.labelQtyItem.text == "1"));
+            Until(() => popup.labelQtyItem.text == "1");
             Assert.Equal("Mll:--", popup.label_Hon.text);
             NoExceptions();
         }
@@ -464,7 +464,7 @@ namespace Tests
             Assert.Equal("1", popup.labelQtyItem.text);
             // The gem picker asks for the gem list; the player picks gem 202 (type 2, level 1).
             popup.selectSender();
-            Assert.True(TestGame.RunUntil(() => UserModel.User.getAllGem && Object.FindObjectOfType<PopupListGem>() != null));
+            Until(() => UserModel.User.getAllGem && Object.FindObjectOfType<PopupListGem>() != null);
             Object.FindObjectOfType<PopupListGem>().onCellClickCB(202);
             Assert.Equal("Lam Ngọc", popup.name.text);
             // The type picker lists the six other types, 1 and 3 to 7, in its six cells (the prefab's
@@ -485,7 +485,7 @@ namespace Tests
             popup.Doingoc();
             Confirm();
             // The answer (2032.json): no card left.
-            Assert.True(TestGame.RunUntil(() => popup.labelQtyItem.text == "0"));
+            Until(() => popup.labelQtyItem.text == "0");
             Assert.True(Toasted("Đổi ngọc thành công, Vào hòm đồ để xem ngọc!"));
             NoExceptions();
         }
@@ -500,17 +500,17 @@ namespace Tests
             // The picker (the hero list is asked for) leaves out the team, the heroes below two stars
             // and those of the sub-team (subTeam in 100.json holds none).
             popup.selectSender();
-            Assert.True(TestGame.RunUntil(() => Object.FindObjectsOfType<CardHeroItemScript>().Any(c => c.mHero.id == 3)));
+            Until(() => Object.FindObjectsOfType<CardHeroItemScript>().Any(c => c.mHero.id == 3));
             Assert.DoesNotContain(Object.FindObjectsOfType<CardHeroItemScript>(), c => c.mHero.id == 4 || c.mHero.isBattle);
             PickHero(3);
             // What it gives (2053.json): 20 souls of hero 3 and a chest.
             Transform bonus = Field<Transform>(popup, "m_TfBonus");
-            Assert.True(TestGame.RunUntil(() => bonus.GetComponentsInChildren<ItemRewardController>().Length == 2));
+            Until(() => bonus.GetComponentsInChildren<ItemRewardController>().Length == 2);
             Assert.Equal("Thiết Vệ", popup.sendername.text);
             popup.phanRa();
             Confirm();
             // The answer (2054.json): the hero back to 0 stars, one item left, the rewards shown.
-            Assert.True(TestGame.RunUntil(() => Object.FindObjectOfType<PopupGif>() != null));
+            Until(() => Object.FindObjectOfType<PopupGif>() != null);
             Assert.Equal("1", popup.labelQtyItem.text);
             Assert.Equal(0, UserModel.User.getHero(3).star);
             Assert.True(Toasted("Thu hồi tàn hồn thành công, bạn hãy vào danh sách tướng để xem!"));
@@ -530,7 +530,7 @@ namespace Tests
             level.clickUpgradeSao();
             Confirm();
             // The answer (214.json, read here and by the upgrade scene): 3 stars, 5 souls left.
-            Assert.True(TestGame.RunUntil(() => UserModel.User.getHero(1).star == 3));
+            Until(() => UserModel.User.getHero(1).star == 3);
             Assert.True(Toasted("Nâng cấp tướng thành công"));
             Assert.Equal(5, UserModel.User.getHeroSoul(1).soul);
             Assert.Equal("5/50", TextOf(level, "m_TxtStar"));

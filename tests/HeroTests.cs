@@ -33,7 +33,7 @@ namespace Tests
             Assert.Equal(GGDataBase.getInstanse().getHero(3).name, Field<UnityEngine.UI.Text>(Object.FindObjectOfType<HeroInfoPopupScript>(), "m_TextName").text);
             Field<UnityEngine.UI.InputField>(scene, "m_IfName").text = "Hiep Khach";
             scene.onConfirm();
-            Assert.True(TestGame.RunUntil(() => SceneManager.GetActiveScene().name == "HomeScene"));
+            Until(() => SceneManager.GetActiveScene().name == "HomeScene");
             Assert.Equal("Hiep Khach", UserModel.User.baseInfo.screenname);
             Assert.Equal(3, UserModel.User.baseInfo.idAvatar);
             Assert.Equal(3, UserModel.User.getHeroBattle(1).id);
@@ -68,7 +68,7 @@ namespace Tests
         {
             OpenEquipSceneForHero1();
             HESlotEquipScript slots = null;
-            Assert.True(TestGame.RunUntil(() => (slots = Object.FindObjectOfType<HESlotEquipScript>()) != null && Field<HeroModel>(slots, "hero") != null && Field<HeroModel>(slots, "hero").id == 1));
+            Until(() => (slots = Object.FindObjectOfType<HESlotEquipScript>()) != null && Field<HeroModel>(slots, "hero") != null && Field<HeroModel>(slots, "hero").id == 1);
             return slots;
         }
 
@@ -83,7 +83,7 @@ namespace Tests
             typeof(HESlotEquipScript).GetMethod("itemEquip", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(slots, new object[] { XConstant.ITEM_TYPE_ID, 0 });
             PopupListItem list = Object.FindObjectOfType<PopupListItem>();
             Field<OnPublicDataCallback>(list, "onCellClickCB")(UserModel.User.getItem(101));
-            Assert.True(TestGame.RunUntil(() => UserModel.User.getHero(1).atk == 420));
+            Until(() => UserModel.User.getHero(1).atk == 420);
             HeroModel hero = UserModel.User.getHero(1);
             Assert.Equal(101, hero.listItems[0].id);
             Assert.Equal(1, UserModel.User.getItem(101).idHero);
@@ -101,9 +101,9 @@ namespace Tests
             // The gem slot's add button: the gem list popup (the gem list is asked for), and a pick.
             typeof(HESlotEquipScript).GetMethod("otherEquip", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(slots, new object[] { XConstant.GEM_ID, 1 });
             PopupListGem list = Object.FindObjectOfType<PopupListGem>();
-            Assert.True(TestGame.RunUntil(() => UserModel.User.getAllGem));
+            Until(() => UserModel.User.getAllGem);
             list.onCellClickCB(203);
-            Assert.True(TestGame.RunUntil(() => UserModel.User.getHero(1).atk == 360));
+            Until(() => UserModel.User.getHero(1).atk == 360);
             HeroModel hero = UserModel.User.getHero(1);
             Assert.Equal(203, hero.listGems[1].id);
             Assert.Equal(1, UserModel.User.getGem(203).idHero);
@@ -119,7 +119,7 @@ namespace Tests
             // The worn gem's info popup, then its upgrade button.
             PopupGemInfor.ShowYourself(UserModel.User.getGem(201), 0, "EquipScene").GetComponent<PopupGemInfor>().upgradeGem();
             PopupGemUpgrade popup = null;
-            Assert.True(TestGame.RunUntil(() => (popup = Object.FindObjectOfType<PopupGemUpgrade>()) != null && popup.listGemUp.Any(gem => gem.id == 203)));
+            Until(() => (popup = Object.FindObjectOfType<PopupGemUpgrade>()) != null && popup.listGemUp.Any(gem => gem.id == 203));
 
             // In the scene each material slot and its gem image are one object.
             for (int i = 0; i < popup.listSlot.Length; i++) popup.listSlot[i] = popup.listGem[i].gameObject.AddComponent<GemSlot>();
@@ -127,7 +127,7 @@ namespace Tests
             Assert.True(Toasted("Chưa có ngọc nguyên liệu hợp thành!"));
             popup.addGem(UserModel.User.getGem(203));
             popup.collectGem();
-            Assert.True(TestGame.RunUntil(() => UserModel.User.getGem(201).level == 2));
+            Until(() => UserModel.User.getGem(201).level == 2);
             Assert.Equal(2, UserModel.User.getHero(1).listGems[0].level);
             Assert.False(UserModel.User.dataGem.ContainsKey(203));
             Assert.Equal(19800, UserModel.User.baseInfo.silver);
@@ -143,7 +143,7 @@ namespace Tests
             OpenScene("UpgradeHeroScene");
             UpgradeHeroScene scene = Object.FindObjectOfType<UpgradeHeroScene>();
             // Hero list, soul list, then the material need of the hero (stand-in answer 256).
-            Assert.True(TestGame.RunUntil(() => scene.slotHeros[1].heroId == 4 && scene.slotHeros[0].isDone));
+            Until(() => scene.slotHeros[1].heroId == 4 && scene.slotHeros[0].isDone);
             Assert.Equal("Tiến hóa", scene.labelButton.text);
             Assert.Equal(3, scene.slotHeros[0].heroId);
             Assert.True(scene.slotHeros[0].isDone);
@@ -157,17 +157,17 @@ namespace Tests
         [Fact]
         public void UpgradeHeroSpendsTheChosenSoulsAndRaisesTheStar()
         {
-            LogIn();
+            TestGame.LogInToHome();
             UserModel.User.currentHeroId = 1;
             OpenScene("UpgradeHeroScene");
             UpgradeHeroScene scene = Object.FindObjectOfType<UpgradeHeroScene>();
-            Assert.True(TestGame.RunUntil(() => scene.slotHeros[1].heroId == 4 && scene.slotHeros[0].isDone));
+            Until(() => scene.slotHeros[1].heroId == 4 && scene.slotHeros[0].isDone);
             // The chosen soul: the picker offers the souls of the answered class (hero 4's).
             scene.chooseHeroList();
             PickHero(4);
             Assert.True(scene.slotHeros[2].isDone);
             scene.onHeroUpgrade();
-            Assert.True(TestGame.RunUntil(() => UserModel.User.getHero(1).star == 3));
+            Until(() => UserModel.User.getHero(1).star == 3);
             Assert.True(Toasted("Nâng cấp tướng thành công"));
             // Each soul slot spends 10 souls; hero 3 fills two slots.
             Assert.Equal(12 - 2 * 10, UserModel.User.getHeroSoul(3).soul);
@@ -180,10 +180,10 @@ namespace Tests
             LogIn();
             OpenScene("ItemUseScene");
             ItemUseScene scene = Object.FindObjectOfType<ItemUseScene>();
-            Assert.True(TestGame.RunUntil(() => UserModel.User.getAllItemUse));
+            Until(() => UserModel.User.getAllItemUse);
             Assert.Equal(2, UserModel.User.getItemUse(1).count);
             scene.useItem(UserModel.User.getItemUse(1));
-            Assert.True(TestGame.RunUntil(() => UserModel.User.getItemUse(1).count == 1));
+            Until(() => UserModel.User.getItemUse(1).count == 1);
             RunFrames(60);
             Assert.Empty(TestGame.Exceptions());
         }
@@ -197,11 +197,11 @@ namespace Tests
             MenuCenterController menu = Object.Instantiate(Resources.Load<GameObject>("Prefabs/HomeScene/MenuCenterController"), Util.CanvasPanel).GetComponent<MenuCenterController>();
             menu.EquipClick();
             InventorySceneControll inventory = null;
-            Assert.True(TestGame.RunUntil(() =>
+            Until(() =>
             {
                 inventory = Object.FindObjectOfType<InventorySceneControll>();
                 return inventory != null && UserModel.User.getItem(102).silverSell == 40;
-            }));
+            });
             RunFrames(2);
             return inventory;
         }
@@ -218,7 +218,7 @@ namespace Tests
 
             PopupUpItem popup = PopupUpItem.showYourSelf(sword).GetComponent<PopupUpItem>();
             popup.onUpgradeClick(1);
-            Assert.True(TestGame.RunUntil(() => sword.level == 4));
+            Until(() => sword.level == 4);
             Assert.Equal(19400, UserModel.User.baseInfo.silver);
             Assert.Equal(200 * 4, sword.silver);
             Assert.True(Toasted("Nâng cấp thành công"));
@@ -244,7 +244,7 @@ namespace Tests
         private static void PickHero(int heroId)
         {
             CardHeroItemScript card = null;
-            Assert.True(TestGame.RunUntil(() => (card = Object.FindObjectsOfType<CardHeroItemScript>().FirstOrDefault(c => c.mHero.id == heroId)) != null));
+            Until(() => (card = Object.FindObjectsOfType<CardHeroItemScript>().FirstOrDefault(c => c.mHero.id == heroId)) != null);
             card.onClick();
         }
 
@@ -267,7 +267,7 @@ namespace Tests
             Assert.Equal(GGDataBase.getInstanse().getHero(3).name, scene.sendername.text);
             scene.selectReceiver();
             PickHero(4);
-            Assert.True(TestGame.RunUntil(() => scene.labelPercent.text == "70%"));
+            Until(() => scene.labelPercent.text == "70%");
 
             // Without the transfer item nothing is sent.
             scene.sendData();

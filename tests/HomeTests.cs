@@ -26,7 +26,7 @@ namespace Tests
         {
             LogIn();
             ShowHomeMenus();
-            Assert.True(TestGame.RunUntil(() => UserModel.User.getStatusAllGame && UserModel.User.getAllHorse && UserModel.User.getAllScroll));
+            Until(() => UserModel.User.getStatusAllGame && UserModel.User.getAllHorse && UserModel.User.getAllScroll);
         }
 
         private static void ShowHomeMenus()
@@ -74,7 +74,7 @@ namespace Tests
             if (SceneManager.GetActiveScene().name != "HomeScene")
             {
                 Game.Instance.netControl.loadScene("HomeScene", false);
-                Assert.True(TestGame.RunUntil(() => Find<HomeScene>() != null));
+                Until(() => Find<HomeScene>() != null);
                 ShowHomeMenus();
                 RunFrames(30);
             }
@@ -103,12 +103,12 @@ namespace Tests
             LogInToHome();
             Find<MenuTopScript>().onShowInfoDetail();
             PopupUserInforNew info = null;
-            Assert.True(TestGame.RunUntil(() => (info = Find<PopupUserInforNew>()) != null && info.level.text != ""));
+            Until(() => (info = Find<PopupUserInforNew>()) != null && info.level.text != "");
             Assert.Equal("User: player1", info.name.text);
             Assert.Equal("ID: 1001", info.id.text);
             Assert.Equal("Cấp độ: 6", info.level.text);
             info.ChangeIconAvatar();
-            Assert.True(TestGame.RunUntil(() => Find<PopupAvatar>() != null));
+            Until(() => Find<PopupAvatar>() != null);
             Assert.Empty(TestGame.Exceptions());
         }
 

@@ -54,11 +54,11 @@ namespace Tests
             PopupHeroInforEditor popup = Object.FindObjectOfType<PopupHeroInforEditor>();
             popup.onSearch();
             CatalougeSceneScript catalogue = null;
-            Assert.True(TestGame.RunUntil(() => (catalogue = Object.FindObjectOfType<CatalougeSceneScript>()) != null && !Field<bool>(Game.Instance.netControl, "isChangeScene")));
+            Until(() => (catalogue = Object.FindObjectOfType<CatalougeSceneScript>()) != null && !Field<bool>(Game.Instance.netControl, "isChangeScene"));
             Assert.Equal("CatalougeScene", SceneManager.GetActiveScene().name);
             Assert.True(popup == null);
             catalogue.onBackClick();
-            Assert.True(TestGame.RunUntil(() => SceneManager.GetActiveScene().name == "EditorScene"));
+            Until(() => SceneManager.GetActiveScene().name == "EditorScene");
             NoExceptions();
         }
     
@@ -71,7 +71,7 @@ namespace Tests
             for (int i = 0; i < 3; i++) prefab.panel[i].m_Index = i;
             new GameObject("MenuCenter").AddComponent<MenuCenterController>().QuanDoanhClick();
             PanelQuayTrangBi forge = null;
-            Assert.True(TestGame.RunUntil(() => (forge = Object.FindObjectOfType<PanelQuayTrangBi>()) != null && forge.panel[0].initDa));
+            Until(() => (forge = Object.FindObjectOfType<PanelQuayTrangBi>()) != null && forge.panel[0].initDa);
             return forge;
         }
 
@@ -89,7 +89,7 @@ namespace Tests
             Assert.Contains(forge.panel[2].txtTime.text, new[] { "02:00:00", "01:59:59" });
             Assert.True(forge.panel[2].objGold.activeSelf);
             Assert.Contains(forge.panel[1].txtTime.text, new[] { "01:00:00", "00:59:59" });
-            Assert.True(TestGame.RunUntil(() => forge.panel[0].txtTime.text == "Miễn phí", 3));
+            Until(() => forge.panel[0].txtTime.text == "Miễn phí", 3);
             Assert.False(forge.panel[0].objGold.activeSelf);
             NoExceptions();
         }
@@ -99,11 +99,11 @@ namespace Tests
         {
             LogInToHome();
             PanelQuayTrangBi forge = OpenForge();
-            Assert.True(TestGame.RunUntil(() => forge.panel[0].txtTime.text == "Miễn phí", 3));
+            Until(() => forge.panel[0].txtTime.text == "Miễn phí", 3);
             int chests = UserModel.User.getItemUse(1).count;
             // The answer (2021.json): an hour's cooldown, 4000 gold left, and two of item 1.
             forge.panel[0].onRenClick();
-            Assert.True(TestGame.RunUntil(() => Object.FindObjectOfType<PopupGif>() != null));
+            Until(() => Object.FindObjectOfType<PopupGif>() != null);
             Assert.Contains(forge.panel[0].txtTime.text, new[] { "01:00:00", "00:59:59" });
             Assert.True(forge.panel[0].objGold.activeSelf);
             Assert.Equal(4000, UserModel.User.baseInfo.gold);
@@ -120,7 +120,7 @@ namespace Tests
             // Ten at once costs 500 gold (2020.json); the answer (2019.json): 3500 gold and the rewards.
             forge.panel[2].onRenX10Click();
             PopupGif gifts = null;
-            Assert.True(TestGame.RunUntil(() => (gifts = Object.FindObjectOfType<PopupGif>()) != null));
+            Until(() => (gifts = Object.FindObjectOfType<PopupGif>()) != null);
             Assert.Equal(3500, UserModel.User.baseInfo.gold);
             ItemGif[] cells = gifts.GetComponentsInChildren<ItemGif>();
             Assert.Equal(new[] { "Hòm Vàng", "Rượu" }, cells.Select(c => TextOf(c, "name")));

@@ -11,7 +11,7 @@ namespace Tests
             TestGame.Begin();
             SceneManager.LoadScene("LoginScene");
             Program.SetSceneField("modeGame=NORMAL");
-            Assert.True(TestGame.RunUntil(() => Object.FindObjectOfType<LoginFormScript>() != null));
+            TestGame.Until(() => Object.FindObjectOfType<LoginFormScript>() != null);
             return Object.FindObjectOfType<LoginScene>();
         }
 
@@ -20,7 +20,7 @@ namespace Tests
         {
             StartAtLoginScreen();
             ScriptedPlayer player = new ScriptedPlayer("player1", "secret1");
-            Assert.True(TestGame.RunUntil(() => { player.Play(); return SceneManager.GetActiveScene().name == "HomeScene"; }));
+            TestGame.Until(() => { player.Play(); return SceneManager.GetActiveScene().name == "HomeScene"; });
             Assert.Equal("player1", UserModel.User.baseInfo.username);
             Assert.Equal(20000, UserModel.User.baseInfo.silver);
             Assert.NotNull(XAssetManager.Instance.getTextAsset(XAssetManager.DATABASE, "hero"));
@@ -32,7 +32,7 @@ namespace Tests
         {
             StartAtLoginScreen();
             new ScriptedPlayer("player1", "wrong").Play();
-            Assert.True(TestGame.RunUntil(() => TestGame.Toasted("Sai tên đăng nhập hoặc mật khẩu")));
+            TestGame.Until(() => TestGame.Toasted("Sai tên đăng nhập hoặc mật khẩu"));
             Assert.Null(Object.FindObjectOfType<ServerFormScript>());
         }
     }

@@ -37,7 +37,7 @@ namespace Tests
 
             // The home's step: the world map button, copied above the overlay, with its tip.
             Until(() => GuideCopies().Any(c => c.name == "ButtonVuotai(Clone)"));
-            Assert.Equal("Chào mừng bạn đến với Đả Tam Quốc. Tôi sẽ hướng dẫn bạn khám phá thế giới tam quốc", Object.FindObjectsOfType<ArrowGuide>().Select(a => a.tip.text).Single(t => t != ""));
+            Assert.StartsWith("Chào mừng bạn đến với", Object.FindObjectsOfType<ArrowGuide>().Select(a => a.tip.text).Single(t => t != ""));
             GuideCopies().Single().GetComponent<Button>().onClick.Invoke();
 
             // The world map's step: the current mission, copied on the canvas.

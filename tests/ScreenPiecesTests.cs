@@ -20,7 +20,7 @@ namespace Tests
             LogInToHome();
             OpenScene("ItemUseScene");
             ItemUseScene scene = Object.FindObjectOfType<ItemUseScene>();
-            Assert.True(TestGame.RunUntil(() => UserModel.User.getAllItemUse && Object.FindObjectsOfType<ItemUse>().Length > 0));
+            Until(() => UserModel.User.getAllItemUse && Object.FindObjectsOfType<ItemUse>().Length > 0);
             ItemUse chest = Object.FindObjectsOfType<ItemUse>().First(cell => cell.mItem.id == 1);
             Assert.Equal(UserModel.User.getItemUse(1).name, TextOf(chest, "m_TextName"));
             Assert.Equal("x2", TextOf(chest, "m_TextCount"));
@@ -30,7 +30,7 @@ namespace Tests
             UserModel.User.addItemUse(card);
             scene.useItemX10(card);
             PopupListHeroCallScript popup = null;
-            Assert.True(TestGame.RunUntil(() => (popup = Object.FindObjectOfType<PopupListHeroCallScript>()) != null));
+            Until(() => (popup = Object.FindObjectOfType<PopupListHeroCallScript>()) != null);
             CardHeroItemScript[] cards = popup.GetComponentsInChildren<CardHeroItemScript>();
             Assert.Equal(new[] { GGDataBase.getInstanse().getHero(5).name, GGDataBase.getInstanse().getHero(3).name }, cards.Select(c => TextOf(c, "m_TextName")));
             NoExceptions();
@@ -45,7 +45,7 @@ namespace Tests
             UserModel.User.heroSupport.ownerHero = "Bang Chu";
             Object.FindObjectOfType<HSHeroesScript>().onSpClick();
             PopupSpHeroInfoScript popup = null;
-            Assert.True(TestGame.RunUntil(() => (popup = Object.FindObjectOfType<PopupSpHeroInfoScript>()) != null));
+            Until(() => (popup = Object.FindObjectOfType<PopupSpHeroInfoScript>()) != null);
             Assert.Equal("Bang Chu", TextOf(popup, "m_TextOwner"));
             Assert.Equal(GGDataBase.getInstanse().getHero(4).name, TextOf(popup, "m_TextName"));
             Assert.Equal("400", TextOf(popup, "m_TextAtk"));
@@ -62,7 +62,7 @@ namespace Tests
             // The slot's add button; the hero list is asked for first.
             slot.onAddClickCB(4);
             PopupListHeroScript popup = null;
-            Assert.True(TestGame.RunUntil(() => (popup = Object.FindObjectOfType<PopupListHeroScript>()) != null));
+            Until(() => (popup = Object.FindObjectOfType<PopupListHeroScript>()) != null);
             string[] names = popup.GetComponentsInChildren<CardHeroItemScript>().Select(c => TextOf(c, "m_TextName")).ToArray();
             // Heroes 3 and 4 are outside the team; the list puts the higher star first.
             Assert.Equal(new[] { "Thiết Vệ", "Thần Xạ" }, names);
@@ -137,16 +137,16 @@ namespace Tests
             LogInToHome();
             OpenScene("ItemUseScene");
             ItemUseScene scene = Object.FindObjectOfType<ItemUseScene>();
-            Assert.True(TestGame.RunUntil(() => UserModel.User.getAllItemUse));
+            Until(() => UserModel.User.getAllItemUse);
             // The bag's entry for the answered souls of horse 2; the answer leaves no souls.
             scene.useItem(UserModel.User.getHorseSoul(2));
             EffectCallHorse effect = null;
-            Assert.True(TestGame.RunUntil(() => (effect = Object.FindObjectOfType<EffectCallHorse>()) != null));
+            Until(() => (effect = Object.FindObjectOfType<EffectCallHorse>()) != null);
             Assert.NotNull(Field<Image>(effect, "m_ImgHorse").sprite);
             Assert.Equal(1, UserModel.User.getHorse(2).level);
             Assert.Equal(0, UserModel.User.getHorseSoul(2).numberSoul);
             // After its time the effect is gone.
-            Assert.True(TestGame.RunUntil(() => Object.FindObjectOfType<EffectCallHorse>() == null, 5));
+            Until(() => Object.FindObjectOfType<EffectCallHorse>() == null, 5);
             NoExceptions();
         }
             [Fact]
@@ -154,7 +154,7 @@ namespace Tests
         {
             LogInToHome();
             new GameObject("MenuBottom").AddComponent<MenuBottomScript>().onSortHeroCardScene();
-            Assert.True(TestGame.RunUntil(() => SceneManager.GetActiveScene().name == "SortHeroCard" && !Field<bool>(Game.Instance.netControl, "isChangeScene")));
+            Until(() => SceneManager.GetActiveScene().name == "SortHeroCard" && !Field<bool>(Game.Instance.netControl, "isChangeScene"));
             // The screen's controller, found the way NetController finds it.
             SortCardScene scene = GameObject.Find("Script").GetComponent<SortCardScene>();
             RunFrames(2);
@@ -174,7 +174,7 @@ namespace Tests
 
             // Leaving sends the order; the scene asked for opens once the server has taken it.
             new GameObject("MenuBottom").AddComponent<MenuBottomScript>().onHomeSceneClick();
-            Assert.True(TestGame.RunUntil(() => SceneManager.GetActiveScene().name == "HomeScene"));
+            Until(() => SceneManager.GetActiveScene().name == "HomeScene");
             Assert.Contains("request action= 203", TestGame.Log.ToString());
             Assert.Equal(2, first.slotNumber);
             NoExceptions();
@@ -186,7 +186,7 @@ namespace Tests
             UserModel.User.newBonus = 1;
             Object.FindObjectOfType<HomeScene>().onGifBox();
             PopupGif popup = null;
-            Assert.True(TestGame.RunUntil(() => (popup = Object.FindObjectOfType<PopupGif>()) != null));
+            Until(() => (popup = Object.FindObjectOfType<PopupGif>()) != null);
             Assert.Equal("Quà tặng", popup.title.text);
             ItemGif[] cells = popup.GetComponentsInChildren<ItemGif>();
             Assert.Equal(new[] { "Bạc", "Vàng" }, cells.Select(c => TextOf(c, "name")));
@@ -202,7 +202,7 @@ namespace Tests
             LogInToHome();
             Object.FindObjectOfType<HomeScene>().onAchievementClick();
             ItemQuestController[] quests = null;
-            Assert.True(TestGame.RunUntil(() => (quests = Object.FindObjectsOfType<ItemQuestController>().Where(q => q.gameObject.activeInHierarchy && q.name.EndsWith("(Clone)")).ToArray()).Length == 2));
+            Until(() => (quests = Object.FindObjectsOfType<ItemQuestController>().Where(q => q.gameObject.activeInHierarchy && q.name.EndsWith("(Clone)")).ToArray()).Length == 2);
             // Each answered quest (1860) gives one reward: quest 1 silver, quest 90 gold.
             Assert.Equal(new[] { "Bạc", "Vàng" }, quests.OrderBy(q => Field<QuestModel>(q, "mQuest").idItem)
                 .Select(q => string.Join(",", Field<Transform>(q, "m_TfReward").GetComponentsInChildren<ItemRewardMission>().Select(r => TextOf(r, "name")))));
@@ -216,7 +216,7 @@ namespace Tests
             LogInToHome();
             OpenScene("ItemUseScene");
             ItemUseScene scene = Object.FindObjectOfType<ItemUseScene>();
-            Assert.True(TestGame.RunUntil(() => UserModel.User.getAllItemUse));
+            Until(() => UserModel.User.getAllItemUse);
             // The prefab's material slots hold their highlight, hover and count children.
             PopupMakeCophu prefab = Resources.Load<GameObject>("Prefabs/ItemUseScene/PopupMakeCophu").GetComponent<PopupMakeCophu>();
             foreach (Image material in prefab._2dsMaterial)

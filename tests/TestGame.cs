@@ -85,13 +85,13 @@ namespace Tests
             Until(() => { player.Play(); return SceneManager.GetActiveScene().name == scene; }, seconds);
         }
 
-        /// <summary>Logs player1 in up to HomeScene and waits for the home's first answers.</summary>
+        /// <summary>Logs player1 in up to HomeScene and waits for the home's first answers; the home.</summary>
         public static HomeScene LogInToHome()
         {
             LogIn();
-            // The home screen starts and its first requests are answered.
+            // The home screen starts and its first requests are answered, before the player presses anything.
             RunFrames(2);
-            Until(() => !GGHttpRequest.getInstance().isLoading);
+            Until(() => RequestedActions().All(Answered));
             return UnityEngine.Object.FindObjectOfType<HomeScene>();
         }
 
@@ -172,12 +172,12 @@ namespace Tests
         {
             PopupHeroEquip.IdHeroBegin = 1;
             UserModel.User.getHero(1).getFullInfo();
-            Assert.True(TestGame.RunUntil(() => UserModel.User.getHero(1).listItems.Count == 2));
+            Until(() => UserModel.User.getHero(1).listItems.Count == 2);
             OpenScene("EquipScene");
             FillIconImages();
             PopupHeroEquip equip = null;
-            Assert.True(TestGame.RunUntil(() => (equip = UnityEngine.Object.FindObjectOfType<PopupHeroEquip>()) != null && Field<HeroModel>(equip, "heroNow") != null
-                && new[] { XConstant.HERO_FULL_INFO, XConstant.LIST_SKIN_HERO, XConstant.STONE_SLOT_STATUS, XConstant.ITEM_TUIDO }.All(Answered)));
+            Until(() => (equip = UnityEngine.Object.FindObjectOfType<PopupHeroEquip>()) != null && Field<HeroModel>(equip, "heroNow") != null
+                && new[] { XConstant.HERO_FULL_INFO, XConstant.LIST_SKIN_HERO, XConstant.STONE_SLOT_STATUS, XConstant.ITEM_TUIDO }.All(Answered));
             return equip;
         }
 
@@ -188,6 +188,13 @@ namespace Tests
             string log = TestGame.Log.ToString();
             int asked = System.Text.RegularExpressions.Regex.Matches(log, "▲ request action= (.*, )?" + action + "(,|\\r?$)", System.Text.RegularExpressions.RegexOptions.Multiline).Count;
             return System.Text.RegularExpressions.Regex.Matches(log, "▼ response action= " + action + "\\r?$", System.Text.RegularExpressions.RegexOptions.Multiline).Count >= asked;
+        }
+
+        /// <summary>The actions requested since Begin.</summary>
+        public static int[] RequestedActions()
+        {
+            return System.Text.RegularExpressions.Regex.Matches(Log.ToString(), "▲ request action= (.*?)\\r?$", System.Text.RegularExpressions.RegexOptions.Multiline)
+                .SelectMany(m => m.Groups[1].Value.Split(", ")).Select(int.Parse).Distinct().ToArray();
         }
 
         private const BindingFlags Fields = BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.Instance;
