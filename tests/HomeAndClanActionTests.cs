@@ -68,8 +68,8 @@ namespace Tests
         {
             LogInToHome();
             OpenScene("ItemUseScene");
-            Until(() => UserModel.User.getAllItemUse);
-            UserModel.User.addItemUse(new ItemUseModel { id = 11, name = "Thẻ đổi tên", count = 1 });
+            // The bag (310.json) holds one rename card, used as its cell's use button does.
+            Until(() => UserModel.User.getItemUse(11).count == 1);
             Object.FindObjectOfType<ItemUseScene>().useItem(UserModel.User.getItemUse(11));
             PopupChangeName popup = Shown(() => Object.FindObjectOfType<PopupChangeName>());
             popup.inputUI.text = "Hiệp Khách";
