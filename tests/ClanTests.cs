@@ -33,13 +33,6 @@ namespace Tests
             return Object.FindObjectOfType<ClanScene>();
         }
 
-        /// <summary>Presses the first button of the confirmation that asks text.</summary>
-        private static void Confirm(string text)
-        {
-            TestGame.RunUntil(() => false, 0.5);
-            Object.FindObjectsOfType<PopupConfirm>().Single(p => Field<Text>(p, "m_TxtConfirm").text == text).onClick(0);
-        }
-
         [Fact]
         public void ClanButtonBelowUnlockLevelOnlyToasts()
         {

@@ -12,14 +12,6 @@ namespace Tests
 {
     public class HeroAndItemActionTests
     {
-        /// <summary>Taps the hero's card in the open hero picker.</summary>
-        private static void PickHero(int heroId)
-        {
-            CardHeroItemScript card = null;
-            Until(() => (card = Object.FindObjectsOfType<CardHeroItemScript>().FirstOrDefault(c => c.mHero.id == heroId)) != null);
-            card.onClick();
-        }
-
         /// <summary>Presses the first button of the confirmation on screen.</summary>
         private static void Confirm()
         {

@@ -240,14 +240,6 @@ namespace Tests
             Assert.Empty(TestGame.Exceptions());
         }
 
-        /// <summary>Taps the hero's card in the open hero picker.</summary>
-        private static void PickHero(int heroId)
-        {
-            CardHeroItemScript card = null;
-            Until(() => (card = Object.FindObjectsOfType<CardHeroItemScript>().FirstOrDefault(c => c.mHero.id == heroId)) != null);
-            card.onClick();
-        }
-
         [Fact]
         public void TransferScreenPicksSenderAndReceiverAndNeedsTheTransferItem()
         {

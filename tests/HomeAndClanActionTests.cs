@@ -27,13 +27,6 @@ namespace Tests
             return popup.GetComponentsInChildren<ItemGif>().Select(c => Field<Text>(c, "number").text).ToArray();
         }
 
-        /// <summary>Presses button index (0 the first) of the confirmation that asks text.</summary>
-        private static void Confirm(string text, int index = 0)
-        {
-            TestGame.RunUntil(() => false, 0.5);
-            Object.FindObjectsOfType<PopupConfirm>().Single(p => Field<Text>(p, "m_TxtConfirm").text == text).onClick(index);
-        }
-
         [Fact]
         public void TrophyPopupClaimsThePendingSilver()
         {

@@ -149,6 +149,21 @@ namespace Tests
             return panel == null ? null : panel.GetComponent<T>();
         }
 
+        /// <summary>Taps the hero's card in the open hero picker.</summary>
+        public static void PickHero(int heroId)
+        {
+            CardHeroItemScript card = null;
+            Until(() => (card = UnityEngine.Object.FindObjectsOfType<CardHeroItemScript>().FirstOrDefault(c => c.mHero.id == heroId)) != null);
+            card.onClick();
+        }
+
+        /// <summary>Presses button index of the confirmation with this text, once it has opened.</summary>
+        public static void Confirm(string text, int index = 0)
+        {
+            RunUntil(() => false, 0.5);
+            UnityEngine.Object.FindObjectsOfType<PopupConfirm>().Single(p => Field<UnityEngine.UI.Text>(p, "m_TxtConfirm").text == text).onClick(index);
+        }
+
         /// <summary>Whether a toast with this text is on screen.</summary>
         public static bool Toasted(string text)
         {
