@@ -194,8 +194,6 @@ namespace Tests
             OpenBattlegroundTab(5);
             PanelLiendau league = null;
             Until(() => (league = BattlegroundPanel<PanelLiendau>(5)) != null);
-            // The prefab holds three team rows; the stand-in fills five.
-            league.m_GroupMain.m_LstTeamLdHeroes.RemoveRange(3, league.m_GroupMain.m_LstTeamLdHeroes.Count - 3);
             // The defence teams (244.json, the first of its two lists) let the player fight.
             Until(() => league.m_GroupMain.m_LienDauOk);
             Assert.Equal(new[] { 2, 5 }, league.m_LstHeroTeamDef[1].Select(h => h.resKey));

@@ -327,6 +327,7 @@ namespace Tests
             ClanChienScene war = AtWar();
             war.m_FrameAction.ButtonThongTinClick();
             Until(() => Object.FindObjectsOfType<CellClanWarActivity>().Any(c => c.m_TextStatus.text.Contains("Thủ thành công") && c.m_TextPlayerDef.text == "player2"));
+            Assert.Single(Object.FindObjectsOfType<PopupClanWarActivity>());
             NoExceptions();
         }
 

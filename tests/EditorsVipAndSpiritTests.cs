@@ -40,11 +40,6 @@ namespace Tests
             BattleModel.resetData();
             LogIn("testerbattletest", "secret9", "EditorScene");
             EditorScene editor = GameObject.Find("Script").GetComponent<EditorScene>();
-            // The scene's ten slot images (scene data, not shipped).
-            for (int slot = 0; slot < 2 * EditorScene.TEAM_SIZE; slot++)
-            {
-                editor.m_LstImgSlot.Add(new GameObject("Slot" + slot).AddComponent<Image>());
-            }
             // An empty slot's popup shows the data's first hero; its button puts it in the slot.
             editor.onSlotClick(0);
             PopupHeroInforEditor heroPopup = Object.FindObjectOfType<PopupHeroInforEditor>();
@@ -125,23 +120,10 @@ namespace Tests
             Assert.Equal("Hồn trận 1", map.name.text);
             Assert.Equal("100", map.spiritQty.text);
             Assert.Equal("20", map.label_cup.text);
-
-            // The map's mission entries are scene data; the map's next answer, at the next select, fills them.
-            for (int i = 0; i < 3; i++)
-            {
-                MissionSpiritItem mission = new GameObject("mission" + i).AddComponent<MissionSpiritItem>();
-                SetField(mission, "m_TextName", new GameObject("name").AddComponent<Text>());
-                SetField(mission, "m_GoDone", new GameObject("done"));
-                mission.transform.SetParent(map.panelMission);
-            }
-            Until(() => Object.FindObjectOfType<ClanSpiritInfo>() == null);
-            clan.onHontranClick();
-            Until(() => (entries = Object.FindObjectsOfType<Item_ClanSpiritInfo>()).Length == 2);
-            entries.Single(e => TextOf(e, "m_TextName") == "Hồn trận 1").onClick();
-            MissionSpiritItem[] missions = null;
-            Until(() => (missions = map.panelMission.GetComponentsInChildren<MissionSpiritItem>()).All(m => m.getIdItem() > 0));
-            // The done-mission mask 5: missions 1 and 3.
-            Assert.Equal(new[] { true, false, true }, missions.Select(m => Field<GameObject>(m, "m_GoDone").activeSelf));
+            // The map's missions; the done-mission mask 5: missions 1 and 3.
+            MissionSpiritItem[] missions = map.panelMission.GetComponentsInChildren<MissionSpiritItem>();
+            Assert.Equal(new[] { 1, 2, 3, 4, 5 }, missions.Select(m => m.getIdItem()));
+            Assert.Equal(new[] { true, false, true, false, false }, missions.Select(m => Field<GameObject>(m, "m_GoDone").activeSelf));
             map.help();
             Assert.Equal("HỒN TRẬN", TextOf(Object.FindObjectOfType<PopupHelp>(), "m_TextTitle"));
 

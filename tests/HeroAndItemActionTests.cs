@@ -214,8 +214,6 @@ namespace Tests
             PopupKungfuUpgrade popup = Object.FindObjectOfType<PopupKungfuUpgrade>();
             RunFrames(2);
             Assert.Equal("Cấp: 1", popup.labelLevel.text);
-            // In the scene each material slot and its kungfu image are one object.
-            for (int i = 0; i < popup.listSlot.Length; i++) popup.listSlot[i] = popup.listKungFu[i].gameObject.AddComponent<KungFuSlot>();
             popup.addKungFu(UserModel.User.getKungFu(303));
             popup.collectKungFu();
             // The answer (320.json): 19500 silver left, level 2.
@@ -459,19 +457,10 @@ namespace Tests
             Until(() => UserModel.User.getAllGem && Object.FindObjectOfType<PopupListGem>() != null);
             Object.FindObjectOfType<PopupListGem>().onCellClickCB(202);
             Assert.Equal("Lam Ngọc", popup.name.text);
-            // The type picker lists the six other types, 1 and 3 to 7, in its six cells (the prefab's
-            // cells, which the stand-in's blank prefab lacks); the player picks type 7.
-            PopupListGemChangeScript prefab = Resources.Load<GameObject>("Prefabs/ItemUseScene/PopupListGemChange").GetComponent<PopupListGemChangeScript>();
-            for (int i = 0; i < 6; i++)
-            {
-                GemItemEquip cell = new GameObject("gem" + i).AddComponent<GemItemEquip>();
-                foreach (string image in new[] { "iconImage", "iconStart" }) SetField(cell, image, new GameObject(image).AddComponent<Image>());
-                foreach (string text in new[] { "labelStart", "labelLevel", "name" }) SetField(cell, text, new GameObject(text).AddComponent<Text>());
-                prefab.lstGem.Add(cell);
-            }
+            // The type picker lists the six other types, 1 and 3 to 7, in its six cells; the player picks type 7.
             popup.selectReceiver();
             PopupListGemChangeScript types = Object.FindObjectOfType<PopupListGemChangeScript>();
-            Assert.Equal(new[] { "Hồng Ngọc", "Lục Ngọc", "Hoàng Ngọc", "Tử Ngọc", "Bạch Ngọc", "Hắc Ngọc" }, types.lstGem.Take(6).Select(g => g.name.text));
+            Assert.Equal(new[] { "Hồng Ngọc", "Lục Ngọc", "Hoàng Ngọc", "Tử Ngọc", "Bạch Ngọc", "Hắc Ngọc" }, types.lstGem.Select(g => g.name.text));
             types.lstGem[5].gemClick();
             Assert.Equal("Hắc Ngọc", popup.name1.text);
             popup.Doingoc();

@@ -121,8 +121,6 @@ namespace Tests
             PopupGemUpgrade popup = null;
             Until(() => (popup = Object.FindObjectOfType<PopupGemUpgrade>()) != null && popup.listGemUp.Any(gem => gem.id == 203));
 
-            // In the scene each material slot and its gem image are one object.
-            for (int i = 0; i < popup.listSlot.Length; i++) popup.listSlot[i] = popup.listGem[i].gameObject.AddComponent<GemSlot>();
             popup.collectGem();
             Assert.True(Toasted("Chưa có ngọc nguyên liệu hợp thành!"));
             popup.addGem(UserModel.User.getGem(203));

@@ -65,10 +65,6 @@ namespace Tests
         /// <summary>Opens the army camp, whose first tab is the forge, and waits for its status answer.</summary>
         private static PanelQuayTrangBi OpenForge()
         {
-            // In the game the forge tab's prefab "PanelQD_0" holds three numbered slots (prefab data).
-            PanelQuayTrangBi prefab = Resources.Load<GameObject>("Prefabs/Scene/QuanDoanh/PanelQD_0").GetComponent<PanelQuayTrangBi>();
-            prefab.panel = prefab.panel.Take(3).ToArray();
-            for (int i = 0; i < 3; i++) prefab.panel[i].m_Index = i;
             new GameObject("MenuCenter").AddComponent<MenuCenterController>().QuanDoanhClick();
             PanelQuayTrangBi forge = null;
             Until(() => (forge = Object.FindObjectOfType<PanelQuayTrangBi>()) != null && forge.panel[0].initDa);

@@ -22,6 +22,8 @@
 // Instantiate builds each component anew (field initialisers run) and copies its public and
 // [SerializeField] fields (arrays and lists copied; references into the cloned tree redirected to the
 // clones; delegates, dictionaries and UnityEvents not copied, as the engine does not serialize them).
+// A field that PlaceholderFields lists is filled as its table says instead: a fixed count, numbered
+// elements, children carrying a class, components on another field's objects, or a link within the root.
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -245,9 +247,39 @@ namespace UnityEngine
             foreach (FieldInfo f in SerializedFields(c.GetType()))
             {
                 if (f.GetValue(c) != null) continue;
-                object blank = (object)Enclosing(f.FieldType, c.owner) ?? Blank(f.FieldType, f.Name, c.owner, depth + 1);
+                object blank = Held(f, c, depth + 1) ?? (object)Enclosing(f.FieldType, c.owner) ?? Blank(f.FieldType, f.Name, c.owner, depth + 1);
                 if (blank != null) f.SetValue(c, blank);
             }
+        }
+
+        // What the scene's or prefab's data holds in the field, from the PlaceholderFields tables; null if not listed.
+        static object Held(FieldInfo f, Component c, int depth)
+        {
+            string key = f.DeclaringType.Name + "." + f.Name, other;
+            int count;
+            if (PlaceholderFields.Counts.TryGetValue(key, out count))
+            {
+                IList list = (IList)Blank(f.FieldType, f.Name, c.owner, depth, count);
+                if (PlaceholderFields.Numbered.TryGetValue(key, out other))
+                    for (int i = 0; i < count; i++) list[i].GetType().GetField(other).SetValue(list[i], i);
+                return list;
+            }
+            if (PlaceholderFields.Children.TryGetValue(key, out other))
+            {
+                Transform holder = (Transform)Blank(f.FieldType, f.Name, c.owner, depth);
+                for (int i = 0; i < PlaceholderCount; i++) Blank(FindBehaviourType(other), other + i, holder.gameObject, depth + 1);
+                return holder;
+            }
+            if (PlaceholderFields.SitsOn.TryGetValue(key, out other) && f.DeclaringType.GetField(other).GetValue(c) is Array on)
+            {
+                Array list = Array.CreateInstance(f.FieldType.GetElementType(), on.Length);
+                for (int i = 0; i < on.Length; i++) list.SetValue(((Component)on.GetValue(i)).gameObject.AddComponent(list.GetType().GetElementType()), i);
+                return list;
+            }
+            if (!PlaceholderFields.SameRoot.Contains(key)) return null;
+            Transform root = c.owner.rectTransform;
+            while (root.parent != null && root.parent.gameObject.placeholder) root = root.parent;
+            return FindInChildren(root.gameObject, f.FieldType, true);
         }
 
         static Component Enclosing(Type type, GameObject go)
@@ -258,14 +290,14 @@ namespace UnityEngine
             return null;
         }
 
-        static object Blank(Type type, string name, GameObject parent, int depth)
+        static object Blank(Type type, string name, GameObject parent, int depth, int listCount = PlaceholderCount)
         {
             if (type == typeof(string)) return "";
             if (typeof(UnityEventBase).IsAssignableFrom(type)) return type.IsAbstract ? null : Activator.CreateInstance(type);
             Type element = type.IsArray ? type.GetElementType() : ListElement(type);
             if (element != null)
             {
-                int count = typeof(Object).IsAssignableFrom(element) ? PlaceholderCount : 0;
+                int count = typeof(Object).IsAssignableFrom(element) ? listCount : 0;
                 IList list = type.IsArray ? (IList)Array.CreateInstance(element, count) : (IList)Activator.CreateInstance(type);
                 for (int i = 0; i < count; i++)
                 {

@@ -1,0 +1,44 @@
+// Stand-in for the Unity engine's scene and prefab data (not shipped): what a placeholder's serialized
+// field holds where the code reads more than a blank (EngineLoop.Held). Keys are "Class.field" (the class
+// that declares the field); each entry carries the file:line of the game code it was found from.
+using System.Collections.Generic;
+
+namespace UnityEngine
+{
+    internal static class PlaceholderFields
+    {
+        // Fixed counts: the list or array holds this many blanks (else EngineLoop.PlaceholderCount).
+        internal static readonly Dictionary<string, int> Counts = new Dictionary<string, int>
+        {
+            { "PopupListGemChangeScript.lstGem", 6 },          // PopupListGemChangeScript.cs:43-45, six types
+            { "PanelQuayTrangBi.panel", 3 },                   // PanelQuayTrangBi.cs:47-49, three forge slots
+            { "GroupLienDauMain.m_LstTeamLdHeroes", 3 },       // GroupLienDauMain.cs:122, three team rows
+            { "EditorScene.m_LstImgSlot", 10 },                // EditorScene.cs:23/85/88, 2 x TEAM_SIZE slots
+        };
+
+        // Numbered elements: each element's int field holds its index in the list.
+        internal static readonly Dictionary<string, string> Numbered = new Dictionary<string, string>
+        {
+            { "PanelQuayTrangBi.panel", "m_Index" },           // PanelQuayDo.cs:31/42/75, the slot's times and request
+        };
+
+        // Children: the (Transform) field's object holds PlaceholderCount children carrying this class.
+        internal static readonly Dictionary<string, string> Children = new Dictionary<string, string>
+        {
+            { "ClanSpiritMap.panelMission", "MissionSpiritItem" }, // ClanSpiritMap.cs:35-37, the missions
+        };
+
+        // One object, two roles: each element sits on the object of the same element of the other field.
+        internal static readonly Dictionary<string, string> SitsOn = new Dictionary<string, string>
+        {
+            { "PopupGemUpgrade.listSlot", "listGem" },         // PopupGemUpgrade.cs:124-126 shows the slot, :214 reads the image
+            { "PopupKungfuUpgrade.listSlot", "listKungFu" },   // PopupKungfuUpgrade.cs:180-182 shows the slot, :235 reads the image
+        };
+
+        // Same root: the component of the field's type already under the same placeholder root (not a new one).
+        internal static readonly HashSet<string> SameRoot = new HashSet<string>
+        {
+            "FrameWarPlayerInfo.m_FrameAction",                // FrameWarPlayerInfo.cs:85, the scene's ClanChienScene.cs:17
+        };
+    }
+}
