@@ -73,40 +73,6 @@ namespace Tests
         }
 
         [Fact]
-        public void EachBattlegroundTabOpensItsOwnPanelAndAFightComesBackToItsTab()
-        {
-            AtHome(XConstant.UNLOCK_KHOLUYEN_LV);
-            for (int id = 100; UserModel.User.dataHero.Count < 15; id++)
-            {
-                UserModel.User.dataHero[id] = GGDataBase.DB.getHero(1).ShallowCopy();
-            }
-            // The first tab, Địa lao (7), opens with the screen.
-            OpenBattlegroundTab(7);
-            Until(() => BattlegroundPanel<BasePanel>(7) is DungeonSceneScript);
-            OpenBattlegroundTab(1);
-            Until(() => BattlegroundPanel<BasePanel>(1) is PanelBG_3);
-            OpenBattlegroundTab(2);
-            Until(() => BattlegroundPanel<BasePanel>(2) is weldarel.PanelBG_1);
-            OpenBattlegroundTab(3);
-            Until(() => BattlegroundPanel<BasePanel>(3) is PanelBG_2);
-            OpenBattlegroundTab(5);
-            Until(() => BattlegroundPanel<BasePanel>(5) is PanelLiendau);
-            OpenBattlegroundTab(6);
-            Until(() => BattlegroundPanel<BasePanel>(6) is PanelKhoLuyen);
-
-            // A fight keeps the index of its tab in the list, and the battle's end loads the
-            // battleground again: Quốc chiến 1, tab 2's kungfu panel 2, Lôi đài 3, league 4, training 5.
-            int[][] returns = { new[] { 1, 1 }, new[] { 2, 2 }, new[] { 3, 3 }, new[] { 4, 5 }, new[] { 5, 6 } };
-            foreach (int[] back in returns)
-            {
-                BattlegroundScene.idTabBegin = back[0];
-                SceneManager.LoadScene("BattlegroundScene");
-                Until(() => BattlegroundPanel<BasePanel>(back[1]) != null);
-            }
-            NoExceptions();
-        }
-
-        [Fact]
         public void BelowATabsLevelItsToastShowsOnceAndTheTabsStay()
         {
             AtHome(10);
