@@ -253,6 +253,7 @@ namespace Tests
         {
             QuocChienTimePanel panel = AtKingdomWarTab();
             Assert.Equal("Tham Gia", panel.labelButton.text);
+            Assert.Equal("20:00", panel.scrollviewTime.GetChild(1).GetComponent<ItemTimeLoiDai>().timeLabel.text);
             panel.buttonClick();
             // The status the server pushes after the join turns the button to the war.
             Until(() => panel.labelButton.text == "Quốc chiến");

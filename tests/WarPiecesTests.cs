@@ -25,24 +25,17 @@ namespace Tests
         }
 
         [Fact]
-        public void KingdomWarTabShowsTheDaysHoursAndTheJoinButton()
-        {
-            AtHome(XConstant.UNLOCK_QUOCCHIEN_LV);
-            OpenBattlegroundTab(1);
-            QuocChienTimePanel panel = null;
-            Until(() => (panel = Object.FindObjectOfType<QuocChienTimePanel>()) != null && panel.scrollviewTime.childCount == 3);
-            Assert.Equal("Tham Gia", panel.labelButton.text);
-            Assert.Equal("20:00", panel.scrollviewTime.GetChild(1).GetComponent<ItemTimeLoiDai>().timeLabel.text);
-            NoExceptions();
-        }
-
-        [Fact]
         public void LeagueTabNeedsItsLevelThenShowsRankAndHistory()
         {
             // Below its level the league tab is refused and its panel is not made.
             AtHome(XConstant.UNLOCK_QUOCCHIEN_LV);
             OpenBattlegroundTab(5);
-            Until(() => Toasted("Bạn cần đạt cấp độ " + XConstant.UNLOCK_LIENDAU_LV));
+            Until(() => Toasted("Bạn cần đạt cấp độ 40"));
+            // It shows once; the tabs and the first tab's panel stay.
+            RunFrames(60);
+            Assert.Single(Log.ToString().Split('\n'), line => line.Trim() == "Toast: Bạn cần đạt cấp độ 40");
+            Assert.Equal(6, Object.FindObjectsOfType<TabBattleground>().Length);
+            Assert.True(BattlegroundPanel<BasePanel>(7) is DungeonSceneScript);
             Assert.Null(GameObject.Find("PanelBG_5"));
 
             UserModel.User.baseInfo.level = XConstant.UNLOCK_LIENDAU_LV;
@@ -64,24 +57,11 @@ namespace Tests
             tabClicks.Invoke(history, new object[] { PopupHistoryLiendau.TAB_ATK, false });
             VerticalPoolGroup attacks = Field<VerticalPoolGroup>(forms[1].GetComponent<FormLogScript>(), "m_VPool");
             Until(() => CellTexts(attacks).Length == 1);
-            Assert.Equal("Công - enemy2 (Thanh Phong): " + UIText.StringColor("Thua", "#cd0000"), CellTexts(attacks)[0]);
+            Assert.Equal("Công - enemy2 (Thanh Phong): <color=#cd0000>Thua</color>", CellTexts(attacks)[0]);
             tabClicks.Invoke(history, new object[] { PopupHistoryLiendau.TAB_DEF, false });
             VerticalPoolGroup defences = Field<VerticalPoolGroup>(forms[0].GetComponent<FormLogScript>(), "m_VPool");
             Until(() => CellTexts(defences).Length == 1);
-            Assert.Equal("Thủ - enemy1 (Thanh Phong): " + UIText.StringColor("Thắng", "#d2d200"), CellTexts(defences)[0]);
-            NoExceptions();
-        }
-
-        [Fact]
-        public void BelowATabsLevelItsToastShowsOnceAndTheTabsStay()
-        {
-            AtHome(10);
-            OpenBattlegroundTab(1);
-            RunFrames(60);
-            string toast = "Toast: Bạn cần đạt cấp độ " + XConstant.UNLOCK_QUOCCHIEN_LV;
-            Assert.Single(Log.ToString().Split('\n'), line => line.Trim() == toast);
-            Assert.Equal(6, Object.FindObjectsOfType<TabBattleground>().Length);
-            Assert.True(BattlegroundPanel<BasePanel>(7) is DungeonSceneScript);
+            Assert.Equal("Thủ - enemy1 (Thanh Phong): <color=#d2d200>Thắng</color>", CellTexts(defences)[0]);
             NoExceptions();
         }
 
