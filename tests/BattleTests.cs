@@ -3,6 +3,7 @@
 // on (target choice, damage, effects).
 using System.Collections.Generic;
 using System.IO;
+using System.Linq;
 using battle.common;
 using battle.common.entity;
 using battle.dependence;
@@ -111,13 +112,16 @@ namespace Tests
         }
 
         [Fact]
-        public void MissionFightFromTheMapPlaysToTheEndPopup()
+        public void MissionFightFromTheMapPlaysToTheEndAndUnlocksTheNext()
         {
             LogIn();
             // The world map button of the home's bottom menu.
             Object.Instantiate(Resources.Load<GameObject>("Prefabs/HomeScene/MenuBottomScript")).GetComponent<MenuBottomScript>().onWorldMapClick();
             Until(() => Object.FindObjectOfType<MapScript>() != null);
-            Object.FindObjectOfType<MapScript>().m_Missions[0].onClickUI();
+            // The player's current mission is 3 (login answer); 4 is locked.
+            Object.FindObjectOfType<MapScript>().m_Missions.First(m => m.idMission == 4).onClickUI();
+            Assert.True(Toasted("Ải này chưa được mở!"));
+            Object.FindObjectOfType<MapScript>().m_Missions.First(m => m.idMission == 3).onClickUI();
             Object.FindObjectOfType<PopupMapMission>().onAttackClick();
 
             // Answered by stubs/Servers/data/game/1000.json: heroes 1 and 2 against 3 and 4.
@@ -136,9 +140,12 @@ namespace Tests
             Assert.NotEmpty(played);
             Assert.True(GameObject.Find("card_enemy_0").GetComponent<CardHero>().barHealth.transform.localScale.x < 1);
             Assert.NotEqual(0, BattleModel.getInstance().mode.TeamWin);
-            // Closing the result goes back to the map.
+            // Closing the result goes back to the map, where the won mission has unlocked the next.
             Object.FindObjectOfType<PopupEndGame>().buttonCloseClick();
-            Until(() => SceneManager.GetActiveScene().name == "WorldMapScene");
+            Until(() => SceneManager.GetActiveScene().name == "WorldMapScene" && Object.FindObjectOfType<MapScript>() != null);
+            Assert.Equal(4, UserModel.User.mapNow.idMission);
+            Object.FindObjectOfType<MapScript>().m_Missions.First(m => m.idMission == 4).onClickUI();
+            Assert.NotNull(Object.FindObjectOfType<PopupMapMission>());
             Assert.Empty(TestGame.Exceptions());
         }
 

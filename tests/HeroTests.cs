@@ -172,20 +172,6 @@ namespace Tests
             Assert.Empty(TestGame.Exceptions());
         }
 
-        [Fact]
-        public void ItemUseListsTheBagAndOpensAChest()
-        {
-            LogIn();
-            OpenScene("ItemUseScene");
-            ItemUseScene scene = Object.FindObjectOfType<ItemUseScene>();
-            Until(() => UserModel.User.getAllItemUse);
-            Assert.Equal(2, UserModel.User.getItemUse(1).count);
-            scene.useItem(UserModel.User.getItemUse(1));
-            Until(() => UserModel.User.getItemUse(1).count == 1);
-            RunFrames(60);
-            Assert.Empty(TestGame.Exceptions());
-        }
-
         /// <summary>
         /// Presses the home menu's equipment button: the item list and sell prices are asked for,
         /// and the item list's answer opens the inventory.

@@ -1,8 +1,7 @@
 // Parts of the game that a press now reaches, each from a login: the store's buy (through the
 // purchase stand-in, stubs/Libs/Stores), a bag item's view and its use button (chest answer
-// 311.json), identify from an equipped item's upgrade popup (identify answer 359.json), the next map
-// mission unlocked by a win (battle answers 1000.json and 1001.json), and the settings screen's
-// sound toggles.
+// 311.json), identify from an equipped item's upgrade popup (identify answer 359.json) and the settings
+// screen's sound toggles.
 using System.Collections.Generic;
 using System.Linq;
 using System.Reflection;
@@ -101,41 +100,6 @@ namespace Tests
             box.OnButtonUpgradeClick();
             Until(() => Field<Text>(popup.m_LstGiamDinhBox[2], "m_TextDesc").text == "Bạo kích +110");
             Assert.Equal("Máu +150", Field<Text>(box, "m_TextDesc").text);
-            NoExceptions();
-        }
-
-        [Fact]
-        public void WinningTheCurrentMissionUnlocksTheNextOnTheMap()
-        {
-            LogIn();
-            BattleModel.resetData();
-            Menu<MenuBottomScript>().onWorldMapClick();
-            Until(() => Object.FindObjectOfType<MapScript>() != null);
-            // The player's current mission is 3 (login answer); 4 is locked.
-            Object.FindObjectOfType<MapScript>().m_Missions.First(m => m.idMission == 4).onClickUI();
-            Assert.True(Toasted("Ải này chưa được mở!"));
-            Object.FindObjectOfType<MapScript>().m_Missions.First(m => m.idMission == 3).onClickUI();
-            Object.FindObjectOfType<PopupMapMission>().onAttackClick();
-            Until(() => SceneManager.GetActiveScene().name == "BattleScene");
-
-            // The battle's effect clips raise their events as in BattleTests; the result (1001.json) is a win.
-            HashSet<GGSkill> played = new HashSet<GGSkill>();
-            Until(() =>
-            {
-                foreach (GGSkill effect in Object.FindObjectsOfType<GGSkill>())
-                {
-                    if ((effect.mEffectCall == null && effect.mEffectHit == null && effect.mCallBack == null) || !played.Add(effect)) continue;
-                    effect.EffectFinished();
-                    effect.hit();
-                    if (effect.mCallBack != null) effect.finished();
-                }
-                return Object.FindObjectOfType<PopupEndGame>() != null;
-            }, 60);
-            Object.FindObjectOfType<PopupEndGame>().buttonCloseClick();
-            Until(() => SceneManager.GetActiveScene().name == "WorldMapScene" && Object.FindObjectOfType<MapScript>() != null);
-            Assert.Equal(4, UserModel.User.mapNow.idMission);
-            Object.FindObjectOfType<MapScript>().m_Missions.First(m => m.idMission == 4).onClickUI();
-            Assert.NotNull(Object.FindObjectOfType<PopupMapMission>());
             NoExceptions();
         }
 
