@@ -46,7 +46,12 @@ namespace Tests
         {
             LogInToHome();
             Object.Instantiate(Resources.Load<GameObject>("Prefabs/HomeScene/MenuTopScript")).GetComponent<MenuTopScript>().onShowInfoDetail();
-            Shown(() => Object.FindObjectOfType<PopupUserInforNew>()).ChangeIconAvatar();
+            // The user info popup shows the player; its avatar button lists the avatars.
+            PopupUserInforNew info = Shown(() => Object.FindObjectsOfType<PopupUserInforNew>().FirstOrDefault(p => p.level.text != ""));
+            Assert.Equal("User: player1", info.name.text);
+            Assert.Equal("ID: 1001", info.id.text);
+            Assert.Equal("Cấp độ: 6", info.level.text);
+            info.ChangeIconAvatar();
             Until(() => Cells<ItemAvatar>().Length == 3);
             Assert.Equal(new[] { true, false, false }, Cells<ItemAvatar>().Select(c => c.stt_used.activeSelf));
             Cells<ItemAvatar>()[1].ItemClick();

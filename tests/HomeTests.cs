@@ -98,21 +98,6 @@ namespace Tests
         }
 
         [Fact]
-        public void UserInfoPopupShowsThePlayerAndOpensTheAvatars()
-        {
-            LogInToHome();
-            Find<MenuTopScript>().onShowInfoDetail();
-            PopupUserInforNew info = null;
-            Until(() => (info = Find<PopupUserInforNew>()) != null && info.level.text != "");
-            Assert.Equal("User: player1", info.name.text);
-            Assert.Equal("ID: 1001", info.id.text);
-            Assert.Equal("Cấp độ: 6", info.level.text);
-            info.ChangeIconAvatar();
-            Until(() => Find<PopupAvatar>() != null);
-            Assert.Empty(TestGame.Exceptions());
-        }
-
-        [Fact]
         public void EachPlaceFromHomeOpens()
         {
             LogInToHome();
