@@ -14,33 +14,6 @@ namespace Tests
     public class HeroTests
     {
         [Fact]
-        public void NewUserPicksTheFirstHeroAndNameThenGoesHome()
-        {
-            LogIn();
-            UserModel.User.baseInfo.screenname = string.Empty;
-            UserModel.User.dataHero.Clear();
-            OpenScene("BasicHeroScene");
-            BasicHeroScene scene = Object.FindObjectOfType<BasicHeroScene>();
-            // The scene's data gives each hero button its hero id.
-            BasicHeroScript[] heroes = Field<BasicHeroScript[]>(scene, "m_Heroes");
-            for (int i = 0; i < heroes.Length; i++) SetField(heroes[i], "Id", i + 1);
-            RunFrames(2);
-            Assert.Equal(GGDataBase.getInstanse().getHero(3).name, Field<UnityEngine.UI.Text>(heroes[2], "m_TxtHero").text);
-
-            heroes[2].onClick();
-            // Help shows the chosen hero's details.
-            scene.onHelp();
-            Assert.Equal(GGDataBase.getInstanse().getHero(3).name, Field<UnityEngine.UI.Text>(Object.FindObjectOfType<HeroInfoPopupScript>(), "m_TextName").text);
-            Field<UnityEngine.UI.InputField>(scene, "m_IfName").text = "Hiep Khach";
-            scene.onConfirm();
-            Until(() => SceneManager.GetActiveScene().name == "HomeScene");
-            Assert.Equal("Hiep Khach", UserModel.User.baseInfo.screenname);
-            Assert.Equal(3, UserModel.User.baseInfo.idAvatar);
-            Assert.Equal(3, UserModel.User.getHeroBattle(1).id);
-            Assert.Empty(TestGame.Exceptions());
-        }
-
-        [Fact]
         public void FirstHeroScreenRefusesConfirmWithoutHeroOrName()
         {
             LogIn();

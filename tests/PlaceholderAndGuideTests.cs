@@ -1,4 +1,5 @@
-// A new player's guide (GuideManager): its first step on the home and its next on the world map.
+// A new player's first hero and name, then the guide (GuideManager): its first step on the home and
+// its next on the world map.
 using System.Linq;
 using UnityEngine;
 using UnityEngine.SceneManagement;
@@ -18,7 +19,7 @@ namespace Tests
         }
 
         [Fact]
-        public void NewPlayersGuideGoesFromTheHomeToTheWorldMapsMission()
+        public void NewPlayerPicksTheFirstHeroAndTheGuideGoesFromTheHomeToTheWorldMapsMission()
         {
             LogIn();
             // A new player: no name yet, so the first-hero screen comes before the home, and no
@@ -31,12 +32,19 @@ namespace Tests
             BasicHeroScript[] heroes = Field<BasicHeroScript[]>(scene, "m_Heroes");
             for (int i = 0; i < heroes.Length; i++) SetField(heroes[i], "Id", i + 1);
             RunFrames(2);
-            heroes[0].onClick();
+            Assert.Equal("Thiết Vệ", Field<Text>(heroes[2], "m_TxtHero").text);
+            heroes[2].onClick();
+            // Help shows the chosen hero's details.
+            scene.onHelp();
+            Assert.Equal("Thiết Vệ", Field<Text>(Object.FindObjectOfType<HeroInfoPopupScript>(), "m_TextName").text);
             Field<InputField>(scene, "m_IfName").text = "Tan Binh";
             scene.onConfirm();
 
             // The home's step: the world map button, copied above the overlay, with its tip.
             Until(() => GuideCopies().Any(c => c.name == "ButtonVuotai(Clone)"));
+            Assert.Equal("Tan Binh", UserModel.User.baseInfo.screenname);
+            Assert.Equal(3, UserModel.User.baseInfo.idAvatar);
+            Assert.Equal(3, UserModel.User.getHeroBattle(1).id);
             Assert.StartsWith("Chào mừng bạn đến với", Object.FindObjectsOfType<ArrowGuide>().Select(a => a.tip.text).Single(t => t != ""));
             GuideCopies().Single().GetComponent<Button>().onClick.Invoke();
 
