@@ -158,8 +158,7 @@ namespace Tests
             // A player's row in the ranking opens his card; its challenge is confirmed.
             PopupAccountBriefInfo.ShowYourSelf(2002);
             Object.FindObjectOfType<PopupAccountBriefInfo>().challengeChat();
-            for (int frame = 0; frame < 10; frame++) EngineLoop.Tick(); // the confirm opens
-            Object.FindObjectOfType<PopupConfirm>().onClick(0);
+            Confirm(" Khiêu chiến mất <color=yellow>5 vàng</color>. Bạn có chắc chắn không?");
 
             // Answered by 259.json: a finished battle (mode 0) that the battle screen replays.
             Until(() => SceneManager.GetActiveScene().name == "BattleScene");

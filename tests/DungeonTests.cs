@@ -49,9 +49,7 @@ namespace Tests
 
             Field<Text>(dungeon.cardMe, "m_TextHp").text = "";
             picker.saveListHero();
-            // The confirmation opens (its Start) in the next frame, before the player can press it.
-            TestGame.RunUntil(() => true);
-            Object.FindObjectOfType<PopupConfirm>().onClick(0);
+            Confirm("Ban co chac chan luu doi hinh? ");
             // The save's answer asks for the status again, which draws the fighting hero anew.
             Until(() => Field<Text>(dungeon.cardMe, "m_TextHp").text == "80/100");
             Assert.True(picker == null);

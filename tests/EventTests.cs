@@ -12,26 +12,6 @@ namespace Tests
 {
     public class EventTests
     {
-        /// <summary>Logs player1 in through the login form and waits for the home screen.</summary>
-        private static HomeScene AtHome()
-        {
-            LogIn(seconds: 10);
-            Settle();
-            return Object.FindObjectOfType<HomeScene>();
-        }
-
-        /// <summary>Runs a few frames, so that what just opened has started, as before a player's tap.</summary>
-        private static void Settle()
-        {
-            TestGame.RunUntil(() => false, 0.3);
-        }
-
-        /// <summary>Runs frames until done() holds, for at most 10 seconds.</summary>
-        private static void Until(System.Func<bool> done)
-        {
-            TestGame.Until(done, 10);
-        }
-
         private static bool RewardShown()
         {
             return Object.FindObjectOfType<PopupGif>() != null;
@@ -40,7 +20,7 @@ namespace Tests
         /// <summary>Opens the events popup from the home screen and waits for the login event's rows.</summary>
         private static Cell7DaysLoginReward[] AtLoginEvent()
         {
-            AtHome().EventClick();
+            LogInToHome().EventClick();
             Until(() => Cells<Cell7DaysLoginReward>().Count() == 3);
             return Cells<Cell7DaysLoginReward>().ToArray();
         }
@@ -93,7 +73,7 @@ namespace Tests
         [Fact]
         public void AchievementSceneListsDailyQuestsAndTakesTheCheckIn()
         {
-            AtHome().onAchievementClick();
+            LogInToHome().onAchievementClick();
             Until(() => Cells<ItemQuestController>().Count() == 2);
             AchievementScene scene = Object.FindObjectOfType<AchievementScene>();
             Until(() => Field<GameObject>(scene, "m_BtnDiemdanh").activeSelf);
@@ -109,7 +89,7 @@ namespace Tests
         [Fact]
         public void DailyQuestRewardIsReceived()
         {
-            AtHome().onAchievementClick();
+            LogInToHome().onAchievementClick();
             Until(() => Cells<ItemQuestController>().Any(q => Field<Text>(q, "m_TextTitle").text == "Đánh 3 trận"));
             ItemQuestController done = Cells<ItemQuestController>().First(q => Field<Text>(q, "m_TextTitle").text == "Đánh 3 trận");
             Assert.True(Field<GameObject>(done, "m_BtnReceive").activeSelf);
@@ -124,15 +104,13 @@ namespace Tests
         [Fact]
         public void DailyQuestIsSkippedForGold()
         {
-            AtHome().onAchievementClick();
+            LogInToHome().onAchievementClick();
             Until(() => Cells<ItemQuestController>().Any(q => Field<Text>(q, "m_TextTitle").text == "Nâng cấp tướng 5 lần"));
             ItemQuestController open = Cells<ItemQuestController>().First(q => Field<Text>(q, "m_TextTitle").text == "Nâng cấp tướng 5 lần");
             Assert.True(Field<GameObject>(open, "m_BtnChange").activeSelf);
 
             open.onChangeClick();
-            Settle();
-            PopupConfirm confirm = Object.FindObjectOfType<PopupConfirm>();
-            confirm.onClick(0);
+            Confirm("Bạn muốn bỏ qua nhiệm vụ này với <color=yellow>20 vàng</color> không?");
             Until(() => UserModel.User.baseInfo.gold == 480);
             Assert.Empty(TestGame.Exceptions());
         }
@@ -140,7 +118,7 @@ namespace Tests
         [Fact]
         public void Quest7DaysOpensTodaysTabAndReceivesItsReward()
         {
-            AtHome().Quest7DaysClick();
+            LogInToHome().Quest7DaysClick();
             Until(() => Cells<ItemQuestController>().Any(q => Field<Text>(q, "m_TextTitle").text == "Đăng nhập ngày 2"));
             Assert.Equal(new[] { 1, 2, 3 }, GGDataBase.DB.dataMiniGame.tab7Days.Keys.ToArray());
             ItemQuestController quest = Cells<ItemQuestController>().First(q => Field<Text>(q, "m_TextTitle").text == "Đăng nhập ngày 2");
@@ -154,7 +132,7 @@ namespace Tests
         [Fact]
         public void LuckySpinShowsTurnsAndSpins()
         {
-            AtHome().LuckySpinClick();
+            LogInToHome().LuckySpinClick();
             PopupLuckySpin spin = null;
             Until(() => (spin = Object.FindObjectOfType<PopupLuckySpin>()) != null && Field<Text>(spin, "m_TextTurn").text == "3");
 
@@ -168,7 +146,7 @@ namespace Tests
         [Fact]
         public void LuckySpinStopsWhenTheTurnsAreUsedUp()
         {
-            AtHome().LuckySpinClick();
+            LogInToHome().LuckySpinClick();
             PopupLuckySpin spin = null;
             Until(() => (spin = Object.FindObjectOfType<PopupLuckySpin>()) != null && Field<Text>(spin, "m_TextTurn").text == "3");
             for (int turn = 2; turn >= 0; turn--)
@@ -185,7 +163,7 @@ namespace Tests
         [Fact]
         public void WorldChatShowsHistoryAndSendsAMessage()
         {
-            AtHome();
+            LogInToHome();
             PopupChatControl.ShowYoursefl(0, null);
             Until(() => Cells<ChatItem>().Any(c => Field<Text>(c, "m_TextMessage").text == "Chào mọi người"));
             PopupChatControl chat = Object.FindObjectOfType<PopupChatControl>();
@@ -201,12 +179,12 @@ namespace Tests
         [Fact]
         public void ChallengeIsPostedToTheWorldChat()
         {
-            AtHome();
+            LogInToHome();
             PopupChatControl.ShowYoursefl(0, null);
             Until(() => MiniModel.Instance.lstChatWorld.Count == 1);
 
             Object.FindObjectOfType<PopupChatControl>().ChallengeClick();
-            Settle();
+            TestGame.RunUntil(() => false, 0.3);
             PopupChatConfirmControl confirm = Object.FindObjectOfType<PopupChatConfirmControl>();
             Field<InputField>(confirm, "m_InputMessage").text = "Ai dám <b>đấu</b>?";
             confirm.onConfirmClick();
@@ -217,7 +195,7 @@ namespace Tests
         /// <summary>Opens the mini-game screen as the home menu does; its first tab is the slot machine.</summary>
         private static SlotMachineScript AtSlotMachine()
         {
-            HomeScene home = AtHome();
+            HomeScene home = LogInToHome();
             home.LoadScene("MiniGameScene");
             SlotMachineScript slot = null;
             Until(() => (slot = Object.FindObjectOfType<SlotMachineScript>()) != null && slot.cuocLb.text == "10");
@@ -256,7 +234,7 @@ namespace Tests
         [Fact]
         public void HomeShowsTheLoginMessagesOneByOne()
         {
-            AtHome();
+            LogInToHome();
             PopupListMessage popup = Object.FindObjectOfType<PopupListMessage>();
             Assert.Equal(UserModel.getInstance().listMsgSystem[0], Field<Text>(popup, "m_TextMessage").text);
             Assert.Equal("1/" + UserModel.getInstance().listMsgSystem.Count, Field<Text>(popup, "m_TextPage").text);

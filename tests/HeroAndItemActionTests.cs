@@ -12,14 +12,6 @@ namespace Tests
 {
     public class HeroAndItemActionTests
     {
-        /// <summary>Presses the first button of the confirmation on screen.</summary>
-        private static void Confirm()
-        {
-            PopupConfirm confirm = null;
-            Until(() => (confirm = Object.FindObjectOfType<PopupConfirm>()) != null);
-            confirm.onClick(0);
-        }
-
         /// <summary>Opens the bag from the game's own scene load and waits for its lists.</summary>
         private static ItemUseScene OpenBag()
         {
@@ -158,7 +150,7 @@ namespace Tests
             scene.initData();
             Assert.Equal("Ma hóa", scene.labelButton.text);
             scene.mahoaHero();
-            Confirm();
+            Confirm("Bạn có đồng ý ma hóa tướng.");
             // The answer (257.json): corruption level 1, 3 points, hero 3 left with 2 souls.
             Until(() => UserModel.User.getHero(1).starOver == 1);
             Assert.True(Toasted("Ma hóa thành công điểm ma hóa hiện tại 3 cấp hiện tại 1"));
@@ -179,7 +171,7 @@ namespace Tests
             ItemHorseView cell = null;
             Until(() => (cell = panel.listHorse.GetComponentsInChildren<ItemHorseView>().FirstOrDefault(c => c.nameHorse.text == "Hắc Mã")) != null);
             cell.ItemClick();
-            Confirm();
+            Confirm("Bạn muốn sử dụng Hắc Mã cho Kiếm Khách?");
             // The answer (327.json) gives the hero's new stats; the panel shows the mounted horse.
             Until(() => UserModel.User.getHero(1).horse != null && Answered(XConstant.HERO_FULL_INFO));
             Assert.Equal(1, UserModel.User.getHero(1).horse.id);
@@ -277,7 +269,7 @@ namespace Tests
 
             // Decomposing it, as its info's decompose button asks: the answer (342.json) gives six stones.
             inventory.phanraCophu(101);
-            Confirm();
+            Confirm("Phân rã sẽ làm bạn mất Cổ phù này, nhưng bạn sẽ thu được nguyên liệu cấp cao hơn. Bạn có chắc chắn không?");
             Until(() => !UserModel.User.dataCophu.ContainsKey(101));
             Assert.True(Toasted("Phân rã thành công!"));
             Assert.Equal(6, UserModel.User.getItemUse(42).count);
@@ -408,7 +400,7 @@ namespace Tests
             scene.selectReceiver();
             PickHero(4);
             scene.truyencong();
-            Confirm();
+            Confirm("Truyền công sẽ làm bạn mất tướng nguyên liệu. Bạn có chắc chắn không?");
             // The answer (241.json): done, the receiver at 3 stars, one item left; the sender is spent.
             Until(() => !UserModel.User.hasHero(3));
             Assert.Equal(3, UserModel.User.getHero(4).star);
@@ -438,7 +430,7 @@ namespace Tests
             Assert.Equal("Hoàng Kim Kiếm", popup.sendername.text);
             // The exchange (2030.json): one card left.
             popup.phanRaHK();
-            Confirm();
+            Confirm("Thu hồi mộc long lệnh sẽ làm bạn mất đồ hoàng kim nguyên liệu. Bạn có chắc chắn không?");
             Until(() => popup.labelQtyItem.text == "1");
             Assert.Equal("Mll:--", popup.label_Hon.text);
             NoExceptions();
@@ -464,7 +456,7 @@ namespace Tests
             types.lstGem[5].gemClick();
             Assert.Equal("Hắc Ngọc", popup.name1.text);
             popup.Doingoc();
-            Confirm();
+            Confirm("Đổi ngọc sẽ mất thẻ đổi ngọc và thay đổi thuộc tính ngọc. Bạn có chắc chắn không?");
             // The answer (2032.json): no card left.
             Until(() => popup.labelQtyItem.text == "0");
             Assert.True(Toasted("Đổi ngọc thành công, Vào hòm đồ để xem ngọc!"));
@@ -489,7 +481,7 @@ namespace Tests
             Until(() => bonus.GetComponentsInChildren<ItemRewardController>().Length == 2);
             Assert.Equal("Thiết Vệ", popup.sendername.text);
             popup.phanRa();
-            Confirm();
+            Confirm("Thu hồi hồn tướng sẽ làm bạn mất tướng nguyên liệu. Bạn có chắc chắn không?");
             // The answer (2054.json): the hero back to 0 stars, one item left, the rewards shown.
             Until(() => Object.FindObjectOfType<PopupGif>() != null);
             Assert.Equal("1", popup.labelQtyItem.text);
@@ -509,7 +501,7 @@ namespace Tests
             HEExpLevel level = Field<HEExpLevel>(equip, "m_Exp_Level");
             Assert.Equal("25/20", TextOf(level, "m_TxtStar"));
             level.clickUpgradeSao();
-            Confirm();
+            Confirm("Bạn có chắc chắn nâng cấp tướng lên 3 sao không?");
             // The answer (214.json, read here and by the upgrade scene): 3 stars, 5 souls left.
             Until(() => UserModel.User.getHero(1).star == 3);
             Assert.True(Toasted("Nâng cấp tướng thành công"));
