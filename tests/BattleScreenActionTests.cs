@@ -222,11 +222,11 @@ namespace Tests
             Until(() => SceneManager.GetActiveScene().name == "BattleScene");
             HashSet<GGSkill> played = new HashSet<GGSkill>();
             PopupEndGame end = null;
-            Until(() => { BattleTests.PlayEffectClips(played); return (end = Object.FindObjectOfType<PopupEndGame>()) != null; }, 60);
+            Until(() => { PlayEffectClips(played); return (end = Object.FindObjectOfType<PopupEndGame>()) != null; }, 60);
             Assert.True(end.m_ButtonNextFight.activeSelf);
             end.buttonNextFightClick();
             PopupLiendauResult result = null;
-            Until(() => { BattleTests.PlayEffectClips(played); return (result = Object.FindObjectOfType<PopupLiendauResult>()) != null; }, 60);
+            Until(() => { PlayEffectClips(played); return (result = Object.FindObjectOfType<PopupLiendauResult>()) != null; }, 60);
             Assert.Equal("player2", Field<Text>(result, "m_TextPlayer2").text);
             Assert.Equal("2", Field<Text>(result, "m_TextResult1").text);
             Assert.Equal("1", Field<Text>(result, "m_TextResult2").text);

@@ -19,13 +19,6 @@ namespace Tests
 {
     public class BattleTests
     {
-        /// <summary>Logs player1 in; the game data (heroes and their skills) then comes from the downloaded bundle.</summary>
-        static void LogIn()
-        {
-            TestGame.LogIn();
-            BattleModel.resetData();
-        }
-
         /// <summary>
         /// A server hero: stats in the server's order (attack, defence, hp, crit, block, accuracy,
         /// flee, anger, anger rate, then the base values 9..15, 11 being the full hp).
@@ -94,21 +87,6 @@ namespace Tests
                 Assert.True(actions.Count < 10000);
             } while (model.lstAttack.Count > 0);
             return actions;
-        }
-
-        /// <summary>
-        /// Stands in for the skill effects' animation clips (engine data, not shipped): each effect
-        /// that the battle screen has started raises its clip's events once, cast end, hit, finished.
-        /// </summary>
-        internal static void PlayEffectClips(HashSet<GGSkill> played)
-        {
-            foreach (GGSkill effect in Object.FindObjectsOfType<GGSkill>())
-            {
-                if ((effect.mEffectCall == null && effect.mEffectHit == null && effect.mCallBack == null) || !played.Add(effect)) continue;
-                effect.EffectFinished();
-                effect.hit();
-                if (effect.mCallBack != null) effect.finished();
-            }
         }
 
         [Fact]

@@ -36,8 +36,6 @@ namespace Tests
         {
             // The tester account is made through the login server's register route.
             new HttpClient().Send(new HttpRequestMessage(HttpMethod.Get, Servers.Address + "register?username=testerbattletest&password=secret9"));
-            // A new start holds no battle model from an earlier battle.
-            BattleModel.resetData();
             LogIn("testerbattletest", "secret9", "EditorScene");
             EditorScene editor = GameObject.Find("Script").GetComponent<EditorScene>();
             // An empty slot's popup shows the data's first hero; its button puts it in the slot.
@@ -64,7 +62,7 @@ namespace Tests
             Assert.Equal(1234, BattleModel.getInstance().mode.getTeam(false)[2].point[0]);
             // The battle plays to its end (the effects' clips raise their events as they would).
             HashSet<GGSkill> played = new HashSet<GGSkill>();
-            Until(() => { BattleTests.PlayEffectClips(played); return Object.FindObjectOfType<PopupEndGame>() != null; }, 60);
+            Until(() => { PlayEffectClips(played); return Object.FindObjectOfType<PopupEndGame>() != null; }, 60);
             Assert.Equal("Team2", Field<Text>(Object.FindObjectOfType<PopupEndGame>(), "m_TextTeam2").text);
             Object.FindObjectOfType<PopupEndGame>().buttonCloseClick();
             Until(() => SceneManager.GetActiveScene().name == "EditorScene");
@@ -74,12 +72,8 @@ namespace Tests
         [Fact]
         public void ClanWarEditorSavesTeamsThatHoldThePickedHeroes()
         {
-            Begin();
             ClanWarEditorModel.reset();
-            SceneManager.LoadScene("LoginScene");
-            Program.SetSceneField("modeGame=CLAN_WAR");
-            ScriptedPlayer player = new ScriptedPlayer("player1", "secret1");
-            Until(() => { player.Play(); return Object.FindObjectOfType<EditorClanScene>() != null; });
+            LogIn(scene: "EditorClanScene", mode: "CLAN_WAR");
             Assert.Equal("Hắc Long", ClanWarEditorModel.Instance.clanName);
             // The members are answered by 435.json: player2 with hero 3, player3 with heroes 3 and 4.
             Until(() => Object.FindObjectsOfType<CellHeroMember>().Length == 3);
@@ -143,15 +137,7 @@ namespace Tests
         {
             LogIn();
             // Hero 1 is level 5 with 120 exp; the player is level 6.
-            PopupHeroEquip.IdHeroBegin = 1;
-            UserModel.User.getHero(1).getFullInfo();
-            Until(() => UserModel.User.getHero(1).listItems.Count == 2);
-            OpenScene("EquipScene");
-            // The images of the icon views deeper in the screen than the stand-in fills its blanks.
-            foreach (BaseItemUI icon in Object.FindObjectsOfType<BaseItemUI>())
-                foreach (string field in new[] { "m_ImgItem", "m_ImgBorder", "m_ImgMask" })
-                    if (Field<Image>(icon, field) == null)
-                        SetField(icon, field, new GameObject(field).AddComponent<Image>());
+            OpenEquipSceneForHero1();
             HEExpLevel bar = null;
             Until(() => (bar = Object.FindObjectOfType<HEExpLevel>()) != null && bar.idHero == 1);
             Assert.Equal("120/1500", TextOf(bar, "m_TxtExp"));

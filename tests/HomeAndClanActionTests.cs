@@ -235,9 +235,7 @@ namespace Tests
         {
             LogInToHome();
             UserModel.User.baseInfo.level = XConstant.UNLOCK_QUOCCHIEN_LV;
-            new GameObject("MenuCenter").AddComponent<MenuCenterController>().battleground();
-            Until(() => Object.FindObjectsOfType<TabBattleground>().Any(t => t.tabId == 1));
-            Object.FindObjectsOfType<TabBattleground>().First(t => t.tabId == 1).onClickUI();
+            OpenBattlegroundTab(1);
             QuocChienTimePanel panel = Shown(() => Object.FindObjectOfType<QuocChienTimePanel>());
             Until(() => panel.scrollviewTime.childCount == 3);
             return panel;

@@ -21,14 +21,6 @@ namespace Tests
             typeof(BottomFloatMenuScript), typeof(ThemeHome), typeof(UserInforScript),
         };
 
-        /// <summary>Logs player1 in through the login screen and waits for the home's start answers.</summary>
-        private static void LogInToHome()
-        {
-            LogIn();
-            ShowHomeMenus();
-            Until(() => UserModel.User.getStatusAllGame && UserModel.User.getAllHorse && UserModel.User.getAllScroll);
-        }
-
         private static void ShowHomeMenus()
         {
             foreach (Type menu in HomeMenus)
@@ -44,6 +36,7 @@ namespace Tests
         public void HomeShowsTheLoggedInUserAndHandlesItsStartAnswers()
         {
             LogInToHome();
+            ShowHomeMenus();
             RunFrames(150);
 
             UserInforScript info = Find<UserInforScript>();
@@ -101,6 +94,7 @@ namespace Tests
         public void EachPlaceFromHomeOpens()
         {
             LogInToHome();
+            ShowHomeMenus();
             List<string> faults = new List<string>();
             Open(faults, "trophy", () => Find<HomeScene>().onTrophyClick(), () => Find<PopupTroPhyInfor>() != null && UserModel.User.totalSilverRank == 20000);
             Open(faults, "gift box", () => Find<HomeScene>().onGifBox(), () => Find<PopupGif>() != null && UserModel.User.baseInfo.silver == 21000);

@@ -81,11 +81,7 @@ namespace Tests
         public void IdentifyOpensFromAnEquippedItemsPopupAndFillsFromItsAnswer()
         {
             LogIn();
-            PopupHeroEquip.IdHeroBegin = 1;
-            UserModel.User.getHero(1).getFullInfo();
-            Until(() => UserModel.User.getHero(1).listItems.Count == 2);
-            OpenScene("EquipScene");
-            FillIconImages();
+            OpenEquipSceneForHero1();
             HESlotEquipScript slots = null;
             Until(() => (slots = Object.FindObjectOfType<HESlotEquipScript>()) != null && Field<HeroModel>(slots, "hero") != null);
             // Hero 1's first item slot is pressed: item 103 (Đại Đao), {key, type, slot}.

@@ -28,12 +28,13 @@ namespace Tests
         /// <summary>What the game wrote to the log (standard output) since Begin.</summary>
         public static StringWriter Log = new StringWriter();
 
-        /// <summary>A fresh engine and user, as at a new start of the game; the log starts empty.</summary>
+        /// <summary>A fresh engine, user and battle model, as at a new start of the game; the log starts empty.</summary>
         public static void Begin()
         {
             EngineLoop.Reset();
             UserModel.Reset();
             GuideManager.resetData();
+            BattleModel.resetData();
             // A request still in flight when the last test ended is gone with its coroutine.
             GGHttpRequest.getInstance().isLoading = false;
             HomeScene.m_ShowLookBackEvent = false;
@@ -76,11 +77,11 @@ namespace Tests
         }
 
         /// <summary>A new start, then the login form as the player fills it, until scene is up.</summary>
-        public static void LogIn(string username = "player1", string password = "secret1", string scene = "HomeScene", double seconds = 20)
+        public static void LogIn(string username = "player1", string password = "secret1", string scene = "HomeScene", double seconds = 20, string mode = "NORMAL")
         {
             Begin();
             SceneManager.LoadScene("LoginScene");
-            Program.SetSceneField("modeGame=NORMAL");
+            Program.SetSceneField("modeGame=" + mode);
             ScriptedPlayer player = new ScriptedPlayer(username, password);
             Until(() => { player.Play(); return SceneManager.GetActiveScene().name == scene; }, seconds);
         }
@@ -194,6 +195,21 @@ namespace Tests
             Until(() => (equip = UnityEngine.Object.FindObjectOfType<PopupHeroEquip>()) != null && Field<HeroModel>(equip, "heroNow") != null
                 && new[] { XConstant.HERO_FULL_INFO, XConstant.LIST_SKIN_HERO, XConstant.STONE_SLOT_STATUS, XConstant.ITEM_TUIDO }.All(Answered));
             return equip;
+        }
+
+        /// <summary>
+        /// Stands in for the skill effects' animation clips (engine data, not shipped): each effect
+        /// that the battle screen has started raises its clip's events once, cast end, hit, finished.
+        /// </summary>
+        public static void PlayEffectClips(System.Collections.Generic.HashSet<GGSkill> played)
+        {
+            foreach (GGSkill effect in UnityEngine.Object.FindObjectsOfType<GGSkill>())
+            {
+                if ((effect.mEffectCall == null && effect.mEffectHit == null && effect.mCallBack == null) || !played.Add(effect)) continue;
+                effect.EffectFinished();
+                effect.hit();
+                if (effect.mCallBack != null) effect.finished();
+            }
         }
 
         /// <summary>Whether every request that carried the action has had its answer (requests go out side by side,
