@@ -93,7 +93,7 @@ namespace Tests
             Until(() => Cells(pool).Count == 2);
             KungfuSoulScript[] cells = Cells(pool).Select(c => c.GetComponent<KungfuSoulScript>()).ToArray();
             Assert.Equal("Kiếm Phổ", Field<Text>(cells[0], "m_TxtName").text);
-            Assert.Equal(UIText.StringColor("4/10", "yellow"), Field<Text>(cells[1], "m_TxtNum").text);
+            Assert.Equal("<color=yellow>4/10</color>", Field<Text>(cells[1], "m_TxtNum").text);
             Assert.True(Field<GameObject>(cells[0], "m_GoJoin").activeSelf);
             Assert.True(Field<GameObject>(cells[1], "m_GoSeize").activeSelf);
             Assert.False(Field<GameObject>(kungfu, "m_NoKungfu").activeSelf);

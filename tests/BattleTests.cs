@@ -154,7 +154,7 @@ namespace Tests
             LogIn();
             PbBattlePrepare prepare = Prepare();
             BattleModel.getInstance().parseData(Info(prepare));
-            Assert.Equal(GGDataBase.DB.getHero(3).classType, BattleModel.getInstance().mode.getTeam(false)[2].heroClass);
+            Assert.Equal(3, BattleModel.getInstance().mode.getTeam(false)[2].heroClass);
             List<HeroAttackModel> actions = PlayAuto(BattleModel.getInstance());
 
             PVPMode mode = BattleModel.getInstance().mode;

@@ -39,7 +39,7 @@ namespace Tests
             AtHome();
             UserModel.User.baseInfo.level = XConstant.UNLOCK_CLAN_LV - 1;
             new GameObject("MenuCenter").AddComponent<MenuCenterController>().ClanClick();
-            Until(() => Toasted("Bạn cần đạt cấp độ " + XConstant.UNLOCK_CLAN_LV));
+            Until(() => Toasted("Bạn cần đạt cấp độ 20"));
             Assert.Equal("HomeScene", SceneManager.GetActiveScene().name);
         }
 

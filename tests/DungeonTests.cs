@@ -44,8 +44,8 @@ namespace Tests
                 head.ClickOnHeroHead();
             }
             grid.ButtonSaveClick();
-            Assert.Equal(grid.m_LstIdHeroCheck.Select(id => id.ToString()), picker.lstCard.Select(c => Field<Image>(c, "m_ImgHero").sprite.name));
-            Assert.Equal("class_" + GGDataBase.DB.getHero(grid.m_LstIdHeroCheck[0]).classType, Field<Image>(picker.lstCard[0], "m_ImgClass").sprite.name);
+            Assert.Equal(new[] { "1", "2", "5", "3", "4" }, picker.lstCard.Select(c => Field<Image>(c, "m_ImgHero").sprite.name));
+            Assert.Equal("class_1", Field<Image>(picker.lstCard[0], "m_ImgClass").sprite.name);
 
             Field<Text>(dungeon.cardMe, "m_TextHp").text = "";
             picker.saveListHero();

@@ -110,7 +110,7 @@ namespace Tests
             // Answered by 1824.json with the chosen map (action 1823).
             ClanSpiritMap map = null;
             Until(() => (map = Object.FindObjectOfType<ClanSpiritMap>()) != null);
-            Assert.Contains("request action= " + XConstant.SPIRIT_SELECT_MAP, Log.ToString());
+            Assert.Contains("request action= 1824", Log.ToString());
             Assert.Equal("Hồn trận 1", map.name.text);
             Assert.Equal("100", map.spiritQty.text);
             Assert.Equal("20", map.label_cup.text);

@@ -236,8 +236,8 @@ namespace Tests
         {
             LogInToHome();
             PopupListMessage popup = Object.FindObjectOfType<PopupListMessage>();
-            Assert.Equal(UserModel.getInstance().listMsgSystem[0], Field<Text>(popup, "m_TextMessage").text);
-            Assert.Equal("1/" + UserModel.getInstance().listMsgSystem.Count, Field<Text>(popup, "m_TextPage").text);
+            Assert.Equal("Chào mừng đến với máy chủ thử nghiệm!", Field<Text>(popup, "m_TextMessage").text);
+            Assert.Equal("1/1", Field<Text>(popup, "m_TextPage").text);
 
             for (int i = 0; i < UserModel.getInstance().listMsgSystem.Count; i++)
             {

@@ -45,12 +45,11 @@ namespace Tests
         {
             LogInToHome();
             PopupHeroEquip equip = OpenEquipSceneForHero1();
-            int slotNumber = UserModel.User.getHero(1).slotNumber;
             equip.onBtnClick("replace");
             PickHero(3);
-            // The answered hero 3 takes hero 1's place; hero 1's equipment is taken off.
+            // The answered hero 3 takes hero 1's place, line-up number 1; hero 1's equipment is taken off.
             Until(() => UserModel.User.getHero(3).isBattle);
-            Assert.Equal(slotNumber, UserModel.User.getHero(3).slotNumber);
+            Assert.Equal(1, UserModel.User.getHero(3).slotNumber);
             Assert.DoesNotContain(UserModel.User.getHero(1).listItems, item => item != null && item.id > 0);
             NoExceptions();
         }

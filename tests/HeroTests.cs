@@ -213,7 +213,7 @@ namespace Tests
             PickHero(3);
             Assert.DoesNotContain(Object.FindObjectsOfType<CardHeroItemScript>(), c => c.mHero.id == 4 || c.mHero.isBattle);
             Assert.Equal(3, UserModel.User.currentSenderId);
-            Assert.Equal(GGDataBase.getInstanse().getHero(3).name, scene.sendername.text);
+            Assert.Equal("Thiết Vệ", scene.sendername.text);
             scene.selectReceiver();
             PickHero(4);
             Until(() => scene.labelPercent.text == "70%");

@@ -210,7 +210,7 @@ namespace Tests
             popup.onBtnClick("send");
             Until(() => UserModel.User.heroSupport.timeCD > 0);
             Assert.Equal(string.Empty, Field<InputField>(popup, "m_IfContent").text);
-            Assert.Contains("request action= " + XConstant.CLAN_CHAT, TestGame.Log.ToString());
+            Assert.Contains("request action= 415", TestGame.Log.ToString());
             NoExceptions();
         }
 

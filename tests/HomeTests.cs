@@ -108,7 +108,7 @@ namespace Tests
             Open(faults, "user info (old)", () => Find<UserInforScript>().showInfor(), Shown<PopupUserInfor>());
             Open(faults, "vip", () => Find<UserInforScript>().showVip(), () => GameObject.Find("PopupVip(Clone)") != null);
             Open(faults, "chat", () => Find<BottomFloatMenuScript>().onChatClick(), Shown<PopupChatControl>());
-            Open(faults, "clan below its level", () => Find<MenuCenterController>().ClanClick(), () => Toasted("Bạn cần đạt cấp độ " + XConstant.UNLOCK_CLAN_LV));
+            Open(faults, "clan below its level", () => Find<MenuCenterController>().ClanClick(), () => Toasted("Bạn cần đạt cấp độ 20"));
             Open(faults, "achievements", () => Find<HomeScene>().onAchievementClick(), Scene("AchievementScene"));
             Open(faults, "quest 7 days", () => Find<HomeScene>().Quest7DaysClick(), Scene("Quest7Dayscene"));
             Open(faults, "world map", () => Find<MenuBottomScript>().onWorldMapClick(), Scene("WorldMapScene"));

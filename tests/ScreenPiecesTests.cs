@@ -22,7 +22,7 @@ namespace Tests
             ItemUseScene scene = Object.FindObjectOfType<ItemUseScene>();
             Until(() => UserModel.User.getAllItemUse && Object.FindObjectsOfType<ItemUse>().Length > 0);
             ItemUse chest = Object.FindObjectsOfType<ItemUse>().First(cell => cell.mItem.id == 1);
-            Assert.Equal(UserModel.User.getItemUse(1).name, TextOf(chest, "m_TextName"));
+            Assert.Equal("Hòm Vàng", TextOf(chest, "m_TextName"));
             Assert.Equal("x2", TextOf(chest, "m_TextCount"));
 
             // A hero card in the bag; its use-ten button (361.json): the answer names a hero and ten souls of another.
@@ -32,7 +32,7 @@ namespace Tests
             PopupListHeroCallScript popup = null;
             Until(() => (popup = Object.FindObjectOfType<PopupListHeroCallScript>()) != null);
             CardHeroItemScript[] cards = popup.GetComponentsInChildren<CardHeroItemScript>();
-            Assert.Equal(new[] { GGDataBase.getInstanse().getHero(5).name, GGDataBase.getInstanse().getHero(3).name }, cards.Select(c => TextOf(c, "m_TextName")));
+            Assert.Equal(new[] { "Pháp Sư", "Thiết Vệ" }, cards.Select(c => TextOf(c, "m_TextName")));
             NoExceptions();
         }
 
@@ -47,7 +47,7 @@ namespace Tests
             PopupSpHeroInfoScript popup = null;
             Until(() => (popup = Object.FindObjectOfType<PopupSpHeroInfoScript>()) != null);
             Assert.Equal("Bang Chu", TextOf(popup, "m_TextOwner"));
-            Assert.Equal(GGDataBase.getInstanse().getHero(4).name, TextOf(popup, "m_TextName"));
+            Assert.Equal("Thần Xạ", TextOf(popup, "m_TextName"));
             Assert.Equal("400", TextOf(popup, "m_TextAtk"));
             Assert.Equal("1500", TextOf(popup, "m_TextHp"));
             NoExceptions();
@@ -124,10 +124,10 @@ namespace Tests
             hero.lstAtkSkill.Add(skill);
             mahoa.boiduongClick();
             HeroUpPowerPopupScript popup = Object.FindObjectOfType<HeroUpPowerPopupScript>();
-            Assert.Equal(hero.name, TextOf(popup, "m_TextName"));
+            Assert.Equal("Kiếm Khách", TextOf(popup, "m_TextName"));
             Assert.Equal("461", TextOf(popup, "m_TextLucChien"));
             Assert.Equal("Công: 350\nThủ: 90\nMáu: 1200", TextOf(popup, "m_TextStat"));
-            Assert.Equal(skill.skillName + ": 3/10\n", TextOf(popup, "m_TextSkill"));
+            Assert.Equal("Ma Công: 3/10\n", TextOf(popup, "m_TextSkill"));
             NoExceptions();
         }
 
@@ -233,7 +233,7 @@ namespace Tests
             // Entries go 33, 36, 39, 34, 37...: the tapped one is the fourth, and is chosen.
             Assert.Equal(new[] { "3", "6", "9", "4", "7" }, popup.lstCophu.Select(c => TextOf(c, "m_TextCount")));
             Assert.Equal(new[] { false, false, false, true, false }, popup.lstCophu.Select(c => Field<GameObject>(c, "m_GoSelected").activeSelf));
-            Assert.Equal(GGDataBase.DB.getCophu(1).name, popup.lAmuletName.text);
+            Assert.Equal("Phù Kim", popup.lAmuletName.text);
 
             popup.lstCophu[0].onAllClick();
             Assert.Equal(new[] { true, false, false, false, false }, popup.lstCophu.Select(c => Field<GameObject>(c, "m_GoSelected").activeSelf));
