@@ -97,6 +97,19 @@ namespace Tests
             Assert.True(Field<GameObject>(cells[0], "m_GoJoin").activeSelf);
             Assert.True(Field<GameObject>(cells[1], "m_GoSeize").activeSelf);
             Assert.False(Field<GameObject>(kungfu, "m_NoKungfu").activeSelf);
+
+            // Merging (318.json) gives kungfu 305 and spends the fragments.
+            cells[0].onBtnClick("join");
+            Until(() => UserModel.User.dataKungfu.ContainsKey(305) && Cells(pool).Count == 1);
+            // The raid lists two holders (1900.json); the first one's fight (1901.json) comes back to the kungfu tab.
+            cells[1].onBtnClick("seize");
+            VerticalPoolGroup seize = Field<VerticalPoolGroup>(kungfu, "m_PoolSeize");
+            Until(() => Cells(seize).Count == 2);
+            Assert.Equal("player3", Field<Text>(Cells(seize)[1].GetComponent<KungfuSeizeScript>(), "m_TxtName").text);
+            Cells(seize)[0].GetComponent<KungfuSeizeScript>().onBtnClick();
+            Until(() => SceneManager.GetActiveScene().name == "BattleScene");
+            Assert.Equal("BattlegroundScene", BattleModel.getInstance().backScene);
+            Assert.Equal(2, BattlegroundScene.idTabBegin);
             NoExceptions();
         }
 
@@ -185,12 +198,8 @@ namespace Tests
         [Fact]
         public void LeagueFindsAnOpponentFightsAndShowsTheResult()
         {
+            // The shipped player is of the league's level, and the battleground's hero list (220.json) holds its 15 heroes.
             LogIn();
-            UserModel.User.baseInfo.level = XConstant.UNLOCK_LIENDAU_LV;
-            for (int id = 100; UserModel.User.dataHero.Count < 15; id++)
-            {
-                UserModel.User.dataHero[id] = GGDataBase.DB.getHero(1).ShallowCopy();
-            }
             OpenBattlegroundTab(5);
             PanelLiendau league = null;
             Until(() => (league = BattlegroundPanel<PanelLiendau>(5)) != null);

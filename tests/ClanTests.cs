@@ -109,6 +109,11 @@ namespace Tests
             TestGame.RunUntil(() => false, 0.1);
             Assert.Equal("Chào mừng", Field<InputField>(popup, "m_InputNotify").text);
             Assert.Equal("100", Field<InputField>(popup, "m_InputTrophy").text);
+            // Saving sends the notice (418.json) and the join condition (401.json).
+            Field<InputField>(popup, "m_InputNotify").text = "Họp lúc 20h";
+            popup.onSaveClick();
+            Until(() => Toasted("Đã lưu") && Answered(XConstant.CLAN_CONDITION_TO_JOIN));
+            Assert.Equal("Họp lúc 20h", UserModel.User.userClan.clanNotify);
             popup.onQuitClick();
             Confirm("Bạn muốn rời liên minh?");
             Until(() => scene.mainMenu.activeSelf);
@@ -178,6 +183,9 @@ namespace Tests
             Until(() => (popup = Object.FindObjectOfType<PopupSkillClan>()) != null
                 && CellTexts(Field<VerticalPoolGroup>(popup, "m_VPool")).Length == 2);
             Assert.Equal("Phòng thủ - Cấp 0 - 500", CellTexts(Field<VerticalPoolGroup>(popup, "m_VPool"))[1]);
+            // The row's upgrade (441.json) pushes the new status, which the popup's refresh shows.
+            Cells(Field<VerticalPoolGroup>(popup, "m_VPool"))[1].GetComponent<Button>().onClick.Invoke();
+            Until(() => CellTexts(Field<VerticalPoolGroup>(popup, "m_VPool"))[1] == "Phòng thủ - Cấp 1 - 800");
             NoExceptions();
         }
 

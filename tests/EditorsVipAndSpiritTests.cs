@@ -3,7 +3,6 @@
 // (stubs/Servers/data/game).
 using System.Collections.Generic;
 using System.Linq;
-using System.Net.Http;
 using UnityEngine;
 using UnityEngine.SceneManagement;
 using UnityEngine.UI;
@@ -34,8 +33,7 @@ namespace Tests
         [Fact]
         public void BattleEditorFightsTwoPickedTeamsAndComesBack()
         {
-            // The tester account is made through the login server's register route.
-            new HttpClient().Send(new HttpRequestMessage(HttpMethod.Get, Servers.Address + "register?username=testerbattletest&password=secret9"));
+            // The tester account is one of the login server's accounts.
             // A new start holds no battle model from an earlier battle.
             BattleModel.resetData();
             LogIn("testerbattletest", "secret9", "EditorScene");

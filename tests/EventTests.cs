@@ -142,7 +142,9 @@ namespace Tests
         {
             AtHome().Quest7DaysClick();
             Until(() => Cells<ItemQuestController>().Any(q => Field<Text>(q, "m_TextTitle").text == "Đăng nhập ngày 2"));
-            Assert.Equal(new[] { 1, 2, 3 }, GGDataBase.DB.dataMiniGame.tab7Days.Keys.ToArray());
+            Assert.Equal(new[] { 0, 1, 2 }, GGDataBase.DB.dataMiniGame.tab7Days.Keys.ToArray());
+            // Days count from 0: today's tab (1), holding the second day's login, reads day 2.
+            Assert.Contains("NGÀY 2", TextOf(Cells<Tab7Days>().Single(t => t.tabId == 1), "m_txtNgay"));
             ItemQuestController quest = Cells<ItemQuestController>().First(q => Field<Text>(q, "m_TextTitle").text == "Đăng nhập ngày 2");
 
             quest.onReceiveClick();
@@ -195,6 +197,21 @@ namespace Tests
             Until(() => chat.input_chat.text == string.Empty);
             Assert.Equal(2, MiniModel.Instance.lstChatWorld.Count);
             Assert.Equal(2, UserModel.getInstance().getItemUse(9).count);
+
+            // The cross-server tab (141.json, 142.json: one loudspeaker left) and the support tab (25.json, 26.json).
+            foreach (int tab in new[] { PopupChatControl.TAB_LINK_SERVER, PopupChatControl.TAB_SUPPORT })
+            {
+                Object.Destroy(chat.gameObject);
+                PopupChatControl.ShowYoursefl(tab, null);
+                string history = tab == PopupChatControl.TAB_SUPPORT ? "Quà đã được gửi vào hộp thư" : "Ai đi lôi đài?";
+                Until(() => (chat = Object.FindObjectOfType<PopupChatControl>()) != null && Cells<ChatItem>().Any(c => Field<Text>(c, "m_TextMessage").text == history));
+                chat.input_chat.text = "Xin chào";
+                chat.onSendClick();
+                Until(() => chat.input_chat.text == string.Empty);
+            }
+            Assert.Equal(4, MiniModel.Instance.lstChatLinkServer.Count);
+            Assert.Equal(4, MiniModel.Instance.lstChatSupport.Count);
+            Assert.Equal(1, UserModel.getInstance().getItemUse(9).count);
             Assert.Empty(TestGame.Exceptions());
         }
 

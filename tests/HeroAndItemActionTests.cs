@@ -52,7 +52,7 @@ namespace Tests
         public void HeroInfoReplacesTheShownHeroInTheTeam()
         {
             LogInToHome();
-            PopupHeroEquip equip = OpenEquipSceneForHero1();
+            PopupHeroEquip equip = OpenEquipScene();
             int slotNumber = UserModel.User.getHero(1).slotNumber;
             equip.onBtnClick("replace");
             PickHero(3);
@@ -69,8 +69,8 @@ namespace Tests
             LogInToHome();
             // The hero screen asks for the skin list (159.json: hero 1's skin 1, not worn); the hero's
             // info asked for on the next visit carries it.
-            OpenEquipSceneForHero1();
-            PopupHeroEquip equip = OpenEquipSceneForHero1();
+            OpenEquipScene();
+            PopupHeroEquip equip = OpenEquipScene();
             // The costume button opens the skin's card.
             equip.UseTrangbi();
             HECardTrangphucScript card = null;
@@ -99,7 +99,7 @@ namespace Tests
         public void ExpPotionRaisesTheHerosLevel()
         {
             LogInToHome();
-            PopupHeroEquip equip = OpenEquipSceneForHero1();
+            PopupHeroEquip equip = OpenEquipScene();
             // The hero tab shows the level bar and its potion button.
             equip.tabOnClick(PopupHeroEquip.TAB_TUONG);
             Field<HEExpLevel>(equip, "m_Exp_Level").clickUpgardeExp();
@@ -113,6 +113,14 @@ namespace Tests
             Until(() => popup.m_level.text == "Lv. 6");
             Assert.Equal("3", popup.m_number1.text);
             Assert.Equal("150/2100", popup.m_Exp.text);
+            // The answer pushes the hero's record (204), so the screen's refresh keeps the level.
+            Until(() => Answered(XConstant.HERO_FULL_INFO));
+            Assert.Equal(6, UserModel.User.getHero(1).level_hero);
+            // Ten at once (349.json): no small potion left, level 8 with 300 exp.
+            popup.upgradeX10();
+            Until(() => popup.m_level.text == "Lv. 8" && Answered(XConstant.HERO_FULL_INFO));
+            Assert.Equal("0", popup.m_number1.text);
+            Assert.Equal(8, UserModel.User.getHero(1).level_hero);
             NoExceptions();
         }
 
@@ -120,8 +128,8 @@ namespace Tests
         public void CorruptionSkillUpgradeRaisesTheSkillLevel()
         {
             LogInToHome();
-            PopupHeroEquip equip = OpenEquipSceneForHero1();
-            UserModel.User.getHero(1).star = 5;
+            // Hero 1 has five stars, so the corruption tab opens.
+            PopupHeroEquip equip = OpenEquipScene();
             equip.tabOnClick(PopupHeroEquip.TAB_EVIL);
             Until(() => Answered(XConstant.HERO_FULL_INFO) && Answered(XConstant.STONE_SLOT_STATUS));
             // A hero with three corruption points and the first attack skill at level 0, as the tab
@@ -152,10 +160,7 @@ namespace Tests
             UpgradeHeroScene scene = Object.FindObjectOfType<UpgradeHeroScene>();
             Until(() => scene.slotHeros[1].heroId == 4 && scene.slotHeros[0].isDone
                 && Answered(XConstant.REQUEST_SOUL_MAHOA) && Answered(XConstant.HERO_FULL_INFO));
-            // Hero 1 at five stars: the scene's refresh (run by its answers) turns the button into
-            // corruption, which asks first.
-            UserModel.User.getHero(1).star = 5;
-            scene.initData();
+            // Hero 1 at five stars: the button is corruption, which asks first.
             Assert.Equal("Ma hóa", scene.labelButton.text);
             scene.mahoaHero();
             Confirm();
@@ -172,7 +177,7 @@ namespace Tests
             LogInToHome();
             // The horse tab opens from level 50.
             UserModel.User.baseInfo.level = 50;
-            PopupHeroEquip equip = OpenEquipSceneForHero1();
+            PopupHeroEquip equip = OpenEquipScene();
             equip.tabOnClick(PopupHeroEquip.TAB_NGUA);
             HEHorseScript panel = Field<HEHorseScript>(equip, "m_HEHorse");
             // Hero 1 rides none: the list offers the answered horses (330.json); the player taps horse 1.
@@ -186,6 +191,7 @@ namespace Tests
             Assert.Equal(1, UserModel.User.getHorse(1).idHero);
             Assert.Equal("Hắc Mã<color=#60FF13> +1</color>", TextOf(panel, "m_TxtName"));
             Assert.Equal("Cấp độ: 2", TextOf(panel, "m_level"));
+            Assert.Equal(1250, UserModel.User.getHero(1).hp);
 
             // Feeding: a tap on the first food feeds one; the answer (328.json) gives level 2 with 150
             // exp and the foods left.
@@ -193,7 +199,8 @@ namespace Tests
             PopupExpHorse feed = Object.FindObjectOfType<PopupExpHorse>();
             VerticalPoolGroup foods = Field<VerticalPoolGroup>(feed, "m_VPool");
             Field<System.Collections.Generic.List<GameObject>>(foods, "m_Cells")[0].GetComponent<Button>().onClick.Invoke();
-            Until(() => TextOf(feed, "m_TextLevel") == "Cấp độ: 2 - 150");
+            Until(() => TextOf(feed, "m_TextLevel") == "Cấp độ: 2 - 150" && Answered(XConstant.HERO_FULL_INFO));
+            Assert.Equal(150, UserModel.User.getHero(1).horse.exp);
             Assert.Equal(new[] { "Cỏ Khô x4 (+100 kinh nghiệm)", "Đậu Xanh x1 (+500 kinh nghiệm)" }, Field<System.Collections.Generic.List<GameObject>>(foods, "m_Cells").Select(c => c.GetComponentInChildren<Text>().text));
             NoExceptions();
         }
@@ -239,7 +246,7 @@ namespace Tests
                 new GameObject("Hover").transform.SetParent(material.transform);
                 new GameObject("materialQty").AddComponent<Text>().transform.SetParent(material.transform);
             }
-            UserModel.User.addItemUse(ItemUseModel.ITEM_COPHU1, 3);
+            // Three of the material (310.json).
             bag.useItem(UserModel.User.getItemUse(ItemUseModel.ITEM_COPHU1));
             PopupMakeCophu popup = Object.FindObjectOfType<PopupMakeCophu>();
             // Making takes three (the amulet config pushed with the login, 340 in 100.json); the
@@ -286,11 +293,11 @@ namespace Tests
             NoExceptions();
         }
 
-        /// <summary>A tap on hero 1's stone in the given slot of the equip screen.</summary>
+        /// <summary>A tap on the shown hero's stone in the given slot of the equip screen.</summary>
         private static PopupStoneUpgradeScript TapStone(PopupHeroEquip equip, int slot)
         {
             HESlotEquipScript slots = Field<HESlotEquipScript>(equip, "m_HESlotEquip");
-            HeroModel hero = UserModel.User.getHero(1);
+            HeroModel hero = Field<HeroModel>(equip, "heroNow");
             typeof(HESlotEquipScript).GetMethod("onItemClickCallback", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).Invoke(slots, new object[] { new[] { hero.listStone[slot].id, XConstant.TOKEN_ID, slot } });
             return Object.FindObjectOfType<PopupStoneUpgradeScript>();
         }
@@ -299,7 +306,7 @@ namespace Tests
         public void StoneButtonFindsItsMapsOrOpensItsFusion()
         {
             LogInToHome();
-            PopupHeroEquip equip = OpenEquipSceneForHero1();
+            PopupHeroEquip equip = OpenEquipScene();
             // Hero 1's stones (229.json) are of level 1; none is owned, so the button looks up the maps.
             Until(() => UserModel.User.getHero(1).listStone.Count == 4 && Answered(XConstant.STONE_SLOT_STATUS));
             PopupStoneUpgradeScript stone = TapStone(equip, 0);
@@ -315,9 +322,11 @@ namespace Tests
             stone.close();
             Until(() => stone == null);
 
-            // A stone of level 3 is fused: the answer (231.json) lists a level 2 stone (3 of 5) and
-            // item 55 (4 of 10).
-            UserModel.User.getHero(1).listStone[1].level = 3;
+            // Hero 2's stones (229.json) are of level 3, so one is fused: the answer (231.json) lists
+            // a level 2 stone (3 of 5) and item 55 (4 of 10).
+            // The player taps hero 2 in the screen's team row.
+            Field<HeroEquipScript[]>(Field<HEInfoScript>(equip, "m_HEInfo"), "m_HeroEquip").First(h => h.idHero == 2).onHeroClickCB(2);
+            Until(() => UserModel.User.getHero(2).listStone.Count == 4 && Answered(XConstant.STONE_SLOT_STATUS));
             stone = TapStone(equip, 1);
             Assert.Equal("Ghép", stone.Action_btn.text);
             stone.upgradeGem();
@@ -326,6 +335,9 @@ namespace Tests
             Assert.Equal("Đá Mộc", fusion.name_Stone.text);
             Assert.Equal("Ghép từ đá cấp 2 và nguyên tố sắt.", fusion.desc_Stone.text);
             Assert.Equal("3/5", Field<Text>(fusion.item1, "m_TxtNum").text);
+            // The fuse button: the answer (232.json) gives one stone, which the stone's button inlays.
+            fusion.clickGhepManh();
+            Until(() => stone.Action_btn.text == "Khảm");
             NoExceptions();
         }
 
@@ -427,7 +439,6 @@ namespace Tests
             MenuCenterController menu = Object.Instantiate(Resources.Load<GameObject>("Prefabs/HomeScene/MenuCenterController"), Util.CanvasPanel).GetComponent<MenuCenterController>();
             menu.EquipClick();
             Until(() => Object.FindObjectOfType<InventorySceneControll>() != null && UserModel.User.getAllItem && Answered(XConstant.ITEM_LIST));
-            UserModel.User.addItem(ItemModel.parse(new melrano.PbItem { id = 105, itemId = 6, level = 1 }, true));
             ItemUseScene bag = OpenBag();
             bag.useItem(UserModel.User.getItemUse(ItemUseModel.ITEM_HOANGKIM_THE));
             PopupDoiMllScript popup = Object.FindObjectOfType<PopupDoiMllScript>();
@@ -514,18 +525,20 @@ namespace Tests
         public void HeroInfoRaisesTheStarWithTheHerosSouls()
         {
             LogInToHome();
-            PopupHeroEquip equip = OpenEquipSceneForHero1();
+            PopupHeroEquip equip = OpenEquipScene(2);
             equip.tabOnClick(PopupHeroEquip.TAB_TUONG);
-            // Hero 1 has 2 stars and 25 souls (213.json) of the 20 the next star needs.
+            // Hero 2 has 1 star and 25 souls (213.json) of the 10 the next star needs.
             HEExpLevel level = Field<HEExpLevel>(equip, "m_Exp_Level");
-            Assert.Equal("25/20", TextOf(level, "m_TxtStar"));
+            Assert.Equal("25/10", TextOf(level, "m_TxtStar"));
             level.clickUpgradeSao();
             Confirm();
-            // The answer (214.json, read here and by the upgrade scene): 3 stars, 5 souls left.
-            Until(() => UserModel.User.getHero(1).star == 3);
+            // The answer (214.json, read here and by the upgrade scene): 2 stars, 15 souls left; it
+            // pushes the hero's record, so the screen's refresh (204) keeps the stars.
+            Until(() => UserModel.User.getHero(2).star == 2 && Answered(XConstant.HERO_FULL_INFO));
             Assert.True(Toasted("Nâng cấp tướng thành công"));
-            Assert.Equal(5, UserModel.User.getHeroSoul(1).soul);
-            Assert.Equal("5/50", TextOf(level, "m_TxtStar"));
+            Assert.Equal(15, UserModel.User.getHeroSoul(2).soul);
+            Assert.Equal("15/20", TextOf(level, "m_TxtStar"));
+            Assert.Equal(2, UserModel.User.getHero(2).star);
             NoExceptions();
         }
     }

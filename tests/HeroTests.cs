@@ -66,7 +66,7 @@ namespace Tests
         /// <summary>EquipScene for hero 1, which asks for the hero again and fills its slots.</summary>
         private static HESlotEquipScript EquipSlotsOfHero1()
         {
-            OpenEquipSceneForHero1();
+            OpenEquipScene();
             HESlotEquipScript slots = null;
             Until(() => (slots = Object.FindObjectOfType<HESlotEquipScript>()) != null && Field<HeroModel>(slots, "hero") != null && Field<HeroModel>(slots, "hero").id == 1);
             return slots;
@@ -139,7 +139,7 @@ namespace Tests
         public void UpgradeHeroScreenShowsTheStarsAndRefusesUnmetMaterials()
         {
             LogIn();
-            UserModel.User.currentHeroId = 1;
+            UserModel.User.currentHeroId = 2;
             OpenScene("UpgradeHeroScene");
             UpgradeHeroScene scene = Object.FindObjectOfType<UpgradeHeroScene>();
             // Hero list, soul list, then the material need of the hero (stand-in answer 256).
@@ -158,7 +158,7 @@ namespace Tests
         public void UpgradeHeroSpendsTheChosenSoulsAndRaisesTheStar()
         {
             TestGame.LogInToHome();
-            UserModel.User.currentHeroId = 1;
+            UserModel.User.currentHeroId = 2;
             OpenScene("UpgradeHeroScene");
             UpgradeHeroScene scene = Object.FindObjectOfType<UpgradeHeroScene>();
             Until(() => scene.slotHeros[1].heroId == 4 && scene.slotHeros[0].isDone);
@@ -167,7 +167,7 @@ namespace Tests
             PickHero(4);
             Assert.True(scene.slotHeros[2].isDone);
             scene.onHeroUpgrade();
-            Until(() => UserModel.User.getHero(1).star == 3);
+            Until(() => UserModel.User.getHero(2).star == 2);
             Assert.True(Toasted("Nâng cấp tướng thành công"));
             // Each soul slot spends 10 souls; hero 3 fills two slots.
             Assert.Equal(12 - 2 * 10, UserModel.User.getHeroSoul(3).soul);
@@ -211,7 +211,7 @@ namespace Tests
         {
             LogIn();
             InventorySceneControll inventory = OpenInventoryFromHome();
-            Assert.Equal(new[] { 101, 102 }, inventory.viewListItem.GetComponentsInChildren<ItemInventory>().Select(cell => Field<Creator>(cell, "mItem").id).OrderBy(id => id));
+            Assert.Equal(new[] { 101, 102, 103, 104, 105 }, inventory.viewListItem.GetComponentsInChildren<ItemInventory>().Select(cell => Field<Creator>(cell, "mItem").id).OrderBy(id => id));
             ItemModel sword = UserModel.User.getItem(101);
             // The cost of the next level: the quality's price in silver_upgrade_item times the level.
             Assert.Equal(200 * 3, sword.silver);

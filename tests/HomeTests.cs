@@ -48,13 +48,15 @@ namespace Tests
 
             UserInforScript info = Find<UserInforScript>();
             Assert.Equal("player1", info.name.text);
-            Assert.Equal("6", info.level.text);
+            Assert.Equal("40", info.level.text);
             Assert.Equal("500", info.gold.text);
             Assert.Equal("20000", info.silver.text);
             Assert.Equal("150", info.burst.text);
-            Assert.Equal("300/2100", info.exp.text);
+            Assert.Equal("80000/82000", info.exp.text);
+            // The strength's maximum comes from the VIP status (122) pushed with the login.
+            Assert.Equal("60/100", info.attack.text);
             Assert.Equal("120", Find<HomeScene>().labelTrophy.text);
-            Assert.Equal(new[] { 1, 2, 5 }, UserModel.User.getHeroBattle(true).Select(hero => hero.id));
+            Assert.Equal(new[] { 1, 2, 5, 6 }, UserModel.User.getHeroBattle(true).Select(hero => hero.id));
             // The start answers: badges, the lists the home asks for, the recovery popup.
             Assert.True(UserModel.User.m_IsnoteThuan && UserModel.User.m_IsnoteHoatdong);
             Assert.True(UserModel.User.showLuckySpin && UserModel.User.showQuest7Day && UserModel.User.showCommission);
@@ -106,7 +108,7 @@ namespace Tests
             Until(() => (info = Find<PopupUserInforNew>()) != null && info.level.text != "");
             Assert.Equal("User: player1", info.name.text);
             Assert.Equal("ID: 1001", info.id.text);
-            Assert.Equal("Cấp độ: 6", info.level.text);
+            Assert.Equal("Cấp độ: 40", info.level.text);
             info.ChangeIconAvatar();
             Until(() => Find<PopupAvatar>() != null);
             Assert.Empty(TestGame.Exceptions());
@@ -129,7 +131,7 @@ namespace Tests
             Open(faults, "user info (old)", () => Find<UserInforScript>().showInfor(), Shown<PopupUserInfor>());
             Open(faults, "vip", () => Find<UserInforScript>().showVip(), () => GameObject.Find("PopupVip(Clone)") != null);
             Open(faults, "chat", () => Find<BottomFloatMenuScript>().onChatClick(), Shown<PopupChatControl>());
-            Open(faults, "clan below its level", () => Find<MenuCenterController>().ClanClick(), () => Toasted("Bạn cần đạt cấp độ " + XConstant.UNLOCK_CLAN_LV));
+            Open(faults, "clan", () => Find<MenuCenterController>().ClanClick(), Scene("ClanScene"));
             Open(faults, "achievements", () => Find<HomeScene>().onAchievementClick(), Scene("AchievementScene"));
             Open(faults, "quest 7 days", () => Find<HomeScene>().Quest7DaysClick(), Scene("Quest7Dayscene"));
             Open(faults, "world map", () => Find<MenuBottomScript>().onWorldMapClick(), Scene("WorldMapScene"));

@@ -64,8 +64,8 @@ namespace Tests
             PopupListHeroScript popup = null;
             Until(() => (popup = Object.FindObjectOfType<PopupListHeroScript>()) != null);
             string[] names = popup.GetComponentsInChildren<CardHeroItemScript>().Select(c => TextOf(c, "m_TextName")).ToArray();
-            // Heroes 3 and 4 are outside the team; the list puts the higher star first.
-            Assert.Equal(new[] { "Thiết Vệ", "Thần Xạ" }, names);
+            // Heroes 3, 4 and 7 to 15 (220.json) are outside the team; the list puts the higher stars first.
+            Assert.Equal(new[] { "Thiết Vệ", "Thạch Vệ", "Độc Sư", "Bá Vương", "Liệt Cung", "Thần Xạ", "Hắc Đao", "Phi Tiễn", "Song Kiếm", "Kim Cương", "Băng Cơ" }, names);
             NoExceptions();
         }
 
@@ -73,7 +73,7 @@ namespace Tests
         public void HorseTabFeedsBreaksThroughAndReplacesTheHeroesHorse()
         {
             LogInToHome();
-            PopupHeroEquip equip = OpenEquipSceneForHero1();
+            PopupHeroEquip equip = OpenEquipScene();
             HEHorseScript panel = Field<HEHorseScript>(equip, "m_HEHorse");
             // Hero 1 rides the answered horse 1 (level 2, 50 exp, star 1); the player also owns horse 3.
             HeroModel hero = UserModel.User.getHero(1);
@@ -112,9 +112,8 @@ namespace Tests
         public void CorruptionTabShowsTheHerosPowerAndSkills()
         {
             LogInToHome();
-            PopupHeroEquip equip = OpenEquipSceneForHero1();
-            // The corruption tab opens for a hero of five stars.
-            UserModel.User.getHero(1).star = 5;
+            PopupHeroEquip equip = OpenEquipScene();
+            // The corruption tab opens for a hero of five stars (hero 1).
             equip.tabOnClick(PopupHeroEquip.TAB_EVIL);
             HEMahoaScript mahoa = Field<HEMahoaScript>(equip, "m_HEMahoa");
             HeroModel hero = mahoa.heroNow;
@@ -225,13 +224,13 @@ namespace Tests
                 new GameObject("Hover").transform.SetParent(material.transform);
                 new GameObject("materialQty").AddComponent<Text>().transform.SetParent(material.transform);
             }
-            // The bag's amulet materials (ids 33 to 41); the player taps the one with id 34.
-            for (int id = ItemUseModel.ITEM_COPHU1; id <= ItemUseModel.ITEM_COPHU9; id++)
-                UserModel.User.addItemUse(new ItemUseModel { id = id, name = "Nguyên liệu " + id, count = id - 30 });
+            // The bag's amulet materials (ids 33 to 41; 310.json holds 3 of 33 and 2 of 36); the player taps the one with id 34.
+            for (int id = ItemUseModel.ITEM_COPHU1 + 1; id <= ItemUseModel.ITEM_COPHU9; id++)
+                if (id != 36) UserModel.User.addItemUse(new ItemUseModel { id = id, name = "Nguyên liệu " + id, count = id - 30 });
             scene.useItem(UserModel.User.getItemUse(34));
             PopupMakeCophu popup = Object.FindObjectOfType<PopupMakeCophu>();
             // Entries go 33, 36, 39, 34, 37...: the tapped one is the fourth, and is chosen.
-            Assert.Equal(new[] { "3", "6", "9", "4", "7" }, popup.lstCophu.Select(c => TextOf(c, "m_TextCount")));
+            Assert.Equal(new[] { "3", "2", "9", "4", "7" }, popup.lstCophu.Select(c => TextOf(c, "m_TextCount")));
             Assert.Equal(new[] { false, false, false, true, false }, popup.lstCophu.Select(c => Field<GameObject>(c, "m_GoSelected").activeSelf));
             Assert.Equal(GGDataBase.DB.getCophu(1).name, popup.lAmuletName.text);
 

@@ -138,7 +138,7 @@ namespace Tests
             // The home is up (its Start has run) before the player presses.
             RunFrames(2);
             new GameObject("MenuCenter").AddComponent<MenuCenterController>().battleground();
-            Until(() => UnityEngine.Object.FindObjectsOfType<TabBattleground>().Any(t => t.tabId == tabId));
+            Until(() => UnityEngine.Object.FindObjectsOfType<TabBattleground>().Any(t => t.tabId == tabId) && UserModel.User.getAllHero);
             UnityEngine.Object.FindObjectsOfType<TabBattleground>().First(t => t.tabId == tabId).onClickUI();
         }
 
@@ -182,12 +182,12 @@ namespace Tests
                         SetField(icon, field, new GameObject(field).AddComponent<UnityEngine.UI.Image>());
         }
 
-        /// <summary>The hero list's click on hero 1: its full info is asked for and the answer opens EquipScene.</summary>
-        public static PopupHeroEquip OpenEquipSceneForHero1()
+        /// <summary>The hero list's click on a hero: its full info is asked for and the answer opens EquipScene.</summary>
+        public static PopupHeroEquip OpenEquipScene(int heroId = 1)
         {
-            PopupHeroEquip.IdHeroBegin = 1;
-            UserModel.User.getHero(1).getFullInfo();
-            Until(() => UserModel.User.getHero(1).listItems.Count == 2);
+            PopupHeroEquip.IdHeroBegin = heroId;
+            UserModel.User.getHero(heroId).getFullInfo();
+            Until(() => Answered(XConstant.HERO_FULL_INFO));
             OpenScene("EquipScene");
             FillIconImages();
             PopupHeroEquip equip = null;

@@ -46,10 +46,6 @@ namespace Tests
             Assert.Null(GameObject.Find("PanelBG_5"));
 
             UserModel.User.baseInfo.level = XConstant.UNLOCK_LIENDAU_LV;
-            for (int id = 100; UserModel.User.dataHero.Count < 15; id++)
-            {
-                UserModel.User.dataHero[id] = GGDataBase.DB.getHero(1).ShallowCopy();
-            }
             Object.FindObjectsOfType<TabBattleground>().First(t => t.tabId == 5).onClickUI();
             PanelLiendau league = null;
             Until(() => GameObject.Find("PanelBG_5") != null && (league = GameObject.Find("PanelBG_5").GetComponent<PanelLiendau>()) != null && league.m_GroupMain.m_TextRank.text == "12");
@@ -76,10 +72,6 @@ namespace Tests
         public void EachBattlegroundTabOpensItsOwnPanelAndAFightComesBackToItsTab()
         {
             AtHome(XConstant.UNLOCK_KHOLUYEN_LV);
-            for (int id = 100; UserModel.User.dataHero.Count < 15; id++)
-            {
-                UserModel.User.dataHero[id] = GGDataBase.DB.getHero(1).ShallowCopy();
-            }
             // The first tab, Địa lao (7), opens with the screen.
             OpenBattlegroundTab(7);
             Until(() => BattlegroundPanel<BasePanel>(7) is DungeonSceneScript);

@@ -6,7 +6,12 @@
 //                           login/login_failed.json
 //   game/<actionId>.json    the game server's answer to one action of a posted RequestData: a list
 //                           of {"actionId", "type" (a message class), "data" (its fields)}; a bytes
-//                           field holds base64 text or a nested {"type", "data"} message
+//                           field holds base64 text or a nested {"type", "data"} message. An item
+//                           with "for" answers only a request whose first number (the aLong of its
+//                           CommonVector, e.g. the hero id of 204) is that value. An item of another
+//                           action is pushed with the answer and kept: in the rest of that login's
+//                           session it answers in place of the file's item of its action (and "for"),
+//                           so a refreshed hero (204) shows the change that an upgrade pushed.
 // The asset bundles that "pack4" lists are served from GET /bundles/<name>_version_<n> as a ZIP of
 // the folder game-data/<name> (the stand-in AssetBundle reads that format).
 // In the answers, {{host}} is this server's address, {{username}} the user of the session.
@@ -33,6 +38,7 @@ namespace StandIn
         private readonly string gameData;
         private readonly Dictionary<string, string> sessions = new Dictionary<string, string>();
         private readonly Dictionary<string, string> registered = new Dictionary<string, string>();
+        private readonly Dictionary<string, JsonNode> kept = new Dictionary<string, JsonNode>();
         private int nextSession = 1;
 
         /// <summary>Address of the login server, the value GGHttpRequest.SERVER_LOGIN takes.</summary>
@@ -165,8 +171,20 @@ namespace StandIn
                     Console.WriteLine("[stand-in server] no answer file for action " + action.actionId);
                     continue;
                 }
-                foreach (JsonNode item in JsonNode.Parse(answer).AsArray())
+                foreach (JsonNode answered in JsonNode.Parse(answer).AsArray())
                 {
+                    JsonNode item = answered;
+                    bool pushed = (int)item["actionId"] != action.actionId;
+                    if (!pushed && item["for"] != null && (long)item["for"] != FirstNumber(action))
+                    {
+                        continue;
+                    }
+                    string key = requestData.session + "/" + item["actionId"] + "/" + item["for"];
+                    lock (kept)
+                    {
+                        if (pushed) kept[key] = item;
+                        else item = kept.GetValueOrDefault(key, item);
+                    }
                     melrano.Action reply = new melrano.Action();
                     reply.actionId = (int)item["actionId"];
                     if (item["data"] != null)
@@ -179,6 +197,12 @@ namespace StandIn
             MemoryStream output = new MemoryStream();
             ProtoBuf.Serializer.Serialize(output, response);
             return output.ToArray();
+        }
+
+        /// <summary>The first number a request names (the first aLong of its CommonVector), or 0.</summary>
+        private static long FirstNumber(melrano.Action action)
+        {
+            return ProtoBuf.Serializer.Deserialize<CommonVector>(new MemoryStream(action.data ?? new byte[0])).aLong.FirstOrDefault();
         }
 
         /// <summary>The protobuf bytes of {"type": a message class, "data": its fields}.</summary>
