@@ -354,11 +354,11 @@ public class BaseRewardItem : MonoBehaviour {
 	private void addHeroExp(HeroExpReward reward){
 		HeroModel hero = UserModel.User.getHero (reward.id);
 		if (hero.resKey <= 0) {
-			// Unlike the other fallbacks, this lookup uses reward.id instead of reward.resKey.
+			// A hero exp reward keeps its hero key in reward.id; its resKey stays 0.
 			hero = GGDataBase.DB.getHero (reward.id);
 		}
 
-		icon.sprite = Util.getSpriteHeroHead (reward.resKey);
+		icon.sprite = Util.getSpriteHeroHead (reward.id);
 		name.text = hero.name;
 		border.sprite = Util.getHeroBorder (hero.classType);
 		mask.sprite = Util.createMask ("round");

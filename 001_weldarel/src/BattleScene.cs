@@ -45,6 +45,7 @@ public class BattleScene : GameStateListener {
 	string preCardEnemy = "card_enemy_";
 
 	void Start () {
+		isSkip = false;
 		battle.dependence.BattleConfig.DEBUG_TURN = false;
 		deBugTurn = battle.dependence.BattleConfig.DEBUG_TURN;
 		Screen.sleepTimeout = SleepTimeout.NeverSleep;

@@ -49,8 +49,6 @@ public class HEExpLevel : MonoBehaviour
         m_iconHero.sprite = Util.getSpriteHeroHead(heroId);
         HeroModel hero = UserModel.getInstance().getHero(heroId);
         m_border.sprite = Util.getHeroBorder(hero.classType);
-        // This overwrites the hero level set above with the player account level.
-        m_Level.text = "Lv. " + UserModel.getInstance().baseInfo.level;
     }
     #region UPSTAR GOD DEVIL
 

@@ -111,6 +111,7 @@ public class HomeScene : GameStateListener
 		
 		if (!UserModel.getInstance().getAllSkinHero)
 		{
+			request.Add(GGHttpRequest.getInstance().genAction(XConstant.LIST_SKIN_HERO, null));
 		}
 		
 		if (!m_ShowLookBackEvent)

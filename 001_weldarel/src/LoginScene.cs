@@ -467,8 +467,6 @@ public class LoginScene : GameStateListener
             }
 
             Debug.Log(localVersion + " - " + currentVersion);
-            // An outdated client never asks for packs, even when the update is optional and
-            // skipped.
             if (localVersion < currentVersion)
             {
                 if (forceUpdate)
@@ -485,12 +483,15 @@ public class LoginScene : GameStateListener
                     PopupConfirm.showYourSelf(msg, "Cập nhật", "Bỏ qua", delegate(object arg0)
                     {
                         Application.OpenURL(latestVersionUrl);
+                    }, null, delegate(object arg0)
+                    {
+                        GGHttpRequest.getInstance().loadPack();
                     });
                 }
             }
             else
             {
-                // Only an up-to-date client moves on to the content pack list.
+                // An up-to-date client moves straight on to the content pack list.
                 GGHttpRequest.getInstance().loadPack();
             }
         }

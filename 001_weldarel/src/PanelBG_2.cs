@@ -55,14 +55,13 @@ public class PanelBG_2 : BasePanel
 
         if (eventId == XConstant.LOIDAI_STATUS)
         {
-            // The status is cached for 60, and the reward check reads the status from before this
-            // reply is parsed, so it reflects the previous status.
+            // The status is cached for 60; the reward check reads the status this reply holds.
             UserModel.getInstance().setDataCache(XConstant.LOIDAI_STATUS, 60);
+            CommonJsonParse.parseLoiDaiStatus(data);
             if (UserModel.getInstance().miniLoiDai.status == MiniLoiDai.STATUS_REWARD)
             {
                 Toast.show("Lôi đài đã kết thúc hãy nhận thưởng");
             }
-            CommonJsonParse.parseLoiDaiStatus(data);
             FillData();
         }
         else if (eventId == XConstant.LOIDAI_REWARD)

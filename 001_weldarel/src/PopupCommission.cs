@@ -137,7 +137,6 @@ public class PopupCommission : GameStateListener
                     lstCommission.Add(mode);
                 }
 
-                nameIndex = 0;
                 if (commissions.aVector.Count > 1)
                 {
                     // Each later vector is one active commission: gameId, numberAttack,
@@ -154,10 +153,8 @@ public class PopupCommission : GameStateListener
                         item.aLong.RemoveRange(0, 3);
                         model.lstReward = item.aLong;
 
-                        // The name is taken from vector 0's aString by the commission's position,
-                        // counting from index 0.
-                        model.nameGame = gameNames.aString[nameIndex];
-                        nameIndex++;
+                        // The name is that of the available game with the same gameId.
+                        model.nameGame = lstCommission.Find(c => c.gameId == model.gameId).nameGame;
 
                         lstItemCommission.Add(model);
                     }

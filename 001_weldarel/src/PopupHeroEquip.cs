@@ -1237,12 +1237,12 @@ public class PopupHeroEquip : GameStateListener
 			CommonVector commonVector = GGHttpRequest.parse<CommonVector>(data);
 			int idHeroResult = (int)commonVector.aLong[0];
 			int star = (int)commonVector.aLong[1];
-			// The current hero model is updated as well as heroNow, since the toast below reads
-			// from it.
-			UserModel.getInstance().getCurrentHero().needUpdate = true;
-			UserModel.getInstance().getCurrentHero().star = star;
-			UserModel.getInstance().getCurrentHero().starOver = (int)commonVector.aLong[2];
-			UserModel.getInstance().getCurrentHero().starPoint = (int)commonVector.aLong[3];
+			// The model of the hero the answer names is updated as well as heroNow, since the
+			// toast below reads from it.
+			UserModel.getInstance().getHero(idHeroResult).needUpdate = true;
+			UserModel.getInstance().getHero(idHeroResult).star = star;
+			UserModel.getInstance().getHero(idHeroResult).starOver = (int)commonVector.aLong[2];
+			UserModel.getInstance().getHero(idHeroResult).starPoint = (int)commonVector.aLong[3];
 			int soulServer = (int)commonVector.aLong[4];
 			heroNow.star = star;
 			int starRefer = GGDataBase.getInstanse().getStar(heroNow.star);
@@ -1258,14 +1258,14 @@ public class PopupHeroEquip : GameStateListener
 
 			// Up to 5 stars with no overflow counts as a normal star upgrade; otherwise the evil
 			// point and level are shown.
-			if (UserModel.getInstance().getCurrentHero().star <= 5 
-				&& UserModel.getInstance().getCurrentHero().starOver == 0) {
+			if (UserModel.getInstance().getHero(idHeroResult).star <= 5 
+				&& UserModel.getInstance().getHero(idHeroResult).starOver == 0) {
 				Toast.show("Nâng cấp tướng thành công", 1.5f);
 			} else {
 				Toast.show("Ma hóa thành công điểm ma hóa hiện tại "+
-					UserModel.getInstance().getCurrentHero().starPoint+
+					UserModel.getInstance().getHero(idHeroResult).starPoint+
 					" cấp hiện tại "+
-					UserModel.getInstance().getCurrentHero().starOver, 1.5f);
+					UserModel.getInstance().getHero(idHeroResult).starOver, 1.5f);
 			}
 			AudioClip effSoundItem =
 				Resources.Load<AudioClip>("Sounds/effect/kim");
