@@ -43,6 +43,7 @@ public class EditorClanScene : GameStateListener
 
 	void Start()
 	{
+		ClanWarEditorModel.Instance.lstMember.Clear();
 		GGHttpRequest.getInstance().clanEventListMember(ClanWarEditorModel.Instance.clanID);
 		fillHeroMembers();
 	}

@@ -27,10 +27,16 @@ public class ItemUse : MonoBehaviour
 		mItem = item;
 		m_TextName.text = item.name;
 		ItemUseModel itemUse = item as ItemUseModel;
+		SkinModel skin = item as SkinModel;
 		if (itemUse != null) {
 			m_ImgIcon.sprite = Util.createSpriteItemUse(itemUse.resKey);
 			m_TextCount.text = "x" + itemUse.count;
 			m_BtnX10.SetActive(itemUse.count > 1);
+		} else if (skin != null) {
+			// A skin declares its own name; only a costume piece has a count.
+			m_TextName.text = skin.name;
+			m_TextCount.text = skin.creatorType == Creator.SKIN_HERO ? "x" + skin.number : string.Empty;
+			m_BtnX10.SetActive(false);
 		} else {
 			m_TextCount.text = string.Empty;
 			m_BtnX10.SetActive(false);

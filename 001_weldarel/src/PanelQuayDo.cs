@@ -56,7 +56,8 @@ public class PanelQuayDo : MonoBehaviour
 
 	void Update()
 	{
-		if (initDa) {
+		// A model emptied to be asked again has no times until its answer.
+		if (initDa && UserModel.getInstance().miniQuayDo.time != null) {
 			updateTime();
 		}
 	}

@@ -14,6 +14,7 @@ public class PopupListReplay : GameStateListener
 
 	[SerializeField]
 	private VerticalPoolGroup m_VPool;
+	private string mNameLog;
 
 	void Start()
 	{
@@ -23,6 +24,7 @@ public class PopupListReplay : GameStateListener
 			Button button = go.GetComponent<Button>();
 			button.onClick.RemoveAllListeners();
 			button.onClick.AddListener(() => {
+				mNameLog = log.name;
 				GGHttpRequest.getInstance().logReplay(idMissionNow, log.idLog);
 			});
 		});
@@ -60,6 +62,9 @@ public class PopupListReplay : GameStateListener
 			PbBattleInfo battleInfo = GGHttpRequest.parse<PbBattleInfo>(data);
 			BattleModel.resetData(true);
 			BattleModel.getInstance().parseDataReplay(battleInfo);
+			// The log's player fought the mission's monsters.
+			BattleModel.getInstance().nameTeam1 = mNameLog;
+			BattleModel.getInstance().nameTeam2 = "Quái";
 			BattleModel.getInstance().backScene = "WorldMapScene";
 			BattleModel.getInstance().isLogRelay = true;
 			PopupMapMission.isShowSetting = true;

@@ -99,6 +99,7 @@ public class PopupUpItem : GameStateListener
 	public static GameObject showYourSelf(ItemModel item)
 	{
 		GameObject go = Util.createPrefabWithParent("Prefabs/Scene/Equip/PopupUpItem", Util.CanvasPopupPanel);
+		go.GetComponent<PopupUpItem>().mHeroId = item.idHero;
 		go.GetComponent<PopupUpItem>().fillData(item);
 		return go;
 	}
