@@ -26,15 +26,22 @@ public class ScriptedPlayer
 
     public void Play()
     {
+        // A saved login goes out by itself as the login form shows, and its answer brings the server
+        // form: the player waits for it, then goes back to the login form to log in as told.
+        bool loading = GGHttpRequest.getInstance().isLoading;
+        ServerFormScript server = Object.FindObjectOfType<ServerFormScript>();
+        if (!loggedIn && !loading && server != null && server.gameObject.activeInHierarchy)
+        {
+            server.onBack();
+        }
         LoginFormScript login = Object.FindObjectOfType<LoginFormScript>();
-        if (!loggedIn && login != null && login.gameObject.activeInHierarchy)
+        if (!loggedIn && !loading && login != null && login.gameObject.activeInHierarchy)
         {
             Type(login, "m_IfUsername", username);
             Type(login, "m_IfPassword", password);
             login.onLogin();
             loggedIn = true;
         }
-        ServerFormScript server = Object.FindObjectOfType<ServerFormScript>();
         if (loggedIn && !confirmed && server != null && server.gameObject.activeInHierarchy
             && XAssetManager.Instance.dictAsset.ContainsKey(XAssetManager.DATABASE))
         {
