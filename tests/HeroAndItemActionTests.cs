@@ -109,7 +109,7 @@ namespace Tests
             Assert.Equal("Lv. 5", popup.m_level.text);
             popup.clickExpNho();
             // The answer (348.json): potions left 3, 2, 1, level 6 with 150 exp; the bar is the
-            // player's next level's 2100.
+            // hero's next level's 2100.
             Until(() => popup.m_level.text == "Lv. 6");
             Assert.Equal("3", popup.m_number1.text);
             Assert.Equal("150/2100", popup.m_Exp.text);

@@ -14,7 +14,8 @@ namespace Tests
     public class HomeTests
     {
         // The home menus the HomeScene scene holds in the engine (scenes are not shipped: the
-        // stand-in scene carries only HomeScene, so they are made from placeholders here).
+        // stand-in scene carries HomeScene, its canvases and the "Vượt ải" button, not the menus,
+        // so they are made from their prefabs' placeholders here).
         private static readonly Type[] HomeMenus =
         {
             typeof(MenuTopScript), typeof(MenuBottomScript), typeof(MenuCenterController),

@@ -59,7 +59,7 @@ namespace UnityEngine
             { "Cophu_open", new[] { "Popup_Ghep_Cophu" } },                     // Popup_Ghep_Cophu.cs:86
             { "CardSpin", new[] { "CardSpinScript" } },                         // SlotScript.cs:44
             { "LucChienChange", new[] { "LucChienEffect" } },                   // LucChienEffect.cs:45
-            { "ItemReward", new[] { "ItemRewardController" } },                 // PopupEndGame.cs:47
+            { "ItemReward", new[] { "ItemRewardController" } },                 // PopupEndGame.cs:54
             { "HelpGuide", new[] { "ArrowGuide" } },                            // GuideManager.cs:96
             { "SpecialSkill", new[] { "GGSkill" } },                            // CardActionSpecial.cs:16
             { "Upstock", new[] { "up_stock" } },                                // up_stock.cs:19
@@ -73,8 +73,8 @@ namespace UnityEngine
             // (GroupLienDauAttack.cs:247), training 5 (PopupKhoLuyenFormation.cs:227), the kungfu panel and
             // Quốc chiến their tab id (weldarel/PanelBG_1.cs:183, PanelBG_2.cs:197), so tab 2 at index 2.
             { "PanelBG_1", new[] { "PanelBG_3" } },                             // Quốc chiến
-            // Tab 2 (Boss): the first commit holds no boss panel (nothing asks for its status); the kungfu
-            // panel, a battleground panel no other tab carries, comes back to index 2.
+            // Tab 2 (Boss): the first commit holds no boss panel (nothing asks for its status), so this entry
+            // is chosen, not found from code: the kungfu panel, which no other tab carries, comes back to index 2.
             { "PanelBG_2", new[] { "weldarel.PanelBG_1" } },
             { "PanelBG_3", new[] { "PanelBG_2" } },                             // Lôi đài
             { "PanelBG_5", new[] { "PanelLiendau" } },                          // Liên đấu
