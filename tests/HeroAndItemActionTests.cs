@@ -67,9 +67,8 @@ namespace Tests
         public void HeroWearsASkinAndTheBagCallsOne()
         {
             LogInToHome();
-            // The hero screen asks for the skin list (159.json: hero 1's skin 1, not worn); the hero's
-            // info asked for on the next visit carries it.
-            OpenEquipSceneForHero1();
+            // The home asked for the skin list (159.json: hero 1's skin 1, not worn), so the hero
+            // screen's first visit has it.
             PopupHeroEquip equip = OpenEquipSceneForHero1();
             // The costume button opens the skin's card.
             equip.UseTrangbi();
@@ -87,6 +86,8 @@ namespace Tests
             // The bag's skin souls (162.json: skin 1 x3); calling skin 1 leaves 2 (161.json) and shows it.
             ItemUseScene bag = OpenBag();
             Until(() => UserModel.User.getAllSkinSoul);
+            // Its cell shows the skin's own name and the pieces' count.
+            Until(() => Object.FindObjectsOfType<ItemUse>().Any(c => TextOf(c, "m_TextName") == "Kiếm Khách Áo Trắng" && TextOf(c, "m_TextCount") == "x3"));
             bag.useItem(UserModel.User.getSkinSoul(1));
             PopUpCallSkin called = null;
             Until(() => (called = Object.FindObjectOfType<PopUpCallSkin>()) != null);
@@ -107,6 +108,8 @@ namespace Tests
             // The bag's potions (310.json: 4, 2 and 1); the small one is chosen, a tap uses one.
             Until(() => popup.m_number1.text == "4");
             Assert.Equal("Lv. 5", popup.m_level.text);
+            // The hero bar beside it shows the hero's level too, not the player's 6.
+            Assert.Equal("Lv. 5", TextOf(Field<HEExpLevel>(equip, "m_Exp_Level"), "m_Level"));
             popup.clickExpNho();
             // The answer (348.json): potions left 3, 2, 1, level 6 with 150 exp; the bar is the
             // hero's next level's 2100.

@@ -126,6 +126,7 @@ namespace Tests
             Until(() => Cells<ItemCommission>().Length == 2);
             Assert.Equal(480, UserModel.User.baseInfo.gold);
             ItemCommission added = Cells<ItemCommission>().Single(c => c.goldRemain.text == "Vàng còn lại: 20");
+            Assert.Equal("Lôi đài", added.nameGame.text);
             Assert.False(added.receive_btn.activeSelf);
 
             added.CancleClick();

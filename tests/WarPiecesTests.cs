@@ -135,6 +135,8 @@ namespace Tests
             Field<List<GameObject>>(Field<VerticalPoolGroup>(replays, "m_VPool"), "m_Cells")[0].GetComponent<Button>().onClick.Invoke();
             Until(() => SceneManager.GetActiveScene().name == "BattleScene");
             Assert.True(BattleModel.getInstance().isReplay);
+            // The end popup names the log's player against the mission's monsters.
+            Assert.Equal(new[] { "player2", "Quái" }, new[] { BattleModel.getInstance().nameTeam1, BattleModel.getInstance().nameTeam2 });
             Assert.Equal("WorldMapScene", BattleModel.getInstance().backScene);
             Assert.True(PopupMapMission.isShowSetting);
             PopupMapMission.isShowSetting = false;
