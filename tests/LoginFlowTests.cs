@@ -57,8 +57,12 @@ namespace Tests
             XAssetManager.reset();
             SceneManager.LoadScene("LoginScene");
             Program.SetSceneField("modeGame=NORMAL");
-            TestGame.Until(() => XAssetManager.Instance.dictAsset.ContainsKey(XAssetManager.DATABASE));
+            // A login typed meanwhile waits for the saved one, then goes in from the login form.
+            ScriptedPlayer wrong = new ScriptedPlayer("player1", "wrong");
+            TestGame.Until(() => { wrong.Play(); return TestGame.Toasted("Sai tên đăng nhập hoặc mật khẩu"); });
+            Assert.True(XAssetManager.Instance.dictAsset.ContainsKey(XAssetManager.DATABASE));
             Assert.Equal("player1", UserModel.User.loginInfo.username);
+            Assert.Equal("secret1", UserModel.User.loginInfo.password);
             Assert.False(string.IsNullOrEmpty(UserModel.User.loginInfo.sessionId));
             Assert.Empty(TestGame.Exceptions());
         }
