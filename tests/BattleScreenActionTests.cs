@@ -205,13 +205,7 @@ namespace Tests
             PopupLienDauOpponents opponents = Object.FindObjectOfType<PopupLienDauOpponents>();
             Until(() => opponents.m_LstCellOpponentScript[1].m_TextPlayer.text == "player3");
             Assert.Equal("Hạng liên đấu:12", opponents.m_LstCellOpponentScript[0].m_TextRank.text);
-            // The stand-in fills fields four levels deep; the attack tabs' toggles lie deeper and get their marks here.
             GroupLienDauAttack attack = league.m_GroupAttack;
-            foreach (ToggleScript toggle in attack.m_TabsTeam.m_LstTab.SelectMany(t => new[] { t.m_ToggleButton, t.m_ToggleFlag }))
-            {
-                SetField(toggle, "m_GoOn", new GameObject("On"));
-                SetField(toggle, "m_GoOff", new GameObject("Off"));
-            }
             opponents.m_LstCellOpponentScript[0].OnBuuttonChienClick();
             // The attack teams (244.json, its second list) face the opponent's first team.
             Until(() => attack.m_CurrentTabIdx == 0);

@@ -165,11 +165,6 @@ namespace Tests
             UserModel.User.getHero(1).getFullInfo();
             Until(() => UserModel.User.getHero(1).listItems.Count == 2);
             OpenScene("EquipScene");
-            // The images of the icon views deeper in the screen than the stand-in fills its blanks.
-            foreach (BaseItemUI icon in Object.FindObjectsOfType<BaseItemUI>())
-                foreach (string field in new[] { "m_ImgItem", "m_ImgBorder", "m_ImgMask" })
-                    if (Field<Image>(icon, field) == null)
-                        SetField(icon, field, new GameObject(field).AddComponent<Image>());
             HEExpLevel bar = null;
             Until(() => (bar = Object.FindObjectOfType<HEExpLevel>()) != null && bar.idHero == 1);
             Assert.Equal("120/1500", TextOf(bar, "m_TxtExp"));

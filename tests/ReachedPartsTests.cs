@@ -86,7 +86,6 @@ namespace Tests
             UserModel.User.getHero(1).getFullInfo();
             Until(() => UserModel.User.getHero(1).listItems.Count == 2);
             OpenScene("EquipScene");
-            FillIconImages();
             HESlotEquipScript slots = null;
             Until(() => (slots = Object.FindObjectOfType<HESlotEquipScript>()) != null && Field<HeroModel>(slots, "hero") != null);
             // Hero 1's first item slot is pressed: item 103 (Đại Đao), {key, type, slot}.

@@ -170,18 +170,6 @@ namespace Tests
             return UnityEngine.Object.FindObjectsOfType<Toast>().Any(t => t.m_TxtMessage.text == text);
         }
 
-        /// <summary>
-        /// The images of the icon views deeper in a screen than the stand-in fills its blanks
-        /// (the scene's data holds them in the engine).
-        /// </summary>
-        public static void FillIconImages()
-        {
-            foreach (BaseItemUI icon in UnityEngine.Object.FindObjectsOfType<BaseItemUI>())
-                foreach (string field in new[] { "m_ImgItem", "m_ImgBorder", "m_ImgMask" })
-                    if (Field<UnityEngine.UI.Image>(icon, field) == null)
-                        SetField(icon, field, new GameObject(field).AddComponent<UnityEngine.UI.Image>());
-        }
-
         /// <summary>The hero list's click on hero 1: its full info is asked for and the answer opens EquipScene.</summary>
         public static PopupHeroEquip OpenEquipSceneForHero1()
         {
@@ -189,7 +177,6 @@ namespace Tests
             UserModel.User.getHero(1).getFullInfo();
             Until(() => UserModel.User.getHero(1).listItems.Count == 2);
             OpenScene("EquipScene");
-            FillIconImages();
             PopupHeroEquip equip = null;
             Until(() => (equip = UnityEngine.Object.FindObjectOfType<PopupHeroEquip>()) != null && Field<HeroModel>(equip, "heroNow") != null
                 && new[] { XConstant.HERO_FULL_INFO, XConstant.LIST_SKIN_HERO, XConstant.STONE_SLOT_STATUS, XConstant.ITEM_TUIDO }.All(Answered));

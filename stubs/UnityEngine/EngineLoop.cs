@@ -18,7 +18,7 @@
 // a component type -> the one an enclosing object carries (a frame's link back to its screen), else a new blank child carrying it (hidden for an Animator; an abstract one: its first concrete subclass by
 // name in the same assembly, e.g. Graphic -> Image), other engine objects (Sprite, Material...) -> a blank
 // instance, arrays and List<> of those -> PlaceholderCount (5) blanks, other arrays/lists -> empty,
-// string -> "", UnityEvent -> new. Filling stops at depth MaxPlaceholderDepth (4) below the root.
+// string -> "", UnityEvent -> new. Filling stops at depth MaxPlaceholderDepth (5) below the root.
 // Instantiate builds each component anew (field initialisers run) and copies its public and
 // [SerializeField] fields (arrays and lists copied; references into the cloned tree redirected to the
 // clones; delegates, dictionaries and UnityEvents not copied, as the engine does not serialize them).
@@ -34,7 +34,7 @@ namespace UnityEngine
     {
         public const float FrameTime = 1f / 30f;
         public const int PlaceholderCount = 5;
-        public const int MaxPlaceholderDepth = 4;
+        public const int MaxPlaceholderDepth = 5;
         public static bool QuitRequested;
 
         internal static List<GameObject> objects = new List<GameObject>();
