@@ -115,7 +115,7 @@ namespace Tests
         {
             LogIn();
             // The world map button of the home's bottom menu.
-            Object.Instantiate(Resources.Load<GameObject>("Prefabs/HomeScene/MenuBottomScript")).GetComponent<MenuBottomScript>().onWorldMapClick();
+            Object.FindObjectOfType<MenuBottomScript>().onWorldMapClick();
             Until(() => Object.FindObjectOfType<MapScript>() != null);
             Object.FindObjectOfType<MapScript>().m_Missions[0].onClickUI();
             Object.FindObjectOfType<PopupMapMission>().onAttackClick();

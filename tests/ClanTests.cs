@@ -27,7 +27,7 @@ namespace Tests
         /// <summary>Presses the clan button of the home screen's centre menu.</summary>
         private static ClanScene OpenClan()
         {
-            new GameObject("MenuCenter").AddComponent<MenuCenterController>().ClanClick();
+            Object.FindObjectOfType<MenuCenterController>().ClanClick();
             Until(() => Object.FindObjectOfType<ClanScene>() != null);
             TestGame.RunUntil(() => false, 0.1);
             return Object.FindObjectOfType<ClanScene>();
@@ -38,7 +38,7 @@ namespace Tests
         {
             AtHome();
             UserModel.User.baseInfo.level = XConstant.UNLOCK_CLAN_LV - 1;
-            new GameObject("MenuCenter").AddComponent<MenuCenterController>().ClanClick();
+            Object.FindObjectOfType<MenuCenterController>().ClanClick();
             Until(() => Toasted("Bạn cần đạt cấp độ " + XConstant.UNLOCK_CLAN_LV));
             Assert.Equal("HomeScene", SceneManager.GetActiveScene().name);
         }

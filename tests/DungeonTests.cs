@@ -19,7 +19,7 @@ namespace Tests
         public void DungeonShowsTheFightingTeamAndSavesFiveChosenHeroes()
         {
             LogInToHome();
-            new GameObject("MenuCenter").AddComponent<MenuCenterController>().battleground();
+            Object.FindObjectOfType<MenuCenterController>().battleground();
             DungeonSceneScript dungeon = null;
             Until(() => GameObject.Find("PanelBG_7") != null && (dungeon = GameObject.Find("PanelBG_7").GetComponent<DungeonSceneScript>()).Txt_Gate.text == "Dễ: 2");
             // Hero 2 fights with 80 of 100 HP; the strip holds heroes 1, 2 and 3, hero 3 dead.

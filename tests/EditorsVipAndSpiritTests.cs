@@ -20,7 +20,7 @@ namespace Tests
         {
             LogIn();
             // The home's user panel (scene data), as the home tests place it; its VIP button.
-            Object.Instantiate(Resources.Load<GameObject>("Prefabs/HomeScene/UserInforScript"), Util.CanvasPanel).GetComponent<UserInforScript>().showVip();
+            Object.FindObjectOfType<UserInforScript>().showVip();
             RunFrames(2);
             PopupVip popup = Object.FindObjectOfType<PopupVip>();
             ItemVip[] rows = popup.content.GetComponentsInChildren<ItemVip>();
@@ -111,7 +111,7 @@ namespace Tests
             UserModel.User.baseInfo.level = XConstant.UNLOCK_CLAN_LV;
             UserModel.User.userClan = new ClanModel();
             UserModel.User.userClan.clanId = 7;
-            new GameObject("MenuCenter").AddComponent<MenuCenterController>().ClanClick();
+            Object.FindObjectOfType<MenuCenterController>().ClanClick();
             Until(() => Object.FindObjectOfType<ClanScene>() != null && !GGHttpRequest.getInstance().isLoading);
             ClanScene clan = Object.FindObjectOfType<ClanScene>();
             clan.onHontranClick();

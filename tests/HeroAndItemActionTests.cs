@@ -202,7 +202,7 @@ namespace Tests
         public void KungfuUpgradeSpendsTheMaterialAndRaisesTheLevel()
         {
             LogInToHome();
-            MenuCenterController menu = Object.Instantiate(Resources.Load<GameObject>("Prefabs/HomeScene/MenuCenterController"), Util.CanvasPanel).GetComponent<MenuCenterController>();
+            MenuCenterController menu = Object.FindObjectOfType<MenuCenterController>();
             menu.EquipClick();
             InventorySceneControll inventory = null;
             Until(() => (inventory = Object.FindObjectOfType<InventorySceneControll>()) != null && Answered(XConstant.ITEM_LIST) && Answered(XConstant.SELL_ITEM_PRICE));
@@ -258,7 +258,7 @@ namespace Tests
         public void InventoryUpgradesAnAmuletAndDecomposesIt()
         {
             LogInToHome();
-            MenuCenterController menu = Object.Instantiate(Resources.Load<GameObject>("Prefabs/HomeScene/MenuCenterController"), Util.CanvasPanel).GetComponent<MenuCenterController>();
+            MenuCenterController menu = Object.FindObjectOfType<MenuCenterController>();
             menu.EquipClick();
             InventorySceneControll inventory = null;
             Until(() => (inventory = Object.FindObjectOfType<InventorySceneControll>()) != null && Answered(XConstant.ITEM_LIST) && Answered(XConstant.SELL_ITEM_PRICE));
@@ -355,7 +355,7 @@ namespace Tests
         public void InventorySellsTheMarkedItem()
         {
             LogInToHome();
-            MenuCenterController menu = Object.Instantiate(Resources.Load<GameObject>("Prefabs/HomeScene/MenuCenterController"), Util.CanvasPanel).GetComponent<MenuCenterController>();
+            MenuCenterController menu = Object.FindObjectOfType<MenuCenterController>();
             menu.EquipClick();
             InventorySceneControll inventory = null;
             Until(() => (inventory = Object.FindObjectOfType<InventorySceneControll>()) != null && UserModel.User.getItem(102).silverSell == 40
@@ -378,7 +378,7 @@ namespace Tests
         public void ArmyCampThuAnTabShowsItsStatusAndUpgrades()
         {
             LogInToHome();
-            new GameObject("MenuCenter").AddComponent<MenuCenterController>().QuanDoanhClick();
+            Object.FindObjectOfType<MenuCenterController>().QuanDoanhClick();
             TabQuanDoanhScript tab = null;
             Until(() => (tab = Object.FindObjectsOfType<TabQuanDoanhScript>().FirstOrDefault(t => t.tabId == 2)) != null && !GGHttpRequest.getInstance().isLoading);
             tab.onClickUI();
@@ -424,7 +424,7 @@ namespace Tests
         {
             LogInToHome();
             // The equipment screen loads the player's items; a golden (quality 5) sword is among them.
-            MenuCenterController menu = Object.Instantiate(Resources.Load<GameObject>("Prefabs/HomeScene/MenuCenterController"), Util.CanvasPanel).GetComponent<MenuCenterController>();
+            MenuCenterController menu = Object.FindObjectOfType<MenuCenterController>();
             menu.EquipClick();
             Until(() => Object.FindObjectOfType<InventorySceneControll>() != null && UserModel.User.getAllItem && Answered(XConstant.ITEM_LIST));
             UserModel.User.addItem(ItemModel.parse(new melrano.PbItem { id = 105, itemId = 6, level = 1 }, true));

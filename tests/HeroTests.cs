@@ -194,7 +194,7 @@ namespace Tests
         /// </summary>
         private static InventorySceneControll OpenInventoryFromHome()
         {
-            MenuCenterController menu = Object.Instantiate(Resources.Load<GameObject>("Prefabs/HomeScene/MenuCenterController"), Util.CanvasPanel).GetComponent<MenuCenterController>();
+            MenuCenterController menu = Object.FindObjectOfType<MenuCenterController>();
             menu.EquipClick();
             InventorySceneControll inventory = null;
             Until(() =>

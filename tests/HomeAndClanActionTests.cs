@@ -45,7 +45,7 @@ namespace Tests
         public void AvatarListShowsTheOwnedAvatarsAndEquipsTheTappedOne()
         {
             LogInToHome();
-            Object.Instantiate(Resources.Load<GameObject>("Prefabs/HomeScene/MenuTopScript")).GetComponent<MenuTopScript>().onShowInfoDetail();
+            Object.FindObjectOfType<MenuTopScript>().onShowInfoDetail();
             Shown(() => Object.FindObjectOfType<PopupUserInforNew>()).ChangeIconAvatar();
             Until(() => Cells<ItemAvatar>().Length == 3);
             Assert.Equal(new[] { true, false, false }, Cells<ItemAvatar>().Select(c => c.stt_used.activeSelf));
@@ -158,7 +158,7 @@ namespace Tests
             LogInToHome();
             UserModel.User.baseInfo.level = XConstant.UNLOCK_CLAN_LV;
             UserModel.User.userClan.clanId = clanId;
-            new GameObject("MenuCenter").AddComponent<MenuCenterController>().ClanClick();
+            Object.FindObjectOfType<MenuCenterController>().ClanClick();
             ClanScene scene = Shown(() => Object.FindObjectOfType<ClanScene>());
             TestGame.RunUntil(() => false, 0.1);
             return scene;
@@ -230,7 +230,7 @@ namespace Tests
         {
             LogInToHome();
             UserModel.User.baseInfo.level = XConstant.UNLOCK_QUOCCHIEN_LV;
-            new GameObject("MenuCenter").AddComponent<MenuCenterController>().battleground();
+            Object.FindObjectOfType<MenuCenterController>().battleground();
             Until(() => Object.FindObjectsOfType<TabBattleground>().Any(t => t.tabId == 1));
             Object.FindObjectsOfType<TabBattleground>().First(t => t.tabId == 1).onClickUI();
             QuocChienTimePanel panel = Shown(() => Object.FindObjectOfType<QuocChienTimePanel>());

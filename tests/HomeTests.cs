@@ -13,26 +13,11 @@ namespace Tests
 {
     public class HomeTests
     {
-        // The home menus the HomeScene scene holds in the engine (scenes are not shipped: the
-        // stand-in scene carries only HomeScene, so they are made from placeholders here).
-        private static readonly Type[] HomeMenus =
-        {
-            typeof(MenuTopScript), typeof(MenuBottomScript), typeof(MenuCenterController),
-            typeof(BottomFloatMenuScript), typeof(ThemeHome), typeof(UserInforScript),
-        };
-
         /// <summary>Logs player1 in through the login screen and waits for the home's start answers.</summary>
         private static void LogInToHome()
         {
             LogIn();
-            ShowHomeMenus();
             Until(() => UserModel.User.getStatusAllGame && UserModel.User.getAllHorse && UserModel.User.getAllScroll);
-        }
-
-        private static void ShowHomeMenus()
-        {
-            foreach (Type menu in HomeMenus)
-                Object.Instantiate(Resources.Load<GameObject>("Prefabs/HomeScene/" + menu.Name), Util.CanvasPanel);
         }
 
         private static T Find<T>() where T : Object
@@ -75,7 +60,6 @@ namespace Tests
             {
                 Game.Instance.netControl.loadScene("HomeScene", false);
                 Until(() => Find<HomeScene>() != null);
-                ShowHomeMenus();
                 RunFrames(30);
             }
             int before = TestGame.Exceptions().Length;

@@ -69,7 +69,7 @@ namespace Tests
             PanelQuayTrangBi prefab = Resources.Load<GameObject>("Prefabs/Scene/QuanDoanh/PanelQD_0").GetComponent<PanelQuayTrangBi>();
             prefab.panel = prefab.panel.Take(3).ToArray();
             for (int i = 0; i < 3; i++) prefab.panel[i].m_Index = i;
-            new GameObject("MenuCenter").AddComponent<MenuCenterController>().QuanDoanhClick();
+            Object.FindObjectOfType<MenuCenterController>().QuanDoanhClick();
             PanelQuayTrangBi forge = null;
             Until(() => (forge = Object.FindObjectOfType<PanelQuayTrangBi>()) != null && forge.panel[0].initDa);
             return forge;

@@ -24,10 +24,10 @@ namespace Tests
             return Log.ToString().Split('\n').Any(line => line.Trim() == "▲ request action= " + actionId);
         }
 
-        /// <summary>A home menu, made from its placeholder as the home scene holds it.</summary>
+        /// <summary>A home menu the home scene holds.</summary>
         private static T Menu<T>() where T : Component
         {
-            return Object.Instantiate(Resources.Load<GameObject>("Prefabs/HomeScene/" + typeof(T).Name)).GetComponent<T>();
+            return Object.FindObjectOfType<T>();
         }
 
         [Fact]

@@ -153,7 +153,7 @@ namespace Tests
         public void SortScreenSwapsTwoHeroesAndSendsTheOrderOnLeaving()
         {
             LogInToHome();
-            new GameObject("MenuBottom").AddComponent<MenuBottomScript>().onSortHeroCardScene();
+            Object.FindObjectOfType<MenuBottomScript>().onSortHeroCardScene();
             Until(() => SceneManager.GetActiveScene().name == "SortHeroCard" && !Field<bool>(Game.Instance.netControl, "isChangeScene"));
             // The screen's controller, found the way NetController finds it.
             SortCardScene scene = GameObject.Find("Script").GetComponent<SortCardScene>();
@@ -173,7 +173,7 @@ namespace Tests
             Assert.True(scene.sorted);
 
             // Leaving sends the order; the scene asked for opens once the server has taken it.
-            new GameObject("MenuBottom").AddComponent<MenuBottomScript>().onHomeSceneClick();
+            Object.FindObjectOfType<MenuBottomScript>().onHomeSceneClick();
             Until(() => SceneManager.GetActiveScene().name == "HomeScene");
             Assert.Contains("request action= 203", TestGame.Log.ToString());
             Assert.Equal(2, first.slotNumber);

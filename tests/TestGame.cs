@@ -132,12 +132,12 @@ namespace Tests
             Assert.Equal(scene, SceneManager.GetActiveScene().name);
         }
 
-        /// <summary>Opens the battleground from the home's centre menu and presses the tab tabId.</summary>
+        /// <summary>Opens the battleground from the home's centre menu (at home) and presses the tab tabId.</summary>
         public static void OpenBattlegroundTab(int tabId)
         {
             // The home is up (its Start has run) before the player presses.
             RunFrames(2);
-            new GameObject("MenuCenter").AddComponent<MenuCenterController>().battleground();
+            if (SceneManager.GetActiveScene().name == "HomeScene") UnityEngine.Object.FindObjectOfType<MenuCenterController>().battleground();
             Until(() => UnityEngine.Object.FindObjectsOfType<TabBattleground>().Any(t => t.tabId == tabId));
             UnityEngine.Object.FindObjectsOfType<TabBattleground>().First(t => t.tabId == tabId).onClickUI();
         }

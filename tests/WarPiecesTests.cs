@@ -123,7 +123,7 @@ namespace Tests
         public void MissionReplaysListOtherPlayersBattles()
         {
             AtHome(6);
-            Object.Instantiate(Resources.Load<GameObject>("Prefabs/HomeScene/MenuBottomScript")).GetComponent<MenuBottomScript>().onWorldMapClick();
+            Object.FindObjectOfType<MenuBottomScript>().onWorldMapClick();
             Until(() => Object.FindObjectOfType<MapScript>() != null);
             Object.FindObjectOfType<MapScript>().m_Missions[0].onClickUI();
             Object.FindObjectOfType<PopupMapMission>().onReplayClick();
@@ -147,7 +147,7 @@ namespace Tests
             AtHome(XConstant.UNLOCK_CLAN_LV);
             UserModel.User.userClan = new ClanModel();
             UserModel.User.userClan.clanId = 7;
-            new GameObject("MenuCenter").AddComponent<MenuCenterController>().ClanClick();
+            Object.FindObjectOfType<MenuCenterController>().ClanClick();
             Until(() => Object.FindObjectOfType<ClanScene>() != null);
             Object.FindObjectOfType<ClanScene>().onDaichienClick();
             Until(() => Object.FindObjectOfType<ClanChienScene>() != null && Object.FindObjectOfType<ClanChienScene>().GetWarPlayerInfo("enemy2") != null);

@@ -16,6 +16,22 @@ namespace UnityEngine.SceneManagement
         // world map (the guide's first step, GuideManager.cs:199, leads there: MapScript.cs:42).
         static readonly string[][] Buttons = { new[] { "HomeScene", "ButtonVuotai", "MenuBottomScript", "onWorldMapClick" } };
 
+        // Scene and the classes its objects carry beside its controller, each on its own object (named
+        // like the class) under "Canvas": the home's menus, whose buttons call their public methods.
+        static readonly string[][] Objects =
+        {
+            new[] { "HomeScene", "MenuTopScript" },         // PopupAvatar.cs:86 finds it at home
+            new[] { "HomeScene", "MenuBottomScript" },      // GuideManager.cs:110, the home's "ButtonDanTran" leads to the sort screen (SortCardScene.cs:28): MenuBottomScript.cs:17
+            new[] { "HomeScene", "MenuCenterController" },  // MenuCenterController.cs:93/118, its answers at home open the inventory and the clan
+            new[] { "HomeScene", "BottomFloatMenuScript" }, // GuideManager.cs:171, the home's "ButtonTuido" leads to the bag (ItemUseScene.cs:117): BottomFloatMenuScript.cs:21
+            new[] { "HomeScene", "ThemeHome" },             // ThemeHome.cs:25, the home's art ("Images/HomeScene/")
+            new[] { "HomeScene", "UserInforScript" },       // UserInforScript.cs:40, its popups are the home's ("Prefabs/HomeScene/")
+            // The bottom menu on the screens its buttons check they are not already on (MenuBottomScript.cs:11/19),
+            // whose home button leads back (:27).
+            new[] { "WorldMapScene", "MenuBottomScript" },
+            new[] { "SortHeroCard", "MenuBottomScript" },
+        };
+
         static Scene active;
         static string pendingName;
 
@@ -56,6 +72,8 @@ namespace UnityEngine.SceneManagement
                     Component target = go.AddComponent(EngineLoop.FindBehaviourType(button[2]));
                     go.AddComponent<UI.Button>().onClick.persistentCalls.Add(new System.Collections.Generic.KeyValuePair<Object, string>(target, button[3]));
                 }
+            foreach (string[] carried in Objects)
+                if (carried[0] == name) EngineLoop.MakePlaceholder(carried[1], false).transform.SetParent(main.transform, false);
             GameObject root = EngineLoop.MakePlaceholder(name, false);
             // The game's scenes put their controller on an object named "Script" ("GameController" in
             // the battle scene); the game finds the controllers by these names.
