@@ -207,8 +207,12 @@ namespace Tests
             InventorySceneControll inventory = null;
             Until(() => (inventory = Object.FindObjectOfType<InventorySceneControll>()) != null && Answered(XConstant.ITEM_LIST) && Answered(XConstant.SELL_ITEM_PRICE));
             // The kungfu tab asks for the list (316.json: 301 and 303 of kind 3, 302 of kind 4).
-            typeof(InventorySceneControll).GetMethod("TabOnClick", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance, new[] { typeof(object) }).Invoke(inventory, new object[] { 5 });
+            RunFrames(2);
+            PressTab(inventory.tabGroup, 5);
             Until(() => UserModel.User.getAllKungfu && Answered(XConstant.KUNGFU_LIST));
+            // The tab stays (the screen reads it back from its swipe index each frame).
+            RunFrames(2);
+            Assert.Equal(5, InventorySceneControll.currTab);
             // The kungfu's info popup and its upgrade button; 303 is put in a material slot.
             PopupGemInfor.ShowYourself(UserModel.User.getKungFu(301), "InventoryScene").GetComponent<PopupGemInfor>().upgradeGem();
             PopupKungfuUpgrade popup = Object.FindObjectOfType<PopupKungfuUpgrade>();

@@ -21,9 +21,7 @@ namespace Tests
             UserModel.User.dataHero.Clear();
             OpenScene("BasicHeroScene");
             BasicHeroScene scene = Object.FindObjectOfType<BasicHeroScene>();
-            // The scene's data gives each hero button its hero id.
             BasicHeroScript[] heroes = Field<BasicHeroScript[]>(scene, "m_Heroes");
-            for (int i = 0; i < heroes.Length; i++) SetField(heroes[i], "Id", i + 1);
             RunFrames(2);
             Assert.Equal(GGDataBase.getInstanse().getHero(3).name, Field<UnityEngine.UI.Text>(heroes[2], "m_TxtHero").text);
 
@@ -48,7 +46,6 @@ namespace Tests
             OpenScene("BasicHeroScene");
             BasicHeroScene scene = Object.FindObjectOfType<BasicHeroScene>();
             BasicHeroScript[] heroes = Field<BasicHeroScript[]>(scene, "m_Heroes");
-            for (int i = 0; i < heroes.Length; i++) SetField(heroes[i], "Id", i + 1);
             RunFrames(2);
 
             scene.onConfirm();

@@ -1,4 +1,4 @@
-// A new player's guide (GuideManager): its first step on the home and its next on the world map.
+// A new player's guide (GuideManager): its first step on the home, its next on the world map and the mission's attack.
 using System.Linq;
 using UnityEngine;
 using UnityEngine.SceneManagement;
@@ -18,7 +18,7 @@ namespace Tests
         }
 
         [Fact]
-        public void NewPlayersGuideGoesFromTheHomeToTheWorldMapsMission()
+        public void NewPlayersGuideGoesFromTheHomeToTheWorldMapsMissionAndItsAttack()
         {
             LogIn();
             // A new player: no name yet, so the first-hero screen comes before the home, and no
@@ -29,7 +29,6 @@ namespace Tests
             OpenScene("BasicHeroScene");
             BasicHeroScene scene = Object.FindObjectOfType<BasicHeroScene>();
             BasicHeroScript[] heroes = Field<BasicHeroScript[]>(scene, "m_Heroes");
-            for (int i = 0; i < heroes.Length; i++) SetField(heroes[i], "Id", i + 1);
             RunFrames(2);
             heroes[0].onClick();
             Field<InputField>(scene, "m_IfName").text = "Tan Binh";
@@ -45,6 +44,12 @@ namespace Tests
             Vector2 place = GuideCopies().Single().GetComponent<RectTransform>().anchoredPosition;
             Assert.InRange(place.x, 0, 800);
             Assert.InRange(place.y, 0, 600);
+
+            // The mission's step: the copy opens the mission, whose attack button is copied in turn and starts the battle.
+            GuideCopies().Single().GetComponent<Button>().onClick.Invoke();
+            Until(() => GuideCopies().Any(c => c.name == "AttackButton(Clone)"));
+            GuideCopies().Single(c => c.name == "AttackButton(Clone)").GetComponent<Button>().onClick.Invoke();
+            Until(() => SceneManager.GetActiveScene().name == "BattleScene");
             NoExceptions();
         }
     }

@@ -164,6 +164,12 @@ namespace Tests
             UnityEngine.Object.FindObjectsOfType<PopupConfirm>().Single(p => Field<UnityEngine.UI.Text>(p, "m_TxtConfirm").text == text).onClick(index);
         }
 
+        /// <summary>Presses the tab of this id in a tab bar the screen holds.</summary>
+        public static void PressTab(Transform bar, int tabId)
+        {
+            bar.Cast<Transform>().Select(t => t.GetComponent<TabScript>()).Single(t => t.tabId == tabId).onClickUI();
+        }
+
         /// <summary>Whether a toast with this text is on screen.</summary>
         public static bool Toasted(string text)
         {

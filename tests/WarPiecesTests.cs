@@ -4,7 +4,6 @@ using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Net.Http;
-using System.Reflection;
 using melrano;
 using UnityEngine;
 using UnityEngine.SceneManagement;
@@ -59,13 +58,12 @@ namespace Tests
             PopupHistoryLiendau history = null;
             Until(() => (history = Object.FindObjectOfType<PopupHistoryLiendau>()) != null && UserModel.User.getLogLDPvp);
             // The answer comes after the defence tab has drawn; pressing the tabs draws them again.
-            MethodInfo tabClicks = typeof(PopupHistoryLiendau).GetMethod("tabClicks", BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.Instance);
             GameObject[] forms = Field<GameObject[]>(history, "lstForm");
-            tabClicks.Invoke(history, new object[] { PopupHistoryLiendau.TAB_ATK, false });
+            PressTab(Field<Transform>(history, "tabGroups"), PopupHistoryLiendau.TAB_ATK);
             VerticalPoolGroup attacks = Field<VerticalPoolGroup>(forms[1].GetComponent<FormLogScript>(), "m_VPool");
             Until(() => CellTexts(attacks).Length == 1);
             Assert.Equal("Công - enemy2 (Thanh Phong): " + UIText.StringColor("Thua", "#cd0000"), CellTexts(attacks)[0]);
-            tabClicks.Invoke(history, new object[] { PopupHistoryLiendau.TAB_DEF, false });
+            PressTab(Field<Transform>(history, "tabGroups"), PopupHistoryLiendau.TAB_DEF);
             VerticalPoolGroup defences = Field<VerticalPoolGroup>(forms[0].GetComponent<FormLogScript>(), "m_VPool");
             Until(() => CellTexts(defences).Length == 1);
             Assert.Equal("Thủ - enemy1 (Thanh Phong): " + UIText.StringColor("Thắng", "#d2d200"), CellTexts(defences)[0]);

@@ -201,6 +201,7 @@ namespace UnityEngine
             bool outermost = filling == null;
             if (outermost) filling = new List<MonoBehaviour>();
             if (!(mb is null)) filling.Add(mb);
+            FillData(c);
             Fill(c);
             if (outermost)
             {
@@ -316,6 +317,56 @@ namespace UnityEngine
             catch (MissingMethodException) { return null; }
             asset.name = name;
             return asset;
+        }
+
+        // Before the blanks: what PlaceholderData lists for the component's class (tab bars and their lists,
+        // the ids of a list's elements, the calls of its buttons).
+        static void FillData(Component c)
+        {
+            int depth = c.owner.placeholderDepth;
+            if (depth >= MaxPlaceholderDepth) return;
+            Type type = c.GetType();
+            const BindingFlags all = BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic;
+            foreach (KeyValuePair<string, int> bar in PlaceholderData.TabBars)
+            {
+                FieldInfo f = DataField(type, bar.Key);
+                if (f == null) continue;
+                Transform holder = (Transform)Blank(typeof(Transform), f.Name, c.owner, depth + 1);
+                f.SetValue(c, holder);
+                Type tab = FindBehaviourType(PlaceholderData.Tab);
+                for (int i = 0; i < bar.Value; i++)
+                    tab.GetField(PlaceholderData.TabId).SetValue(Blank(tab, PlaceholderData.Tab + i, holder.gameObject, depth + 2), i);
+            }
+            foreach (KeyValuePair<string, string> tabs in PlaceholderData.TabLists)
+            {
+                FieldInfo f = DataField(type, tabs.Key);
+                if (f == null) continue;
+                IList list = (IList)Activator.CreateInstance(f.FieldType);
+                foreach (Transform child in ((Transform)type.GetField(tabs.Value, all).GetValue(c)).children) list.Add(child.gameObject.FindComponent(ListElement(f.FieldType)));
+                f.SetValue(c, list);
+            }
+            foreach (KeyValuePair<string, int[]> ids in PlaceholderData.Ids)
+            {
+                FieldInfo f = DataField(type, ids.Key.Substring(0, ids.Key.LastIndexOf('.')));
+                if (f == null) continue;
+                IList list = (IList)Blank(f.FieldType, f.Name, c.owner, depth + 1);
+                for (int i = 0; i < list.Count && i < ids.Value.Length; i++)
+                    list[i].GetType().GetField(ids.Key.Substring(ids.Key.LastIndexOf('.') + 1), all).SetValue(list[i], ids.Value[i]);
+                f.SetValue(c, list);
+            }
+            foreach (KeyValuePair<string, string> click in PlaceholderData.Clicks)
+            {
+                if (click.Key != type.Name && !click.Key.StartsWith(type.Name + ".")) continue;
+                UI.Button button = click.Key == type.Name ? (UI.Button)(c.owner.FindComponent(typeof(UI.Button)) ?? AddComponent(c.owner, typeof(UI.Button)))
+                    : (UI.Button)Blank(typeof(UI.Button), click.Key.Substring(type.Name.Length + 1), c.owner, depth + 1);
+                button.onClick.persistentCalls.Add(new KeyValuePair<Object, string>(c, click.Value));
+            }
+        }
+
+        // The field that a PlaceholderData key "Class.field" names, if the class is this type.
+        static FieldInfo DataField(Type type, string key)
+        {
+            return key.StartsWith(type.Name + ".") ? type.GetField(key.Substring(type.Name.Length + 1), BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic) : null;
         }
 
         // ---- Instantiate ----
