@@ -19,7 +19,7 @@ namespace Tests
         {
             LogIn();
             // The home's user panel (scene data), as the home tests place it; its VIP button.
-            Object.Instantiate(Resources.Load<GameObject>("Prefabs/HomeScene/UserInforScript"), Util.CanvasPanel).GetComponent<UserInforScript>().showVip();
+            Object.FindObjectOfType<UserInforScript>().showVip();
             RunFrames(2);
             PopupVip popup = Object.FindObjectOfType<PopupVip>();
             ItemVip[] rows = popup.content.GetComponentsInChildren<ItemVip>();
@@ -104,7 +104,7 @@ namespace Tests
             UserModel.User.baseInfo.level = XConstant.UNLOCK_CLAN_LV;
             UserModel.User.userClan = new ClanModel();
             UserModel.User.userClan.clanId = 7;
-            new GameObject("MenuCenter").AddComponent<MenuCenterController>().ClanClick();
+            Object.FindObjectOfType<MenuCenterController>().ClanClick();
             Until(() => Object.FindObjectOfType<ClanScene>() != null && !GGHttpRequest.getInstance().isLoading);
             ClanScene clan = Object.FindObjectOfType<ClanScene>();
             clan.onHontranClick();
@@ -145,11 +145,6 @@ namespace Tests
             UserModel.User.getHero(1).getFullInfo();
             Until(() => UserModel.User.getHero(1).listItems.Count == 2);
             OpenScene("EquipScene");
-            // The images of the icon views deeper in the screen than the stand-in fills its blanks.
-            foreach (BaseItemUI icon in Object.FindObjectsOfType<BaseItemUI>())
-                foreach (string field in new[] { "m_ImgItem", "m_ImgBorder", "m_ImgMask" })
-                    if (Field<Image>(icon, field) == null)
-                        SetField(icon, field, new GameObject(field).AddComponent<Image>());
             HEExpLevel bar = null;
             Until(() => (bar = Object.FindObjectOfType<HEExpLevel>()) != null && bar.idHero == 1);
             Assert.Equal("120/1500", TextOf(bar, "m_TxtExp"));

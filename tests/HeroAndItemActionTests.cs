@@ -212,13 +212,17 @@ namespace Tests
         public void KungfuUpgradeSpendsTheMaterialAndRaisesTheLevel()
         {
             LogInToHome();
-            MenuCenterController menu = Object.Instantiate(Resources.Load<GameObject>("Prefabs/HomeScene/MenuCenterController"), Util.CanvasPanel).GetComponent<MenuCenterController>();
+            MenuCenterController menu = Object.FindObjectOfType<MenuCenterController>();
             menu.EquipClick();
             InventorySceneControll inventory = null;
             Until(() => (inventory = Object.FindObjectOfType<InventorySceneControll>()) != null && Answered(XConstant.ITEM_LIST) && Answered(XConstant.SELL_ITEM_PRICE));
             // The kungfu tab asks for the list (316.json: 301 and 303 of kind 3, 302 of kind 4).
-            typeof(InventorySceneControll).GetMethod("TabOnClick", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance, new[] { typeof(object) }).Invoke(inventory, new object[] { 5 });
+            RunFrames(2);
+            PressTab(inventory.tabGroup, 5);
             Until(() => UserModel.User.getAllKungfu && Answered(XConstant.KUNGFU_LIST));
+            // The tab stays (the screen reads it back from its swipe index each frame).
+            RunFrames(2);
+            Assert.Equal(5, InventorySceneControll.currTab);
             // The kungfu's info popup and its upgrade button; 303 is put in a material slot.
             PopupGemInfor.ShowYourself(UserModel.User.getKungFu(301), "InventoryScene").GetComponent<PopupGemInfor>().upgradeGem();
             PopupKungfuUpgrade popup = Object.FindObjectOfType<PopupKungfuUpgrade>();
@@ -266,7 +270,7 @@ namespace Tests
         public void InventoryUpgradesAnAmuletAndDecomposesIt()
         {
             LogInToHome();
-            MenuCenterController menu = Object.Instantiate(Resources.Load<GameObject>("Prefabs/HomeScene/MenuCenterController"), Util.CanvasPanel).GetComponent<MenuCenterController>();
+            MenuCenterController menu = Object.FindObjectOfType<MenuCenterController>();
             menu.EquipClick();
             InventorySceneControll inventory = null;
             Until(() => (inventory = Object.FindObjectOfType<InventorySceneControll>()) != null && Answered(XConstant.ITEM_LIST) && Answered(XConstant.SELL_ITEM_PRICE));
@@ -368,7 +372,7 @@ namespace Tests
         public void InventorySellsTheMarkedItem()
         {
             LogInToHome();
-            MenuCenterController menu = Object.Instantiate(Resources.Load<GameObject>("Prefabs/HomeScene/MenuCenterController"), Util.CanvasPanel).GetComponent<MenuCenterController>();
+            MenuCenterController menu = Object.FindObjectOfType<MenuCenterController>();
             menu.EquipClick();
             InventorySceneControll inventory = null;
             Until(() => (inventory = Object.FindObjectOfType<InventorySceneControll>()) != null && UserModel.User.getItem(102).silverSell == 40
@@ -391,7 +395,7 @@ namespace Tests
         public void ArmyCampThuAnTabShowsItsStatusAndUpgrades()
         {
             LogInToHome();
-            new GameObject("MenuCenter").AddComponent<MenuCenterController>().QuanDoanhClick();
+            Object.FindObjectOfType<MenuCenterController>().QuanDoanhClick();
             TabQuanDoanhScript tab = null;
             Until(() => (tab = Object.FindObjectsOfType<TabQuanDoanhScript>().FirstOrDefault(t => t.tabId == 2)) != null && !GGHttpRequest.getInstance().isLoading);
             tab.onClickUI();
@@ -437,7 +441,7 @@ namespace Tests
         {
             LogInToHome();
             // The equipment screen loads the player's items; a golden (quality 5) sword is among them.
-            MenuCenterController menu = Object.Instantiate(Resources.Load<GameObject>("Prefabs/HomeScene/MenuCenterController"), Util.CanvasPanel).GetComponent<MenuCenterController>();
+            MenuCenterController menu = Object.FindObjectOfType<MenuCenterController>();
             menu.EquipClick();
             Until(() => Object.FindObjectOfType<InventorySceneControll>() != null && UserModel.User.getAllItem && Answered(XConstant.ITEM_LIST));
             ItemUseScene bag = OpenBag();

@@ -24,10 +24,10 @@ namespace Tests
             return Log.ToString().Split('\n').Any(line => line.Trim() == "▲ request action= " + actionId);
         }
 
-        /// <summary>A home menu, made from its placeholder as the home scene holds it.</summary>
+        /// <summary>A home menu the home scene holds.</summary>
         private static T Menu<T>() where T : Component
         {
-            return Object.Instantiate(Resources.Load<GameObject>("Prefabs/HomeScene/" + typeof(T).Name)).GetComponent<T>();
+            return Object.FindObjectOfType<T>();
         }
 
         [Fact]
@@ -86,7 +86,6 @@ namespace Tests
             UserModel.User.getHero(1).getFullInfo();
             Until(() => UserModel.User.getHero(1).listItems.Count == 2);
             OpenScene("EquipScene");
-            FillIconImages();
             HESlotEquipScript slots = null;
             Until(() => (slots = Object.FindObjectOfType<HESlotEquipScript>()) != null && Field<HeroModel>(slots, "hero") != null);
             // Hero 1's first item slot is pressed: item 103 (Đại Đao), {key, type, slot}.
