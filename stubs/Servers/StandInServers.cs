@@ -4,6 +4,7 @@
 //   login/<route>.json      the login server's JSON answer for GET /<route>?... (sub, pack4, login...)
 //   login/accounts.json     the accounts the "login" route accepts; a wrong password gets
 //                           login/login_failed.json
+//   game/<user>/<actionId>.json  one account's own answer, where it differs (a new player's login)
 //   game/<actionId>.json    the game server's answer to one action of a posted RequestData: a list
 //                           of {"actionId", "type" (a message class), "data" (its fields)}; a bytes
 //                           field holds base64 text or a nested {"type", "data"} message. An item
@@ -165,7 +166,7 @@ namespace StandIn
             }
             foreach (melrano.Action action in actions)
             {
-                string answer = ReadAnswer("game/" + action.actionId + ".json", username);
+                string answer = ReadAnswer("game/" + username + "/" + action.actionId + ".json", username) ?? ReadAnswer("game/" + action.actionId + ".json", username);
                 if (answer == null)
                 {
                     Console.WriteLine("[stand-in server] no answer file for action " + action.actionId);
