@@ -94,7 +94,7 @@ namespace Tests
         {
             LogIn();
             // The world map button of the home's bottom menu.
-            Object.Instantiate(Resources.Load<GameObject>("Prefabs/HomeScene/MenuBottomScript")).GetComponent<MenuBottomScript>().onWorldMapClick();
+            Object.FindObjectOfType<MenuBottomScript>().onWorldMapClick();
             Until(() => Object.FindObjectOfType<MapScript>() != null);
             // The player's current mission is 3 (login answer); 4 is locked.
             Object.FindObjectOfType<MapScript>().m_Missions.First(m => m.idMission == 4).onClickUI();

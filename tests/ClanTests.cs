@@ -27,7 +27,7 @@ namespace Tests
         /// <summary>Presses the clan button of the home screen's centre menu.</summary>
         private static ClanScene OpenClan()
         {
-            new GameObject("MenuCenter").AddComponent<MenuCenterController>().ClanClick();
+            Object.FindObjectOfType<MenuCenterController>().ClanClick();
             Until(() => Object.FindObjectOfType<ClanScene>() != null);
             TestGame.RunUntil(() => false, 0.1);
             return Object.FindObjectOfType<ClanScene>();
@@ -38,7 +38,7 @@ namespace Tests
         {
             AtHome();
             UserModel.User.baseInfo.level = XConstant.UNLOCK_CLAN_LV - 1;
-            new GameObject("MenuCenter").AddComponent<MenuCenterController>().ClanClick();
+            Object.FindObjectOfType<MenuCenterController>().ClanClick();
             Until(() => Toasted("Bạn cần đạt cấp độ 20"));
             Assert.Equal("HomeScene", SceneManager.GetActiveScene().name);
         }
@@ -109,6 +109,11 @@ namespace Tests
             TestGame.RunUntil(() => false, 0.1);
             Assert.Equal("Chào mừng", Field<InputField>(popup, "m_InputNotify").text);
             Assert.Equal("100", Field<InputField>(popup, "m_InputTrophy").text);
+            // Saving sends the notice (418.json) and the join condition (401.json).
+            Field<InputField>(popup, "m_InputNotify").text = "Họp lúc 20h";
+            popup.onSaveClick();
+            Until(() => Toasted("Đã lưu") && Answered(XConstant.CLAN_CONDITION_TO_JOIN));
+            Assert.Equal("Họp lúc 20h", UserModel.User.userClan.clanNotify);
             popup.onQuitClick();
             Confirm("Bạn muốn rời liên minh?");
             Until(() => scene.mainMenu.activeSelf);
@@ -141,7 +146,7 @@ namespace Tests
                 && CellTexts(Field<VerticalPoolGroup>(popup, "m_VPool")).Length == 2);
             Assert.StartsWith("Hắc Long", CellTexts(Field<VerticalPoolGroup>(popup, "m_VPool"))[0]);
             Field<List<GameObject>>(Field<VerticalPoolGroup>(popup, "m_VPool"), "m_Cells")[1].GetComponent<Button>().onClick.Invoke();
-            Confirm("Bạn muốn gia nhập liên minh " + UIText.StringColor("Thanh Phong", "yellow") + "?");
+            Confirm("Bạn muốn gia nhập liên minh <color=yellow>Thanh Phong</color>?");
             Until(() => Toasted("Đã gửi yêu cầu gia nhập"));
             NoExceptions();
         }
@@ -178,6 +183,9 @@ namespace Tests
             Until(() => (popup = Object.FindObjectOfType<PopupSkillClan>()) != null
                 && CellTexts(Field<VerticalPoolGroup>(popup, "m_VPool")).Length == 2);
             Assert.Equal("Phòng thủ - Cấp 0 - 500", CellTexts(Field<VerticalPoolGroup>(popup, "m_VPool"))[1]);
+            // The row's upgrade (441.json) pushes the new status, which the popup's refresh shows.
+            Cells(Field<VerticalPoolGroup>(popup, "m_VPool"))[1].GetComponent<Button>().onClick.Invoke();
+            Until(() => CellTexts(Field<VerticalPoolGroup>(popup, "m_VPool"))[1] == "Phòng thủ - Cấp 1 - 800");
             NoExceptions();
         }
 

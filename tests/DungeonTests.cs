@@ -19,7 +19,7 @@ namespace Tests
         public void DungeonShowsTheFightingTeamAndSavesFiveChosenHeroes()
         {
             LogInToHome();
-            new GameObject("MenuCenter").AddComponent<MenuCenterController>().battleground();
+            Object.FindObjectOfType<MenuCenterController>().battleground();
             DungeonSceneScript dungeon = null;
             Until(() => GameObject.Find("PanelBG_7") != null && (dungeon = GameObject.Find("PanelBG_7").GetComponent<DungeonSceneScript>()).Txt_Gate.text == "Dễ: 2");
             // Hero 2 fights with 80 of 100 HP; the strip holds heroes 1, 2 and 3, hero 3 dead.
@@ -34,7 +34,7 @@ namespace Tests
             Assert.Equal("4/10", dungeon.Txt_NumItem4.text);
             Assert.True(dungeon.Obj_attack.activeSelf);
 
-            // The picker: five heroes from the grid go on its five cards, then are saved.
+            // The picker: each hero of the grid is tapped; the last five tapped go on its five cards, then are saved.
             dungeon.chooseHero();
             PopupChooseHeroDungeon picker = GameObject.Find("PopupChooseHeroes(Clone)").GetComponent<PopupChooseHeroDungeon>();
             picker.ButtonGoToSelectClick();
@@ -44,7 +44,7 @@ namespace Tests
                 head.ClickOnHeroHead();
             }
             grid.ButtonSaveClick();
-            Assert.Equal(new[] { "1", "2", "5", "3", "4" }, picker.lstCard.Select(c => Field<Image>(c, "m_ImgHero").sprite.name));
+            Assert.Equal(new[] { "11", "12", "13", "14", "15" }, picker.lstCard.Select(c => Field<Image>(c, "m_ImgHero").sprite.name));
             Assert.Equal("class_1", Field<Image>(picker.lstCard[0], "m_ImgClass").sprite.name);
 
             Field<Text>(dungeon.cardMe, "m_TextHp").text = "";

@@ -3,7 +3,6 @@
 // (stubs/Servers/data/game).
 using System.Collections.Generic;
 using System.Linq;
-using System.Net.Http;
 using UnityEngine;
 using UnityEngine.SceneManagement;
 using UnityEngine.UI;
@@ -20,7 +19,7 @@ namespace Tests
         {
             LogIn();
             // The home's user panel (scene data), as the home tests place it; its VIP button.
-            Object.Instantiate(Resources.Load<GameObject>("Prefabs/HomeScene/UserInforScript"), Util.CanvasPanel).GetComponent<UserInforScript>().showVip();
+            Object.FindObjectOfType<UserInforScript>().showVip();
             RunFrames(2);
             PopupVip popup = Object.FindObjectOfType<PopupVip>();
             ItemVip[] rows = popup.content.GetComponentsInChildren<ItemVip>();
@@ -34,8 +33,7 @@ namespace Tests
         [Fact]
         public void BattleEditorFightsTwoPickedTeamsAndComesBack()
         {
-            // The tester account is made through the login server's register route.
-            new HttpClient().Send(new HttpRequestMessage(HttpMethod.Get, Servers.Address + "register?username=testerbattletest&password=secret9"));
+            // The tester account is one of the login server's accounts.
             LogIn("testerbattletest", "secret9", "EditorScene");
             EditorScene editor = GameObject.Find("Script").GetComponent<EditorScene>();
             // An empty slot's popup shows the data's first hero; its button puts it in the slot.
@@ -100,7 +98,7 @@ namespace Tests
             UserModel.User.baseInfo.level = XConstant.UNLOCK_CLAN_LV;
             UserModel.User.userClan = new ClanModel();
             UserModel.User.userClan.clanId = 7;
-            new GameObject("MenuCenter").AddComponent<MenuCenterController>().ClanClick();
+            Object.FindObjectOfType<MenuCenterController>().ClanClick();
             Until(() => Object.FindObjectOfType<ClanScene>() != null && !GGHttpRequest.getInstance().isLoading);
             ClanScene clan = Object.FindObjectOfType<ClanScene>();
             clan.onHontranClick();
@@ -137,7 +135,7 @@ namespace Tests
         {
             LogIn();
             // Hero 1 is level 5 with 120 exp; the player is level 6.
-            OpenEquipSceneForHero1();
+            OpenEquipScene();
             HEExpLevel bar = null;
             Until(() => (bar = Object.FindObjectOfType<HEExpLevel>()) != null && bar.idHero == 1);
             Assert.Equal("120/1500", TextOf(bar, "m_TxtExp"));

@@ -45,12 +45,12 @@ namespace Tests
         public void AvatarListShowsTheOwnedAvatarsAndEquipsTheTappedOne()
         {
             LogInToHome();
-            Object.Instantiate(Resources.Load<GameObject>("Prefabs/HomeScene/MenuTopScript")).GetComponent<MenuTopScript>().onShowInfoDetail();
+            Object.FindObjectOfType<MenuTopScript>().onShowInfoDetail();
             // The user info popup shows the player; its avatar button lists the avatars.
             PopupUserInforNew info = Shown(() => Object.FindObjectsOfType<PopupUserInforNew>().FirstOrDefault(p => p.level.text != ""));
             Assert.Equal("User: player1", info.name.text);
             Assert.Equal("ID: 1001", info.id.text);
-            Assert.Equal("Cấp độ: 6", info.level.text);
+            Assert.Equal("Cấp độ: 40", info.level.text);
             info.ChangeIconAvatar();
             Until(() => Cells<ItemAvatar>().Length == 3);
             Assert.Equal(new[] { true, false, false }, Cells<ItemAvatar>().Select(c => c.stt_used.activeSelf));
@@ -131,6 +131,7 @@ namespace Tests
             Until(() => Cells<ItemCommission>().Length == 2);
             Assert.Equal(480, UserModel.User.baseInfo.gold);
             ItemCommission added = Cells<ItemCommission>().Single(c => c.goldRemain.text == "Vàng còn lại: 20");
+            Assert.Equal("Lôi đài", added.nameGame.text);
             Assert.False(added.receive_btn.activeSelf);
 
             added.CancleClick();
@@ -163,7 +164,7 @@ namespace Tests
             LogInToHome();
             UserModel.User.baseInfo.level = XConstant.UNLOCK_CLAN_LV;
             UserModel.User.userClan.clanId = clanId;
-            new GameObject("MenuCenter").AddComponent<MenuCenterController>().ClanClick();
+            Object.FindObjectOfType<MenuCenterController>().ClanClick();
             ClanScene scene = Shown(() => Object.FindObjectOfType<ClanScene>());
             TestGame.RunUntil(() => false, 0.1);
             return scene;

@@ -13,20 +13,6 @@ namespace Tests
 {
     public class HomeTests
     {
-        // The home menus the HomeScene scene holds in the engine (scenes are not shipped: the
-        // stand-in scene carries only HomeScene, so they are made from placeholders here).
-        private static readonly Type[] HomeMenus =
-        {
-            typeof(MenuTopScript), typeof(MenuBottomScript), typeof(MenuCenterController),
-            typeof(BottomFloatMenuScript), typeof(ThemeHome), typeof(UserInforScript),
-        };
-
-        private static void ShowHomeMenus()
-        {
-            foreach (Type menu in HomeMenus)
-                Object.Instantiate(Resources.Load<GameObject>("Prefabs/HomeScene/" + menu.Name), Util.CanvasPanel);
-        }
-
         private static T Find<T>() where T : Object
         {
             return Object.FindObjectOfType<T>();
@@ -36,18 +22,19 @@ namespace Tests
         public void HomeShowsTheLoggedInUserAndHandlesItsStartAnswers()
         {
             LogInToHome();
-            ShowHomeMenus();
             RunFrames(150);
 
             UserInforScript info = Find<UserInforScript>();
             Assert.Equal("player1", info.name.text);
-            Assert.Equal("6", info.level.text);
+            Assert.Equal("40", info.level.text);
             Assert.Equal("500", info.gold.text);
             Assert.Equal("20000", info.silver.text);
             Assert.Equal("150", info.burst.text);
-            Assert.Equal("300/2100", info.exp.text);
+            Assert.Equal("80000/82000", info.exp.text);
+            // The strength's maximum comes from the VIP status (122) pushed with the login.
+            Assert.Equal("60/100", info.attack.text);
             Assert.Equal("120", Find<HomeScene>().labelTrophy.text);
-            Assert.Equal(new[] { 1, 2, 5 }, UserModel.User.getHeroBattle(true).Select(hero => hero.id));
+            Assert.Equal(new[] { 1, 2, 5, 6 }, UserModel.User.getHeroBattle(true).Select(hero => hero.id));
             // The start answers: badges, the lists the home asks for, the recovery popup.
             Assert.True(UserModel.User.m_IsnoteThuan && UserModel.User.m_IsnoteHoatdong);
             Assert.True(UserModel.User.showLuckySpin && UserModel.User.showQuest7Day && UserModel.User.showCommission);
@@ -68,7 +55,6 @@ namespace Tests
             {
                 Game.Instance.netControl.loadScene("HomeScene", false);
                 Until(() => Find<HomeScene>() != null);
-                ShowHomeMenus();
                 RunFrames(30);
             }
             int before = TestGame.Exceptions().Length;
@@ -94,7 +80,6 @@ namespace Tests
         public void EachPlaceFromHomeOpens()
         {
             LogInToHome();
-            ShowHomeMenus();
             List<string> faults = new List<string>();
             Open(faults, "trophy", () => Find<HomeScene>().onTrophyClick(), () => Find<PopupTroPhyInfor>() != null && UserModel.User.totalSilverRank == 20000);
             Open(faults, "gift box", () => Find<HomeScene>().onGifBox(), () => Find<PopupGif>() != null && UserModel.User.baseInfo.silver == 21000);
@@ -108,7 +93,7 @@ namespace Tests
             Open(faults, "user info (old)", () => Find<UserInforScript>().showInfor(), Shown<PopupUserInfor>());
             Open(faults, "vip", () => Find<UserInforScript>().showVip(), () => GameObject.Find("PopupVip(Clone)") != null);
             Open(faults, "chat", () => Find<BottomFloatMenuScript>().onChatClick(), Shown<PopupChatControl>());
-            Open(faults, "clan below its level", () => Find<MenuCenterController>().ClanClick(), () => Toasted("Bạn cần đạt cấp độ 20"));
+            Open(faults, "clan", () => Find<MenuCenterController>().ClanClick(), Scene("ClanScene"));
             Open(faults, "achievements", () => Find<HomeScene>().onAchievementClick(), Scene("AchievementScene"));
             Open(faults, "quest 7 days", () => Find<HomeScene>().Quest7DaysClick(), Scene("Quest7Dayscene"));
             Open(faults, "world map", () => Find<MenuBottomScript>().onWorldMapClick(), Scene("WorldMapScene"));

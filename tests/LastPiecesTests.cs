@@ -65,7 +65,7 @@ namespace Tests
         /// <summary>Opens the army camp, whose first tab is the forge, and waits for its status answer.</summary>
         private static PanelQuayTrangBi OpenForge()
         {
-            new GameObject("MenuCenter").AddComponent<MenuCenterController>().QuanDoanhClick();
+            Object.FindObjectOfType<MenuCenterController>().QuanDoanhClick();
             PanelQuayTrangBi forge = null;
             Until(() => (forge = Object.FindObjectOfType<PanelQuayTrangBi>()) != null && forge.panel[0].initDa);
             return forge;

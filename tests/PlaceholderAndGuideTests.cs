@@ -1,5 +1,5 @@
-// A new player's first hero and name, then the guide (GuideManager): its first step on the home and
-// its next on the world map.
+// A new player's first hero and name, then the guide (GuideManager): its first step on the home,
+// its next on the world map and the mission's attack.
 using System.Linq;
 using UnityEngine;
 using UnityEngine.SceneManagement;
@@ -19,7 +19,7 @@ namespace Tests
         }
 
         [Fact]
-        public void NewPlayerPicksTheFirstHeroAndTheGuideGoesFromTheHomeToTheWorldMapsMission()
+        public void NewPlayerPicksTheFirstHeroAndTheGuideGoesFromTheHomeToTheWorldMapsMissionAndItsAttack()
         {
             LogIn();
             // A new player: no name yet, so the first-hero screen comes before the home, and no
@@ -30,7 +30,6 @@ namespace Tests
             OpenScene("BasicHeroScene");
             BasicHeroScene scene = Object.FindObjectOfType<BasicHeroScene>();
             BasicHeroScript[] heroes = Field<BasicHeroScript[]>(scene, "m_Heroes");
-            for (int i = 0; i < heroes.Length; i++) SetField(heroes[i], "Id", i + 1);
             RunFrames(2);
             Assert.Equal("Thiết Vệ", Field<Text>(heroes[2], "m_TxtHero").text);
             heroes[2].onClick();
@@ -53,6 +52,12 @@ namespace Tests
             Vector2 place = GuideCopies().Single().GetComponent<RectTransform>().anchoredPosition;
             Assert.InRange(place.x, 0, 800);
             Assert.InRange(place.y, 0, 600);
+
+            // The mission's step: the copy opens the mission, whose attack button is copied in turn and starts the battle.
+            GuideCopies().Single().GetComponent<Button>().onClick.Invoke();
+            Until(() => GuideCopies().Any(c => c.name == "AttackButton(Clone)"));
+            GuideCopies().Single(c => c.name == "AttackButton(Clone)").GetComponent<Button>().onClick.Invoke();
+            Until(() => SceneManager.GetActiveScene().name == "BattleScene");
             NoExceptions();
         }
     }

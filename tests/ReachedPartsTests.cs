@@ -23,10 +23,10 @@ namespace Tests
             return Log.ToString().Split('\n').Any(line => line.Trim() == "▲ request action= " + actionId);
         }
 
-        /// <summary>A home menu, made from its placeholder as the home scene holds it.</summary>
+        /// <summary>A home menu the home scene holds.</summary>
         private static T Menu<T>() where T : Component
         {
-            return Object.Instantiate(Resources.Load<GameObject>("Prefabs/HomeScene/" + typeof(T).Name)).GetComponent<T>();
+            return Object.FindObjectOfType<T>();
         }
 
         [Fact]
@@ -81,7 +81,7 @@ namespace Tests
         public void IdentifyOpensFromAnEquippedItemsPopupAndFillsFromItsAnswer()
         {
             LogIn();
-            OpenEquipSceneForHero1();
+            OpenEquipScene();
             HESlotEquipScript slots = null;
             Until(() => (slots = Object.FindObjectOfType<HESlotEquipScript>()) != null && Field<HeroModel>(slots, "hero") != null);
             // Hero 1's first item slot is pressed: item 103 (Đại Đao), {key, type, slot}.

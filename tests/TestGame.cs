@@ -133,13 +133,13 @@ namespace Tests
             Assert.Equal(scene, SceneManager.GetActiveScene().name);
         }
 
-        /// <summary>Opens the battleground from the home's centre menu and presses the tab tabId.</summary>
+        /// <summary>Opens the battleground from the home's centre menu (at home) and presses the tab tabId.</summary>
         public static void OpenBattlegroundTab(int tabId)
         {
             // The home is up (its Start has run) before the player presses.
             RunFrames(2);
-            new GameObject("MenuCenter").AddComponent<MenuCenterController>().battleground();
-            Until(() => UnityEngine.Object.FindObjectsOfType<TabBattleground>().Any(t => t.tabId == tabId));
+            if (SceneManager.GetActiveScene().name == "HomeScene") UnityEngine.Object.FindObjectOfType<MenuCenterController>().battleground();
+            Until(() => UnityEngine.Object.FindObjectsOfType<TabBattleground>().Any(t => t.tabId == tabId) && UserModel.User.getAllHero);
             UnityEngine.Object.FindObjectsOfType<TabBattleground>().First(t => t.tabId == tabId).onClickUI();
         }
 
@@ -165,32 +165,25 @@ namespace Tests
             UnityEngine.Object.FindObjectsOfType<PopupConfirm>().Single(p => Field<UnityEngine.UI.Text>(p, "m_TxtConfirm").text == text).onClick(index);
         }
 
+        /// <summary>Presses the tab of this id in a tab bar the screen holds.</summary>
+        public static void PressTab(Transform bar, int tabId)
+        {
+            bar.Cast<Transform>().Select(t => t.GetComponent<TabScript>()).Single(t => t.tabId == tabId).onClickUI();
+        }
+
         /// <summary>Whether a toast with this text is on screen.</summary>
         public static bool Toasted(string text)
         {
             return UnityEngine.Object.FindObjectsOfType<Toast>().Any(t => t.m_TxtMessage.text == text);
         }
 
-        /// <summary>
-        /// The images of the icon views deeper in a screen than the stand-in fills its blanks
-        /// (the scene's data holds them in the engine).
-        /// </summary>
-        public static void FillIconImages()
+        /// <summary>The hero list's click on a hero: its full info is asked for and the answer opens EquipScene.</summary>
+        public static PopupHeroEquip OpenEquipScene(int heroId = 1)
         {
-            foreach (BaseItemUI icon in UnityEngine.Object.FindObjectsOfType<BaseItemUI>())
-                foreach (string field in new[] { "m_ImgItem", "m_ImgBorder", "m_ImgMask" })
-                    if (Field<UnityEngine.UI.Image>(icon, field) == null)
-                        SetField(icon, field, new GameObject(field).AddComponent<UnityEngine.UI.Image>());
-        }
-
-        /// <summary>The hero list's click on hero 1: its full info is asked for and the answer opens EquipScene.</summary>
-        public static PopupHeroEquip OpenEquipSceneForHero1()
-        {
-            PopupHeroEquip.IdHeroBegin = 1;
-            UserModel.User.getHero(1).getFullInfo();
-            Until(() => UserModel.User.getHero(1).listItems.Count == 2);
+            PopupHeroEquip.IdHeroBegin = heroId;
+            UserModel.User.getHero(heroId).getFullInfo();
+            Until(() => Answered(XConstant.HERO_FULL_INFO));
             OpenScene("EquipScene");
-            FillIconImages();
             PopupHeroEquip equip = null;
             Until(() => (equip = UnityEngine.Object.FindObjectOfType<PopupHeroEquip>()) != null && Field<HeroModel>(equip, "heroNow") != null
                 && new[] { XConstant.HERO_FULL_INFO, XConstant.LIST_SKIN_HERO, XConstant.STONE_SLOT_STATUS, XConstant.ITEM_TUIDO }.All(Answered));

@@ -4,7 +4,6 @@ using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Net.Http;
-using System.Reflection;
 using melrano;
 using UnityEngine;
 using UnityEngine.SceneManagement;
@@ -39,10 +38,6 @@ namespace Tests
             Assert.Null(GameObject.Find("PanelBG_5"));
 
             UserModel.User.baseInfo.level = XConstant.UNLOCK_LIENDAU_LV;
-            for (int id = 100; UserModel.User.dataHero.Count < 15; id++)
-            {
-                UserModel.User.dataHero[id] = GGDataBase.DB.getHero(1).ShallowCopy();
-            }
             Object.FindObjectsOfType<TabBattleground>().First(t => t.tabId == 5).onClickUI();
             PanelLiendau league = null;
             Until(() => GameObject.Find("PanelBG_5") != null && (league = GameObject.Find("PanelBG_5").GetComponent<PanelLiendau>()) != null && league.m_GroupMain.m_TextRank.text == "12");
@@ -52,13 +47,12 @@ namespace Tests
             PopupHistoryLiendau history = null;
             Until(() => (history = Object.FindObjectOfType<PopupHistoryLiendau>()) != null && UserModel.User.getLogLDPvp);
             // The answer comes after the defence tab has drawn; pressing the tabs draws them again.
-            MethodInfo tabClicks = typeof(PopupHistoryLiendau).GetMethod("tabClicks", BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.Instance);
             GameObject[] forms = Field<GameObject[]>(history, "lstForm");
-            tabClicks.Invoke(history, new object[] { PopupHistoryLiendau.TAB_ATK, false });
+            PressTab(Field<Transform>(history, "tabGroups"), PopupHistoryLiendau.TAB_ATK);
             VerticalPoolGroup attacks = Field<VerticalPoolGroup>(forms[1].GetComponent<FormLogScript>(), "m_VPool");
             Until(() => CellTexts(attacks).Length == 1);
             Assert.Equal("Công - enemy2 (Thanh Phong): <color=#cd0000>Thua</color>", CellTexts(attacks)[0]);
-            tabClicks.Invoke(history, new object[] { PopupHistoryLiendau.TAB_DEF, false });
+            PressTab(Field<Transform>(history, "tabGroups"), PopupHistoryLiendau.TAB_DEF);
             VerticalPoolGroup defences = Field<VerticalPoolGroup>(forms[0].GetComponent<FormLogScript>(), "m_VPool");
             Until(() => CellTexts(defences).Length == 1);
             Assert.Equal("Thủ - enemy1 (Thanh Phong): <color=#d2d200>Thắng</color>", CellTexts(defences)[0]);
@@ -69,7 +63,7 @@ namespace Tests
         public void MissionReplaysListOtherPlayersBattles()
         {
             AtHome(6);
-            Object.Instantiate(Resources.Load<GameObject>("Prefabs/HomeScene/MenuBottomScript")).GetComponent<MenuBottomScript>().onWorldMapClick();
+            Object.FindObjectOfType<MenuBottomScript>().onWorldMapClick();
             Until(() => Object.FindObjectOfType<MapScript>() != null);
             Object.FindObjectOfType<MapScript>().m_Missions[0].onClickUI();
             Object.FindObjectOfType<PopupMapMission>().onReplayClick();
@@ -81,6 +75,8 @@ namespace Tests
             Field<List<GameObject>>(Field<VerticalPoolGroup>(replays, "m_VPool"), "m_Cells")[0].GetComponent<Button>().onClick.Invoke();
             Until(() => SceneManager.GetActiveScene().name == "BattleScene");
             Assert.True(BattleModel.getInstance().isReplay);
+            // The end popup names the log's player against the mission's monsters.
+            Assert.Equal(new[] { "player2", "Quái" }, new[] { BattleModel.getInstance().nameTeam1, BattleModel.getInstance().nameTeam2 });
             Assert.Equal("WorldMapScene", BattleModel.getInstance().backScene);
             Assert.True(PopupMapMission.isShowSetting);
             PopupMapMission.isShowSetting = false;
@@ -93,7 +89,7 @@ namespace Tests
             AtHome(XConstant.UNLOCK_CLAN_LV);
             UserModel.User.userClan = new ClanModel();
             UserModel.User.userClan.clanId = 7;
-            new GameObject("MenuCenter").AddComponent<MenuCenterController>().ClanClick();
+            Object.FindObjectOfType<MenuCenterController>().ClanClick();
             Until(() => Object.FindObjectOfType<ClanScene>() != null);
             Object.FindObjectOfType<ClanScene>().onDaichienClick();
             Until(() => Object.FindObjectOfType<ClanChienScene>() != null && Object.FindObjectOfType<ClanChienScene>().GetWarPlayerInfo("enemy2") != null);
