@@ -24,15 +24,6 @@ namespace Tests
             }
         }
 
-        /// <summary>Presses the clan button of the home screen's centre menu.</summary>
-        private static ClanScene OpenClan()
-        {
-            Object.FindObjectOfType<MenuCenterController>().ClanClick();
-            Until(() => Object.FindObjectOfType<ClanScene>() != null);
-            TestGame.RunUntil(() => false, 0.1);
-            return Object.FindObjectOfType<ClanScene>();
-        }
-
         [Fact]
         public void ClanButtonBelowUnlockLevelOnlyToasts()
         {

@@ -98,9 +98,7 @@ namespace Tests
             UserModel.User.baseInfo.level = XConstant.UNLOCK_CLAN_LV;
             UserModel.User.userClan = new ClanModel();
             UserModel.User.userClan.clanId = 7;
-            Object.FindObjectOfType<MenuCenterController>().ClanClick();
-            Until(() => Object.FindObjectOfType<ClanScene>() != null && !GGHttpRequest.getInstance().isLoading);
-            ClanScene clan = Object.FindObjectOfType<ClanScene>();
+            ClanScene clan = OpenClan();
             clan.onHontranClick();
             Item_ClanSpiritInfo[] entries = null;
             Until(() => (entries = Object.FindObjectsOfType<Item_ClanSpiritInfo>()).Length == 2);

@@ -203,10 +203,7 @@ namespace Tests
         public void KungfuUpgradeSpendsTheMaterialAndRaisesTheLevel()
         {
             LogInToHome();
-            MenuCenterController menu = Object.FindObjectOfType<MenuCenterController>();
-            menu.EquipClick();
-            InventorySceneControll inventory = null;
-            Until(() => (inventory = Object.FindObjectOfType<InventorySceneControll>()) != null && Answered(XConstant.ITEM_LIST) && Answered(XConstant.SELL_ITEM_PRICE));
+            InventorySceneControll inventory = OpenInventory();
             // The kungfu tab asks for the list (316.json: 301 and 303 of kind 3, 302 of kind 4).
             RunFrames(2);
             PressTab(inventory.tabGroup, 5);
@@ -261,10 +258,7 @@ namespace Tests
         public void InventoryUpgradesAnAmuletAndDecomposesIt()
         {
             LogInToHome();
-            MenuCenterController menu = Object.FindObjectOfType<MenuCenterController>();
-            menu.EquipClick();
-            InventorySceneControll inventory = null;
-            Until(() => (inventory = Object.FindObjectOfType<InventorySceneControll>()) != null && Answered(XConstant.ITEM_LIST) && Answered(XConstant.SELL_ITEM_PRICE));
+            InventorySceneControll inventory = OpenInventory();
             // Amulet 101 (345.json) in its upgrade popup, as its info's upgrade button opens it: the
             // support price and the stones spent come from the amulet config (340).
             PopupUpgradeCophu.showYourSelf1(101);
@@ -363,12 +357,7 @@ namespace Tests
         public void InventorySellsTheMarkedItem()
         {
             LogInToHome();
-            MenuCenterController menu = Object.FindObjectOfType<MenuCenterController>();
-            menu.EquipClick();
-            InventorySceneControll inventory = null;
-            Until(() => (inventory = Object.FindObjectOfType<InventorySceneControll>()) != null && UserModel.User.getItem(102).silverSell == 40
-                && Answered(XConstant.ITEM_LIST));
-            RunFrames(2);
+            InventorySceneControll inventory = OpenInventory();
             // The sell button enters sell mode; item 102 (sold for 40) is marked, and the second press sells.
             inventory.BuyOnClick();
             ItemInventory cell = inventory.viewListItem.GetComponentsInChildren<ItemInventory>().First(c => Field<Creator>(c, "mItem").id == 102);
@@ -432,9 +421,7 @@ namespace Tests
         {
             LogInToHome();
             // The equipment screen loads the player's items; a golden (quality 5) sword is among them.
-            MenuCenterController menu = Object.FindObjectOfType<MenuCenterController>();
-            menu.EquipClick();
-            Until(() => Object.FindObjectOfType<InventorySceneControll>() != null && UserModel.User.getAllItem && Answered(XConstant.ITEM_LIST));
+            OpenInventory();
             ItemUseScene bag = OpenBag();
             bag.useItem(UserModel.User.getItemUse(ItemUseModel.ITEM_HOANGKIM_THE));
             PopupDoiMllScript popup = Object.FindObjectOfType<PopupDoiMllScript>();

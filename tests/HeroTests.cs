@@ -144,29 +144,11 @@ namespace Tests
             Assert.Empty(TestGame.Exceptions());
         }
 
-        /// <summary>
-        /// Presses the home menu's equipment button: the item list and sell prices are asked for,
-        /// and the item list's answer opens the inventory.
-        /// </summary>
-        private static InventorySceneControll OpenInventoryFromHome()
-        {
-            MenuCenterController menu = Object.FindObjectOfType<MenuCenterController>();
-            menu.EquipClick();
-            InventorySceneControll inventory = null;
-            Until(() =>
-            {
-                inventory = Object.FindObjectOfType<InventorySceneControll>();
-                return inventory != null && UserModel.User.getItem(102).silverSell == 40;
-            });
-            RunFrames(2);
-            return inventory;
-        }
-
         [Fact]
         public void InventoryListsTheAnsweredItemsAndUpgradesOneWithSilver()
         {
             LogIn();
-            InventorySceneControll inventory = OpenInventoryFromHome();
+            InventorySceneControll inventory = OpenInventory();
             Assert.Equal(new[] { 101, 102, 103, 104, 105 }, inventory.viewListItem.GetComponentsInChildren<ItemInventory>().Select(cell => Field<Creator>(cell, "mItem").id).OrderBy(id => id));
             ItemModel sword = UserModel.User.getItem(101);
             // The cost of the next level: the quality's price in silver_upgrade_item times the level.
@@ -185,7 +167,7 @@ namespace Tests
         public void ItemUpgradeIsRefusedWithoutEnoughSilver()
         {
             LogIn();
-            OpenInventoryFromHome();
+            OpenInventory();
             UserModel.User.baseInfo.silver = 100;
             ItemModel sword = UserModel.User.getItem(101);
             PopupUpItem.showYourSelf(sword).GetComponent<PopupUpItem>().onUpgradeClick(1);

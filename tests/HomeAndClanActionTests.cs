@@ -164,10 +164,7 @@ namespace Tests
             LogInToHome();
             UserModel.User.baseInfo.level = XConstant.UNLOCK_CLAN_LV;
             UserModel.User.userClan.clanId = clanId;
-            Object.FindObjectOfType<MenuCenterController>().ClanClick();
-            ClanScene scene = Shown(() => Object.FindObjectOfType<ClanScene>());
-            TestGame.RunUntil(() => false, 0.1);
-            return scene;
+            return OpenClan();
         }
 
         [Fact]

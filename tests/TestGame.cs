@@ -133,6 +133,15 @@ namespace Tests
             Assert.Equal(scene, SceneManager.GetActiveScene().name);
         }
 
+        /// <summary>Presses the clan button of the home screen's centre menu.</summary>
+        public static ClanScene OpenClan()
+        {
+            UnityEngine.Object.FindObjectOfType<MenuCenterController>().ClanClick();
+            Until(() => UnityEngine.Object.FindObjectOfType<ClanScene>() != null);
+            RunUntil(() => false, 0.1);
+            return UnityEngine.Object.FindObjectOfType<ClanScene>();
+        }
+
         /// <summary>Opens the battleground from the home's centre menu (at home) and presses the tab tabId.</summary>
         public static void OpenBattlegroundTab(int tabId)
         {
@@ -141,6 +150,16 @@ namespace Tests
             if (SceneManager.GetActiveScene().name == "HomeScene") UnityEngine.Object.FindObjectOfType<MenuCenterController>().battleground();
             Until(() => UnityEngine.Object.FindObjectsOfType<TabBattleground>().Any(t => t.tabId == tabId) && UserModel.User.getAllHero);
             UnityEngine.Object.FindObjectsOfType<TabBattleground>().First(t => t.tabId == tabId).onClickUI();
+        }
+
+        /// <summary>Presses the home's equipment button: the item list and sell prices are asked for, and the item list's answer opens the inventory.</summary>
+        public static InventorySceneControll OpenInventory()
+        {
+            UnityEngine.Object.FindObjectOfType<MenuCenterController>().EquipClick();
+            InventorySceneControll inventory = null;
+            Until(() => (inventory = UnityEngine.Object.FindObjectOfType<InventorySceneControll>()) != null && Answered(XConstant.ITEM_LIST) && Answered(XConstant.SELL_ITEM_PRICE));
+            RunFrames(2);
+            return inventory;
         }
 
         /// <summary>The battleground panel that is open, from the prefab of tab tabId.</summary>

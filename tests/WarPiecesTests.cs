@@ -89,9 +89,7 @@ namespace Tests
             AtHome(XConstant.UNLOCK_CLAN_LV);
             UserModel.User.userClan = new ClanModel();
             UserModel.User.userClan.clanId = 7;
-            Object.FindObjectOfType<MenuCenterController>().ClanClick();
-            Until(() => Object.FindObjectOfType<ClanScene>() != null);
-            Object.FindObjectOfType<ClanScene>().onDaichienClick();
+            OpenClan().onDaichienClick();
             Until(() => Object.FindObjectOfType<ClanChienScene>() != null && Object.FindObjectOfType<ClanChienScene>().GetWarPlayerInfo("enemy2") != null);
 
             // The war screen's member list answer (2117.json) carries the war's reward, which the server pushes.
