@@ -93,7 +93,7 @@ namespace Tests
             Until(() => Cells(pool).Count == 2);
             KungfuSoulScript[] cells = Cells(pool).Select(c => c.GetComponent<KungfuSoulScript>()).ToArray();
             Assert.Equal("Kiếm Phổ", Field<Text>(cells[0], "m_TxtName").text);
-            Assert.Equal(UIText.StringColor("4/10", "yellow"), Field<Text>(cells[1], "m_TxtNum").text);
+            Assert.Equal("<color=yellow>4/10</color>", Field<Text>(cells[1], "m_TxtNum").text);
             Assert.True(Field<GameObject>(cells[0], "m_GoJoin").activeSelf);
             Assert.True(Field<GameObject>(cells[1], "m_GoSeize").activeSelf);
             Assert.False(Field<GameObject>(kungfu, "m_NoKungfu").activeSelf);
@@ -225,11 +225,11 @@ namespace Tests
             Until(() => SceneManager.GetActiveScene().name == "BattleScene");
             HashSet<GGSkill> played = new HashSet<GGSkill>();
             PopupEndGame end = null;
-            Until(() => { BattleTests.PlayEffectClips(played); return (end = Object.FindObjectOfType<PopupEndGame>()) != null; }, 60);
+            Until(() => { PlayEffectClips(played); return (end = Object.FindObjectOfType<PopupEndGame>()) != null; }, 60);
             Assert.True(end.m_ButtonNextFight.activeSelf);
             end.buttonNextFightClick();
             PopupLiendauResult result = null;
-            Until(() => { BattleTests.PlayEffectClips(played); return (result = Object.FindObjectOfType<PopupLiendauResult>()) != null; }, 60);
+            Until(() => { PlayEffectClips(played); return (result = Object.FindObjectOfType<PopupLiendauResult>()) != null; }, 60);
             Assert.Equal("player2", Field<Text>(result, "m_TextPlayer2").text);
             Assert.Equal("2", Field<Text>(result, "m_TextResult1").text);
             Assert.Equal("1", Field<Text>(result, "m_TextResult2").text);

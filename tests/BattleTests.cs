@@ -3,6 +3,7 @@
 // on (target choice, damage, effects).
 using System.Collections.Generic;
 using System.IO;
+using System.Linq;
 using battle.common;
 using battle.common.entity;
 using battle.dependence;
@@ -18,13 +19,6 @@ namespace Tests
 {
     public class BattleTests
     {
-        /// <summary>Logs player1 in; the game data (heroes and their skills) then comes from the downloaded bundle.</summary>
-        static void LogIn()
-        {
-            TestGame.LogIn();
-            BattleModel.resetData();
-        }
-
         /// <summary>
         /// A server hero: stats in the server's order (attack, defence, hp, crit, block, accuracy,
         /// flee, anger, anger rate, then the base values 9..15, 11 being the full hp).
@@ -95,29 +89,17 @@ namespace Tests
             return actions;
         }
 
-        /// <summary>
-        /// Stands in for the skill effects' animation clips (engine data, not shipped): each effect
-        /// that the battle screen has started raises its clip's events once, cast end, hit, finished.
-        /// </summary>
-        internal static void PlayEffectClips(HashSet<GGSkill> played)
-        {
-            foreach (GGSkill effect in Object.FindObjectsOfType<GGSkill>())
-            {
-                if ((effect.mEffectCall == null && effect.mEffectHit == null && effect.mCallBack == null) || !played.Add(effect)) continue;
-                effect.EffectFinished();
-                effect.hit();
-                if (effect.mCallBack != null) effect.finished();
-            }
-        }
-
         [Fact]
-        public void MissionFightFromTheMapPlaysToTheEndPopup()
+        public void MissionFightFromTheMapPlaysToTheEndAndUnlocksTheNext()
         {
             LogIn();
             // The world map button of the home's bottom menu.
             Object.FindObjectOfType<MenuBottomScript>().onWorldMapClick();
             Until(() => Object.FindObjectOfType<MapScript>() != null);
-            Object.FindObjectOfType<MapScript>().m_Missions[0].onClickUI();
+            // The player's current mission is 3 (login answer); 4 is locked.
+            Object.FindObjectOfType<MapScript>().m_Missions.First(m => m.idMission == 4).onClickUI();
+            Assert.True(Toasted("Ải này chưa được mở!"));
+            Object.FindObjectOfType<MapScript>().m_Missions.First(m => m.idMission == 3).onClickUI();
             Object.FindObjectOfType<PopupMapMission>().onAttackClick();
 
             // Answered by stubs/Servers/data/game/1000.json: heroes 1 and 2 against 3 and 4.
@@ -136,9 +118,12 @@ namespace Tests
             Assert.NotEmpty(played);
             Assert.True(GameObject.Find("card_enemy_0").GetComponent<CardHero>().barHealth.transform.localScale.x < 1);
             Assert.NotEqual(0, BattleModel.getInstance().mode.TeamWin);
-            // Closing the result goes back to the map.
+            // Closing the result goes back to the map, where the won mission has unlocked the next.
             Object.FindObjectOfType<PopupEndGame>().buttonCloseClick();
-            Until(() => SceneManager.GetActiveScene().name == "WorldMapScene");
+            Until(() => SceneManager.GetActiveScene().name == "WorldMapScene" && Object.FindObjectOfType<MapScript>() != null);
+            Assert.Equal(4, UserModel.User.mapNow.idMission);
+            Object.FindObjectOfType<MapScript>().m_Missions.First(m => m.idMission == 4).onClickUI();
+            Assert.NotNull(Object.FindObjectOfType<PopupMapMission>());
             Assert.Empty(TestGame.Exceptions());
         }
 
@@ -151,8 +136,7 @@ namespace Tests
             // A player's row in the ranking opens his card; its challenge is confirmed.
             PopupAccountBriefInfo.ShowYourSelf(2002);
             Object.FindObjectOfType<PopupAccountBriefInfo>().challengeChat();
-            for (int frame = 0; frame < 10; frame++) EngineLoop.Tick(); // the confirm opens
-            Object.FindObjectOfType<PopupConfirm>().onClick(0);
+            Confirm(" Khiêu chiến mất <color=yellow>5 vàng</color>. Bạn có chắc chắn không?");
 
             // Answered by 259.json: a finished battle (mode 0) that the battle screen replays.
             Until(() => SceneManager.GetActiveScene().name == "BattleScene");
@@ -170,7 +154,7 @@ namespace Tests
             LogIn();
             PbBattlePrepare prepare = Prepare();
             BattleModel.getInstance().parseData(Info(prepare));
-            Assert.Equal(GGDataBase.DB.getHero(3).classType, BattleModel.getInstance().mode.getTeam(false)[2].heroClass);
+            Assert.Equal(3, BattleModel.getInstance().mode.getTeam(false)[2].heroClass);
             List<HeroAttackModel> actions = PlayAuto(BattleModel.getInstance());
 
             PVPMode mode = BattleModel.getInstance().mode;

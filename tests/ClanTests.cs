@@ -24,22 +24,13 @@ namespace Tests
             }
         }
 
-        /// <summary>Presses the clan button of the home screen's centre menu.</summary>
-        private static ClanScene OpenClan()
-        {
-            Object.FindObjectOfType<MenuCenterController>().ClanClick();
-            Until(() => Object.FindObjectOfType<ClanScene>() != null);
-            TestGame.RunUntil(() => false, 0.1);
-            return Object.FindObjectOfType<ClanScene>();
-        }
-
         [Fact]
         public void ClanButtonBelowUnlockLevelOnlyToasts()
         {
             AtHome();
             UserModel.User.baseInfo.level = XConstant.UNLOCK_CLAN_LV - 1;
             Object.FindObjectOfType<MenuCenterController>().ClanClick();
-            Until(() => Toasted("Bạn cần đạt cấp độ " + XConstant.UNLOCK_CLAN_LV));
+            Until(() => Toasted("Bạn cần đạt cấp độ 20"));
             Assert.Equal("HomeScene", SceneManager.GetActiveScene().name);
         }
 
@@ -146,7 +137,7 @@ namespace Tests
                 && CellTexts(Field<VerticalPoolGroup>(popup, "m_VPool")).Length == 2);
             Assert.StartsWith("Hắc Long", CellTexts(Field<VerticalPoolGroup>(popup, "m_VPool"))[0]);
             Field<List<GameObject>>(Field<VerticalPoolGroup>(popup, "m_VPool"), "m_Cells")[1].GetComponent<Button>().onClick.Invoke();
-            Confirm("Bạn muốn gia nhập liên minh " + UIText.StringColor("Thanh Phong", "yellow") + "?");
+            Confirm("Bạn muốn gia nhập liên minh <color=yellow>Thanh Phong</color>?");
             Until(() => Toasted("Đã gửi yêu cầu gia nhập"));
             NoExceptions();
         }

@@ -34,7 +34,7 @@ namespace Tests
             Assert.Equal("4/10", dungeon.Txt_NumItem4.text);
             Assert.True(dungeon.Obj_attack.activeSelf);
 
-            // The picker: five heroes from the grid go on its five cards, then are saved.
+            // The picker: each hero of the grid is tapped; the last five tapped go on its five cards, then are saved.
             dungeon.chooseHero();
             PopupChooseHeroDungeon picker = GameObject.Find("PopupChooseHeroes(Clone)").GetComponent<PopupChooseHeroDungeon>();
             picker.ButtonGoToSelectClick();
@@ -44,14 +44,12 @@ namespace Tests
                 head.ClickOnHeroHead();
             }
             grid.ButtonSaveClick();
-            Assert.Equal(grid.m_LstIdHeroCheck.Select(id => id.ToString()), picker.lstCard.Select(c => Field<Image>(c, "m_ImgHero").sprite.name));
-            Assert.Equal("class_" + GGDataBase.DB.getHero(grid.m_LstIdHeroCheck[0]).classType, Field<Image>(picker.lstCard[0], "m_ImgClass").sprite.name);
+            Assert.Equal(new[] { "11", "12", "13", "14", "15" }, picker.lstCard.Select(c => Field<Image>(c, "m_ImgHero").sprite.name));
+            Assert.Equal("class_1", Field<Image>(picker.lstCard[0], "m_ImgClass").sprite.name);
 
             Field<Text>(dungeon.cardMe, "m_TextHp").text = "";
             picker.saveListHero();
-            // The confirmation opens (its Start) in the next frame, before the player can press it.
-            TestGame.RunUntil(() => true);
-            Object.FindObjectOfType<PopupConfirm>().onClick(0);
+            Confirm("Ban co chac chan luu doi hinh? ");
             // The save's answer asks for the status again, which draws the fighting hero anew.
             Until(() => Field<Text>(dungeon.cardMe, "m_TextHp").text == "80/100");
             Assert.True(picker == null);

@@ -34,8 +34,6 @@ namespace Tests
         public void BattleEditorFightsTwoPickedTeamsAndComesBack()
         {
             // The tester account is one of the login server's accounts.
-            // A new start holds no battle model from an earlier battle.
-            BattleModel.resetData();
             LogIn("testerbattletest", "secret9", "EditorScene");
             EditorScene editor = GameObject.Find("Script").GetComponent<EditorScene>();
             // An empty slot's popup shows the data's first hero; its button puts it in the slot.
@@ -62,7 +60,7 @@ namespace Tests
             Assert.Equal(1234, BattleModel.getInstance().mode.getTeam(false)[2].point[0]);
             // The battle plays to its end (the effects' clips raise their events as they would).
             HashSet<GGSkill> played = new HashSet<GGSkill>();
-            Until(() => { BattleTests.PlayEffectClips(played); return Object.FindObjectOfType<PopupEndGame>() != null; }, 60);
+            Until(() => { PlayEffectClips(played); return Object.FindObjectOfType<PopupEndGame>() != null; }, 60);
             Assert.Equal("Team2", Field<Text>(Object.FindObjectOfType<PopupEndGame>(), "m_TextTeam2").text);
             Object.FindObjectOfType<PopupEndGame>().buttonCloseClick();
             Until(() => SceneManager.GetActiveScene().name == "EditorScene");
@@ -72,12 +70,8 @@ namespace Tests
         [Fact]
         public void ClanWarEditorSavesTeamsThatHoldThePickedHeroes()
         {
-            Begin();
             ClanWarEditorModel.reset();
-            SceneManager.LoadScene("LoginScene");
-            Program.SetSceneField("modeGame=CLAN_WAR");
-            ScriptedPlayer player = new ScriptedPlayer("player1", "secret1");
-            Until(() => { player.Play(); return Object.FindObjectOfType<EditorClanScene>() != null; });
+            LogIn(scene: "EditorClanScene", mode: "CLAN_WAR");
             Assert.Equal("Hắc Long", ClanWarEditorModel.Instance.clanName);
             // The members are answered by 435.json: player2 with hero 3, player3 with heroes 3 and 4.
             Until(() => Object.FindObjectsOfType<CellHeroMember>().Length == 3);
@@ -104,9 +98,7 @@ namespace Tests
             UserModel.User.baseInfo.level = XConstant.UNLOCK_CLAN_LV;
             UserModel.User.userClan = new ClanModel();
             UserModel.User.userClan.clanId = 7;
-            Object.FindObjectOfType<MenuCenterController>().ClanClick();
-            Until(() => Object.FindObjectOfType<ClanScene>() != null && !GGHttpRequest.getInstance().isLoading);
-            ClanScene clan = Object.FindObjectOfType<ClanScene>();
+            ClanScene clan = OpenClan();
             clan.onHontranClick();
             Item_ClanSpiritInfo[] entries = null;
             Until(() => (entries = Object.FindObjectsOfType<Item_ClanSpiritInfo>()).Length == 2);
@@ -114,7 +106,7 @@ namespace Tests
             // Answered by 1824.json with the chosen map (action 1823).
             ClanSpiritMap map = null;
             Until(() => (map = Object.FindObjectOfType<ClanSpiritMap>()) != null);
-            Assert.Contains("request action= " + XConstant.SPIRIT_SELECT_MAP, Log.ToString());
+            Assert.Contains("request action= 1824", Log.ToString());
             Assert.Equal("Hồn trận 1", map.name.text);
             Assert.Equal("100", map.spiritQty.text);
             Assert.Equal("20", map.label_cup.text);
@@ -141,10 +133,7 @@ namespace Tests
         {
             LogIn();
             // Hero 1 is level 5 with 120 exp; the player is level 6.
-            PopupHeroEquip.IdHeroBegin = 1;
-            UserModel.User.getHero(1).getFullInfo();
-            Until(() => UserModel.User.getHero(1).listItems.Count == 2);
-            OpenScene("EquipScene");
+            OpenEquipScene();
             HEExpLevel bar = null;
             Until(() => (bar = Object.FindObjectOfType<HEExpLevel>()) != null && bar.idHero == 1);
             Assert.Equal("120/1500", TextOf(bar, "m_TxtExp"));

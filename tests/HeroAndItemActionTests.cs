@@ -12,14 +12,6 @@ namespace Tests
 {
     public class HeroAndItemActionTests
     {
-        /// <summary>Presses the first button of the confirmation on screen.</summary>
-        private static void Confirm()
-        {
-            PopupConfirm confirm = null;
-            Until(() => (confirm = Object.FindObjectOfType<PopupConfirm>()) != null);
-            confirm.onClick(0);
-        }
-
         /// <summary>Opens the bag from the game's own scene load and waits for its lists.</summary>
         private static ItemUseScene OpenBag()
         {
@@ -53,12 +45,11 @@ namespace Tests
         {
             LogInToHome();
             PopupHeroEquip equip = OpenEquipScene();
-            int slotNumber = UserModel.User.getHero(1).slotNumber;
             equip.onBtnClick("replace");
             PickHero(3);
-            // The answered hero 3 takes hero 1's place; hero 1's equipment is taken off.
+            // The answered hero 3 takes hero 1's place, line-up number 1; hero 1's equipment is taken off.
             Until(() => UserModel.User.getHero(3).isBattle);
-            Assert.Equal(slotNumber, UserModel.User.getHero(3).slotNumber);
+            Assert.Equal(1, UserModel.User.getHero(3).slotNumber);
             Assert.DoesNotContain(UserModel.User.getHero(1).listItems, item => item != null && item.id > 0);
             NoExceptions();
         }
@@ -166,7 +157,7 @@ namespace Tests
             // Hero 1 at five stars: the button is corruption, which asks first.
             Assert.Equal("Ma hóa", scene.labelButton.text);
             scene.mahoaHero();
-            Confirm();
+            Confirm("Bạn có đồng ý ma hóa tướng.");
             // The answer (257.json): corruption level 1, 3 points, hero 3 left with 2 souls.
             Until(() => UserModel.User.getHero(1).starOver == 1);
             Assert.True(Toasted("Ma hóa thành công điểm ma hóa hiện tại 3 cấp hiện tại 1"));
@@ -187,7 +178,7 @@ namespace Tests
             ItemHorseView cell = null;
             Until(() => (cell = panel.listHorse.GetComponentsInChildren<ItemHorseView>().FirstOrDefault(c => c.nameHorse.text == "Hắc Mã")) != null);
             cell.ItemClick();
-            Confirm();
+            Confirm("Bạn muốn sử dụng Hắc Mã cho Kiếm Khách?");
             // The answer (327.json) gives the hero's new stats; the panel shows the mounted horse.
             Until(() => UserModel.User.getHero(1).horse != null && Answered(XConstant.HERO_FULL_INFO));
             Assert.Equal(1, UserModel.User.getHero(1).horse.id);
@@ -212,10 +203,7 @@ namespace Tests
         public void KungfuUpgradeSpendsTheMaterialAndRaisesTheLevel()
         {
             LogInToHome();
-            MenuCenterController menu = Object.FindObjectOfType<MenuCenterController>();
-            menu.EquipClick();
-            InventorySceneControll inventory = null;
-            Until(() => (inventory = Object.FindObjectOfType<InventorySceneControll>()) != null && Answered(XConstant.ITEM_LIST) && Answered(XConstant.SELL_ITEM_PRICE));
+            InventorySceneControll inventory = OpenInventory();
             // The kungfu tab asks for the list (316.json: 301 and 303 of kind 3, 302 of kind 4).
             RunFrames(2);
             PressTab(inventory.tabGroup, 5);
@@ -270,10 +258,7 @@ namespace Tests
         public void InventoryUpgradesAnAmuletAndDecomposesIt()
         {
             LogInToHome();
-            MenuCenterController menu = Object.FindObjectOfType<MenuCenterController>();
-            menu.EquipClick();
-            InventorySceneControll inventory = null;
-            Until(() => (inventory = Object.FindObjectOfType<InventorySceneControll>()) != null && Answered(XConstant.ITEM_LIST) && Answered(XConstant.SELL_ITEM_PRICE));
+            InventorySceneControll inventory = OpenInventory();
             // Amulet 101 (345.json) in its upgrade popup, as its info's upgrade button opens it: the
             // support price and the stones spent come from the amulet config (340).
             PopupUpgradeCophu.showYourSelf1(101);
@@ -291,7 +276,7 @@ namespace Tests
 
             // Decomposing it, as its info's decompose button asks: the answer (342.json) gives six stones.
             inventory.phanraCophu(101);
-            Confirm();
+            Confirm("Phân rã sẽ làm bạn mất Cổ phù này, nhưng bạn sẽ thu được nguyên liệu cấp cao hơn. Bạn có chắc chắn không?");
             Until(() => !UserModel.User.dataCophu.ContainsKey(101));
             Assert.True(Toasted("Phân rã thành công!"));
             Assert.Equal(6, UserModel.User.getItemUse(42).count);
@@ -372,12 +357,7 @@ namespace Tests
         public void InventorySellsTheMarkedItem()
         {
             LogInToHome();
-            MenuCenterController menu = Object.FindObjectOfType<MenuCenterController>();
-            menu.EquipClick();
-            InventorySceneControll inventory = null;
-            Until(() => (inventory = Object.FindObjectOfType<InventorySceneControll>()) != null && UserModel.User.getItem(102).silverSell == 40
-                && Answered(XConstant.ITEM_LIST));
-            RunFrames(2);
+            InventorySceneControll inventory = OpenInventory();
             // The sell button enters sell mode; item 102 (sold for 40) is marked, and the second press sells.
             inventory.BuyOnClick();
             ItemInventory cell = inventory.viewListItem.GetComponentsInChildren<ItemInventory>().First(c => Field<Creator>(c, "mItem").id == 102);
@@ -427,7 +407,7 @@ namespace Tests
             scene.selectReceiver();
             PickHero(4);
             scene.truyencong();
-            Confirm();
+            Confirm("Truyền công sẽ làm bạn mất tướng nguyên liệu. Bạn có chắc chắn không?");
             // The answer (241.json): done, the receiver at 3 stars, one item left; the sender is spent.
             Until(() => !UserModel.User.hasHero(3));
             Assert.Equal(3, UserModel.User.getHero(4).star);
@@ -441,9 +421,7 @@ namespace Tests
         {
             LogInToHome();
             // The equipment screen loads the player's items; a golden (quality 5) sword is among them.
-            MenuCenterController menu = Object.FindObjectOfType<MenuCenterController>();
-            menu.EquipClick();
-            Until(() => Object.FindObjectOfType<InventorySceneControll>() != null && UserModel.User.getAllItem && Answered(XConstant.ITEM_LIST));
+            OpenInventory();
             ItemUseScene bag = OpenBag();
             bag.useItem(UserModel.User.getItemUse(ItemUseModel.ITEM_HOANGKIM_THE));
             PopupDoiMllScript popup = Object.FindObjectOfType<PopupDoiMllScript>();
@@ -456,7 +434,7 @@ namespace Tests
             Assert.Equal("Hoàng Kim Kiếm", popup.sendername.text);
             // The exchange (2030.json): one card left.
             popup.phanRaHK();
-            Confirm();
+            Confirm("Thu hồi mộc long lệnh sẽ làm bạn mất đồ hoàng kim nguyên liệu. Bạn có chắc chắn không?");
             Until(() => popup.labelQtyItem.text == "1");
             Assert.Equal("Mll:--", popup.label_Hon.text);
             NoExceptions();
@@ -482,7 +460,7 @@ namespace Tests
             types.lstGem[5].gemClick();
             Assert.Equal("Hắc Ngọc", popup.name1.text);
             popup.Doingoc();
-            Confirm();
+            Confirm("Đổi ngọc sẽ mất thẻ đổi ngọc và thay đổi thuộc tính ngọc. Bạn có chắc chắn không?");
             // The answer (2032.json): no card left.
             Until(() => popup.labelQtyItem.text == "0");
             Assert.True(Toasted("Đổi ngọc thành công, Vào hòm đồ để xem ngọc!"));
@@ -507,7 +485,7 @@ namespace Tests
             Until(() => bonus.GetComponentsInChildren<ItemRewardController>().Length == 2);
             Assert.Equal("Thiết Vệ", popup.sendername.text);
             popup.phanRa();
-            Confirm();
+            Confirm("Thu hồi hồn tướng sẽ làm bạn mất tướng nguyên liệu. Bạn có chắc chắn không?");
             // The answer (2054.json): the hero back to 0 stars, one item left, the rewards shown.
             Until(() => Object.FindObjectOfType<PopupGif>() != null);
             Assert.Equal("1", popup.labelQtyItem.text);
@@ -527,7 +505,7 @@ namespace Tests
             HEExpLevel level = Field<HEExpLevel>(equip, "m_Exp_Level");
             Assert.Equal("25/10", TextOf(level, "m_TxtStar"));
             level.clickUpgradeSao();
-            Confirm();
+            Confirm("Bạn có chắc chắn nâng cấp tướng lên 2 sao không?");
             // The answer (214.json, read here and by the upgrade scene): 2 stars, 15 souls left; it
             // pushes the hero's record, so the screen's refresh (204) keeps the stars.
             Until(() => UserModel.User.getHero(2).star == 2 && Answered(XConstant.HERO_FULL_INFO));

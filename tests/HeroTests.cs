@@ -14,31 +14,6 @@ namespace Tests
     public class HeroTests
     {
         [Fact]
-        public void NewUserPicksTheFirstHeroAndNameThenGoesHome()
-        {
-            LogIn();
-            UserModel.User.baseInfo.screenname = string.Empty;
-            UserModel.User.dataHero.Clear();
-            OpenScene("BasicHeroScene");
-            BasicHeroScene scene = Object.FindObjectOfType<BasicHeroScene>();
-            BasicHeroScript[] heroes = Field<BasicHeroScript[]>(scene, "m_Heroes");
-            RunFrames(2);
-            Assert.Equal(GGDataBase.getInstanse().getHero(3).name, Field<UnityEngine.UI.Text>(heroes[2], "m_TxtHero").text);
-
-            heroes[2].onClick();
-            // Help shows the chosen hero's details.
-            scene.onHelp();
-            Assert.Equal(GGDataBase.getInstanse().getHero(3).name, Field<UnityEngine.UI.Text>(Object.FindObjectOfType<HeroInfoPopupScript>(), "m_TextName").text);
-            Field<UnityEngine.UI.InputField>(scene, "m_IfName").text = "Hiep Khach";
-            scene.onConfirm();
-            Until(() => SceneManager.GetActiveScene().name == "HomeScene");
-            Assert.Equal("Hiep Khach", UserModel.User.baseInfo.screenname);
-            Assert.Equal(3, UserModel.User.baseInfo.idAvatar);
-            Assert.Equal(3, UserModel.User.getHeroBattle(1).id);
-            Assert.Empty(TestGame.Exceptions());
-        }
-
-        [Fact]
         public void FirstHeroScreenRefusesConfirmWithoutHeroOrName()
         {
             LogIn();
@@ -170,42 +145,10 @@ namespace Tests
         }
 
         [Fact]
-        public void ItemUseListsTheBagAndOpensAChest()
-        {
-            LogIn();
-            OpenScene("ItemUseScene");
-            ItemUseScene scene = Object.FindObjectOfType<ItemUseScene>();
-            Until(() => UserModel.User.getAllItemUse);
-            Assert.Equal(2, UserModel.User.getItemUse(1).count);
-            scene.useItem(UserModel.User.getItemUse(1));
-            Until(() => UserModel.User.getItemUse(1).count == 1);
-            RunFrames(60);
-            Assert.Empty(TestGame.Exceptions());
-        }
-
-        /// <summary>
-        /// Presses the home menu's equipment button: the item list and sell prices are asked for,
-        /// and the item list's answer opens the inventory.
-        /// </summary>
-        private static InventorySceneControll OpenInventoryFromHome()
-        {
-            MenuCenterController menu = Object.FindObjectOfType<MenuCenterController>();
-            menu.EquipClick();
-            InventorySceneControll inventory = null;
-            Until(() =>
-            {
-                inventory = Object.FindObjectOfType<InventorySceneControll>();
-                return inventory != null && UserModel.User.getItem(102).silverSell == 40;
-            });
-            RunFrames(2);
-            return inventory;
-        }
-
-        [Fact]
         public void InventoryListsTheAnsweredItemsAndUpgradesOneWithSilver()
         {
             LogIn();
-            InventorySceneControll inventory = OpenInventoryFromHome();
+            InventorySceneControll inventory = OpenInventory();
             Assert.Equal(new[] { 101, 102, 103, 104, 105 }, inventory.viewListItem.GetComponentsInChildren<ItemInventory>().Select(cell => Field<Creator>(cell, "mItem").id).OrderBy(id => id));
             ItemModel sword = UserModel.User.getItem(101);
             // The cost of the next level: the quality's price in silver_upgrade_item times the level.
@@ -224,7 +167,7 @@ namespace Tests
         public void ItemUpgradeIsRefusedWithoutEnoughSilver()
         {
             LogIn();
-            OpenInventoryFromHome();
+            OpenInventory();
             UserModel.User.baseInfo.silver = 100;
             ItemModel sword = UserModel.User.getItem(101);
             PopupUpItem.showYourSelf(sword).GetComponent<PopupUpItem>().onUpgradeClick(1);
@@ -251,7 +194,7 @@ namespace Tests
             PickHero(3);
             Assert.DoesNotContain(Object.FindObjectsOfType<CardHeroItemScript>(), c => c.mHero.id == 4 || c.mHero.isBattle);
             Assert.Equal(3, UserModel.User.currentSenderId);
-            Assert.Equal(GGDataBase.getInstanse().getHero(3).name, scene.sendername.text);
+            Assert.Equal("Thiết Vệ", scene.sendername.text);
             scene.selectReceiver();
             PickHero(4);
             Until(() => scene.labelPercent.text == "70%");

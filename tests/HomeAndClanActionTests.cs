@@ -46,7 +46,12 @@ namespace Tests
         {
             LogInToHome();
             Object.FindObjectOfType<MenuTopScript>().onShowInfoDetail();
-            Shown(() => Object.FindObjectOfType<PopupUserInforNew>()).ChangeIconAvatar();
+            // The user info popup shows the player; its avatar button lists the avatars.
+            PopupUserInforNew info = Shown(() => Object.FindObjectsOfType<PopupUserInforNew>().FirstOrDefault(p => p.level.text != ""));
+            Assert.Equal("User: player1", info.name.text);
+            Assert.Equal("ID: 1001", info.id.text);
+            Assert.Equal("Cấp độ: 40", info.level.text);
+            info.ChangeIconAvatar();
             Until(() => Cells<ItemAvatar>().Length == 3);
             Assert.Equal(new[] { true, false, false }, Cells<ItemAvatar>().Select(c => c.stt_used.activeSelf));
             Cells<ItemAvatar>()[1].ItemClick();
@@ -159,10 +164,7 @@ namespace Tests
             LogInToHome();
             UserModel.User.baseInfo.level = XConstant.UNLOCK_CLAN_LV;
             UserModel.User.userClan.clanId = clanId;
-            Object.FindObjectOfType<MenuCenterController>().ClanClick();
-            ClanScene scene = Shown(() => Object.FindObjectOfType<ClanScene>());
-            TestGame.RunUntil(() => false, 0.1);
-            return scene;
+            return OpenClan();
         }
 
         [Fact]
@@ -206,7 +208,7 @@ namespace Tests
             popup.onBtnClick("send");
             Until(() => UserModel.User.heroSupport.timeCD > 0);
             Assert.Equal(string.Empty, Field<InputField>(popup, "m_IfContent").text);
-            Assert.Contains("request action= " + XConstant.CLAN_CHAT, TestGame.Log.ToString());
+            Assert.Contains("request action= 415", TestGame.Log.ToString());
             NoExceptions();
         }
 
@@ -231,9 +233,7 @@ namespace Tests
         {
             LogInToHome();
             UserModel.User.baseInfo.level = XConstant.UNLOCK_QUOCCHIEN_LV;
-            Object.FindObjectOfType<MenuCenterController>().battleground();
-            Until(() => Object.FindObjectsOfType<TabBattleground>().Any(t => t.tabId == 1));
-            Object.FindObjectsOfType<TabBattleground>().First(t => t.tabId == 1).onClickUI();
+            OpenBattlegroundTab(1);
             QuocChienTimePanel panel = Shown(() => Object.FindObjectOfType<QuocChienTimePanel>());
             Until(() => panel.scrollviewTime.childCount == 3);
             return panel;
@@ -254,6 +254,7 @@ namespace Tests
         {
             QuocChienTimePanel panel = AtKingdomWarTab();
             Assert.Equal("Tham Gia", panel.labelButton.text);
+            Assert.Equal("20:00", panel.scrollviewTime.GetChild(1).GetComponent<ItemTimeLoiDai>().timeLabel.text);
             panel.buttonClick();
             // The status the server pushes after the join turns the button to the war.
             Until(() => panel.labelButton.text == "Quốc chiến");

@@ -13,13 +13,6 @@ namespace Tests
 {
     public class HomeTests
     {
-        /// <summary>Logs player1 in through the login screen and waits for the home's start answers.</summary>
-        private static void LogInToHome()
-        {
-            LogIn();
-            Until(() => UserModel.User.getStatusAllGame && UserModel.User.getAllHorse && UserModel.User.getAllScroll);
-        }
-
         private static T Find<T>() where T : Object
         {
             return Object.FindObjectOfType<T>();
@@ -81,21 +74,6 @@ namespace Tests
         private static Func<bool> Shown<T>() where T : Object
         {
             return () => Find<T>() != null;
-        }
-
-        [Fact]
-        public void UserInfoPopupShowsThePlayerAndOpensTheAvatars()
-        {
-            LogInToHome();
-            Find<MenuTopScript>().onShowInfoDetail();
-            PopupUserInforNew info = null;
-            Until(() => (info = Find<PopupUserInforNew>()) != null && info.level.text != "");
-            Assert.Equal("User: player1", info.name.text);
-            Assert.Equal("ID: 1001", info.id.text);
-            Assert.Equal("Cấp độ: 40", info.level.text);
-            info.ChangeIconAvatar();
-            Until(() => Find<PopupAvatar>() != null);
-            Assert.Empty(TestGame.Exceptions());
         }
 
         [Fact]

@@ -28,12 +28,13 @@ namespace Tests
         /// <summary>What the game wrote to the log (standard output) since Begin.</summary>
         public static StringWriter Log = new StringWriter();
 
-        /// <summary>A fresh engine and user, as at a new start of the game; the log starts empty.</summary>
+        /// <summary>A fresh engine, user and battle model, as at a new start of the game; the log starts empty.</summary>
         public static void Begin()
         {
             EngineLoop.Reset();
             UserModel.Reset();
             GuideManager.resetData();
+            BattleModel.resetData();
             // A request still in flight when the last test ended is gone with its coroutine.
             GGHttpRequest.getInstance().isLoading = false;
             HomeScene.m_ShowLookBackEvent = false;
@@ -76,11 +77,11 @@ namespace Tests
         }
 
         /// <summary>A new start, then the login form as the player fills it, until scene is up.</summary>
-        public static void LogIn(string username = "player1", string password = "secret1", string scene = "HomeScene", double seconds = 20)
+        public static void LogIn(string username = "player1", string password = "secret1", string scene = "HomeScene", double seconds = 20, string mode = "NORMAL")
         {
             Begin();
             SceneManager.LoadScene("LoginScene");
-            Program.SetSceneField("modeGame=NORMAL");
+            Program.SetSceneField("modeGame=" + mode);
             ScriptedPlayer player = new ScriptedPlayer(username, password);
             Until(() => { player.Play(); return SceneManager.GetActiveScene().name == scene; }, seconds);
         }
@@ -132,6 +133,15 @@ namespace Tests
             Assert.Equal(scene, SceneManager.GetActiveScene().name);
         }
 
+        /// <summary>Presses the clan button of the home screen's centre menu.</summary>
+        public static ClanScene OpenClan()
+        {
+            UnityEngine.Object.FindObjectOfType<MenuCenterController>().ClanClick();
+            Until(() => UnityEngine.Object.FindObjectOfType<ClanScene>() != null);
+            RunUntil(() => false, 0.1);
+            return UnityEngine.Object.FindObjectOfType<ClanScene>();
+        }
+
         /// <summary>Opens the battleground from the home's centre menu (at home) and presses the tab tabId.</summary>
         public static void OpenBattlegroundTab(int tabId)
         {
@@ -140,6 +150,16 @@ namespace Tests
             if (SceneManager.GetActiveScene().name == "HomeScene") UnityEngine.Object.FindObjectOfType<MenuCenterController>().battleground();
             Until(() => UnityEngine.Object.FindObjectsOfType<TabBattleground>().Any(t => t.tabId == tabId) && UserModel.User.getAllHero);
             UnityEngine.Object.FindObjectsOfType<TabBattleground>().First(t => t.tabId == tabId).onClickUI();
+        }
+
+        /// <summary>Presses the home's equipment button: the item list and sell prices are asked for, and the item list's answer opens the inventory.</summary>
+        public static InventorySceneControll OpenInventory()
+        {
+            UnityEngine.Object.FindObjectOfType<MenuCenterController>().EquipClick();
+            InventorySceneControll inventory = null;
+            Until(() => (inventory = UnityEngine.Object.FindObjectOfType<InventorySceneControll>()) != null && Answered(XConstant.ITEM_LIST) && Answered(XConstant.SELL_ITEM_PRICE));
+            RunFrames(2);
+            return inventory;
         }
 
         /// <summary>The battleground panel that is open, from the prefab of tab tabId.</summary>
@@ -187,6 +207,21 @@ namespace Tests
             Until(() => (equip = UnityEngine.Object.FindObjectOfType<PopupHeroEquip>()) != null && Field<HeroModel>(equip, "heroNow") != null
                 && new[] { XConstant.HERO_FULL_INFO, XConstant.LIST_SKIN_HERO, XConstant.STONE_SLOT_STATUS, XConstant.ITEM_TUIDO }.All(Answered));
             return equip;
+        }
+
+        /// <summary>
+        /// Stands in for the skill effects' animation clips (engine data, not shipped): each effect
+        /// that the battle screen has started raises its clip's events once, cast end, hit, finished.
+        /// </summary>
+        public static void PlayEffectClips(System.Collections.Generic.HashSet<GGSkill> played)
+        {
+            foreach (GGSkill effect in UnityEngine.Object.FindObjectsOfType<GGSkill>())
+            {
+                if ((effect.mEffectCall == null && effect.mEffectHit == null && effect.mCallBack == null) || !played.Add(effect)) continue;
+                effect.EffectFinished();
+                effect.hit();
+                if (effect.mCallBack != null) effect.finished();
+            }
         }
 
         /// <summary>Whether every request that carried the action has had its answer (requests go out side by side,

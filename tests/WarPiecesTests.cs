@@ -24,24 +24,17 @@ namespace Tests
         }
 
         [Fact]
-        public void KingdomWarTabShowsTheDaysHoursAndTheJoinButton()
-        {
-            AtHome(XConstant.UNLOCK_QUOCCHIEN_LV);
-            OpenBattlegroundTab(1);
-            QuocChienTimePanel panel = null;
-            Until(() => (panel = Object.FindObjectOfType<QuocChienTimePanel>()) != null && panel.scrollviewTime.childCount == 3);
-            Assert.Equal("Tham Gia", panel.labelButton.text);
-            Assert.Equal("20:00", panel.scrollviewTime.GetChild(1).GetComponent<ItemTimeLoiDai>().timeLabel.text);
-            NoExceptions();
-        }
-
-        [Fact]
         public void LeagueTabNeedsItsLevelThenShowsRankAndHistory()
         {
             // Below its level the league tab is refused and its panel is not made.
             AtHome(XConstant.UNLOCK_QUOCCHIEN_LV);
             OpenBattlegroundTab(5);
-            Until(() => Toasted("Bạn cần đạt cấp độ " + XConstant.UNLOCK_LIENDAU_LV));
+            Until(() => Toasted("Bạn cần đạt cấp độ 40"));
+            // It shows once; the tabs and the first tab's panel stay.
+            RunFrames(60);
+            Assert.Single(Log.ToString().Split('\n'), line => line.Trim() == "Toast: Bạn cần đạt cấp độ 40");
+            Assert.Equal(6, Object.FindObjectsOfType<TabBattleground>().Length);
+            Assert.True(BattlegroundPanel<BasePanel>(7) is DungeonSceneScript);
             Assert.Null(GameObject.Find("PanelBG_5"));
 
             UserModel.User.baseInfo.level = XConstant.UNLOCK_LIENDAU_LV;
@@ -58,54 +51,11 @@ namespace Tests
             PressTab(Field<Transform>(history, "tabGroups"), PopupHistoryLiendau.TAB_ATK);
             VerticalPoolGroup attacks = Field<VerticalPoolGroup>(forms[1].GetComponent<FormLogScript>(), "m_VPool");
             Until(() => CellTexts(attacks).Length == 1);
-            Assert.Equal("Công - enemy2 (Thanh Phong): " + UIText.StringColor("Thua", "#cd0000"), CellTexts(attacks)[0]);
+            Assert.Equal("Công - enemy2 (Thanh Phong): <color=#cd0000>Thua</color>", CellTexts(attacks)[0]);
             PressTab(Field<Transform>(history, "tabGroups"), PopupHistoryLiendau.TAB_DEF);
             VerticalPoolGroup defences = Field<VerticalPoolGroup>(forms[0].GetComponent<FormLogScript>(), "m_VPool");
             Until(() => CellTexts(defences).Length == 1);
-            Assert.Equal("Thủ - enemy1 (Thanh Phong): " + UIText.StringColor("Thắng", "#d2d200"), CellTexts(defences)[0]);
-            NoExceptions();
-        }
-
-        [Fact]
-        public void EachBattlegroundTabOpensItsOwnPanelAndAFightComesBackToItsTab()
-        {
-            AtHome(XConstant.UNLOCK_KHOLUYEN_LV);
-            // The first tab, Địa lao (7), opens with the screen.
-            OpenBattlegroundTab(7);
-            Until(() => BattlegroundPanel<BasePanel>(7) is DungeonSceneScript);
-            OpenBattlegroundTab(1);
-            Until(() => BattlegroundPanel<BasePanel>(1) is PanelBG_3);
-            OpenBattlegroundTab(2);
-            Until(() => BattlegroundPanel<BasePanel>(2) is weldarel.PanelBG_1);
-            OpenBattlegroundTab(3);
-            Until(() => BattlegroundPanel<BasePanel>(3) is PanelBG_2);
-            OpenBattlegroundTab(5);
-            Until(() => BattlegroundPanel<BasePanel>(5) is PanelLiendau);
-            OpenBattlegroundTab(6);
-            Until(() => BattlegroundPanel<BasePanel>(6) is PanelKhoLuyen);
-
-            // A fight keeps the index of its tab in the list, and the battle's end loads the
-            // battleground again: Quốc chiến 1, tab 2's kungfu panel 2, Lôi đài 3, league 4, training 5.
-            int[][] returns = { new[] { 1, 1 }, new[] { 2, 2 }, new[] { 3, 3 }, new[] { 4, 5 }, new[] { 5, 6 } };
-            foreach (int[] back in returns)
-            {
-                BattlegroundScene.idTabBegin = back[0];
-                SceneManager.LoadScene("BattlegroundScene");
-                Until(() => BattlegroundPanel<BasePanel>(back[1]) != null);
-            }
-            NoExceptions();
-        }
-
-        [Fact]
-        public void BelowATabsLevelItsToastShowsOnceAndTheTabsStay()
-        {
-            AtHome(10);
-            OpenBattlegroundTab(1);
-            RunFrames(60);
-            string toast = "Toast: Bạn cần đạt cấp độ " + XConstant.UNLOCK_QUOCCHIEN_LV;
-            Assert.Single(Log.ToString().Split('\n'), line => line.Trim() == toast);
-            Assert.Equal(6, Object.FindObjectsOfType<TabBattleground>().Length);
-            Assert.True(BattlegroundPanel<BasePanel>(7) is DungeonSceneScript);
+            Assert.Equal("Thủ - enemy1 (Thanh Phong): <color=#d2d200>Thắng</color>", CellTexts(defences)[0]);
             NoExceptions();
         }
 
@@ -139,9 +89,7 @@ namespace Tests
             AtHome(XConstant.UNLOCK_CLAN_LV);
             UserModel.User.userClan = new ClanModel();
             UserModel.User.userClan.clanId = 7;
-            Object.FindObjectOfType<MenuCenterController>().ClanClick();
-            Until(() => Object.FindObjectOfType<ClanScene>() != null);
-            Object.FindObjectOfType<ClanScene>().onDaichienClick();
+            OpenClan().onDaichienClick();
             Until(() => Object.FindObjectOfType<ClanChienScene>() != null && Object.FindObjectOfType<ClanChienScene>().GetWarPlayerInfo("enemy2") != null);
 
             // The war screen's member list answer (2117.json) carries the war's reward, which the server pushes.
