@@ -231,14 +231,6 @@ namespace Tests
         {
             LogInToHome();
             ItemUseScene bag = OpenBag();
-            // The prefab's material slots hold their highlight, hover and count children.
-            PopupMakeCophu prefab = Resources.Load<GameObject>("Prefabs/ItemUseScene/PopupMakeCophu").GetComponent<PopupMakeCophu>();
-            foreach (Image material in prefab._2dsMaterial)
-            {
-                new GameObject("highlight").transform.SetParent(material.transform);
-                new GameObject("Hover").transform.SetParent(material.transform);
-                new GameObject("materialQty").AddComponent<Text>().transform.SetParent(material.transform);
-            }
             // Three of the material (310.json).
             bag.useItem(UserModel.User.getItemUse(ItemUseModel.ITEM_COPHU1));
             PopupMakeCophu popup = Object.FindObjectOfType<PopupMakeCophu>();

@@ -216,14 +216,6 @@ namespace Tests
             OpenScene("ItemUseScene");
             ItemUseScene scene = Object.FindObjectOfType<ItemUseScene>();
             Until(() => UserModel.User.getAllItemUse);
-            // The prefab's material slots hold their highlight, hover and count children.
-            PopupMakeCophu prefab = Resources.Load<GameObject>("Prefabs/ItemUseScene/PopupMakeCophu").GetComponent<PopupMakeCophu>();
-            foreach (Image material in prefab._2dsMaterial)
-            {
-                new GameObject("highlight").transform.SetParent(material.transform);
-                new GameObject("Hover").transform.SetParent(material.transform);
-                new GameObject("materialQty").AddComponent<Text>().transform.SetParent(material.transform);
-            }
             // The bag's amulet materials (ids 33 to 41; 310.json holds 3 of 33 and 2 of 36); the player taps the one with id 34.
             for (int id = ItemUseModel.ITEM_COPHU1 + 1; id <= ItemUseModel.ITEM_COPHU9; id++)
                 if (id != 36) UserModel.User.addItemUse(new ItemUseModel { id = id, name = "Nguyên liệu " + id, count = id - 30 });
