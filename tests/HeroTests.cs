@@ -16,9 +16,7 @@ namespace Tests
         [Fact]
         public void FirstHeroScreenRefusesConfirmWithoutHeroOrName()
         {
-            LogIn();
-            UserModel.User.baseInfo.screenname = string.Empty;
-            OpenScene("BasicHeroScene");
+            LogIn("newplayer", "secret3", "BasicHeroScene");
             BasicHeroScene scene = Object.FindObjectOfType<BasicHeroScene>();
             BasicHeroScript[] heroes = Field<BasicHeroScript[]>(scene, "m_Heroes");
             RunFrames(2);

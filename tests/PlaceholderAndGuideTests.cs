@@ -21,13 +21,8 @@ namespace Tests
         [Fact]
         public void NewPlayerPicksTheFirstHeroAndTheGuideGoesFromTheHomeToTheWorldMapsMissionAndItsAttack()
         {
-            LogIn();
-            // A new player: no name yet, so the first-hero screen comes before the home, and no
-            // guide step done on this device (the steps are kept per player id).
-            UserModel.User.baseInfo.screenname = string.Empty;
-            UserModel.User.baseInfo.id = 2002;
-            UserModel.User.dataHero.Clear();
-            OpenScene("BasicHeroScene");
+            // A new player (its own login answer: no name yet), so the first-hero screen comes before the home.
+            LogIn("newplayer", "secret3", "BasicHeroScene");
             BasicHeroScene scene = Object.FindObjectOfType<BasicHeroScene>();
             BasicHeroScript[] heroes = Field<BasicHeroScript[]>(scene, "m_Heroes");
             RunFrames(2);
