@@ -18,7 +18,8 @@
 // a component type -> the one an enclosing object carries (a frame's link back to its screen), else a new blank child carrying it (hidden for an Animator; an abstract one: its first concrete subclass by
 // name in the same assembly, e.g. Graphic -> Image), other engine objects (Sprite, Material...) -> a blank
 // instance, arrays and List<> of those -> PlaceholderCount (5) blanks, other arrays/lists -> empty,
-// string -> "", UnityEvent -> new. Filling stops at depth MaxPlaceholderDepth (5) below the root.
+// string -> "", UnityEvent -> new. Filling stops at depth MaxPlaceholderDepth (6) below the root (the equip
+// screen's slot icons, EquipScene.cs:8 > PopupHeroEquip.cs:56 > HESlotEquipScript.cs:13 > ItemEquipScript.cs:14, fill at 5).
 // Instantiate builds each component anew (field initialisers run) and copies its public and
 // [SerializeField] fields (arrays and lists copied; references into the cloned tree redirected to the
 // clones; delegates, dictionaries and UnityEvents not copied, as the engine does not serialize them).
@@ -36,7 +37,7 @@ namespace UnityEngine
     {
         public const float FrameTime = 1f / 30f;
         public const int PlaceholderCount = 5;
-        public const int MaxPlaceholderDepth = 5;
+        public const int MaxPlaceholderDepth = 6;
         public static bool QuitRequested;
 
         internal static List<GameObject> objects = new List<GameObject>();
@@ -258,18 +259,18 @@ namespace UnityEngine
         {
             string key = f.DeclaringType.Name + "." + f.Name, other;
             int count;
+            if (PlaceholderFields.Children.TryGetValue(key, out other))
+            {
+                Transform holder = (Transform)Blank(f.FieldType, f.Name, c.owner, depth);
+                for (int i = 0, n = PlaceholderFields.Counts.TryGetValue(key, out count) ? count : PlaceholderCount; i < n; i++) Blank(FindBehaviourType(other), other + i, holder.gameObject, depth + 1);
+                return holder;
+            }
             if (PlaceholderFields.Counts.TryGetValue(key, out count))
             {
                 IList list = (IList)Blank(f.FieldType, f.Name, c.owner, depth, count);
                 if (PlaceholderFields.Numbered.TryGetValue(key, out other))
                     for (int i = 0; i < count; i++) list[i].GetType().GetField(other).SetValue(list[i], i);
                 return list;
-            }
-            if (PlaceholderFields.Children.TryGetValue(key, out other))
-            {
-                Transform holder = (Transform)Blank(f.FieldType, f.Name, c.owner, depth);
-                for (int i = 0; i < PlaceholderCount; i++) Blank(FindBehaviourType(other), other + i, holder.gameObject, depth + 1);
-                return holder;
             }
             if (PlaceholderFields.SitsOn.TryGetValue(key, out other) && f.DeclaringType.GetField(other).GetValue(c) is Array on)
             {

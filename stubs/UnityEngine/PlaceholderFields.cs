@@ -7,13 +7,17 @@ namespace UnityEngine
 {
     internal static class PlaceholderFields
     {
-        // Fixed counts: the list or array holds this many blanks (else EngineLoop.PlaceholderCount).
+        // Fixed counts: the list or array holds this many blanks, or the Children field this many children
+        // (else EngineLoop.PlaceholderCount).
         internal static readonly Dictionary<string, int> Counts = new Dictionary<string, int>
         {
             { "PopupListGemChangeScript.lstGem", 6 },          // PopupListGemChangeScript.cs:43-45, six types
             { "PanelQuayTrangBi.panel", 3 },                   // PanelQuayTrangBi.cs:47-49, three forge slots
             { "GroupLienDauMain.m_LstTeamLdHeroes", 3 },       // GroupLienDauMain.cs:122, three team rows
             { "EditorScene.m_LstImgSlot", 10 },                // EditorScene.cs:23/85/88, 2 x TEAM_SIZE slots
+            { "HESlotEquipScript.m_TfItem", 6 },               // HESlotEquipScript.cs:236/248, LEVEL_UNLOCK_ITEM's six slots
+            { "HESlotEquipScript.m_TfGem", 6 },                // HESlotEquipScript.cs:106/119, LEVEL_UNLOCK_GEM's six slots
+            { "HESlotEquipScript.m_TfHero_Gem", 4 },           // HESlotEquipScript.cs:151/167, the four stones (PopupHeroEquip.cs:952)
         };
 
         // Numbered elements: each element's int field holds its index in the list.
@@ -22,10 +26,13 @@ namespace UnityEngine
             { "PanelQuayTrangBi.panel", "m_Index" },           // PanelQuayDo.cs:31/42/75, the slot's times and request
         };
 
-        // Children: the (Transform) field's object holds PlaceholderCount children carrying this class.
+        // Children: the (Transform) field's object holds its count of children carrying this class.
         internal static readonly Dictionary<string, string> Children = new Dictionary<string, string>
         {
             { "ClanSpiritMap.panelMission", "MissionSpiritItem" }, // ClanSpiritMap.cs:35-37, the missions
+            { "HESlotEquipScript.m_TfItem", "ItemEquipScript" },  // HESlotEquipScript.cs:72/238, the item slots
+            { "HESlotEquipScript.m_TfGem", "GemEquipScript" },    // HESlotEquipScript.cs:108, the gem slots
+            { "HESlotEquipScript.m_TfHero_Gem", "StoneHeroEquipScript" }, // HESlotEquipScript.cs:153, the stone slots
         };
 
         // One object, two roles: each element sits on the object of the same element of the other field.
