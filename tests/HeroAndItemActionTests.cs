@@ -275,15 +275,6 @@ namespace Tests
             NoExceptions();
         }
 
-        /// <summary>A tap on the shown hero's stone in the given slot of the equip screen.</summary>
-        private static PopupStoneUpgradeScript TapStone(PopupHeroEquip equip, int slot)
-        {
-            HESlotEquipScript slots = Field<HESlotEquipScript>(equip, "m_HESlotEquip");
-            HeroModel hero = Field<HeroModel>(equip, "heroNow");
-            typeof(HESlotEquipScript).GetMethod("onItemClickCallback", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).Invoke(slots, new object[] { new[] { hero.listStone[slot].id, XConstant.TOKEN_ID, slot } });
-            return Object.FindObjectOfType<PopupStoneUpgradeScript>();
-        }
-
         [Fact]
         public void StoneButtonFindsItsMapsOrOpensItsFusion()
         {
@@ -291,7 +282,10 @@ namespace Tests
             PopupHeroEquip equip = OpenEquipScene();
             // Hero 1's stones (229.json) are of level 1; none is owned, so the button looks up the maps.
             Until(() => UserModel.User.getHero(1).listStone.Count == 4 && Answered(XConstant.STONE_SLOT_STATUS));
-            PopupStoneUpgradeScript stone = TapStone(equip, 0);
+            // The hero tab shows the stones; the first is tapped.
+            PressTab(Field<Transform>(equip, "m_TfTabGroup"), PopupHeroEquip.TAB_TUONG);
+            Slots<StoneHeroEquipScript>()[0].onClick();
+            PopupStoneUpgradeScript stone = Object.FindObjectOfType<PopupStoneUpgradeScript>();
             Assert.Equal("Nhận", stone.Action_btn.text);
             stone.upgradeGem();
             // The answer (235.json): map 1's missions 2 (open) and 5 (locked).
@@ -309,7 +303,8 @@ namespace Tests
             // The player taps hero 2 in the screen's team row.
             Field<HeroEquipScript[]>(Field<HEInfoScript>(equip, "m_HEInfo"), "m_HeroEquip").First(h => h.idHero == 2).onHeroClickCB(2);
             Until(() => UserModel.User.getHero(2).listStone.Count == 4 && Answered(XConstant.STONE_SLOT_STATUS));
-            stone = TapStone(equip, 1);
+            Slots<StoneHeroEquipScript>()[1].onClick();
+            stone = Object.FindObjectOfType<PopupStoneUpgradeScript>();
             Assert.Equal("Ghép", stone.Action_btn.text);
             stone.upgradeGem();
             PopupUpgradeSoulStone fusion = null;
@@ -420,8 +415,7 @@ namespace Tests
             Assert.Equal("2", popup.labelQtyItem.text);
             // The picker offers the golden item; its pick asks what it gives (2029.json: 20 tokens).
             popup.selectSender();
-            PopupListItem list = Object.FindObjectOfType<PopupListItem>();
-            Field<OnPublicDataCallback>(list, "onCellClickCB")(UserModel.User.getItem(105));
+            PickItem(105);
             Until(() => popup.label_Hon.text == "Mll: 20");
             Assert.Equal("Hoàng Kim Kiếm", popup.sendername.text);
             // The exchange (2030.json): one card left.
@@ -442,8 +436,7 @@ namespace Tests
             Assert.Equal("1", popup.labelQtyItem.text);
             // The gem picker asks for the gem list; the player picks gem 202 (type 2, level 1).
             popup.selectSender();
-            Until(() => UserModel.User.getAllGem && Object.FindObjectOfType<PopupListGem>() != null);
-            Object.FindObjectOfType<PopupListGem>().onCellClickCB(202);
+            PickGem(202);
             Assert.Equal("Lam Ngọc", popup.name.text);
             // The type picker lists the six other types, 1 and 3 to 7, in its six cells; the player picks type 7.
             popup.selectReceiver();

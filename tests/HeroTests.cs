@@ -2,7 +2,6 @@
 // after a login through the game's own code, its main action sent to the stand-in game server
 // (answers in stubs/Servers/data/game) and the answer applied to the user's model.
 using System.Linq;
-using System.Reflection;
 using UnityEngine;
 using UnityEngine.SceneManagement;
 using Xunit;
@@ -33,26 +32,24 @@ namespace Tests
             Assert.Empty(TestGame.Exceptions());
         }
 
-        /// <summary>EquipScene for hero 1, which asks for the hero again and fills its slots.</summary>
-        private static HESlotEquipScript EquipSlotsOfHero1()
+        /// <summary>EquipScene for hero 1, which asks for the hero again and fills its slots; tab pressed in its tab bar.</summary>
+        private static void EquipSlotsOfHero1(int tab)
         {
-            OpenEquipScene();
-            HESlotEquipScript slots = null;
-            Until(() => (slots = Object.FindObjectOfType<HESlotEquipScript>()) != null && Field<HeroModel>(slots, "hero") != null && Field<HeroModel>(slots, "hero").id == 1);
-            return slots;
+            PopupHeroEquip equip = OpenEquipScene();
+            Until(() => Field<HeroModel>(Object.FindObjectOfType<HESlotEquipScript>(), "hero")?.id == 1);
+            PressTab(Field<Transform>(equip, "m_TfTabGroup"), tab);
         }
 
         [Fact]
         public void EquipSceneEquipsAnItemOnTheHero()
         {
             LogIn();
-            UserModel.User.addItem(ItemModel.parse(new melrano.PbItem { id = 101, itemId = 1, level = 3 }, true));
-            HESlotEquipScript slots = EquipSlotsOfHero1();
-
-            // The slot's add button: the item list popup, and a pick in it.
-            typeof(HESlotEquipScript).GetMethod("itemEquip", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(slots, new object[] { XConstant.ITEM_TYPE_ID, 0 });
-            PopupListItem list = Object.FindObjectOfType<PopupListItem>();
-            Field<OnPublicDataCallback>(list, "onCellClickCB")(UserModel.User.getItem(101));
+            EquipSlotsOfHero1(PopupHeroEquip.TAB_ITEM);
+            // Hero 1's first slot holds item 103: its tap opens the item's popup, whose change button
+            // opens the item list (asked for); the player picks 101.
+            Slots<ItemEquipScript>()[0].GetComponentInChildren<ItemUIScript>().onBaseClick();
+            Object.FindObjectOfType<PopupUpItem>().onChangeClick();
+            PickItem(101);
             Until(() => UserModel.User.getHero(1).atk == 420);
             HeroModel hero = UserModel.User.getHero(1);
             Assert.Equal(101, hero.listItems[0].id);
@@ -66,13 +63,12 @@ namespace Tests
         public void EquipSceneEquipsAGemOnTheHero()
         {
             LogIn();
-            HESlotEquipScript slots = EquipSlotsOfHero1();
-
-            // The gem slot's add button: the gem list popup (the gem list is asked for), and a pick.
-            typeof(HESlotEquipScript).GetMethod("otherEquip", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(slots, new object[] { XConstant.GEM_ID, 1 });
-            PopupListGem list = Object.FindObjectOfType<PopupListGem>();
-            Until(() => UserModel.User.getAllGem);
-            list.onCellClickCB(203);
+            EquipSlotsOfHero1(PopupHeroEquip.TAB_GEM);
+            // Hero 1's second gem slot holds 202: its tap opens the gem's info, whose change button
+            // opens the gem list (asked for); the player picks 203.
+            Slots<GemEquipScript>()[1].onClick();
+            Object.FindObjectOfType<PopupGemInfor>().changeGem();
+            PickGem(203);
             Until(() => UserModel.User.getHero(1).atk == 360);
             HeroModel hero = UserModel.User.getHero(1);
             Assert.Equal(203, hero.listGems[1].id);
@@ -85,9 +81,10 @@ namespace Tests
         public void GemUpgradeSpendsTheChosenGemAndSilver()
         {
             LogIn();
-            EquipSlotsOfHero1();
-            // The worn gem's info popup, then its upgrade button.
-            PopupGemInfor.ShowYourself(UserModel.User.getGem(201), 0, "EquipScene").GetComponent<PopupGemInfor>().upgradeGem();
+            EquipSlotsOfHero1(PopupHeroEquip.TAB_GEM);
+            // The worn gem's tap opens its info popup, then its upgrade button.
+            Slots<GemEquipScript>()[0].onClick();
+            Object.FindObjectOfType<PopupGemInfor>().upgradeGem();
             PopupGemUpgrade popup = null;
             Until(() => (popup = Object.FindObjectOfType<PopupGemUpgrade>()) != null && popup.listGemUp.Any(gem => gem.id == 203));
 

@@ -4,7 +4,6 @@
 // screen's sound toggles.
 using System.Collections.Generic;
 using System.Linq;
-using System.Reflection;
 using Stores;
 using UnityEngine;
 using UnityEngine.SceneManagement;
@@ -82,11 +81,9 @@ namespace Tests
         {
             LogIn();
             OpenEquipScene();
-            HESlotEquipScript slots = null;
-            Until(() => (slots = Object.FindObjectOfType<HESlotEquipScript>()) != null && Field<HeroModel>(slots, "hero") != null);
-            // Hero 1's first item slot is pressed: item 103 (Đại Đao), {key, type, slot}.
-            typeof(HESlotEquipScript).GetMethod("onItemClickCallback", BindingFlags.NonPublic | BindingFlags.Instance)
-                .Invoke(slots, new object[] { new int[] { 103, XConstant.ITEM_TYPE_ID, 0 } });
+            Until(() => Field<HeroModel>(Object.FindObjectOfType<HESlotEquipScript>(), "hero") != null);
+            // Hero 1's first item slot is tapped: item 103 (Đại Đao).
+            Slots<ItemEquipScript>()[0].GetComponentInChildren<ItemUIScript>().onBaseClick();
             Object.FindObjectOfType<PopupUpItem>().onIdentifyClick();
             PopupGiamDinhItem popup = Object.FindObjectOfType<PopupGiamDinhItem>();
             Assert.Equal("Đại Đao", popup.m_TextName.text);

@@ -177,6 +177,28 @@ namespace Tests
             card.onClick();
         }
 
+        /// <summary>Taps the cell of the open item picker (PopupListItem) that shows this item.</summary>
+        public static void PickItem(int itemId)
+        {
+            ItemInventory cell = null;
+            Until(() => (cell = Cells<ItemInventory>().FirstOrDefault(c => Field<Creator>(c, "mItem")?.id == itemId)) != null);
+            cell.onBaseClick();
+        }
+
+        /// <summary>Taps the cell of the open gem picker (PopupListGem) that shows this gem.</summary>
+        public static void PickGem(int gemId)
+        {
+            EquipGem cell = null;
+            Until(() => (cell = Cells<EquipGem>().FirstOrDefault(c => c.gemId == gemId)) != null);
+            cell.gemClick();
+        }
+
+        /// <summary>The slots of the equip screen's shown row (ItemEquipScript, GemEquipScript or StoneHeroEquipScript), in order.</summary>
+        public static T[] Slots<T>() where T : Component
+        {
+            return UnityEngine.Object.FindObjectOfType<HESlotEquipScript>().GetComponentsInChildren<T>();
+        }
+
         /// <summary>Presses button index of the confirmation with this text, once it has opened.</summary>
         public static void Confirm(string text, int index = 0)
         {
