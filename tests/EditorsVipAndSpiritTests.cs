@@ -41,22 +41,20 @@ namespace Tests
             PopupHeroInforEditor heroPopup = Object.FindObjectOfType<PopupHeroInforEditor>();
             Assert.Equal("Kiếm Khách", TextOf(heroPopup, "NameHero"));
             heroPopup.upgradeHero();
-            // In an enemy slot the popup's hero list picks hero 3; the stats popup edits it there.
+            // An enemy slot's popup shows that hero too (the popup holds no list); the stats popup edits it there.
             editor.onSlotClick(7);
-            heroPopup = Object.FindObjectsOfType<PopupHeroInforEditor>().Single(p => p.gameObject.activeSelf);
-            heroPopup.fillData(GGDataBase.DB.getHero(3));
-            heroPopup.upgradeHero();
+            Object.FindObjectsOfType<PopupHeroInforEditor>().Single(p => p.gameObject.activeSelf).upgradeHero();
             Assert.True(editor.m_LstImgSlot[7].gameObject.activeSelf);
             PopupSetInfor stats = Object.Instantiate(Resources.Load<GameObject>("Prefabs/EditorScene/PopupSetInfor")).GetComponent<PopupSetInfor>();
             stats.show();
-            Assert.Equal("180", stats.txtAtk.text);
+            Assert.Equal("320", stats.txtAtk.text);
             stats.txtAtk.text = "1234";
             stats.setDone();
 
             editor.onFightClick();
             Until(() => GameObject.Find("card_enemy_2") != null);
             Assert.Equal(1, GameObject.Find("card_me_0").GetComponent<CardHero>().mHero.id);
-            Assert.Equal(3, GameObject.Find("card_enemy_2").GetComponent<CardHero>().mHero.id);
+            Assert.Equal(1, GameObject.Find("card_enemy_2").GetComponent<CardHero>().mHero.id);
             Assert.Equal(1234, BattleModel.getInstance().mode.getTeam(false)[2].point[0]);
             // The battle plays to its end (the effects' clips raise their events as they would).
             HashSet<GGSkill> played = new HashSet<GGSkill>();
