@@ -228,10 +228,10 @@ namespace Tests
             NoExceptions();
         }
 
-        /// <summary>Opens the battleground's kingdom war tab from the home and waits for its status.</summary>
-        private static QuocChienTimePanel AtKingdomWarTab()
+        /// <summary>Logs the player in, opens the battleground's kingdom war tab from the home and waits for its status.</summary>
+        private static QuocChienTimePanel AtKingdomWarTab(string username = "player1", string password = "secret1")
         {
-            LogInToHome();
+            LogInToHome(username, password);
             UserModel.User.baseInfo.level = XConstant.UNLOCK_QUOCCHIEN_LV;
             OpenBattlegroundTab(1);
             QuocChienTimePanel panel = Shown(() => Object.FindObjectOfType<QuocChienTimePanel>());
@@ -271,10 +271,8 @@ namespace Tests
         [Fact]
         public void LastKingdomWarResultOpensThatWar()
         {
-            QuocChienTimePanel panel = AtKingdomWarTab();
-            // The war is over and its rewards are waiting (status 1), as a status answer says then.
-            UserModel.User.miniQuocChien.status = MiniQuocChien.STATUS_REWARD;
-            panel.initData();
+            // player2's war is over and its rewards are waiting (status 1 in player2/1850.json).
+            QuocChienTimePanel panel = AtKingdomWarTab("player2", "secret2");
             Assert.Equal("Kết quả lần trước", panel.labelButton.text);
             panel.buttonClick();
             PanelBattle battle = FindInKingdomOne();

@@ -86,10 +86,10 @@ namespace Tests
             Until(() => { player.Play(); return SceneManager.GetActiveScene().name == scene; }, seconds);
         }
 
-        /// <summary>Logs player1 in up to HomeScene and waits for the home's first answers; the home.</summary>
-        public static HomeScene LogInToHome()
+        /// <summary>Logs the player (player1) in up to HomeScene and waits for the home's first answers; the home.</summary>
+        public static HomeScene LogInToHome(string username = "player1", string password = "secret1")
         {
-            LogIn();
+            LogIn(username, password);
             // The home screen starts and its first requests are answered, before the player presses anything.
             RunFrames(2);
             Until(() => RequestedActions().All(Answered));
