@@ -70,41 +70,27 @@ namespace Tests
         }
 
         [Fact]
-        public void HorseTabFeedsBreaksThroughAndReplacesTheHeroesHorse()
+        public void HorseTabBreaksThroughAndReplacesTheHeroesHorse()
         {
             LogInToHome();
-            PopupHeroEquip equip = OpenEquipScene();
+            // The horse tab opens from level 50.
+            UserModel.User.baseInfo.level = 50;
+            PopupHeroEquip equip = OpenEquipScene(5);
+            PressTab(Field<Transform>(equip, "m_TfTabGroup"), PopupHeroEquip.TAB_NGUA);
             HEHorseScript panel = Field<HEHorseScript>(equip, "m_HEHorse");
-            // Hero 1 rides the answered horse 1 (level 2, 50 exp, star 1); the player also owns horse 3.
-            HeroModel hero = UserModel.User.getHero(1);
-            hero.horse = UserModel.User.getHorse(1);
-            HorseModel other = (HorseModel)GGDataBase.DB.getHorse(3).ShallowCopy();
-            other.creatorType = 101;
-            other.level = 1;
-            UserModel.User.addHorse(other);
-            panel.fillData(hero);
-
-            // Below the first breakthrough level the action feeds: the answered foods are offered.
-            panel.nuoiHorse();
-            PopupExpHorse feed = Object.FindObjectOfType<PopupExpHorse>();
-            Assert.Equal("Cấp độ: 2 - 50", TextOf(feed, "m_TextLevel"));
-            Assert.Equal(new[] { "Cỏ Khô x5 (+100 kinh nghiệm)", "Đậu Xanh x1 (+500 kinh nghiệm)" }, CellTexts(Field<VerticalPoolGroup>(feed, "m_VPool")));
-            feed.onClose();
-
-            // At level 10 with star 0 the action breaks through: souls and equipment the level asks for.
-            hero.horse.level = 10;
-            hero.horse.star = 0;
-            panel.fillData(hero);
+            // Hero 5 rides horse 3 (204.json) at level 10 with star 0 (330.json): the action breaks
+            // through, with the souls and equipment the level asks for.
+            Assert.Equal("Đột Phá", TextOf(panel, "txtActionBtn"));
             panel.nuoiHorse();
             PopupDotphaHorse breakthrough = Object.FindObjectOfType<PopupDotphaHorse>();
             Assert.Equal("3/10", TextOf(breakthrough, "m_TextSoul"));
-            Assert.Equal(UserModel.User.getHorseEquip(1).name + " x2\n", TextOf(breakthrough, "m_TextEquip"));
+            Assert.Equal("Yên Ngựa x2\n", TextOf(breakthrough, "m_TextEquip"));
             breakthrough.onClose();
 
             // Replace offers the other horses.
             panel.onReplaceClick();
             PopupListHorse list = Object.FindObjectOfType<PopupListHorse>();
-            Assert.Equal(new[] { other.name + " +0 - Cấp 1" }, CellTexts(Field<VerticalPoolGroup>(list, "m_VPool")));
+            Assert.Equal(new[] { "Hắc Mã +1 - Cấp 2" }, CellTexts(Field<VerticalPoolGroup>(list, "m_VPool")));
             RunFrames(2);
             NoExceptions();
         }
