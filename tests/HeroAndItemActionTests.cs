@@ -126,15 +126,9 @@ namespace Tests
             PopupHeroEquip equip = OpenEquipScene();
             equip.tabOnClick(PopupHeroEquip.TAB_EVIL);
             Until(() => Answered(XConstant.HERO_FULL_INFO) && Answered(XConstant.STONE_SLOT_STATUS));
-            // A hero with three corruption points and the first attack skill at level 0, as the tab
-            // fills its first skill cell; the cell's tap opens the skill.
-            HeroModel hero = UserModel.User.getHero(1);
-            hero.starPoint = 3;
-            SkillMaHoaModel skill = GGDataBase.DB.getSkillMahoa(1).ShallowCopy();
-            hero.lstAtkSkill.Add(skill);
-            MahoaItemScript cell = Field<MahoaItemScript[]>(Field<HEMahoaScript>(equip, "m_HEMahoa"), "m_MHAtk")[0];
-            cell.fillData(true, 1, skill);
-            cell.onShowSkill();
+            // Hero 1 has three corruption points and its first attack skill at level 0 (204.json);
+            // the tap on the tab's first skill cell opens the skill.
+            Field<MahoaItemScript[]>(Field<HEMahoaScript>(equip, "m_HEMahoa"), "m_MHAtk")[0].onShowSkill();
             PopupMahoaInfo popup = Object.FindObjectOfType<PopupMahoaInfo>();
             Assert.Equal("Ma Công cấp 0", TextOf(popup, "m_TxtName"));
             popup.onBtnClick("upgrade");

@@ -102,17 +102,14 @@ namespace Tests
             // The corruption tab opens for a hero of five stars (hero 1).
             equip.tabOnClick(PopupHeroEquip.TAB_EVIL);
             HEMahoaScript mahoa = Field<HEMahoaScript>(equip, "m_HEMahoa");
-            HeroModel hero = mahoa.heroNow;
-            Assert.Equal(1, hero.id);
-            SkillMaHoaModel skill = GGDataBase.DB.getSkillMahoa(1).ShallowCopy();
-            skill.level = 3;
-            hero.lstAtkSkill.Add(skill);
+            Assert.Equal(1, mahoa.heroNow.id);
             mahoa.boiduongClick();
             HeroUpPowerPopupScript popup = Object.FindObjectOfType<HeroUpPowerPopupScript>();
             Assert.Equal("Kiếm Khách", TextOf(popup, "m_TextName"));
             Assert.Equal("461", TextOf(popup, "m_TextLucChien"));
             Assert.Equal("Công: 350\nThủ: 90\nMáu: 1200", TextOf(popup, "m_TextStat"));
-            Assert.Equal("Ma Công: 3/10\n", TextOf(popup, "m_TextSkill"));
+            // Its skills' levels (204.json).
+            Assert.Equal("Ma Công: 0/10\nMa Bạo: 0/10\nMa Nộ: 0/10\nMa Thủ: 2/10\nMa Huyết: 0/10\nMa Né: 0/10\n", TextOf(popup, "m_TextSkill"));
             NoExceptions();
         }
 
