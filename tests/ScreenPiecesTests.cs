@@ -25,10 +25,8 @@ namespace Tests
             Assert.Equal("Hòm Vàng", TextOf(chest, "m_TextName"));
             Assert.Equal("x2", TextOf(chest, "m_TextCount"));
 
-            // A hero card in the bag; its use-ten button (361.json): the answer names a hero and ten souls of another.
-            ItemUseModel card = new ItemUseModel { id = ItemUseModel.HERO_CARD, name = "Thẻ Tướng", count = 3 };
-            UserModel.User.addItemUse(card);
-            scene.useItemX10(card);
+            // The bag's hero cards (310.json); their use-ten button (361.json): the answer names a hero and ten souls of another.
+            scene.useItemX10(UserModel.User.getItemUse(ItemUseModel.HERO_CARD));
             PopupListHeroCallScript popup = null;
             Until(() => (popup = Object.FindObjectOfType<PopupListHeroCallScript>()) != null);
             CardHeroItemScript[] cards = popup.GetComponentsInChildren<CardHeroItemScript>();
