@@ -197,9 +197,7 @@ namespace Tests
             OpenScene("ItemUseScene");
             ItemUseScene scene = Object.FindObjectOfType<ItemUseScene>();
             Until(() => UserModel.User.getAllItemUse);
-            // The bag's amulet materials (ids 33 to 41; 310.json holds 3 of 33 and 2 of 36); the player taps the one with id 34.
-            for (int id = ItemUseModel.ITEM_COPHU1 + 1; id <= ItemUseModel.ITEM_COPHU9; id++)
-                if (id != 36) UserModel.User.addItemUse(new ItemUseModel { id = id, name = "Nguyên liệu " + id, count = id - 30 });
+            // The bag's amulet materials (ids 33 to 41, 310.json: 3 of 33, 4 of 34, 2 of 36...); the player taps 34.
             scene.useItem(UserModel.User.getItemUse(34));
             PopupMakeCophu popup = Object.FindObjectOfType<PopupMakeCophu>();
             // Entries go 33, 36, 39, 34, 37...: the tapped one is the fourth, and is chosen.
