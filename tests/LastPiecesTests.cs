@@ -1,10 +1,8 @@
 // The last screen pieces opened the way their callers open them, after a login through the game's own
-// code: an item's identification slots (GiamDinhBox in PopupGiamDinhItem, identify answer
-// stubs/Servers/data/game/359.json), the hero catalogue reached from the hero popup's search button
+// code: the hero catalogue reached from the hero popup's search button
 // (CatalougeSceneScript), the clan members' copies of a hero (PopupChoseHero), and the forge slots of
 // the army camp's forge tab (PanelQuayDo in PanelQuayTrangBi, status answer stubs/Servers/data/game/2020.json, forge
 // answer 2021.json).
-using System;
 using System.Collections.Generic;
 using System.Linq;
 using UnityEngine;
@@ -18,34 +16,6 @@ namespace Tests
 {
     public class LastPiecesTests
     {
-        [Fact]
-        public void IdentificationPopupShowsTheItemsIdentifiedSlots()
-        {
-            LogInToHome();
-            ItemModel item = new ItemModel { id = 11, name = "Kiếm Sắt", desc = "Vũ khí", level = 3 };
-            item.mLstIdentityInfo.Add(new IdentityInfo(IdentityInfo.IDENTIFY_MAU, 2, 150, 1, "Máu +150"));
-            item.mLstIdentityInfo.Add(new IdentityInfo(IdentityInfo.IDENTIFY_TAN_CONG, 1, 120, 1, "Tấn công +120"));
-            PopupGiamDinhItem popup = PopupGiamDinhItem.showYourSelf(4, item).GetComponent<PopupGiamDinhItem>();
-            TestGame.RunUntil(() => true);
-            Assert.Equal("Kiếm Sắt", popup.m_TextName.text);
-            GiamDinhBox[] boxes = popup.m_LstGiamDinhBox.ToArray();
-            Assert.Equal(new[] { "Máu +150", "Tấn công +120", "Chưa giám định" }, boxes.Take(3).Select(b => TextOf(b, "m_TextDesc")));
-            Assert.Equal(new[] { "Cấp 2", "Cấp 1", "" }, boxes.Take(3).Select(b => TextOf(b, "m_TextLevel")));
-            Assert.True(Field<GameObject>(boxes[1], "m_BtnReset").activeSelf);
-            Assert.False(Field<GameObject>(boxes[2], "m_BtnReset").activeSelf);
-            // Start numbers the boxes in list order: the slot each sends with its requests.
-            Assert.Equal(Enumerable.Range(0, boxes.Length), boxes.Select(b => b.m_BoxIndex));
-
-            // Identifying the empty third slot: the answer (359.json) gives the item's slots anew.
-            boxes[2].OnButtonUpgradeClick();
-            bool answered = TestGame.RunUntil(() => TextOf(boxes[2], "m_TextDesc") == "Bạo kích +110");
-            string log = TestGame.Log.ToString();
-            Assert.True(answered, log.Substring(Math.Max(0, log.Length - 3000)));
-            Assert.Equal("Cấp 1", TextOf(boxes[2], "m_TextLevel"));
-            Assert.Equal("Kiếm Sắt", popup.m_TextName.text);
-            NoExceptions();
-        }
-    
         [Fact]
         public void HeroPopupsSearchOpensTheCatalogueWhichReturnsToTheHeroTab()
         {

@@ -82,17 +82,24 @@ namespace Tests
             LogIn();
             OpenEquipScene();
             Until(() => Field<HeroModel>(Object.FindObjectOfType<HESlotEquipScript>(), "hero") != null);
-            // Hero 1's first item slot is tapped: item 103 (Đại Đao).
+            // Hero 1's first item slot is tapped: item 103 (Đại Đao), two of its slots identified (204.json).
             Slots<ItemEquipScript>()[0].GetComponentInChildren<ItemUIScript>().onBaseClick();
             Object.FindObjectOfType<PopupUpItem>().onIdentifyClick();
             PopupGiamDinhItem popup = Object.FindObjectOfType<PopupGiamDinhItem>();
             Assert.Equal("Đại Đao", popup.m_TextName.text);
             RunFrames(1);
-            GiamDinhBox box = popup.m_LstGiamDinhBox[0];
-            Assert.Equal(1, Field<int>(box, "mHeroId"));
-            box.OnButtonUpgradeClick();
-            Until(() => Field<Text>(popup.m_LstGiamDinhBox[2], "m_TextDesc").text == "Bạo kích +110");
-            Assert.Equal("Máu +150", Field<Text>(box, "m_TextDesc").text);
+            GiamDinhBox[] boxes = popup.m_LstGiamDinhBox.ToArray();
+            Assert.Equal(new[] { "Máu +150", "Tấn công +120", "Chưa giám định" }, boxes.Take(3).Select(b => TextOf(b, "m_TextDesc")));
+            Assert.Equal(new[] { "Cấp 2", "Cấp 1", "" }, boxes.Take(3).Select(b => TextOf(b, "m_TextLevel")));
+            Assert.True(Field<GameObject>(boxes[1], "m_BtnReset").activeSelf);
+            Assert.False(Field<GameObject>(boxes[2], "m_BtnReset").activeSelf);
+            // Start numbers the boxes in list order: the slot each sends with its requests.
+            Assert.Equal(Enumerable.Range(0, boxes.Length), boxes.Select(b => b.m_BoxIndex));
+            Assert.Equal(1, Field<int>(boxes[2], "mHeroId"));
+            // Identifying the empty third slot: the answer (359.json) gives the item's slots anew.
+            boxes[2].OnButtonUpgradeClick();
+            Until(() => TextOf(boxes[2], "m_TextDesc") == "Bạo kích +110");
+            Assert.Equal("Cấp 1", TextOf(boxes[2], "m_TextLevel"));
             NoExceptions();
         }
 
