@@ -98,14 +98,13 @@ namespace Tests
         public void HeroMembersPopupListsTheClansCopiesStrongestFirstAndCloses()
         {
             LogInToHome();
-            // No first-commit code opens the popup; in the game its prefab carries the member list
-            // (CatalogHeroMemberController) beside PopupChoseHero, and the list's cell carries
-            // MemberClanItem, which the stand-in's blank objects cannot know.
+            // No first-commit code opens the popup or fills its member list, so the test does both: in
+            // the game its prefab carries the member list (CatalogHeroMemberController) beside
+            // PopupChoseHero, which no code line shows the stand-in.
             GameObject go = Util.createPrefabWithParent("Prefabs/CatalougeScene/PopupChoseHero", Util.CanvasPopupPanel);
             PopupChoseHero popup = go.GetComponent<PopupChoseHero>();
             CatalogHeroMemberController members = go.AddComponent<CatalogHeroMemberController>();
             GridPoolGroup pool = Field<GridPoolGroup>(members, "m_VPool");
-            Field<List<GameObject>>(pool, "m_CellPrefabs")[0].AddComponent<MemberClanItem>();
             UserModel weak = new UserModel();
             weak.baseInfo.screenname = "Yếu";
             weak.addHero(new HeroModel { id = 4, atk = 300 });
