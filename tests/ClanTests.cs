@@ -191,20 +191,18 @@ namespace Tests
             Assert.Equal(2, Field<List<object>>(spirit, "listCsm").Count);
             Assert.Equal("Hạ 5 tướng", ((ClanSpiritModel)Field<List<object>>(spirit, "listCsm")[1]).content);
 
-            HeroModel soul = GGDataBase.DB.getHero(1).ShallowCopy();
-            soul.soul = 3;
-            UserModel.User.dataHeroSoul.Clear();
-            UserModel.User.addHeroSoul(soul);
-            UserModel.User.getAllSoul = true;
+            // The picker lists the answered souls (213.json); two of hero 3's 12 are picked.
             spirit.SwitchPanel();
-            spirit.contributeHero(Field<List<object>>(spirit, "listSoul")[0]);
-            spirit.contributeHero(Field<List<object>>(spirit, "listSoul")[0]);
+            HeroModel soul = null;
+            Until(() => (soul = Field<List<object>>(spirit, "listSoul").Cast<HeroModel>().FirstOrDefault(h => h.id == 3)) != null);
+            spirit.contributeHero(soul);
+            spirit.contributeHero(soul);
             Assert.Equal("502", spirit.progress.text);
             spirit.ContributeClick();
             Confirm("Cống hiến sẽ làm bạn mất những tàn hồn này. Bạn có chắc chắn không?");
             Until(() => Toasted("Cống hiến thành công"));
             Assert.Equal("503", spirit.point.text);
-            Assert.Equal(1, UserModel.User.getHeroSoul(1).soul);
+            Assert.Equal(10, UserModel.User.getHeroSoul(3).soul);
 
             spirit.btnContributeInfo();
             PopupClanContributeInfo info = null;
