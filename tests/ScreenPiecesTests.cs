@@ -163,7 +163,7 @@ namespace Tests
         public void GiftBoxShowsEachAnsweredRewardWithItsName()
         {
             LogInToHome();
-            UserModel.User.newBonus = 1;
+            // The home's gift check (21.json) answers one gift waiting.
             Object.FindObjectOfType<HomeScene>().onGifBox();
             PopupGif popup = null;
             Until(() => (popup = Object.FindObjectOfType<PopupGif>()) != null);
