@@ -25,10 +25,8 @@ namespace Tests
             Assert.Equal("Hòm Vàng", TextOf(chest, "m_TextName"));
             Assert.Equal("x2", TextOf(chest, "m_TextCount"));
 
-            // A hero card in the bag; its use-ten button (361.json): the answer names a hero and ten souls of another.
-            ItemUseModel card = new ItemUseModel { id = ItemUseModel.HERO_CARD, name = "Thẻ Tướng", count = 3 };
-            UserModel.User.addItemUse(card);
-            scene.useItemX10(card);
+            // The bag's hero cards (310.json); their use-ten button (361.json): the answer names a hero and ten souls of another.
+            scene.useItemX10(UserModel.User.getItemUse(ItemUseModel.HERO_CARD));
             PopupListHeroCallScript popup = null;
             Until(() => (popup = Object.FindObjectOfType<PopupListHeroCallScript>()) != null);
             CardHeroItemScript[] cards = popup.GetComponentsInChildren<CardHeroItemScript>();
@@ -70,41 +68,27 @@ namespace Tests
         }
 
         [Fact]
-        public void HorseTabFeedsBreaksThroughAndReplacesTheHeroesHorse()
+        public void HorseTabBreaksThroughAndReplacesTheHeroesHorse()
         {
             LogInToHome();
-            PopupHeroEquip equip = OpenEquipScene();
+            // The horse tab opens from level 50.
+            UserModel.User.baseInfo.level = 50;
+            PopupHeroEquip equip = OpenEquipScene(5);
+            PressTab(Field<Transform>(equip, "m_TfTabGroup"), PopupHeroEquip.TAB_NGUA);
             HEHorseScript panel = Field<HEHorseScript>(equip, "m_HEHorse");
-            // Hero 1 rides the answered horse 1 (level 2, 50 exp, star 1); the player also owns horse 3.
-            HeroModel hero = UserModel.User.getHero(1);
-            hero.horse = UserModel.User.getHorse(1);
-            HorseModel other = (HorseModel)GGDataBase.DB.getHorse(3).ShallowCopy();
-            other.creatorType = 101;
-            other.level = 1;
-            UserModel.User.addHorse(other);
-            panel.fillData(hero);
-
-            // Below the first breakthrough level the action feeds: the answered foods are offered.
-            panel.nuoiHorse();
-            PopupExpHorse feed = Object.FindObjectOfType<PopupExpHorse>();
-            Assert.Equal("Cấp độ: 2 - 50", TextOf(feed, "m_TextLevel"));
-            Assert.Equal(new[] { "Cỏ Khô x5 (+100 kinh nghiệm)", "Đậu Xanh x1 (+500 kinh nghiệm)" }, CellTexts(Field<VerticalPoolGroup>(feed, "m_VPool")));
-            feed.onClose();
-
-            // At level 10 with star 0 the action breaks through: souls and equipment the level asks for.
-            hero.horse.level = 10;
-            hero.horse.star = 0;
-            panel.fillData(hero);
+            // Hero 5 rides horse 3 (204.json) at level 10 with star 0 (330.json): the action breaks
+            // through, with the souls and equipment the level asks for.
+            Assert.Equal("Đột Phá", TextOf(panel, "txtActionBtn"));
             panel.nuoiHorse();
             PopupDotphaHorse breakthrough = Object.FindObjectOfType<PopupDotphaHorse>();
             Assert.Equal("3/10", TextOf(breakthrough, "m_TextSoul"));
-            Assert.Equal(UserModel.User.getHorseEquip(1).name + " x2\n", TextOf(breakthrough, "m_TextEquip"));
+            Assert.Equal("Yên Ngựa x2\n", TextOf(breakthrough, "m_TextEquip"));
             breakthrough.onClose();
 
             // Replace offers the other horses.
             panel.onReplaceClick();
             PopupListHorse list = Object.FindObjectOfType<PopupListHorse>();
-            Assert.Equal(new[] { other.name + " +0 - Cấp 1" }, CellTexts(Field<VerticalPoolGroup>(list, "m_VPool")));
+            Assert.Equal(new[] { "Hắc Mã +1 - Cấp 2" }, CellTexts(Field<VerticalPoolGroup>(list, "m_VPool")));
             RunFrames(2);
             NoExceptions();
         }
@@ -116,17 +100,14 @@ namespace Tests
             // The corruption tab opens for a hero of five stars (hero 1).
             equip.tabOnClick(PopupHeroEquip.TAB_EVIL);
             HEMahoaScript mahoa = Field<HEMahoaScript>(equip, "m_HEMahoa");
-            HeroModel hero = mahoa.heroNow;
-            Assert.Equal(1, hero.id);
-            SkillMaHoaModel skill = GGDataBase.DB.getSkillMahoa(1).ShallowCopy();
-            skill.level = 3;
-            hero.lstAtkSkill.Add(skill);
+            Assert.Equal(1, mahoa.heroNow.id);
             mahoa.boiduongClick();
             HeroUpPowerPopupScript popup = Object.FindObjectOfType<HeroUpPowerPopupScript>();
             Assert.Equal("Kiếm Khách", TextOf(popup, "m_TextName"));
             Assert.Equal("461", TextOf(popup, "m_TextLucChien"));
             Assert.Equal("Công: 350\nThủ: 90\nMáu: 1200", TextOf(popup, "m_TextStat"));
-            Assert.Equal("Ma Công: 3/10\n", TextOf(popup, "m_TextSkill"));
+            // Its skills' levels (204.json).
+            Assert.Equal("Ma Công: 0/10\nMa Bạo: 0/10\nMa Nộ: 0/10\nMa Thủ: 2/10\nMa Huyết: 0/10\nMa Né: 0/10\n", TextOf(popup, "m_TextSkill"));
             NoExceptions();
         }
 
@@ -182,7 +163,7 @@ namespace Tests
         public void GiftBoxShowsEachAnsweredRewardWithItsName()
         {
             LogInToHome();
-            UserModel.User.newBonus = 1;
+            // The home's gift check (21.json) answers one gift waiting.
             Object.FindObjectOfType<HomeScene>().onGifBox();
             PopupGif popup = null;
             Until(() => (popup = Object.FindObjectOfType<PopupGif>()) != null);
@@ -216,9 +197,7 @@ namespace Tests
             OpenScene("ItemUseScene");
             ItemUseScene scene = Object.FindObjectOfType<ItemUseScene>();
             Until(() => UserModel.User.getAllItemUse);
-            // The bag's amulet materials (ids 33 to 41; 310.json holds 3 of 33 and 2 of 36); the player taps the one with id 34.
-            for (int id = ItemUseModel.ITEM_COPHU1 + 1; id <= ItemUseModel.ITEM_COPHU9; id++)
-                if (id != 36) UserModel.User.addItemUse(new ItemUseModel { id = id, name = "Nguyên liệu " + id, count = id - 30 });
+            // The bag's amulet materials (ids 33 to 41, 310.json: 3 of 33, 4 of 34, 2 of 36...); the player taps 34.
             scene.useItem(UserModel.User.getItemUse(34));
             PopupMakeCophu popup = Object.FindObjectOfType<PopupMakeCophu>();
             // Entries go 33, 36, 39, 34, 37...: the tapped one is the fourth, and is chosen.

@@ -86,10 +86,10 @@ namespace Tests
             Until(() => { player.Play(); return SceneManager.GetActiveScene().name == scene; }, seconds);
         }
 
-        /// <summary>Logs player1 in up to HomeScene and waits for the home's first answers; the home.</summary>
-        public static HomeScene LogInToHome()
+        /// <summary>Logs the player (player1) in up to HomeScene and waits for the home's first answers; the home.</summary>
+        public static HomeScene LogInToHome(string username = "player1", string password = "secret1")
         {
-            LogIn();
+            LogIn(username, password);
             // The home screen starts and its first requests are answered, before the player presses anything.
             RunFrames(2);
             Until(() => RequestedActions().All(Answered));
@@ -175,6 +175,28 @@ namespace Tests
             CardHeroItemScript card = null;
             Until(() => (card = UnityEngine.Object.FindObjectsOfType<CardHeroItemScript>().FirstOrDefault(c => c.mHero.id == heroId)) != null);
             card.onClick();
+        }
+
+        /// <summary>Taps the cell of the open item picker (PopupListItem) that shows this item.</summary>
+        public static void PickItem(int itemId)
+        {
+            ItemInventory cell = null;
+            Until(() => (cell = Cells<ItemInventory>().FirstOrDefault(c => Field<Creator>(c, "mItem")?.id == itemId)) != null);
+            cell.onBaseClick();
+        }
+
+        /// <summary>Taps the cell of the open gem picker (PopupListGem) that shows this gem.</summary>
+        public static void PickGem(int gemId)
+        {
+            EquipGem cell = null;
+            Until(() => (cell = Cells<EquipGem>().FirstOrDefault(c => c.gemId == gemId)) != null);
+            cell.gemClick();
+        }
+
+        /// <summary>The slots of the equip screen's shown row (ItemEquipScript, GemEquipScript or StoneHeroEquipScript), in order.</summary>
+        public static T[] Slots<T>() where T : Component
+        {
+            return UnityEngine.Object.FindObjectOfType<HESlotEquipScript>().GetComponentsInChildren<T>();
         }
 
         /// <summary>Presses button index of the confirmation with this text, once it has opened.</summary>
