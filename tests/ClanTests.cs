@@ -340,23 +340,5 @@ namespace Tests
             Assert.Contains("Thắng", CellTexts(Field<VerticalPoolGroup>(popup, "m_VPool"))[0]);
             NoExceptions();
         }
-
-        [Fact]
-        public void KingdomWarFindsOpponentsInTheChosenKingdom()
-        {
-            AtHome();
-            UserModel.User.miniQuocChien.memberMe = new melrano.KingdomMember();
-            SceneManager.LoadScene("QuocChienScene");
-            QuocChienScene scene = null;
-            Until(() => (scene = Object.FindObjectOfType<QuocChienScene>()) != null && scene.panelKingdom.activeSelf);
-            Assert.False(scene.panelBattle.gameObject.activeSelf);
-            scene.onKingdomClick(2);
-            Until(() => scene.panelBattle.gameObject.activeSelf);
-            Assert.False(scene.panelKingdom.activeSelf);
-            Assert.Equal(2, UserModel.User.miniQuocChien.kingdomAtk);
-            Assert.Equal("Địch 2", scene.panelBattle.mems[1].labelName.text);
-            Assert.False(scene.panelBattle.mems[2].gameObject.activeSelf);
-            NoExceptions();
-        }
     }
 }

@@ -265,6 +265,9 @@ namespace Tests
             PanelBattle battle = FindInKingdomOne();
             Assert.Equal("5", battle.labelRank.text);
             Assert.Equal("90", battle.labelPoint.text);
+            Assert.Equal(1, UserModel.User.miniQuocChien.kingdomAtk);
+            // The opponents found in kingdom 1 (1853.json: two), and the third slot hidden.
+            Assert.Equal(new[] { "Địch 1", "Địch 2" }, battle.mems.Where(m => m.gameObject.activeSelf).Select(m => m.labelName.text));
             NoExceptions();
         }
 

@@ -14,7 +14,8 @@ namespace UnityEngine
             { "PopupListGemChangeScript.lstGem", 6 },          // PopupListGemChangeScript.cs:43-45, six types
             { "PanelQuayTrangBi.panel", 3 },                   // PanelQuayTrangBi.cs:47-49, three forge slots
             { "GroupLienDauMain.m_LstTeamLdHeroes", 3 },       // GroupLienDauMain.cs:122, three team rows
-            { "EditorScene.m_LstImgSlot", 10 },                // EditorScene.cs:23/85/88, 2 x TEAM_SIZE slots
+            { "EditorScene.m_LstImgSlot", 10 },
+            { "PanelBattle.mems", 3 },                         // PanelBattle.cs:35-41, up to three opponents                // EditorScene.cs:23/85/88, 2 x TEAM_SIZE slots
             { "HESlotEquipScript.m_TfItem", 6 },               // HESlotEquipScript.cs:236/248, LEVEL_UNLOCK_ITEM's six slots
             { "HESlotEquipScript.m_TfGem", 6 },                // HESlotEquipScript.cs:106/119, LEVEL_UNLOCK_GEM's six slots
             { "HESlotEquipScript.m_TfHero_Gem", 4 },           // HESlotEquipScript.cs:151/167, the four stones (PopupHeroEquip.cs:952)
