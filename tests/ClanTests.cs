@@ -13,9 +13,9 @@ namespace Tests
     public class ClanTests
     {
         /// <summary>Logs in to HomeScene and gives the player the clan level the clan screen needs.</summary>
-        private static void AtHome(int clanId = 0)
+        private static void AtHome(int clanId = 0, string username = "player1", string password = "secret1")
         {
-            LogIn();
+            LogIn(username, password);
             UserModel.User.baseInfo.level = XConstant.UNLOCK_CLAN_LV;
             if (clanId != 0)
             {
@@ -212,9 +212,9 @@ namespace Tests
         }
 
         /// <summary>Opens the clan war from the clan screen, as its button does, once both clans are on the map.</summary>
-        private static ClanChienScene AtWar()
+        private static ClanChienScene AtWar(string username = "player1", string password = "secret1")
         {
-            AtHome(7);
+            AtHome(7, username, password);
             OpenClan().onDaichienClick();
             ClanChienScene war = null;
             Until(() => (war = Object.FindObjectOfType<ClanChienScene>()) != null && war.GetWarPlayerInfo("enemy2") != null);
@@ -257,8 +257,9 @@ namespace Tests
             Assert.True(war.m_FramePlayerInfo.m_ButtonAttack.activeSelf);
             Assert.False(war.m_FramePlayerInfo.m_ButtonDonate.activeSelf);
 
-            UserModel.User.miniDaichien.status = 1;
-            war.SetViewMode(ClanChienScene.MapViewMode.VIEW_ENEMY);
+            // player2's war is still being prepared (status 1 in player2/2100.json).
+            war = AtWar("player2", "secret2");
+            war.m_FrameAction.ButtonViewEnemyClick();
             TapUnit("enemy1");
             Assert.False(war.m_FramePlayerInfo.m_ButtonAttack.activeSelf);
             Assert.Equal("Đang chuẩn bị", war.m_FrameClanInfo.m_TextWarStage.text);
@@ -289,7 +290,6 @@ namespace Tests
         public void LeaderConfirmsWhoFightsAtMostTheWarsMaximum()
         {
             ClanChienScene war = AtWar();
-            UserModel.User.isClanAdmin = true;
             war.m_FrameAction.ButtonConfirmMemberClick();
             PopupClanChienMember popup = null;
             Until(() => (popup = Object.FindObjectOfType<PopupClanChienMember>()) != null);
