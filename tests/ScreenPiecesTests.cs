@@ -37,10 +37,10 @@ namespace Tests
         [Fact]
         public void LentHeroIsAskedForAndShownWithItsLender()
         {
-            LogInToHome();
+            // A clan member lent player2 hero 4 (pushed with player2's home status, player2/147.json).
+            LogInToHome("player2", "secret2");
+            Confirm("Bạn đã nhận được tướng hộ trợ <color=red>Thần Xạ</color> từ <color=red>Bang Chu</color>");
             UserModel.User.userClan.clanId = 7;
-            UserModel.User.heroSupport.idHero = 4;
-            UserModel.User.heroSupport.ownerHero = "Bang Chu";
             Object.FindObjectOfType<HSHeroesScript>().onSpClick();
             PopupSpHeroInfoScript popup = null;
             Until(() => (popup = Object.FindObjectOfType<PopupSpHeroInfoScript>()) != null);
