@@ -41,6 +41,8 @@ namespace UnityEngine
         // class's method that the button's click calls.
         internal static readonly Dictionary<string, string> Clicks = new Dictionary<string, string>
         {
+            // The bottom menu's "Vượt ải" button opens the world map (the guide's first step, GuideManager.cs:199, leads there: MapScript.cs:42).
+            { "MenuBottomScript.ButtonVuotai", "onWorldMapClick" },
             { "MapMissonScript", "onClickUI" },                  // MapMissonScript.cs:26; GuideManager.cs:205-207 copies the mission's button
             { "PopupMapMission.AttackButton", "onAttackClick" }, // GuideManager.cs:213-215 copies it; PopupMapMission.cs:52
         };

@@ -1,7 +1,7 @@
 // Stand-in for the Unity engine (namespace UnityEngine.SceneManagement), written from the game's calls.
 // Scenes are not shipped: loading a scene destroys every object not kept by DontDestroyOnLoad and makes one
 // placeholder root carrying the MonoBehaviour class named like the scene where there is one (see
-// EngineLoop, PlaceholderClasses), beside blank "Canvas" and "CanvasPopup" roots and the buttons listed
+// EngineLoop, PlaceholderClasses), beside blank "Canvas" and "CanvasPopup" roots and the objects listed
 // below. A load asked during a frame happens at the end of that frame; outside a frame, at once.
 namespace UnityEngine.SceneManagement
 {
@@ -12,10 +12,6 @@ namespace UnityEngine.SceneManagement
 
     public static class SceneManager
     {
-        // Scene, button, the class and method its click calls: the home's "Vượt ải" button opens the
-        // world map (the guide's first step, GuideManager.cs:199, leads there: MapScript.cs:42).
-        static readonly string[][] Buttons = { new[] { "HomeScene", "ButtonVuotai", "MenuBottomScript", "onWorldMapClick" } };
-
         // Scene and the classes its objects carry beside its controller, each on its own object (named
         // like the class) under "Canvas": the home's menus, whose buttons call their public methods.
         static readonly string[][] Objects =
@@ -62,16 +58,6 @@ namespace UnityEngine.SceneManagement
                 go.AddComponent<UI.CanvasScaler>();
                 if (main == null) main = go;
             }
-            // The buttons that the game finds by name in the scene (its guide copies them), with the call
-            // their click makes.
-            foreach (string[] button in Buttons)
-                if (button[0] == name)
-                {
-                    GameObject go = new GameObject(button[1]);
-                    go.transform.SetParent(main.transform, false);
-                    Component target = go.AddComponent(EngineLoop.FindBehaviourType(button[2]));
-                    go.AddComponent<UI.Button>().onClick.persistentCalls.Add(new System.Collections.Generic.KeyValuePair<Object, string>(target, button[3]));
-                }
             foreach (string[] carried in Objects)
                 if (carried[0] == name) EngineLoop.MakePlaceholder(carried[1], false).transform.SetParent(main.transform, false);
             GameObject root = EngineLoop.MakePlaceholder(name, false);
