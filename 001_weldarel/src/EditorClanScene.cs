@@ -45,7 +45,6 @@ public class EditorClanScene : GameStateListener
 	{
 		ClanWarEditorModel.Instance.lstMember.Clear();
 		GGHttpRequest.getInstance().clanEventListMember(ClanWarEditorModel.Instance.clanID);
-		fillHeroMembers();
 	}
 
 	/// <summary>
