@@ -93,6 +93,8 @@ public class PopupUpItem : GameStateListener
 			if (onUpgradeCB != null) {
 				onUpgradeCB(mItem);
 			}
+			// The guide's equip chain ends after an upgrade succeeds (GuideManager.guideEquipItemHero).
+			GuideManager.getInstance().initGuideScene("UpgradeItemDone");
 		}
 	}
 
