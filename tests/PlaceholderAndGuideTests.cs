@@ -1,5 +1,6 @@
-// A new player's first hero and name, then the guide (GuideManager): its first step on the home,
-// its next on the world map and the mission's attack.
+// A new player's first hero and name, then the guide (GuideManager) through its chains, each step pressed on
+// the guide's copy: the first mission, calling a hero, the team's second hero, equipping and upgrading, sorting.
+using System.Collections.Generic;
 using System.Linq;
 using UnityEngine;
 using UnityEngine.SceneManagement;
@@ -19,7 +20,7 @@ namespace Tests
         }
 
         [Fact]
-        public void NewPlayerPicksTheFirstHeroAndTheGuideGoesFromTheHomeToTheWorldMapsMissionAndItsAttack()
+        public void NewPlayerPicksTheFirstHeroAndTheGuideLeadsThroughEachChainToTheSortScreen()
         {
             // A new player (its own login answer: no name yet), so the first-hero screen comes before the home.
             LogIn("newplayer", "secret3", "BasicHeroScene");
@@ -53,7 +54,52 @@ namespace Tests
             Until(() => GuideCopies().Any(c => c.name == "AttackButton(Clone)"));
             GuideCopies().Single(c => c.name == "AttackButton(Clone)").GetComponent<Button>().onClick.Invoke();
             Until(() => SceneManager.GetActiveScene().name == "BattleScene");
+            HashSet<GGSkill> played = new HashSet<GGSkill>();
+            Until(() => { PlayEffectClips(played); return Object.FindObjectOfType<PopupEndGame>() != null; }, 60);
+            Object.FindObjectOfType<PopupEndGame>().buttonCloseClick();
+
+            // Calling a hero: the world map's home button, the home's bag button, the hero card and its use.
+            Press("ButtonThanh");
+            Press("ButtonTuido");
+            Press("HeroCard");
+            Press("ButtonUseItem");
+            PopUpCallHero called = null;
+            Until(() => (called = Object.FindObjectOfType<PopUpCallHero>()) != null);
+            // The new player's own answers (stubs/Servers/data/game/newplayer): the card (310.json) calls hero 1, new to him (312.json).
+            Assert.Equal("<color='yellow'>Kiếm Khách</color>", called.labelName.text);
+            called.close();
+
+            // The called hero into the team: the home button, the second team slot's add and the list's first hero.
+            Press("ButtonThanh");
+            Press("HeroEquip (1)", "m_GoAdd");
+            Press("item_0");
+            Until(() => UserModel.User.getHeroBattle().Count == 2);
+            Assert.Equal(1, UserModel.User.getHeroBattle()[1].id);
+
+            // Equipping and upgrading: the first team hero, the equipment tab, quick equip, the first item, its upgrade and close.
+            Press("HeroEquip", "m_HeroUI");
+            Press("TabTrangBi");
+            Press("ButtonQuickEquip");
+            Press("ItemEquip", "ItemUI");
+            Press("Button_CuongHoa");
+            // Quick equip (321.json) gave hero 3 item 601, which the upgrade (303.json) takes to level 4.
+            Until(() => UserModel.User.getItem(601).level == 4);
+            Press("Close");
+
+            // Sorting: the bottom menu's sort button leads to the sort screen's guide.
+            Press("ButtonDanTran");
+            Until(() => Object.FindObjectOfType<GuideSortHero>() != null);
+            foreach (string chain in new[] { GuideManager.GUIDE_THAM_HIEM, GuideManager.GUIDE_CALL_HERO, GuideManager.GUIDE_EQUIP_HERO, GuideManager.GUIDE_EQUIP_ITEM_HERO, GuideManager.GUIDE_SORT_HERO })
+                Assert.True(GuideManager.getInstance().getGuide(chain), chain);
             NoExceptions();
+        }
+
+        /// <summary>Waits for the guide's copy of the named object and presses it (or its child of that name).</summary>
+        private static void Press(string name, string child = null)
+        {
+            Transform copy = null;
+            Until(() => (copy = GuideCopies().FirstOrDefault(c => c.name == name + "(Clone)")) != null);
+            (child == null ? copy : copy.Find(child)).GetComponent<Button>().onClick.Invoke();
         }
     }
 }

@@ -252,6 +252,15 @@ namespace UnityEngine
                 object blank = Held(f, c, depth + 1) ?? (object)Enclosing(f.FieldType, c.owner) ?? Blank(f.FieldType, f.Name, c.owner, depth + 1);
                 if (blank != null) f.SetValue(c, blank);
             }
+            foreach (KeyValuePair<string, string[]> named in PlaceholderFields.Names)
+            {
+                FieldInfo f = DataField(c.GetType(), named.Key);
+                if (f == null || !(f.GetValue(c) is object held)) continue;
+                IEnumerable objects = held is IList list ? list
+                    : PlaceholderData.TabBars.ContainsKey(named.Key) || PlaceholderFields.Children.ContainsKey(named.Key) ? ((Transform)held).children : (IEnumerable)new[] { held };
+                int i = 0;
+                foreach (Object o in objects) if (i < named.Value.Length) o.name = named.Value[i++];
+            }
         }
 
         // What the scene's or prefab's data holds in the field, from the PlaceholderFields tables; null if not listed.
@@ -390,7 +399,12 @@ namespace UnityEngine
             foreach (KeyValuePair<string, string> click in PlaceholderData.Clicks)
             {
                 if (click.Key != type.Name && !click.Key.StartsWith(type.Name + ".")) continue;
-                UI.Button button = click.Key == type.Name ? (UI.Button)(c.owner.FindComponent(typeof(UI.Button)) ?? AddComponent(c.owner, typeof(UI.Button)))
+                // The button goes on the object itself, on the object of the class's field of that name, or on a child of that name.
+                FieldInfo field = DataField(type, click.Key);
+                object held = field == null ? null : Blank(field.FieldType, field.Name, c.owner, depth + 1);
+                if (held != null) field.SetValue(c, held);
+                GameObject on = click.Key == type.Name ? c.owner : held as GameObject ?? (held as Component)?.gameObject;
+                UI.Button button = on != null ? (UI.Button)(on.FindComponent(typeof(UI.Button)) ?? AddComponent(on, typeof(UI.Button)))
                     : (UI.Button)Blank(typeof(UI.Button), click.Key.Substring(type.Name.Length + 1), c.owner, depth + 1);
                 button.onClick.persistentCalls.Add(new KeyValuePair<Object, string>(c, click.Value));
             }

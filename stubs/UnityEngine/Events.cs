@@ -3,6 +3,7 @@
 // calls that scene data sets (persistentCalls), which Instantiate copies.
 using System;
 using System.Collections.Generic;
+using System.Linq;
 using System.Reflection;
 
 namespace UnityEngine.Events
@@ -14,7 +15,8 @@ namespace UnityEngine.Events
     public abstract class UnityEventBase
     {
         protected List<Delegate> listeners = new List<Delegate>();
-        // Set in the scene's data (the Inspector's list): a method without arguments of a component, by name.
+        // Set in the scene's data (the Inspector's list): a method of a component, by name, without arguments or
+        // with the one argument that the data gives ("method(argument)").
         internal readonly List<KeyValuePair<Object, string>> persistentCalls = new List<KeyValuePair<Object, string>>();
         public void RemoveAllListeners() { listeners.Clear(); }
         protected void Add(Delegate call) { listeners.Add(call); }
@@ -22,7 +24,12 @@ namespace UnityEngine.Events
         protected void InvokePersistent()
         {
             foreach (KeyValuePair<Object, string> call in persistentCalls.ToArray())
-                call.Key.GetType().GetMethod(call.Value, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic, null, Type.EmptyTypes, null).Invoke(call.Key, null);
+            {
+                string[] parts = call.Value.TrimEnd(')').Split('(');
+                MethodInfo m = call.Key.GetType().GetMethods(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic)
+                    .First(method => method.Name == parts[0] && method.GetParameters().Length == parts.Length - 1);
+                m.Invoke(call.Key, parts.Length == 1 ? null : new[] { Convert.ChangeType(parts[1], m.GetParameters()[0].ParameterType) });
+            }
         }
     }
 

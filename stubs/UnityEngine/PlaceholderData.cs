@@ -37,14 +37,29 @@ namespace UnityEngine
             { "ItemUseScene.adapter", "tabGroups" },          // ItemUseScene.cs:46/233, read back each frame
         };
 
-        // Button calls: "Class" (the object's own button) or "Class.child" (its child of that name) -> the
-        // class's method that the button's click calls.
+        // Button calls: "Class" (the object's own button) or "Class.child" (the object of its field of that name,
+        // else its child of that name) -> the class's method that the button's click calls, with the one argument
+        // that the data gives where it takes one ("method(argument)").
         internal static readonly Dictionary<string, string> Clicks = new Dictionary<string, string>
         {
             // The bottom menu's "Vượt ải" button opens the world map (the guide's first step, GuideManager.cs:199, leads there: MapScript.cs:42).
             { "MenuBottomScript.ButtonVuotai", "onWorldMapClick" },
             { "MapMissonScript", "onClickUI" },                  // MapMissonScript.cs:26; GuideManager.cs:205-207 copies the mission's button
             { "PopupMapMission.AttackButton", "onAttackClick" }, // GuideManager.cs:213-215 copies it; PopupMapMission.cs:52
+            // The guide's later steps copy these (GuideManager.cs:110-283), each pressed as the original.
+            { "MenuBottomScript.ButtonThanh", "onHomeSceneClick" },        // GuideManager.cs:130/167; MenuBottomScript.cs:25
+            { "MenuBottomScript.ButtonDanTran", "onSortHeroCardScene" },   // GuideManager.cs:110; MenuBottomScript.cs:17
+            { "BottomFloatMenuScript.ButtonTuido", "onButtonTuiDo" },      // GuideManager.cs:171; BottomFloatMenuScript.cs:21
+            { "ItemUse", "onUseClick" },                                   // GuideManager.cs:175-179, the hero card's cell; ItemUse.cs:46
+            { "PopupItemView.m_Btn_Use", "UseItem" },                      // GuideManager.cs:187; PopupItemView.cs:159
+            { "HeroEquipScript.m_GoAdd", "onBtnClick(add)" },              // GuideManager.cs:135-148, an empty team slot; HeroEquipScript.cs:44
+            { "HeroUIScript", "onBaseClick" },                             // GuideManager.cs:227-236, a team slot's hero (HeroEquipScript.cs:94); BaseItemUI.cs:33
+            { "CardHeroItemScript", "onClick" },                           // GuideManager.cs:157-159, the hero list's cell; CardHeroItemScript.cs:47
+            { "TabScript", "onClickUI" },                                  // TabScript.cs:19, "hooked to the tab's button"; GuideManager.cs:241-243
+            { "PopupHeroEquip.m_GoBtnQuickEquip", "onBtnClick(quickEquipItem)" }, // GuideManager.cs:248; PopupHeroEquip.cs:400
+            { "ItemUIScript", "onBaseClick" },                             // GuideManager.cs:259, an equipped item's icon; BaseItemUI.cs:33
+            { "PopupUpItem.Button_CuongHoa", "onUpgradeClick(1)" },        // GuideManager.cs:269; PopupUpItem.cs:51
+            { "PopupUpItem.Close", "onClose" },                            // GuideManager.cs:276; PopupUpItem.cs:73
         };
     }
 }

@@ -14,8 +14,8 @@ namespace UnityEngine
             { "PopupListGemChangeScript.lstGem", 6 },          // PopupListGemChangeScript.cs:43-45, six types
             { "PanelQuayTrangBi.panel", 3 },                   // PanelQuayTrangBi.cs:47-49, three forge slots
             { "GroupLienDauMain.m_LstTeamLdHeroes", 3 },       // GroupLienDauMain.cs:122, three team rows
-            { "EditorScene.m_LstImgSlot", 10 },
-            { "PanelBattle.mems", 3 },                         // PanelBattle.cs:35-41, up to three opponents                // EditorScene.cs:23/85/88, 2 x TEAM_SIZE slots
+            { "EditorScene.m_LstImgSlot", 10 },                // EditorScene.cs:23/85/88, 2 x TEAM_SIZE slots
+            { "PanelBattle.mems", 3 },                         // PanelBattle.cs:35-41, up to three opponents
             { "HESlotEquipScript.m_TfItem", 6 },               // HESlotEquipScript.cs:236/248, LEVEL_UNLOCK_ITEM's six slots
             { "HESlotEquipScript.m_TfGem", 6 },                // HESlotEquipScript.cs:106/119, LEVEL_UNLOCK_GEM's six slots
             { "HESlotEquipScript.m_TfHero_Gem", 4 },           // HESlotEquipScript.cs:151/167, the four stones (PopupHeroEquip.cs:952)
@@ -41,6 +41,19 @@ namespace UnityEngine
         {
             { "PopupGemUpgrade.listSlot", "listGem" },         // PopupGemUpgrade.cs:124-126 shows the slot, :214 reads the image
             { "PopupKungfuUpgrade.listSlot", "listKungFu" },   // PopupKungfuUpgrade.cs:180-182 shows the slot, :235 reads the image
+        };
+
+        // Names: the objects that the field holds (a list's elements, a tab bar's or a Children field's children,
+        // else its one object), named in order, where the code finds them by name.
+        internal static readonly Dictionary<string, string[]> Names = new Dictionary<string, string[]>
+        {
+            { "HSHeroesScript.m_HeroEquip", new[] { "HeroEquip", "HeroEquip (1)" } }, // GuideManager.cs:227/135, the home's team slots (HomeScene.cs:38)
+            { "PopupItemView.m_Btn_Use", new[] { "ButtonUseItem" } },                 // GuideManager.cs:187
+            { "EquipScene.m_PopupHeroEquip", new[] { "PopupHeroEquip" } },            // GuideManager.cs:245
+            { "PopupHeroEquip.m_TfTabGroup", new[] { "TabTrangBi" } },                // GuideManager.cs:241, tab 0 (TAB_ITEM, :243)
+            { "PopupHeroEquip.m_GoBtnQuickEquip", new[] { "ButtonQuickEquip" } },     // GuideManager.cs:248
+            { "HESlotEquipScript.m_TfItem", new[] { "ItemEquip" } },                  // GuideManager.cs:255, the first item slot
+            { "ItemEquipScript.m_ItemUI", new[] { "ItemUI" } },                       // GuideManager.cs:258-259
         };
 
         // Same root: the component of the field's type already under the same placeholder root (not a new one).

@@ -26,6 +26,10 @@ namespace UnityEngine.SceneManagement
             // whose home button leads back (:27).
             new[] { "WorldMapScene", "MenuBottomScript" },
             new[] { "SortHeroCard", "MenuBottomScript" },
+            // The guide finds the bottom menu's home button on the bag's screen (GuideManager.cs:130, after
+            // PopUpCallHero.cs:16) and its sort button on the hero screen (GuideManager.cs:110, after :280).
+            new[] { "ItemUseScene", "MenuBottomScript" },
+            new[] { "EquipScene", "MenuBottomScript" },
         };
 
         static Scene active;
