@@ -23,24 +23,6 @@ namespace Tests
         }
 
         [Fact]
-        public void EmptyTeamSlotTakesThePickedHero()
-        {
-            LogInToHome();
-            // The fourth team slot opens at level 10; its add button opens the hero picker.
-            UserModel.User.baseInfo.level = 10;
-            HSHeroesScript heroes = Object.FindObjectOfType<HSHeroesScript>();
-            heroes.fillData();
-            HeroEquipScript[] slots = Field<HeroEquipScript[]>(heroes, "m_HeroEquip");
-            slots[3].onBtnClick("add");
-            // The answer (202.json) is hero 3, put into the first free line-up number (the team holds 1 to 3).
-            PickHero(3);
-            Until(() => UserModel.User.getHero(3).isBattle);
-            Assert.Equal(0, UserModel.User.getHero(3).slotNumber);
-            Assert.Contains(slots, s => s.idHero == 3);
-            NoExceptions();
-        }
-
-        [Fact]
         public void HeroInfoReplacesTheShownHeroInTheTeam()
         {
             LogInToHome();

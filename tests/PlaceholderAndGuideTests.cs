@@ -73,8 +73,11 @@ namespace Tests
             Press("ButtonThanh");
             Press("HeroEquip (1)", "m_GoAdd");
             Press("item_0");
-            Until(() => UserModel.User.getHeroBattle().Count == 2);
-            Assert.Equal(1, UserModel.User.getHeroBattle()[1].id);
+            // The team change (202.json) puts hero 1 into the first free line-up number (the first hero holds 1), and the
+            // home's second slot shows him.
+            Until(() => UserModel.User.getHero(1).isBattle);
+            Assert.Equal(0, UserModel.User.getHero(1).slotNumber);
+            Assert.Equal(1, Field<HeroEquipScript[]>(Object.FindObjectOfType<HSHeroesScript>(), "m_HeroEquip")[1].idHero);
 
             // Equipping and upgrading: the first team hero, the equipment tab, quick equip, the first item, its upgrade and close.
             Press("HeroEquip", "m_HeroUI");
