@@ -51,6 +51,11 @@ namespace Tests
             Until(() => UserModel.User.getHero(3).isBattle);
             Assert.Equal(1, UserModel.User.getHero(3).slotNumber);
             Assert.DoesNotContain(UserModel.User.getHero(1).listItems, item => item != null && item.id > 0);
+            // The screen asks for hero 3's record (204.json: level 3, 50 exp) and shows it in hero 1's stead.
+            HEExpLevel level = Field<HEExpLevel>(equip, "m_Exp_Level");
+            Until(() => TextOf(level, "m_Level") == "Lv. 3");
+            Assert.Equal("Thiết Vệ", TextOf(Field<HEIdolScript>(equip, "m_HEIdol"), "m_TxtName"));
+            Assert.Equal("50/600", TextOf(level, "m_TxtExp"));
             NoExceptions();
         }
 
