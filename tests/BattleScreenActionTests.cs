@@ -1,6 +1,6 @@
 // The battle screens' requests answered by the stand-in server (stubs/Servers/data/game/<actionId>.json):
 // the ranking (35, 36) and a player's card (239), the arena (1800-1804), the kungfu panel (317),
-// the training map (1867-1871), the dungeon (1874, 1876) and the league (244, 246, 247, 255).
+// the training map (1867-1871), the dungeon (1874-1879) and the league (244, 246, 247, 255).
 using System.Collections.Generic;
 using System.Linq;
 using UnityEngine;
@@ -127,13 +127,32 @@ namespace Tests
             // The status's own choice and this one are both answered.
             Until(() => Log.ToString().Split("response action= 1874").Length == 3);
 
-            // The fight (1876.json): hero 1 keeps 60 HP, gate 3 comes with enemy hero 4.
+            // The fight (1876.json): hero 1 keeps 60 HP; at gate 3 the merchant stands before enemy hero 4.
             dungeon.battle();
             Until(() => dungeon.Txt_Gate.text == "Dễ: 3");
             Assert.Equal(0.6f, Field<Slider>(strip[0], "m_SliderHp").value);
             Assert.True(Field<GameObject>(strip[0], "m_GoCheck").activeSelf);
             Assert.Equal("4", dungeon.Img_IconHero.sprite.name);
-            Assert.True(dungeon.Obj_attack.activeSelf);
+            Assert.True(dungeon.Obj_buy.activeSelf);
+            Assert.False(dungeon.Obj_attack.activeSelf);
+
+            // The first potion (1875.json) brings hero 1 back to 90 HP.
+            dungeon.UseItemHpClickItem1();
+            Until(() => Field<Slider>(strip[0], "m_SliderHp").value == 0.9f);
+            // The merchant's goods (1877.json): two of potion 1 for 20 gold, with 3 of item 46 and 2 of item 8.
+            dungeon.xemBuy();
+            PopupGif goods = null;
+            Until(() => (goods = Object.FindObjectOfType<PopupGif>()) != null);
+            Assert.Equal(new[] { "3", "2" }, goods.GetComponentsInChildren<ItemGif>().Select(c => Field<Text>(c, "number").text));
+            // Buying (1878.json) pushes the status: one potion 1 used and two bought leave two.
+            Assert.Equal("1", dungeon.Txt_Item1.text);
+            goods.onClick();
+            Until(() => dungeon.Txt_Item1.text == "2");
+            Assert.Equal("90/100", Field<Text>(dungeon.cardMe, "m_TextHp").text);
+            // Sending the merchant away (1879.json) brings enemy hero 4 forward.
+            dungeon.cancelMerchant();
+            Until(() => dungeon.Obj_attack.activeSelf);
+            Assert.False(dungeon.Seller.activeSelf);
             NoExceptions();
         }
 
