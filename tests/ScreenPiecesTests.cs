@@ -37,10 +37,13 @@ namespace Tests
         [Fact]
         public void LentHeroIsAskedForAndShownWithItsLender()
         {
-            // A clan member lent player2 hero 4 (pushed with player2's home status, player2/147.json).
+            // player2 logs in as a member of clan 7 (player2/100.json), so the login asks for the support
+            // cooldown (410.json: 600 s); a clan member lent it hero 4 (pushed with its home status, player2/147.json).
             LogInToHome("player2", "secret2");
+            Assert.Equal(7, UserModel.User.userClan.clanId);
+            Until(() => UserModel.User.heroSupport.timeCD > 0);
+            Assert.InRange(UserModel.User.heroSupport.timeCD.Time, 590, 600);
             Confirm("Bạn đã nhận được tướng hộ trợ <color=red>Thần Xạ</color> từ <color=red>Bang Chu</color>");
-            UserModel.User.userClan.clanId = 7;
             Object.FindObjectOfType<HSHeroesScript>().onSpClick();
             PopupSpHeroInfoScript popup = null;
             Until(() => (popup = Object.FindObjectOfType<PopupSpHeroInfoScript>()) != null);
