@@ -176,20 +176,27 @@ namespace Tests
             Assert.Equal(2, MiniModel.Instance.lstChatWorld.Count);
             Assert.Equal(2, UserModel.getInstance().getItemUse(9).count);
 
-            // The cross-server tab (141.json, 142.json: one loudspeaker left) and the support tab (25.json, 26.json).
-            foreach (int tab in new[] { PopupChatControl.TAB_LINK_SERVER, PopupChatControl.TAB_SUPPORT })
-            {
-                Object.Destroy(chat.gameObject);
-                PopupChatControl.ShowYoursefl(tab, null);
-                string history = tab == PopupChatControl.TAB_SUPPORT ? "Quà đã được gửi vào hộp thư" : "Ai đi lôi đài?";
-                Until(() => (chat = Object.FindObjectOfType<PopupChatControl>()) != null && Cells<ChatItem>().Any(c => Field<Text>(c, "m_TextMessage").text == history));
-                chat.input_chat.text = "Xin chào";
-                chat.onSendClick();
-                Until(() => chat.input_chat.text == string.Empty);
-            }
+            // The cross-server tab (141.json, 142.json: one loudspeaker left).
+            Object.Destroy(chat.gameObject);
+            PopupChatControl.ShowYoursefl(PopupChatControl.TAB_LINK_SERVER, null);
+            Until(() => (chat = Object.FindObjectOfType<PopupChatControl>()) != null && Cells<ChatItem>().Any(c => Field<Text>(c, "m_TextMessage").text == "Ai đi lôi đài?"));
+            chat.input_chat.text = "Xin chào";
+            chat.onSendClick();
+            Until(() => chat.input_chat.text == string.Empty);
             Assert.Equal(4, MiniModel.Instance.lstChatLinkServer.Count);
-            Assert.Equal(4, MiniModel.Instance.lstChatSupport.Count);
             Assert.Equal(1, UserModel.getInstance().getItemUse(9).count);
+
+            // The support tab, pressed in the open popup: only the loudspeaker box hides, and the
+            // support rows show (25.json), then the message sent there with its answer (26.json).
+            PressTab(chat.TabGroup, PopupChatControl.TAB_SUPPORT);
+            Until(() => Cells<ChatItem>().Any(c => Field<Text>(c, "m_TextMessage").text == "Quà đã được gửi vào hộp thư"));
+            Assert.True(chat.gameObject.activeSelf);
+            Assert.False(chat.loaNumber.transform.parent.gameObject.activeSelf);
+            chat.input_chat.text = "Xin chào";
+            chat.onSendClick();
+            Until(() => chat.input_chat.text == string.Empty);
+            Assert.Equal(new[] { "Tôi không nhận được quà", "Quà đã được gửi vào hộp thư", "Xin chào", "Chào bạn, bạn cần hỗ trợ gì?" },
+                Cells<ChatItem>().Select(c => Field<Text>(c, "m_TextMessage").text));
             Assert.Empty(TestGame.Exceptions());
         }
 

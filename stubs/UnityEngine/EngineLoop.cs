@@ -24,7 +24,8 @@
 // [SerializeField] fields (arrays and lists copied; references into the cloned tree redirected to the
 // clones; delegates, dictionaries and UnityEvents not copied, as the engine does not serialize them).
 // A field that PlaceholderFields lists is filled as its table says instead: a fixed count, numbered
-// elements, children carrying a class, components on another field's objects, or a link within the root.
+// elements, children carrying a class, components on another field's objects, a link within the root,
+// or an object in a box of its own.
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -278,6 +279,8 @@ namespace UnityEngine
                 for (int i = 0; i < on.Length; i++) list.SetValue(((Component)on.GetValue(i)).gameObject.AddComponent(list.GetType().GetElementType()), i);
                 return list;
             }
+            if (PlaceholderFields.InBox.Contains(key))
+                return Blank(f.FieldType, f.Name, ((Transform)Blank(typeof(Transform), f.Name + "Box", c.owner, depth)).gameObject, depth + 1);
             if (!PlaceholderFields.SameRoot.Contains(key)) return null;
             Transform root = c.owner.rectTransform;
             while (root.parent != null && root.parent.gameObject.placeholder) root = root.parent;

@@ -48,5 +48,11 @@ namespace UnityEngine
         {
             "FrameWarPlayerInfo.m_FrameAction",                // FrameWarPlayerInfo.cs:85, the scene's ClanChienScene.cs:17
         };
+
+        // In a box: the field's object sits in a blank box of its own, whose showing and hiding the code does.
+        internal static readonly HashSet<string> InBox = new HashSet<string>
+        {
+            "PopupChatControl.loaNumber",                      // PopupChatControl.cs:92/96 shows and hides loaNumber.transform.parent
+        };
     }
 }
