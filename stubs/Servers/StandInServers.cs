@@ -67,13 +67,18 @@ namespace StandIn
                 HttpListenerContext context;
                 try { context = listener.GetContext(); }
                 catch (Exception) { return; }
-                try { Answer(context); }
-                catch (Exception e)
+                try
                 {
-                    Console.WriteLine("[stand-in server] " + e.Message);
-                    context.Response.StatusCode = 500;
+                    try { Answer(context); }
+                    catch (Exception e) when (listener.IsListening)
+                    {
+                        Console.WriteLine("[stand-in server] " + e.Message);
+                        context.Response.StatusCode = 500;
+                    }
+                    context.Response.Close();
                 }
-                context.Response.Close();
+                // Stopped mid-request: the response went with the listener.
+                catch (Exception) when (!listener.IsListening) { return; }
             }
         }
 
