@@ -51,8 +51,7 @@ namespace Tests
 
             // The mission's step: the copy opens the mission, whose attack button is copied in turn and starts the battle.
             GuideCopies().Single().GetComponent<Button>().onClick.Invoke();
-            Until(() => GuideCopies().Any(c => c.name == "AttackButton(Clone)"));
-            GuideCopies().Single(c => c.name == "AttackButton(Clone)").GetComponent<Button>().onClick.Invoke();
+            Press("AttackButton");
             Until(() => SceneManager.GetActiveScene().name == "BattleScene");
             HashSet<GGSkill> played = new HashSet<GGSkill>();
             Until(() => { PlayEffectClips(played); return Object.FindObjectOfType<PopupEndGame>() != null; }, 60);
