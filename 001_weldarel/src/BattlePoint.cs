@@ -15,6 +15,7 @@ public class BattlePoint : GameStateListener {
     public EndGame mGame;
     private int speed = 10;
     private float tmpTime;
+    private bool waitingVerify;
     public bool receiveDone;
 
     public void updatePointMe(int point)
@@ -38,8 +39,11 @@ public class BattlePoint : GameStateListener {
 
     // Update is called once per frame
     void Update() {
-        tmpTime += Time.deltaTime;
-        // The timer starts at the first frame, not at Done, so after five seconds this check runs
+        if (waitingVerify)
+        {
+            tmpTime += Time.deltaTime;
+        }
+        // The timer starts when the verify request is sent in Done, so after five seconds this check runs
         // every frame until receiveDone is set.
         if (tmpTime > 5f)
         {
@@ -83,6 +87,8 @@ public class BattlePoint : GameStateListener {
             }
             else
             {
+                tmpTime = 0f;
+                waitingVerify = true;
                 GGHttpRequest.getInstance().verifyBattle();
             }
         }
