@@ -922,12 +922,13 @@ public class BattleScene : GameStateListener {
 					listCardHitEnemy [j] = new CardHit (mtarget, act.lstActionHero [j]);
 				}
 				int idEnemy = listCardHitEnemy [0].mHit.posHero;
+				Transform[] listPosAtk = act.teamId == TEAM_ENEMY ? listPositionEnemyAttack : listPositionMeAttack;
 				if (idEnemy == 0 || idEnemy == 3 || idEnemy == 6) {
-					mCardSkill.posSkill = listPositionMeAttack [0].position;
+					mCardSkill.posSkill = listPosAtk [0].position;
 				} else if (idEnemy == 1 || idEnemy == 4 || idEnemy == 7) {
-					mCardSkill.posSkill = listPositionMeAttack [1].position;
+					mCardSkill.posSkill = listPosAtk [1].position;
 				} else if (idEnemy == 2 || idEnemy == 5 || idEnemy == 8) {
-					mCardSkill.posSkill = listPositionMeAttack [2].position;
+					mCardSkill.posSkill = listPosAtk [2].position;
 				}
 				weldarel.CardAttackHor cardAction = new weldarel.CardAttackHor (mCardSkill, listcardHit, listCardHitEnemy);
 				mlistCardAct.Add (cardAction);
