@@ -202,9 +202,11 @@ public class Chuyenhon_Scene : GameStateListener {
             int qty = (int)response.aLong[3];
             setQtyItem (qty);
             itmChuyenHon.count = qty;
-            // Unblocks input even on success, while the animation started above set it again;
-            // input stays open until the animation events run.
-            blockView = false;
+            // Unblocks input only on failure; on success the animation started above keeps input
+            // blocked until the animation events run.
+            if (transmit != 1) {
+                blockView = false;
+            }
             return;
         }
 
