@@ -277,8 +277,8 @@ public class DungeonSceneScript : BasePanel
 		} else if (eventId == XConstant.STATUS_DUNGEON) {
 			
 			ListCommonVector data1 = GGHttpRequest.parse<ListCommonVector> (data);
-			// Five vectors are read below, so a reply with exactly four makes index 4 fail.
-			if (data1.aVector.Count >= 4) {
+			// Five vectors are read below, so the reply needs at least five.
+			if (data1.aVector.Count >= 5) {
 				melrano.CommonVector infoDungeon = data1.aVector [0];			//data1.aVector = [ long tslastHP, int degree, int sell]
 				melrano.CommonVector heroBattle  = data1.aVector [1];
 				melrano.CommonVector infoForMe = data1.aVector [2];				// data1.aVector = [int HeroId, Hp]
