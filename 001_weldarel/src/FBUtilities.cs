@@ -236,8 +236,8 @@ public class FBUtilities
 
 
 	public void getProfilePhotoUrl(string id, FBUtilities.FBUtilitiesDelegate onProfilePhotoSuccessCallback = null, int width = 100, int height = 100) {
-		// Only the latest callback is kept, so with overlapping requests every reply goes to
-		// whichever callback was stored last.
+		// Each reply goes to the callback passed with its own request, so overlapping requests
+		// stay separate.
 		m_ProfilePhotoSuccessCallback = onProfilePhotoSuccessCallback;
 
 		string queryString = "/" + id + "/picture?redirect=false&width=" + width + "&height=" + height;
@@ -248,8 +248,8 @@ public class FBUtilities
 				var dict = result.ResultDictionary["data"] as IDictionary;
 				string photoUrl = dict["url"] as string;
 				
-				if (m_ProfilePhotoSuccessCallback != null) {
-					m_ProfilePhotoSuccessCallback(photoUrl);
+				if (onProfilePhotoSuccessCallback != null) {
+					onProfilePhotoSuccessCallback(photoUrl);
 				}
 			}
 		});
