@@ -238,6 +238,15 @@ namespace Tests
             Assert.Equal("player2", attack.m_TextOpponentName.text);
             // Hero 5 in slot 0, hero 1 in slot 1 (the formation lists them by hero id).
             Assert.Equal(new[] { "1@1", "5@0" }, attack.m_FormationAttack.GetTeamFormation().mLstHeroSlot.Select(s => s.mHeroId + "@" + s.mSlotIdx));
+            // The second opponent, chosen instead, brings his own teams: his second is heroes 3 and 4.
+            league.m_GroupMain.ButtonFightClick();
+            opponents = Object.FindObjectOfType<PopupLienDauOpponents>();
+            Until(() => opponents.m_LstCellOpponentScript[1].m_TextPlayer.text == "player3");
+            opponents.m_LstCellOpponentScript[1].OnBuuttonChienClick();
+            Until(() => attack.m_TextOpponentName.text == "player3");
+            // Tab 1 is pressed until the attack teams (244.json) are loaded again.
+            Until(() => { attack.TabTeamClick(1); return attack.m_CurrentTabIdx == 1; });
+            Assert.Equal(new[] { "3", "4" }, attack.m_HeadHerosEnemy.m_ListHeroEquip.Take(2).Select(h => Field<Image>(h, "m_ImageHero").sprite.name));
 
             // The fight (247.json) brings the league result (255) and two battles, played one after the other.
             attack.ButtonFightClick();

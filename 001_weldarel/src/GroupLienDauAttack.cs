@@ -39,14 +39,15 @@ public class GroupLienDauAttack : GameStateListener
 	}
 
 	/// <summary>
-	/// Appends to the enemy team list without clearing it, so each call adds more teams after any
-	/// already stored. Team i here pairs with attack tab i.
+	/// Replaces the enemy team list, so each call stores only this opponent's teams.
+	/// Team i here pairs with attack tab i.
 	/// </summary>
 	public void SetOpponentInfo(string username, string screenname, List<List<int>> lstOppTeamHero)
 	{
 		m_UsernameOpponent = username;
 		m_TextOpponentName.text = screenname;
 
+		m_LstTeamEnemy.Clear();
 		for (int i = 0; i < lstOppTeamHero.Count; i++) {
 			List<HeroModel> lstModel = new List<HeroModel>();
 			List<int> lstHeroId = lstOppTeamHero[i];
