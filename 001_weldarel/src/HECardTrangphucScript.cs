@@ -81,6 +81,7 @@ public class HECardTrangphucScript : GameStateListener
         // check.
         skinNow = UserModel.getInstance().getSkinHero(idSkin);
         countDown = skinNow.expired;
+        Util.showGo(timeSkin.gameObject);
         if (countDown.Time > 86400)
         {
             timeSkin.text = string.Empty + Timer.calculatingTimeDisplay(countDown.Time, "dd/hh");
@@ -187,7 +188,7 @@ public class HECardTrangphucScript : GameStateListener
                 }
                 skinNow.expired = (long)countDown.Time;
             }
-            else
+            else if (timeSkin.gameObject.activeSelf)
             {
                 Util.hideGo(timeSkin.gameObject);
                 Toast.show("Trang phục đã hết hạn sử dụng!", 3);
