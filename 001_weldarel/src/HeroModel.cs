@@ -142,9 +142,16 @@ public class HeroModel : Creator
         
         if (hero.resKey <= 0)
         {
-            // The template is shallow-copied, so its lists such as listItems are shared with the
-            // template; they are cleared and refilled below.
+            // The template is shallow-copied and then given its own lists, which are cleared and
+            // refilled below.
             hero = GGDataBase.DB.getHero(pb.heroId).ShallowCopy();
+            hero.listItems = new List<ItemModel>();
+            hero.listCophu = new List<CoPhuModel>();
+            hero.listGems = new List<GemModel>();
+            hero.listKungfu = new List<KungFuModel>();
+            hero.lstAtkSkill = new List<SkillMaHoaModel>();
+            hero.lstDefSkill = new List<SkillMaHoaModel>();
+            hero.lstSkin = new List<SkinModel>();
         }
         hero.needUpdate = false;
         hero.hp = pb.hp;
