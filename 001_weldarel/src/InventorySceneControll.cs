@@ -121,7 +121,7 @@ public class InventorySceneControll : GameStateListener {
         }
 
         // Moves the tab strip 150 units per tab index, e.g. index 2 gives x = -300.
-        float heightTab = tabGroup.transform.position.y;
+        float heightTab = tabGroup.transform.localPosition.y;
         tabGroup.transform.localPosition = new Vector2(-tabIndexListDragNow * 150, heightTab);
     }
 
