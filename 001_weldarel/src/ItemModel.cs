@@ -79,11 +79,12 @@ public class ItemModel : Creator
             model.specPoint = pb.specPoint[model.pointType];
         }
         
-        // Points are recomputed only when the level changed, or always for other players. For the
-        // player's cached item this keeps the point from growing twice, since updatePoint adds to
-        // the current point.
+        // Points are recomputed only when the level changed, or always for other players. The
+        // growth of the old level is removed first so it is not counted twice, since updatePoint
+        // adds to the current point.
         if (model.level != pb.level || !isMe)
         {
+            model.point -= model.ratePoint * (model.level - 1);
             model.level = pb.level;
             model.updatePoint();
         }
