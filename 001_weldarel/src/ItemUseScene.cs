@@ -77,7 +77,7 @@ public class ItemUseScene : GameStateListener
 		fillData(false);
 		// Each tab step shifts the strip by 150 units from a base of -300, so position 2 lands at
 		// -600.
-		float y_coord = tabGroups.transform.position.y;
+		float y_coord = tabGroups.transform.localPosition.y;
 		(tabGroups).transform.localPosition = new UnityEngine.Vector2((-300f - tabIndexListDragNow * 150f), y_coord);
 
 	}
@@ -433,7 +433,7 @@ public class ItemUseScene : GameStateListener
 			}
 
 			int itemIdChiaKhoaTuongUng = idItemUse + 3;
-			// If this key is not in the list, the count read below fails.
+			// A key that is not in the list comes back as an empty model (count 0), so it counts as zero keys.
 			ItemUseModel itemUseKey = UserModel.getInstance().getItemUse(itemIdChiaKhoaTuongUng);
 			int soLuongChiaKhoa = itemUseKey.count;
 
