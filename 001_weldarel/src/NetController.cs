@@ -1010,10 +1010,10 @@ public class NetController : MonoBehaviour
             // timeout are reset before the package is applied.
             this.hideLoading();
             PackageData packageData = this.lstPackageData[0];
-            this.processPackage(packageData.eventId, packageData.data);
-            // Removal happens after processing, so an exception inside processPackage leaves the
-            // package at the head and it is tried again next frame.
+            // Removal happens before processing, so a package whose handler throws is not tried
+            // again and the packages after it still drain.
             this.lstPackageData.RemoveAt(0);
+            this.processPackage(packageData.eventId, packageData.data);
         }
         // The timeout only counts while the overlay is visible; hideLoading zeroes timeLoading, so
         // each new wait starts from 0.
@@ -1027,9 +1027,14 @@ public class NetController : MonoBehaviour
                 this.timeLoading = 0f;
                 this.hideLoading();
                 Toast.show("Không nhận được dữ liệu. Bạn hãy thử lại sau!", 2f);
-                // Stops every coroutine on this component, which includes a running scene
-                // transition or a delayed popup message.
+                // Stops every coroutine on this component: the requests still waiting, a delayed
+                // popup message and a running scene transition, which is started again so that
+                // it finishes.
                 Game.Instance.netControl.StopAllCoroutines();
+                if (this.isChangeScene)
+                {
+                    base.StartCoroutine(this.isSameScene(this.nextScene) ? this.endChangeScene() : this.loadScene());
+                }
                 GGHttpRequest.getInstance().isLoading = false;
                 if (this.cannotReceiveDataCB != null)
                 {
