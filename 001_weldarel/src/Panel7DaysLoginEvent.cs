@@ -27,13 +27,13 @@ public class Panel7DaysLoginEvent: MonoBehaviour
 			dataList.Add (item);
 		}
 		
-		// The cell binder is registered only once; its closure keeps the gameEvent from the first
-		// load, so later loads show that event's id.
+		// The cell binder is registered only once; it reads the current event from the field,
+		// so later loads show the latest event's id.
 		if (this.m_InitPool == false) {
 			this.m_PoolGroup.howToUseCellData (delegate(GameObject go, object data) {
 				Cell7DaysLoginReward cell = go.GetComponent<Cell7DaysLoginReward> ();
 				LoginReward reward = (LoginReward)data;
-				cell.ShowData (gameEvent.m_EventId, reward);
+				cell.ShowData (this.m_GameEvent.m_EventId, reward);
 			});			
 			this.m_InitPool = true;
 		}
