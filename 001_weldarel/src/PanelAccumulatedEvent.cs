@@ -38,13 +38,13 @@ public class PanelAccumulatedEvent : MonoBehaviour
 			dataList.Add (item);
 		}
 		
-		// Bound once; the closure captures the first gameEvent's id and current feat value, so
-		// UpdateEventData keeps showing those values.
+		// Bound once; the closure reads m_GameEvent when a cell is filled, so the latest
+		// event's id and feat value are shown.
 		if (this.m_InitPool == false) {
 			this.m_PoolGroup.howToUseCellData (delegate(GameObject go, object data) {
 				CellRewardAccumulatedEvent cell = go.GetComponent<CellRewardAccumulatedEvent> ();
 				AccumulatedReward reward = (AccumulatedReward)data;
-				cell.ShowData (gameEvent.m_EventId, gameEvent.m_CurrentFeatValue, reward);
+				cell.ShowData (this.m_GameEvent.m_EventId, this.m_GameEvent.m_CurrentFeatValue, reward);
 			});			
 			this.m_InitPool = true;
 		}
@@ -57,6 +57,7 @@ public class PanelAccumulatedEvent : MonoBehaviour
 	/// </summary>
 	public void UpdateEventData (GameAccumulatedEvent gameEvent)
 	{
+		this.m_GameEvent = gameEvent;
 		List<object> dataList = new List<object> ();
 		foreach (var item in gameEvent.m_LstRewardData) {
 			dataList.Add (item);
