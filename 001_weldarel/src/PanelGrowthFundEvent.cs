@@ -31,15 +31,15 @@ public class PanelGrowthFundEvent : MonoBehaviour {
             lstRewardTemp.Add(obj);
         }
 
-        // The cell binder is set only once, so its captured gameEvent, and with it m_EventId,
-        // stays the one from the first load.
+        // The cell binder is set only once and reads m_EventId from the current m_GameEvent,
+        // so later loads use the latest event.
         if (!m_InitPool)
         {
             m_PoolGroup.howToUseCellData((go, data) =>
             {
                 CellGrowthFundEvent cell = go.GetComponent<CellGrowthFundEvent>();
                 GrowthFundReward newData = (GrowthFundReward)data;
-                cell.ShowData(gameEvent.m_EventId, newData);
+                cell.ShowData(m_GameEvent.m_EventId, newData);
             });
             m_InitPool = true;
         }
