@@ -149,6 +149,8 @@ public class PanelKhoLuyen : BasePanel {
 		if( lstPlayer[lstPlayer.Count - 1].m_BeDefeated )
 		{
 			m_GoMarkAttack.SetActive(false);
+		} else {
+			m_GoMarkAttack.SetActive(true);
 		}
 
 		// Process setting map position
