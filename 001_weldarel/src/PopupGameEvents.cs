@@ -36,6 +36,7 @@ public class PopupGameEvents : MonoBehaviour
     /// -1 matches no event id, so the first TabClick always proceeds.
     /// </summary>
     private int m_CurrentEventId = -1;
+    private int m_DetailRequestSeq = 0;
     private List<GameEventInfo> m_LstEventInfo = new List<GameEventInfo>();
     private ActionRepeatTimer m_TimerCheckTimeEvent;
 
@@ -213,6 +214,7 @@ public class PopupGameEvents : MonoBehaviour
         }
 
         m_CurrentEventId = eventId;
+        int requestSeq = ++m_DetailRequestSeq;
         //Hieu ung
         for (int i = 0; i < m_LstEventInfo.Count; i++)
         {
@@ -262,6 +264,8 @@ public class PopupGameEvents : MonoBehaviour
                 int templateId = eventInfo.m_TemplateId;
                 System.Action<string> completeEvDetail = (s) =>
                 {
+                    if (requestSeq != m_DetailRequestSeq)
+                        return;
                     //Parse 1 mau chung roi subclass tu do
                     GameEventData evData = HttpEventLoader.ParseEventData(templateId, s);
                     if (evData == null)
