@@ -60,6 +60,15 @@ namespace Tests
         }
 
         [Fact]
+        public void EquipSceneSacrificeTabStaysOpen()
+        {
+            LogIn();
+            EquipSlotsOfHero1(PopupHeroEquip.TAB_SACRIFICE);
+            RunFrames(5);
+            Assert.Equal(PopupHeroEquip.TAB_SACRIFICE, Field<int>(Object.FindObjectOfType<PopupHeroEquip>(), "idTabNow"));
+        }
+
+        [Fact]
         public void EquipSceneEquipsAGemOnTheHero()
         {
             LogIn();

@@ -1541,12 +1541,12 @@ public class PopupHeroEquip : GameStateListener
 
 	void Update () {
 		// Any error from an out-of-range swipe index is ignored; the tab only changes when the
-		// swipe position maps to a different tab.
+		// swipe position has moved and maps to a different tab.
 		try {
 			tabIndexListDragNow = SwipeDetector.idTab;
 
 			int index = lstIdTab[tabIndexListDragNow];
-			if (index != idTabNow) {
+			if (index != idTabNow && tabIndexListDragNow != tabIndexListNow) {
 				tabOnClick(index);
 			}
 		} catch {
