@@ -269,8 +269,8 @@ public class PopupHistoryLiendau : GameStateListener
         base.ProcessKEvent(eventId, data);
         if (eventId == XConstant.LIENDAU_HISTORY_PLAYER)
         {
-            // The cache is cleared and rebuilt from each response. Nothing here redraws the open
-            // tab when the response arrives.
+            // The cache is cleared and rebuilt from each response. The open tab is redrawn when the
+            // response arrives.
             UserModel.getInstance().listLogLDPvp.Clear();
             melrano.ListActivity activityHis = GGHttpRequest.parse<melrano.ListActivity>(data);
 
@@ -309,6 +309,7 @@ public class PopupHistoryLiendau : GameStateListener
                 UserModel.getInstance().listLogLDPvp.Add(pvpLog);
             }
             UserModel.getInstance().getLogLDPvp = true;
+            this.tabClicks(this.currentTab, true);
         }
         else if (eventId == XConstant.WANTED_CREATE)
         {
