@@ -408,6 +408,9 @@ public class PopupNapHonCupStar : GameStateListener
             ItemModel id_item = UserModel.getInstance().getItem(id);
             id_item.timeExp = (TimeStruct)timeExp;
 
+            listSoulTmp.Clear();
+            progress_soul = 0;
+
             Toast.show("Nạp hồn thành công!", 1.5f);
             if (callback != null)
             {
