@@ -71,6 +71,8 @@ public class PopupSaveTeam : GameStateListener {
 			if (isRefresh == false) {
 				listTeames.value = 0; //mac dinh set vao o dau tien
 				currOptionId = 0;
+			} else {
+				listTeames.value = currOptionId;
 			}
 			// The current team name goes into the field; InputFieldChangedEvent sees that nothing
 			// changed and does not ask to rename.
@@ -274,9 +276,8 @@ public class PopupSaveTeam : GameStateListener {
 
 				if (lstTemp.Count > 0) {
 					
-					// Heroes are appended to what is already cached; the cache is only fresh
-					// because STATUS_SAVE_TEAM rebuilt it.
-					lstTeamCaches [getIdTeamBySlot (currOptionId)].lstHero.AddRange (lstTemp);
+					// Heroes replace what is already cached for the team.
+					lstTeamCaches [getIdTeamBySlot (currOptionId)].lstHero = lstTemp;
 					lstTeamCaches [getIdTeamBySlot (currOptionId)].lucChien = lucChien;
 				}
 			}
