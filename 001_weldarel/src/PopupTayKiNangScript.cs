@@ -166,6 +166,7 @@ public class PopupTayKiNangScript : GameStateListener {
             Util.hideGo(herobj1);
 			setQtyItem(itmChuyenHon.count);
             UserModel.getInstance().currentPhanraId = 0;
+            UserModel.getInstance().currentTayKiNangId = 0;
             // startAnimAction sets blockView, so it is cleared right after, leaving the popup
             // usable during the animation.
             startAnimAction();
