@@ -164,8 +164,9 @@ public class PopupThuHoiNguaScript : GameStateListener {
 			blockView = false;
 		}else if (actionId == XConstant.GET_LIST_HORSE)
 		{
-			// Opens the picker on any GET_LIST_HORSE reply without clearing blockView, which
+			// Opens the picker on any GET_LIST_HORSE reply and clears blockView, which
 			// selectSender set before the request.
+			blockView = false;
 			isSender = true;
 			isReceiver = false;
             List<int> data1 = new List<int>();
