@@ -24,7 +24,7 @@ public class PopupTimeInGame : MonoBehaviour {
 		if(timeNow == 0)
 			timeNow = DateTime.Now.Ticks;
 
-		long curr = Timer.calculatingTimePass(timeNow);
+		long curr = Math.Min(Timer.calculatingTimePass(timeNow), (long)Time.realtimeSinceStartup);
 		if(curr>0){
 			timeInGame+=curr;
 
