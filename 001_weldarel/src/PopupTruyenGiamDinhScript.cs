@@ -54,7 +54,6 @@ public class PopupTruyenGiamDinhScript : GameStateListener
 	public void selectReceiver()
     {
         if (blockView) return;
-		isReceiver = true;
 		if (!isSender)
 		{
 			Toast.show("Cần chọn trang bị nguyên liệu!", 1.5f);
@@ -150,6 +149,8 @@ public class PopupTruyenGiamDinhScript : GameStateListener
 	public void initSender(int id)
     {
         isSender = true;
+        isReceiver = false;
+        idItemNhan = 0;
         Util.hideGo(empty1);
         Util.showGo(gemobj1);
 		Util.hideGo(gemobj2);
