@@ -188,7 +188,7 @@ public class RankScene : GameStateListener {
         if (eventId == XConstant.TOP_PLAYER)
         {
             ListTopUser rpTopUser = GGHttpRequest.parse<ListTopUser>(data);
-            UserModel.getInstance().rankUser.RefreshListTop(currTypeRank);
+            UserModel.getInstance().rankUser.RefreshListTop(10);
             for (int i = 0; i < rpTopUser.aTop.Count; i++)
             {
                 ListUser item = rpTopUser.aTop[i];
