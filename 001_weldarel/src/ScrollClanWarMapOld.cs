@@ -51,9 +51,9 @@ public class ScrollClanWarMapOld : GameStateListener, IBeginDragHandler, IDragHa
 		m_LstAllPlayer.AddRange(lstPlayerAlly);
 		m_LstAllPlayer.AddRange(lstPlayerEnemy);
 
-        // The base count comes from enemies and the extra partial page from allies; 13 enemies and
-        // 13 allies give 2 + 1 = 3 maps.
-        int numMapEnemy = lstPlayerEnemy.Count / PLAYER_PER_MAP  + (lstPlayerAlly.Count % PLAYER_PER_MAP > 0 ? 1 : 0);
+        // The base count and the extra partial page both come from enemies; 13 enemies give
+        // 2 + 1 = 3 maps.
+        int numMapEnemy = lstPlayerEnemy.Count / PLAYER_PER_MAP  + (lstPlayerEnemy.Count % PLAYER_PER_MAP > 0 ? 1 : 0);
         m_NumMap = numMapEnemy;
 
         Vector2 nextMapPos = Vector2.zero;
@@ -83,8 +83,9 @@ public class ScrollClanWarMapOld : GameStateListener, IBeginDragHandler, IDragHa
             goMapAlly.SetActive(false);
 
             ClanWarMap clanWarMap2 = goMapAlly.GetComponent<ClanWarMap>();
-            // Uses the range computed from the enemy list for the ally list too.
-            List<ClanWarPlayerInfo> aLst = lstPlayerAlly.GetRange(posStart, range);
+            // The ally range is clamped to the ally list separately.
+            int aRange = Mathf.Clamp(lstPlayerAlly.Count - posStart, 0, PLAYER_PER_MAP);
+            List<ClanWarPlayerInfo> aLst = aRange > 0 ? lstPlayerAlly.GetRange(posStart, aRange) : new List<ClanWarPlayerInfo>();
             clanWarMap2.SetMapInfo(i, mapText, aLst, ShowClanPlayerInfo);
 
             nextMapPos += new Vector2(MAP_WIDTH, 0);
