@@ -21,7 +21,7 @@ namespace battle.common
         /// Neighbour slots on the 3x3 grid indexed 0..8 row by row; slot 4 lists all nine, itself
         /// included, so the centre hero is added to its own ANearHero.
         /// </summary>
-        internal int[][] nearHero = new int[][] { new int[] { 1, 3, 4 }, new int[] { 0, 2, 3, 4, 5 }, new int[] { 1, 4, 5 }, new int[] { 0, 1, 4, 6, 7 }, new int[] { 0, 1, 2, 3, 4, 5, 6, 7, 8 }, new int[] { 1, 2, 3, 7, 8 }, new int[] { 3, 4, 7 }, new int[] { 3, 4, 5, 6, 8 }, new int[] { 4, 5, 7 } };
+        internal int[][] nearHero = new int[][] { new int[] { 1, 3, 4 }, new int[] { 0, 2, 3, 4, 5 }, new int[] { 1, 4, 5 }, new int[] { 0, 1, 4, 6, 7 }, new int[] { 0, 1, 2, 3, 4, 5, 6, 7, 8 }, new int[] { 1, 2, 4, 7, 8 }, new int[] { 3, 4, 7 }, new int[] { 3, 4, 5, 6, 8 }, new int[] { 4, 5, 7 } };
 
         internal HeroBattleEntity[] team1 = new HeroBattleEntity[9];
         internal HeroBattleEntity[] team2 = new HeroBattleEntity[9];
