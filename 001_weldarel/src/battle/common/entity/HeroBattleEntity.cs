@@ -556,6 +556,17 @@ namespace battle.common.entity
 		  afterBaokickEffect = 18;
 		}
 
+		if (beforeBaokickEffect != afterBaokickEffect)
+		{
+		  if (beforeBaokickEffect != 0)
+		  {
+			addEffect(aEffect, -beforeBaokickEffect);
+		  }
+		  if (afterBaokickEffect != 0)
+		  {
+			addEffect(aEffect, afterBaokickEffect);
+		  }
+		}
 	  }
 
 	  internal virtual void checkBuffPhongbaoEffect(IList<int?> aEffect)
@@ -585,6 +596,17 @@ namespace battle.common.entity
 		  afterPhongbaoEffect = 20;
 		}
 
+		if (beforePhongbaoEffect != afterPhongbaoEffect)
+		{
+		  if (beforePhongbaoEffect != 0)
+		  {
+			addEffect(aEffect, -beforePhongbaoEffect);
+		  }
+		  if (afterPhongbaoEffect != 0)
+		  {
+			addEffect(aEffect, afterPhongbaoEffect);
+		  }
+		}
 	  }
 
 	  internal virtual void checkBuffNeTranhEffect(IList<int?> aEffect)
@@ -614,6 +636,17 @@ namespace battle.common.entity
 		  afterNeTranhEffect = 24;
 		}
 
+		if (beforeNeTranhEffect != afterNeTranhEffect)
+		{
+		  if (beforeNeTranhEffect != 0)
+		  {
+			addEffect(aEffect, -beforeNeTranhEffect);
+		  }
+		  if (afterNeTranhEffect != 0)
+		  {
+			addEffect(aEffect, afterNeTranhEffect);
+		  }
+		}
 	  }
 
 	  internal virtual void checkBuffChinhXacEffect(IList<int?> aEffect)
@@ -643,6 +676,17 @@ namespace battle.common.entity
 		  afterChinhxacEffect = 22;
 		}
 
+		if (beforeChinhxacEffect != afterChinhxacEffect)
+		{
+		  if (beforeChinhxacEffect != 0)
+		  {
+			addEffect(aEffect, -beforeChinhxacEffect);
+		  }
+		  if (afterChinhxacEffect != 0)
+		  {
+			addEffect(aEffect, afterChinhxacEffect);
+		  }
+		}
 	  }
 
 	  /// <summary>
