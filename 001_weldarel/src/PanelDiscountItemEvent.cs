@@ -27,12 +27,13 @@ public class PanelDiscountItemEvent : MonoBehaviour
 			dataList.Add (item);
 		}
 		
-		// Bound once; the closure keeps the first gameEvent's id for all later loads.
+		// Bound once; it reads the current event from the field, so later loads use the latest
+		// event's id.
 		if (this.m_InitPool == false) {
 			this.m_PoolGroup.howToUseCellData (delegate(GameObject go, object data) {
 				CellDiscountItemEvent cell = go.GetComponent<CellDiscountItemEvent> ();
 				DiscountItemReward reward = (DiscountItemReward)data;
-				cell.ShowData (gameEvent.m_EventId, reward);
+				cell.ShowData (this.m_GameEvent.m_EventId, reward);
 			});			
 			this.m_InitPool = true;
 		}
