@@ -51,7 +51,7 @@ public class PanelExchangeItemEvent : MonoBehaviour
 				CellExchangeItemEvent cell = go.GetComponent<CellExchangeItemEvent> ();
 				ItemExchangeReward reward = (ItemExchangeReward)data;
 				// Cells get this panel so that they can call ReloadEvent.
-				cell.ShowData (gameEvent.m_EventId, reward, this);
+				cell.ShowData (this.m_GameEvent.m_EventId, reward, this);
 			});			
 			this.m_InitPool = true;
 		}		
