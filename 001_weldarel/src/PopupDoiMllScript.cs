@@ -205,6 +205,7 @@ public class PopupDoiMllScript : GameStateListener
             UserModel.getInstance().getAllItemUse = false;
             Util.showGo(empty1);
             Util.hideGo(herobj1);
+            this.idItemChon = 0;
             label_Hon.text = "Mll:--";
             setQtyItem(qtyItem);
             // Keeps the cached card model in step with the server so sendData checks the new
