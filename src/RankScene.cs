@@ -188,7 +188,7 @@ public class RankScene : GameStateListener {
         if (eventId == XConstant.TOP_PLAYER)
         {
             ListTopUser rpTopUser = GGHttpRequest.parse<ListTopUser>(data);
-            UserModel.getInstance().rankUser.RefreshListTop(10);
+            UserModel.getInstance().rankUser.RefreshListTop(RankModel.RANK_COMMON);
             for (int i = 0; i < rpTopUser.aTop.Count; i++)
             {
                 ListUser item = rpTopUser.aTop[i];
@@ -203,9 +203,9 @@ public class RankScene : GameStateListener {
                     itemRankChild.rank = j + 1;
                     itemRank.listUser.Add(itemRankChild);
                 }
-                // This reply is cached under the fixed key 10 with duration 30.
-                UserModel.getInstance().rankUser.AddRankItem(10, itemRank);
-                UserModel.getInstance().setDataCache(10, 30);
+                // This reply is cached under the fixed key RANK_COMMON with duration 30.
+                UserModel.getInstance().rankUser.AddRankItem(RankModel.RANK_COMMON, itemRank);
+                UserModel.getInstance().setDataCache(RankModel.RANK_COMMON, 30);
             }
             fillData();
 
