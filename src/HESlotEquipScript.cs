@@ -127,8 +127,7 @@ public class HESlotEquipScript : MonoBehaviour
                     // empty, so it stays locked.
                     if (m.id <= 0 && m.resKey <= 0)
                     {
-                        bool flag = script.checkShowAdd(level);
-                        if (flag && validPoint > 0)
+                        if (script.checkShowAdd(level) && validPoint > 0)
                         {
                             script.showMarkNotice();
                             validPoint--;
@@ -254,8 +253,7 @@ public class HESlotEquipScript : MonoBehaviour
                         // kungfu and cophu below need both unset.
                         if (m.id <= 0 || m.resKey <= 0)
                         {
-                            bool flag = script.checkShowAdd(level);
-                            if (flag && validPoint > 0)
+                            if (script.checkShowAdd(level) && validPoint > 0)
                             {
                                 script.showMarkNotice();
                                 validPoint--;
@@ -277,8 +275,7 @@ public class HESlotEquipScript : MonoBehaviour
                         KungFuModel m = hero.listKungfu[i];
                         if (m.id <= 0 && m.resKey <= 0)
                         {
-                            bool flag = script.checkShowAdd(level);
-                            if (flag && validPointOfKungFu > 0)
+                            if (script.checkShowAdd(level) && validPointOfKungFu > 0)
                             {
                                 script.showMarkNotice();
                                 validPointOfKungFu--;
@@ -299,8 +296,7 @@ public class HESlotEquipScript : MonoBehaviour
                         CoPhuModel m = hero.listCophu[i];
                         if (m.id <= 0 && m.resKey <= 0)
                         {
-                            bool flag = script.checkShowAdd(level);
-                            if (flag && validPointOfCophu > 0)
+                            if (script.checkShowAdd(level) && validPointOfCophu > 0)
                             {
                                 script.showMarkNotice();
                                 validPointOfCophu--;

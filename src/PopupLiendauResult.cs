@@ -54,14 +54,14 @@ public class PopupLiendauResult : GameStateListener
 		this.m_TextPlayer2.text = ldResult.mOppName;
 		this.m_TextResult1.text = ldResult.mNumWinPlayer + string.Empty;
 		this.m_TextResult2.text = ldResult.mNumWinOpp + string.Empty;
-		bool flag = false;
+		bool isWin = false;
 		// A draw counts as a loss, so the player wins only with strictly more wins than the
 		// opponent.
 		if (ldResult.mNumWinPlayer > ldResult.mNumWinOpp)
 		{
-			flag = true;
+			isWin = true;
 		}
-		if (flag)
+		if (isWin)
 		{
 			this.m_ImageWinLose.sprite = Resources.Load<Sprite>("Images/battle/battle_win");
 		}
