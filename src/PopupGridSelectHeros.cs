@@ -65,28 +65,20 @@ public class PopupGridSelectHeros : MonoBehaviour
 		}
 		List<HeroModel> list = new List<HeroModel>();
 		List<HeroModel> list2 = new List<HeroModel>();
-		using (Dictionary<int, HeroModel>.Enumerator enumerator = UserModel.User.dataHero.GetEnumerator())
+		foreach (KeyValuePair<int, HeroModel> pair in UserModel.User.dataHero)
 		{
-			while (enumerator.MoveNext())
-			{
-				KeyValuePair<int, HeroModel> current = enumerator.Current;
-				HeroModel value = current.Value;
-				list.Add(value);
-			}
+			HeroModel value = pair.Value;
+			list.Add(value);
 		}
 		this.m_LstGoHerosHead.Clear();
 		this.m_LoadedHeros = true;
-		using (List<HeroModel>.Enumerator enumerator2 = list.GetEnumerator())
+		foreach (HeroModel hero in list)
 		{
-			while (enumerator2.MoveNext())
-			{
-				HeroModel current2 = enumerator2.Current;
-				GameObject gameObject = UnityEngine.Object.Instantiate<GameObject>(this.m_PrefabHeroHead, this.m_TfScrollContent);
-				this.m_LstGoHerosHead.Add(gameObject);
-				HeroHeadLienDau component = gameObject.GetComponent<HeroHeadLienDau>();
-				component.fillData(current2);
-				component.m_HeroSwitchCheckStateCb = new Action<bool, int>(this.HeroHeadCheckStateChanged);
-			}
+			GameObject gameObject = UnityEngine.Object.Instantiate<GameObject>(this.m_PrefabHeroHead, this.m_TfScrollContent);
+			this.m_LstGoHerosHead.Add(gameObject);
+			HeroHeadLienDau component = gameObject.GetComponent<HeroHeadLienDau>();
+			component.fillData(hero);
+			component.m_HeroSwitchCheckStateCb = new Action<bool, int>(this.HeroHeadCheckStateChanged);
 		}
 	}
 
@@ -121,14 +113,10 @@ public class PopupGridSelectHeros : MonoBehaviour
 	public void ClearHeadSelection()
 	{
 		this.m_LstIdHeroCheck.Clear();
-		using (List<GameObject>.Enumerator enumerator = this.m_LstGoHerosHead.GetEnumerator())
+		foreach (GameObject goHead in this.m_LstGoHerosHead)
 		{
-			while (enumerator.MoveNext())
-			{
-				GameObject current = enumerator.Current;
-				HeroHeadLienDau component = current.GetComponent<HeroHeadLienDau>();
-				component.ClearHeadSelection();
-			}
+			HeroHeadLienDau component = goHead.GetComponent<HeroHeadLienDau>();
+			component.ClearHeadSelection();
 		}
 	}
 
@@ -140,41 +128,29 @@ public class PopupGridSelectHeros : MonoBehaviour
 	{
 		this.m_LstIdHeroCheck.Clear();
 		List<int> lstHeroId = new List<int>();
-		using (List<HeroModel>.Enumerator enumerator = lstHeroCheck.GetEnumerator())
+		foreach (HeroModel hero in lstHeroCheck)
 		{
-			while (enumerator.MoveNext())
-			{
-				HeroModel current = enumerator.Current;
-				lstHeroId.Add(current.id);
-			}
+			lstHeroId.Add(hero.id);
 		}
-		using (List<GameObject>.Enumerator enumerator2 = this.m_LstGoHerosHead.GetEnumerator())
+		foreach (GameObject goHead in this.m_LstGoHerosHead)
 		{
-			while (enumerator2.MoveNext())
+			HeroHeadLienDau component = goHead.GetComponent<HeroHeadLienDau>();
+			if (lstHeroId.Contains(component.m_HeroModel.id))
 			{
-				GameObject current2 = enumerator2.Current;
-				HeroHeadLienDau component = current2.GetComponent<HeroHeadLienDau>();
-				if (lstHeroId.Contains(component.m_HeroModel.id))
-				{
-					component.SetCheck(true);
-					this.m_LstIdHeroCheck.Add(component.m_HeroModel.id);
-				}
+				component.SetCheck(true);
+				this.m_LstIdHeroCheck.Add(component.m_HeroModel.id);
 			}
 		}
 	}
 
 	public void UncheckHero(int heroId)
 	{
-		using (List<GameObject>.Enumerator enumerator = this.m_LstGoHerosHead.GetEnumerator())
+		foreach (GameObject goHead in this.m_LstGoHerosHead)
 		{
-			while (enumerator.MoveNext())
+			HeroHeadLienDau component = goHead.GetComponent<HeroHeadLienDau>();
+			if (heroId == component.m_HeroModel.id)
 			{
-				GameObject current = enumerator.Current;
-				HeroHeadLienDau component = current.GetComponent<HeroHeadLienDau>();
-				if (heroId == component.m_HeroModel.id)
-				{
-					component.SetCheck(false);
-				}
+				component.SetCheck(false);
 			}
 		}
 	}
@@ -185,24 +161,16 @@ public class PopupGridSelectHeros : MonoBehaviour
 	public void SetListHerosOtherTeam(int teamId, List<HeroModel> lstHeroTeam)
 	{
 		List<int> lstHeroId = new List<int>();
-		using (List<HeroModel>.Enumerator enumerator = lstHeroTeam.GetEnumerator())
+		foreach (HeroModel hero in lstHeroTeam)
 		{
-			while (enumerator.MoveNext())
-			{
-				HeroModel current = enumerator.Current;
-				lstHeroId.Add(current.id);
-			}
+			lstHeroId.Add(hero.id);
 		}
-		using (List<GameObject>.Enumerator enumerator2 = this.m_LstGoHerosHead.GetEnumerator())
+		foreach (GameObject goHead in this.m_LstGoHerosHead)
 		{
-			while (enumerator2.MoveNext())
+			HeroHeadLienDau component = goHead.GetComponent<HeroHeadLienDau>();
+			if (lstHeroId.Contains(component.m_HeroModel.id))
 			{
-				GameObject current2 = enumerator2.Current;
-				HeroHeadLienDau component = current2.GetComponent<HeroHeadLienDau>();
-				if (lstHeroId.Contains(component.m_HeroModel.id))
-				{
-					component.SetTeamId(teamId);
-				}
+				component.SetTeamId(teamId);
 			}
 		}
 	}

@@ -56,18 +56,14 @@ public class PopupHelpLienDau : GameStateListener
 			this.m_TextTimeReward.text = mTextTimeReward;
 			this.m_TextHelp.text = mTextHelp + string.Empty;
 			List<RewardModel> list = RewardModel.parseListReward(aLong, true);
-			using (List<RewardModel>.Enumerator enumerator = list.GetEnumerator())
+			foreach (RewardModel reward in list)
 			{
-				while (enumerator.MoveNext())
-				{
-					RewardModel current = enumerator.Current;
-					// Each response adds more reward items and never clears old ones, so a
-					// repeated response shows duplicates.
-					GameObject gameObject = Util.createPrefabWithParent("Prefabs/ShopIAP/ItemRewardMission", this.m_TransformContentItems);
-					Util.showGo(gameObject);
-					ItemRewardMission component = gameObject.GetComponent<ItemRewardMission>();
-					component.InitData(current, string.Empty);
-				}
+				// Each response adds more reward items and never clears old ones, so a
+				// repeated response shows duplicates.
+				GameObject gameObject = Util.createPrefabWithParent("Prefabs/ShopIAP/ItemRewardMission", this.m_TransformContentItems);
+				Util.showGo(gameObject);
+				ItemRewardMission component = gameObject.GetComponent<ItemRewardMission>();
+				component.InitData(reward, string.Empty);
 			}
 		}
 	}

@@ -116,14 +116,10 @@ public class PopupLienDauOpponents : GameStateListener
 		// The list is requested before the cells are reset. Cells are filled by the response, so
 		// the reset has to run before that response is handled.
 		GGHttpRequest.getInstance().lienDauGetListOpponent();
-		using (List<CellOpponentLienDau>.Enumerator enumerator = this.m_LstCellOpponentScript.GetEnumerator())
+		foreach (CellOpponentLienDau cell in this.m_LstCellOpponentScript)
 		{
-			while (enumerator.MoveNext())
-			{
-				CellOpponentLienDau current = enumerator.Current;
-				current.Reset();
-				current.mLienDauChienClickCb = new CellOpponentLienDau.DelegateOpponentLienDauClick(this.ButtonChienClick);
-			}
+			cell.Reset();
+			cell.mLienDauChienClickCb = new CellOpponentLienDau.DelegateOpponentLienDauClick(this.ButtonChienClick);
 		}
 	}
 

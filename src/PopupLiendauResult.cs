@@ -71,30 +71,26 @@ public class PopupLiendauResult : GameStateListener
 		}
 		List<RewardModel> list = RewardModel.parseListReward(ldResult.mLstReward, false);
 		global::Debug.Log("------- Num reward: " + list.Count);
-		using (List<RewardModel>.Enumerator enumerator = list.GetEnumerator())
+		foreach (RewardModel reward in list)
 		{
-			while (enumerator.MoveNext())
+			GameObject gameObject = null;
+			// Inactive children under m_TfReward are reused before new items are created.
+			// Active ones are never hidden here, so only inactive children are reused.
+			foreach (Transform child in this.m_TfReward)
 			{
-				RewardModel current = enumerator.Current;
-				GameObject gameObject = null;
-				// Inactive children under m_TfReward are reused before new items are created.
-				// Active ones are never hidden here, so only inactive children are reused.
-				foreach (Transform transform2 in this.m_TfReward)
+				if (!child.gameObject.activeSelf)
 				{
-					if (!transform2.gameObject.activeSelf)
-					{
-						gameObject = transform2.gameObject;
-						break;
-					}
+					gameObject = child.gameObject;
+					break;
 				}
-				if (gameObject == null)
-				{
-					gameObject = Util.createPrefabWithParent("Prefabs/Common/ItemReward", this.m_TfReward);
-				}
-				Util.showGo(gameObject);
-				ItemRewardController component = gameObject.GetComponent<ItemRewardController>();
-				component.InitData(current, true);
 			}
+			if (gameObject == null)
+			{
+				gameObject = Util.createPrefabWithParent("Prefabs/Common/ItemReward", this.m_TfReward);
+			}
+			Util.showGo(gameObject);
+			ItemRewardController component = gameObject.GetComponent<ItemRewardController>();
+			component.InitData(reward, true);
 		}
 	}
 
