@@ -195,31 +195,31 @@ public class NetController : MonoBehaviour
     {
         if (eventId == XConstant.ACT_TOAST)
         {
-            melrano.CommonVector commonVector = GGHttpRequest.parse<melrano.CommonVector>(data);
-            Toast.show(commonVector.aString[0], 1.5f);
+            melrano.CommonVector response = GGHttpRequest.parse<melrano.CommonVector>(data);
+            Toast.show(response.aString[0], 1.5f);
         }
         else if (eventId == XConstant.HERO_FULL_INFO)
         {
-            melrano.UserData userData = GGHttpRequest.parse<melrano.UserData>(data);
-            for (int i = 0; i < userData.aHero.Count; i++)
+            melrano.UserData response = GGHttpRequest.parse<melrano.UserData>(data);
+            for (int i = 0; i < response.aHero.Count; i++)
             {
-                melrano.PbHero pbHero = userData.aHero[i];
+                melrano.PbHero pbHero = response.aHero[i];
                 HeroModel heroData = HeroModel.parse(pbHero, true);
                 UserModel.User.addHero(heroData);
             }
         }
         else if (eventId == XConstant.LIST_SKIN_HERO)
         {
-            melrano.CommonVector commonVector2 = GGHttpRequest.parse<melrano.CommonVector>(data);
+            melrano.CommonVector response = GGHttpRequest.parse<melrano.CommonVector>(data);
             UserModel.getInstance().dataSkin.Clear();
-            Debug.Log("SKIN: " + commonVector2.aLong.Count);
+            Debug.Log("SKIN: " + response.aLong.Count);
             // Skins come as flat triples (id, expiry, slot index); for example [5, 1700, 2] is
             // skin 5 in slot 2. A length that is not a multiple of 3 reads past the end.
-            for (int j = 0; j < commonVector2.aLong.Count; j += 3)
+            for (int j = 0; j < response.aLong.Count; j += 3)
             {
-                int skinId = (int)commonVector2.aLong[j];
-                long expired = commonVector2.aLong[j + 1];
-                int indexUsed = (int)commonVector2.aLong[j + 2];
+                int skinId = (int)response.aLong[j];
+                long expired = response.aLong[j + 1];
+                int indexUsed = (int)response.aLong[j + 2];
                 // The catalogue entry is copied so the per-user fields set below do not change the
                 // shared database record.
                 SkinModel skinModel = GGDataBase.getInstanse().getSkin(skinId).ShallowCopy();
@@ -240,19 +240,19 @@ public class NetController : MonoBehaviour
         }
         else if (eventId == XConstant.KUNGFU_SEIZE)
         {
-            melrano.CommonVector commonVector3 = GGHttpRequest.parse<melrano.CommonVector>(data);
-            KungFuModel kungFu = UserModel.User.getKungFuSoul((int)commonVector3.aLong[0]);
+            melrano.CommonVector response = GGHttpRequest.parse<melrano.CommonVector>(data);
+            KungFuModel kungFu = UserModel.User.getKungFuSoul((int)response.aLong[0]);
             // A soul is taken off the local count only for a known kung fu that still has souls
             // left, so the count never goes below zero here.
             if (kungFu.resKey > 0 && kungFu.numberSoul > 0)
             {
                 kungFu.numberSoul--;
             }
-            PopupConfirm.showYourSelf(commonVector3.aString[0], "Đóng", string.Empty, null, null, null, null);
+            PopupConfirm.showYourSelf(response.aString[0], "Đóng", string.Empty, null, null, null, null);
         }
         else if (eventId == XConstant.NEED_NAP || eventId == XConstant.NEED_BUY)
         {
-            melrano.CommonVector commonVector4 = GGHttpRequest.parse<melrano.CommonVector>(data);
+            GGHttpRequest.parse<melrano.CommonVector>(data);
             PopupConfirm.showYourSelf("Yêu cầu nạp thêm vàng!", "Đồng ý", "Hủy bỏ", delegate
             {
                 PopupBenifetStoreIAP.ShowYourself(2);
@@ -260,53 +260,53 @@ public class NetController : MonoBehaviour
         }
         else if (eventId == XConstant.CLOSE_TAB)
         {
-            melrano.CommonVector commonVector5 = GGHttpRequest.parse<melrano.CommonVector>(data);
+            melrano.CommonVector response = GGHttpRequest.parse<melrano.CommonVector>(data);
             UserModel.User.lstBGTabLock.Clear();
-            for (int k = 0; k < commonVector5.aLong.Count; k++)
+            for (int k = 0; k < response.aLong.Count; k++)
             {
-                UserModel.User.lstBGTabLock.Add((int)commonVector5.aLong[k]);
+                UserModel.User.lstBGTabLock.Add((int)response.aLong[k]);
             }
         }
         else if (eventId == XConstant.USER_VIP)
         {
-            melrano.CommonVector commonVector6 = GGHttpRequest.parse<melrano.CommonVector>(data);
-            UserModel.User.baseInfo.goldNextVip = commonVector6.aLong[0];
-            UserModel.User.baseInfo.vipId = (int)commonVector6.aLong[1];
-            UserModel.User.baseInfo.strengthMax = (int)commonVector6.aLong[2];
-            UserModel.User.timeAuto = (int)commonVector6.aLong[3];
-            UserModel.User.percentUpGem = (int)commonVector6.aLong[4];
-            UserModel.User.percentUpVoCong = (int)commonVector6.aLong[5];
-            UserModel.User.percentUpItemx2 = (int)commonVector6.aLong[6];
+            melrano.CommonVector response = GGHttpRequest.parse<melrano.CommonVector>(data);
+            UserModel.User.baseInfo.goldNextVip = response.aLong[0];
+            UserModel.User.baseInfo.vipId = (int)response.aLong[1];
+            UserModel.User.baseInfo.strengthMax = (int)response.aLong[2];
+            UserModel.User.timeAuto = (int)response.aLong[3];
+            UserModel.User.percentUpGem = (int)response.aLong[4];
+            UserModel.User.percentUpVoCong = (int)response.aLong[5];
+            UserModel.User.percentUpItemx2 = (int)response.aLong[6];
         }
         else if (eventId == XConstant.ACTION_NAPTHE)
         {
-            melrano.CommonVector commonVector7 = GGHttpRequest.parse<melrano.CommonVector>(data);
-            UserModel.User.baseInfo.gold = commonVector7.aLong[0];
-            PopupConfirm.showYourSelf(commonVector7.aString[0], "Đóng", string.Empty, null, null, null, null);
+            melrano.CommonVector response = GGHttpRequest.parse<melrano.CommonVector>(data);
+            UserModel.User.baseInfo.gold = response.aLong[0];
+            PopupConfirm.showYourSelf(response.aString[0], "Đóng", string.Empty, null, null, null, null);
         }
         else if (eventId == XConstant.NOTIFI_CHAT)
         {
-            melrano.CommonVector commonVector8 = GGHttpRequest.parse<melrano.CommonVector>(data);
+            melrano.CommonVector response = GGHttpRequest.parse<melrano.CommonVector>(data);
             // The four counters are all added to the unread total; only the second one also raises
             // the clan marker.
-            UserModel.User.newChatNotify += (int)commonVector8.aLong[0];
-            UserModel.User.newChatNotify += (int)commonVector8.aLong[1];
-            UserModel.User.newChatNotify += (int)commonVector8.aLong[2];
-            UserModel.User.newChatNotify += (int)commonVector8.aLong[3];
-            if ((int)commonVector8.aLong[1] > 0)
+            UserModel.User.newChatNotify += (int)response.aLong[0];
+            UserModel.User.newChatNotify += (int)response.aLong[1];
+            UserModel.User.newChatNotify += (int)response.aLong[2];
+            UserModel.User.newChatNotify += (int)response.aLong[3];
+            if ((int)response.aLong[1] > 0)
             {
                 UserModel.User.m_IsnoteClan = true;
             }
         }
         else if (eventId == XConstant.UPGRADE_USER_GOLD)
         {
-            melrano.CommonVector commonVector9 = GGHttpRequest.parse<melrano.CommonVector>(data);
-            UserModel.User.baseInfo.gold = commonVector9.aLong[0];
+            melrano.CommonVector response = GGHttpRequest.parse<melrano.CommonVector>(data);
+            UserModel.User.baseInfo.gold = response.aLong[0];
         }
         else if (eventId == XConstant.UPGRADE_USER_SILVER)
         {
-            melrano.CommonVector commonVector10 = GGHttpRequest.parse<melrano.CommonVector>(data);
-            UserModel.User.baseInfo.silver = commonVector10.aLong[0];
+            melrano.CommonVector response = GGHttpRequest.parse<melrano.CommonVector>(data);
+            UserModel.User.baseInfo.silver = response.aLong[0];
         }
         else if (eventId == XConstant.ACTION_REQUIRE_LOGIN)
         {
@@ -318,22 +318,22 @@ public class NetController : MonoBehaviour
         }
         else if (eventId == XConstant.ACTION_MSG_SLIDER)
         {
-            melrano.CommonVector commonVector11 = GGHttpRequest.parse<melrano.CommonVector>(data);
-            SlideMessage.showYourSelf(commonVector11.aString);
+            melrano.CommonVector response = GGHttpRequest.parse<melrano.CommonVector>(data);
+            SlideMessage.showYourSelf(response.aString);
         }
         else if (eventId == XConstant.ACTION_MSG_POPUP)
         {
-            melrano.CommonVector commonVector12 = GGHttpRequest.parse<melrano.CommonVector>(data);
-            base.StartCoroutine(this.DelayShowMessage(0.3f, commonVector12.aString[0]));
+            melrano.CommonVector response = GGHttpRequest.parse<melrano.CommonVector>(data);
+            base.StartCoroutine(this.DelayShowMessage(0.3f, response.aString[0]));
         }
         else if (eventId == XConstant.CLAN_RECIEVE_TROOP)
         {
-            melrano.CommonVector commonVector13 = GGHttpRequest.parse<melrano.CommonVector>(data);
-            UserModel.User.heroSupport.idHero = (int)commonVector13.aLong[0];
-            UserModel.User.heroSupport.ownerHero = commonVector13.aString[0];
-			UnityEngine.Debug.Log ("SP NAME: " + commonVector13.aString [0]);
-            string text = GGDataBase.getInstanse().getHero((int)commonVector13.aLong[0]).name;
-            string text2 = commonVector13.aString[0];
+            melrano.CommonVector response = GGHttpRequest.parse<melrano.CommonVector>(data);
+            UserModel.User.heroSupport.idHero = (int)response.aLong[0];
+            UserModel.User.heroSupport.ownerHero = response.aString[0];
+			UnityEngine.Debug.Log ("SP NAME: " + response.aString [0]);
+            string text = GGDataBase.getInstanse().getHero((int)response.aLong[0]).name;
+            string text2 = response.aString[0];
         }
         else if (eventId == XConstant.EVENT_COMPLETE)
         {
@@ -341,8 +341,8 @@ public class NetController : MonoBehaviour
         }
         else if (eventId == XConstant.MG_FOOD_STATUS)
         {
-            melrano.CommonVector commonVector14 = GGHttpRequest.parse<melrano.CommonVector>(data);
-            UserModel.User.miniUongRuou = new MiniUongRuou((int)commonVector14.aLong[0]);
+            melrano.CommonVector response = GGHttpRequest.parse<melrano.CommonVector>(data);
+            UserModel.User.miniUongRuou = new MiniUongRuou((int)response.aLong[0]);
             // Index 1 or 2 lights the activity marker; 0, -1 and -2 clear it. Any other index
             // leaves the previous value.
             switch (UserModel.User.miniUongRuou.index)
@@ -363,13 +363,13 @@ public class NetController : MonoBehaviour
         else if (eventId == XConstant.KING_ITEM_STATUS)
         {
             UserModel.getInstance().miniQuayDo = new MiniQuayDo();
-            melrano.CommonVector commonVector15 = GGHttpRequest.parse<melrano.CommonVector>(data);
+            melrano.CommonVector response = GGHttpRequest.parse<melrano.CommonVector>(data);
             // Only the even slots 0, 2 and 4 of the payload are kept, so the payload needs at
             // least 5 values.
             UserModel.getInstance().miniQuayDo.time = new float[3];
-            UserModel.getInstance().miniQuayDo.time[0] = commonVector15.aLong[0];
-            UserModel.getInstance().miniQuayDo.time[1] = commonVector15.aLong[2];
-            UserModel.getInstance().miniQuayDo.time[2] = commonVector15.aLong[4];
+            UserModel.getInstance().miniQuayDo.time[0] = response.aLong[0];
+            UserModel.getInstance().miniQuayDo.time[1] = response.aLong[2];
+            UserModel.getInstance().miniQuayDo.time[2] = response.aLong[4];
             // A value of zero or less in slot 1 or 2 lights the marker.
             if (UserModel.getInstance().miniQuayDo.time[1] <= 0f || UserModel.getInstance().miniQuayDo.time[2] <= 0f)
             {
@@ -382,8 +382,8 @@ public class NetController : MonoBehaviour
         }
         else if (eventId == XConstant.THUAN_STATUS)
         {
-            melrano.CommonVector commonVector16 = GGHttpRequest.parse<melrano.CommonVector>(data);
-            int num = (int)commonVector16.aLong[0];
+            melrano.CommonVector response = GGHttpRequest.parse<melrano.CommonVector>(data);
+            int num = (int)response.aLong[0];
             // The marker lights from 5 upward.
             if (num >= 5)
             {
@@ -400,16 +400,16 @@ public class NetController : MonoBehaviour
         }
         else if (eventId == XConstant.UPDATE_CHIENLUC)
         {
-            melrano.CommonVector commonVector17 = GGHttpRequest.parse<melrano.CommonVector>(data);
-            UserModel.User.baseInfo.strength = (int)commonVector17.aLong[0];
+            melrano.CommonVector response = GGHttpRequest.parse<melrano.CommonVector>(data);
+            UserModel.User.baseInfo.strength = (int)response.aLong[0];
             // The value is narrowed to int before it becomes a TimeStruct, so it must fit in 32
             // bits.
-            UserModel.User.baseInfo.strengthCD = (TimeStruct)(long)((int)commonVector17.aLong[1]);
+            UserModel.User.baseInfo.strengthCD = (TimeStruct)(long)((int)response.aLong[1]);
         }
         else if (eventId == XConstant.CHECK_GIFT_BOX)
         {
-            melrano.CommonVector commonVector18 = GGHttpRequest.parse<melrano.CommonVector>(data);
-            UserModel.User.newBonus = (int)commonVector18.aLong[0];
+            melrano.CommonVector response = GGHttpRequest.parse<melrano.CommonVector>(data);
+            UserModel.User.newBonus = (int)response.aLong[0];
         }
         else if (eventId == XConstant.THONG_BAO_PVP)
         {
@@ -449,64 +449,62 @@ public class NetController : MonoBehaviour
         }
         else if (eventId == XConstant.UPDATE_USER_STATUS)
         {
-            melrano.CommonVector commonVector19 = GGHttpRequest.parse<melrano.CommonVector>(data);
-            UserModel.User.baseInfo.level = (int)commonVector19.aLong[0];
-            UserModel.User.baseInfo.exp = commonVector19.aLong[1];
-            UserModel.User.baseInfo.gold = commonVector19.aLong[2];
-            UserModel.User.baseInfo.silver = commonVector19.aLong[3];
-            UserModel.User.baseInfo.strength = (int)commonVector19.aLong[4];
-            UserModel.User.baseInfo.strengthCD = (TimeStruct)(long)((int)commonVector19.aLong[5]);
-            UserModel.User.countDownShield = (TimeStruct)commonVector19.aLong[6];
+            melrano.CommonVector response = GGHttpRequest.parse<melrano.CommonVector>(data);
+            UserModel.User.baseInfo.level = (int)response.aLong[0];
+            UserModel.User.baseInfo.exp = response.aLong[1];
+            UserModel.User.baseInfo.gold = response.aLong[2];
+            UserModel.User.baseInfo.silver = response.aLong[3];
+            UserModel.User.baseInfo.strength = (int)response.aLong[4];
+            UserModel.User.baseInfo.strengthCD = (TimeStruct)(long)((int)response.aLong[5]);
+            UserModel.User.countDownShield = (TimeStruct)response.aLong[6];
         }
         else if (eventId == XConstant.CLAN_UPDATE_JOIN)
         {
-            melrano.CommonVector commonVector20 = GGHttpRequest.parse<melrano.CommonVector>(data);
+            melrano.CommonVector response = GGHttpRequest.parse<melrano.CommonVector>(data);
             if (UserModel.User.userClan == null)
             {
                 UserModel.User.userClan = new ClanModel();
             }
             // A first value of 0 means the player left the clan, marked by clanId -1; otherwise
             // the second value is the new clan id.
-            if (commonVector20.aLong[0] == 0L)
+            if (response.aLong[0] == 0L)
             {
                 UserModel.User.userClan.clanId = -1;
                 PopupConfirm.showYourSelf("Bạn đã bị đuổi khỏi liên minh", "Đóng", string.Empty, null, null, null, null);
             }
             else
             {
-                UserModel.User.userClan.clanId = (int)commonVector20.aLong[1];
-                PopupConfirm.showYourSelf("Bạn đã được chấp nhận vào liên minh " + UIText.StringColor(commonVector20.aString[0], "#ffff00"), "Đóng", string.Empty, null, null, null, null);
+                UserModel.User.userClan.clanId = (int)response.aLong[1];
+                PopupConfirm.showYourSelf("Bạn đã được chấp nhận vào liên minh " + UIText.StringColor(response.aString[0], "#ffff00"), "Đóng", string.Empty, null, null, null, null);
             }
         }
         else if (eventId == XConstant.CLAN_GET_SUPPORT_TIME)
         {
-            melrano.CommonVector commonVector21 = GGHttpRequest.parse<melrano.CommonVector>(data);
-            UserModel.User.heroSupport.timeCD = (TimeStruct)commonVector21.aLong[0];
-            Debug.Log("SIZE COMMON: " + commonVector21.aLong.Count);
+            melrano.CommonVector response = GGHttpRequest.parse<melrano.CommonVector>(data);
+            UserModel.User.heroSupport.timeCD = (TimeStruct)response.aLong[0];
+            Debug.Log("SIZE COMMON: " + response.aLong.Count);
         }
         else if (eventId == XConstant.RATE_KHAM_NGOC)
         {
-            melrano.CommonVector commonVector22 = GGHttpRequest.parse<melrano.CommonVector>(data);
-            UserModel.User.rate_inlay = commonVector22;
+            UserModel.User.rate_inlay = GGHttpRequest.parse<melrano.CommonVector>(data);
         }
         else if (eventId == XConstant.COPHU_CONFIG)
         {
-            melrano.CommonVector commonVector23 = GGHttpRequest.parse<melrano.CommonVector>(data);
-            UserModel.User.cophu_config = commonVector23;
+            UserModel.User.cophu_config = GGHttpRequest.parse<melrano.CommonVector>(data);
         }
         else if (eventId == XConstant.HERO_LIST)
         {
-            melrano.CommonVector commonVector24 = GGHttpRequest.parse<melrano.CommonVector>(data);
+            melrano.CommonVector response = GGHttpRequest.parse<melrano.CommonVector>(data);
             // Heroes come as flat groups of 6: id, star, level, exp, timestamp, active. Rows with
             // exp 0 or less are skipped.
-            for (int l = 0; l < commonVector24.aLong.Count; l += 6)
+            for (int l = 0; l < response.aLong.Count; l += 6)
             {
-                int heroId = (int)commonVector24.aLong[l];
-				int star = (int)commonVector24.aLong [l + 1];
-                int level = (int)commonVector24.aLong[l + 2];
-                int exp = (int)commonVector24.aLong[l + 3];
-                long timeOfHeroSmith = commonVector24.aLong[l + 4];
-                int active = (int)commonVector24.aLong[l + 5];
+                int heroId = (int)response.aLong[l];
+				int star = (int)response.aLong [l + 1];
+                int level = (int)response.aLong[l + 2];
+                int exp = (int)response.aLong[l + 3];
+                long timeOfHeroSmith = response.aLong[l + 4];
+                int active = (int)response.aLong[l + 5];
                 if (exp > 0)
                 {
                     UserModel.User.addHero(heroId, star, level, exp, timeOfHeroSmith, active);
@@ -516,30 +514,30 @@ public class NetController : MonoBehaviour
         }
         else if (eventId == XConstant.LIST_SOUL)
         {
-            melrano.CommonVector commonVector25 = GGHttpRequest.parse<melrano.CommonVector>(data);
+            melrano.CommonVector response = GGHttpRequest.parse<melrano.CommonVector>(data);
             UserModel.User.dataHeroSoul.Clear();
             // Pairs of (hero id, soul count). An existing soul entry is reused; otherwise a copy
             // of the catalogue hero is made.
-            for (int m = 0; m < commonVector25.aLong.Count; m += 2)
+            for (int m = 0; m < response.aLong.Count; m += 2)
             {
-                int id = (int)commonVector25.aLong[m];
+                int id = (int)response.aLong[m];
                 HeroModel heroModel = UserModel.User.getHeroSoul(id);
                 if (heroModel.resKey <= 0)
                 {
                     heroModel = GGDataBase.DB.getHero(id).ShallowCopy();
                 }
-                heroModel.soul = (int)commonVector25.aLong[m + 1];
+                heroModel.soul = (int)response.aLong[m + 1];
                 UserModel.User.addHeroSoul(heroModel);
             }
             UserModel.User.getAllSoul = true;
         }
         else if (eventId == XConstant.ITEM_LIST)
         {
-            melrano.UserData userData2 = GGHttpRequest.parse<melrano.UserData>(data);
+            melrano.UserData response = GGHttpRequest.parse<melrano.UserData>(data);
             UserModel.User.dataItem.Clear();
-            for (int n = 0; n < userData2.aItem.Count; n++)
+            for (int n = 0; n < response.aItem.Count; n++)
             {
-                melrano.PbItem pbItem = userData2.aItem[n];
+                melrano.PbItem pbItem = response.aItem[n];
                 ItemModel itemData = ItemModel.parse(pbItem, true);
                 UserModel.User.addItem(itemData);
             }
@@ -547,11 +545,11 @@ public class NetController : MonoBehaviour
         }
         else if (eventId == XConstant.KUNGFU_LIST)
         {
-            melrano.UserData userData3 = GGHttpRequest.parse<melrano.UserData>(data);
+            melrano.UserData response = GGHttpRequest.parse<melrano.UserData>(data);
             UserModel.User.dataKungfu.Clear();
-            for (int num2 = 0; num2 < userData3.aKungfu.Count; num2++)
+            for (int num2 = 0; num2 < response.aKungfu.Count; num2++)
             {
-                melrano.PbKungfu pbKungfu = userData3.aKungfu[num2];
+                melrano.PbKungfu pbKungfu = response.aKungfu[num2];
                 KungFuModel kungFuData = KungFuModel.parse(pbKungfu, true);
                 UserModel.User.addKungfu(kungFuData);
             }
@@ -559,11 +557,11 @@ public class NetController : MonoBehaviour
         }
         else if (eventId == XConstant.COPHU_LIST)
         {
-            melrano.UserData userData4 = GGHttpRequest.parse<melrano.UserData>(data);
+            melrano.UserData response = GGHttpRequest.parse<melrano.UserData>(data);
             UserModel.User.dataCophu.Clear();
-            for (int num3 = 0; num3 < userData4.aAmulet.Count; num3++)
+            for (int num3 = 0; num3 < response.aAmulet.Count; num3++)
             {
-                melrano.PbAmulet pbAmulet = userData4.aAmulet[num3];
+                melrano.PbAmulet pbAmulet = response.aAmulet[num3];
                 CoPhuModel cophuData = CoPhuModel.parse(pbAmulet, true);
                 UserModel.User.addCophu(cophuData);
             }
@@ -571,11 +569,11 @@ public class NetController : MonoBehaviour
         }
         else if (eventId == XConstant.GEM_LIST)
         {
-            melrano.UserData userData5 = GGHttpRequest.parse<melrano.UserData>(data);
+            melrano.UserData response = GGHttpRequest.parse<melrano.UserData>(data);
             UserModel.User.dataGem.Clear();
-            for (int num4 = 0; num4 < userData5.aGem.Count; num4++)
+            for (int num4 = 0; num4 < response.aGem.Count; num4++)
             {
-                melrano.PbGem pbGem = userData5.aGem[num4];
+                melrano.PbGem pbGem = response.aGem[num4];
                 GemModel gemData = GemModel.parse(pbGem, true);
                 UserModel.User.addGem(gemData);
             }
@@ -583,14 +581,14 @@ public class NetController : MonoBehaviour
         }
         else if (eventId == XConstant.ITEM_TUIDO)
         {
-            melrano.CommonVector commonVector26 = GGHttpRequest.parse<melrano.CommonVector>(data);
+            melrano.CommonVector response = GGHttpRequest.parse<melrano.CommonVector>(data);
             UserModel.User.dataItemUse.Clear();
             // Pairs of (item id, count); the shared catalogue object is updated and stored as-is,
             // without a copy.
-            for (int num5 = 0; num5 < commonVector26.aLong.Count; num5 += 2)
+            for (int num5 = 0; num5 < response.aLong.Count; num5 += 2)
             {
-                int id2 = (int)commonVector26.aLong[num5];
-                int num6 = (int)commonVector26.aLong[num5 + 1];
+                int id2 = (int)response.aLong[num5];
+                int num6 = (int)response.aLong[num5 + 1];
                 if (id2 == 8)
                 {
                     Debug.Log("VIEN: " + num6);
@@ -603,11 +601,11 @@ public class NetController : MonoBehaviour
         }
         else if (eventId == XConstant.HUYET_TE_STATUS)
         {
-            melrano.CommonVector commonVector27 = GGHttpRequest.parse<melrano.CommonVector>(data);
+            melrano.CommonVector response = GGHttpRequest.parse<melrano.CommonVector>(data);
             UserModel.User.miniHuyetTe = new MiniHuyetTe();
             UserModel.User.miniHuyetTe.setLastRequestTime();
-            UserModel.User.miniHuyetTe.feeHero = (int)commonVector27.aLong[0];
-            UserModel.User.miniHuyetTe.feeSoul = (int)commonVector27.aLong[1];
+            UserModel.User.miniHuyetTe.feeHero = (int)response.aLong[0];
+            UserModel.User.miniHuyetTe.feeSoul = (int)response.aLong[1];
             UserModel.User.miniHuyetTe.levelHT = new int[3];
             UserModel.User.miniHuyetTe.pointHT = new int[3];
             UserModel.User.miniHuyetTe.addPointHT = new int[3];
@@ -615,22 +613,22 @@ public class NetController : MonoBehaviour
             // The first two values are fees; from index 2 on, groups of 4 fill rows 0, 1, 2. More
             // than 3 groups overflow the 3-slot arrays.
             int num7 = 0;
-            for (int num8 = 2; num8 < commonVector27.aLong.Count; num8 += 4)
+            for (int num8 = 2; num8 < response.aLong.Count; num8 += 4)
             {
-                UserModel.User.miniHuyetTe.levelHT[num7] = (int)commonVector27.aLong[num8];
-                UserModel.User.miniHuyetTe.pointHT[num7] = (int)commonVector27.aLong[num8 + 1];
-                UserModel.User.miniHuyetTe.addPointHT[num7] = (int)commonVector27.aLong[num8 + 2];
-                UserModel.User.miniHuyetTe.requirePointHT[num7] = (int)commonVector27.aLong[num8 + 3];
+                UserModel.User.miniHuyetTe.levelHT[num7] = (int)response.aLong[num8];
+                UserModel.User.miniHuyetTe.pointHT[num7] = (int)response.aLong[num8 + 1];
+                UserModel.User.miniHuyetTe.addPointHT[num7] = (int)response.aLong[num8 + 2];
+                UserModel.User.miniHuyetTe.requirePointHT[num7] = (int)response.aLong[num8 + 3];
                 num7++;
             }
         }
         else if (eventId == XConstant.KUNGFU_LIST_SOUL)
         {
-            melrano.UserData userData6 = GGHttpRequest.parse<melrano.UserData>(data);
+            melrano.UserData response = GGHttpRequest.parse<melrano.UserData>(data);
             UserModel.User.dataKungfuSoul.Clear();
-            for (int num9 = 0; num9 < userData6.aKungfuSoul.Count; num9++)
+            for (int num9 = 0; num9 < response.aKungfuSoul.Count; num9++)
             {
-                melrano.PbKungfuSoul pbKungfuSoul = userData6.aKungfuSoul[num9];
+                melrano.PbKungfuSoul pbKungfuSoul = response.aKungfuSoul[num9];
                 KungFuModel kungFuModel = GGDataBase.DB.getKungFu(pbKungfuSoul.kungfuId).ShallowCopy();
                 kungFuModel.numberSoul = pbKungfuSoul.number;
                 kungFuModel.id = pbKungfuSoul.userId;
@@ -640,12 +638,12 @@ public class NetController : MonoBehaviour
         }
         else if (eventId == XConstant.LIST_SKIN_FRAGMENT)
         {
-            melrano.CommonVector commonVector28 = GGHttpRequest.parse<melrano.CommonVector>(data);
+            melrano.CommonVector response = GGHttpRequest.parse<melrano.CommonVector>(data);
             UserModel.User.dataSkinSoul.Clear();
-            for (int num10 = 0; num10 < commonVector28.aLong.Count; num10 += 2)
+            for (int num10 = 0; num10 < response.aLong.Count; num10 += 2)
             {
-                int num11 = (int)commonVector28.aLong[num10];
-                int number = (int)commonVector28.aLong[num10 + 1];
+                int num11 = (int)response.aLong[num10];
+                int number = (int)response.aLong[num10 + 1];
                 SkinModel skinModel2 = GGDataBase.getInstanse().getSkin(num11).ShallowCopy();
                 skinModel2.number = number;
                 skinModel2.creatorType = 23;
@@ -655,22 +653,22 @@ public class NetController : MonoBehaviour
         }
         else if (eventId == XConstant.VIP_INFO)
         {
-            melrano.CommonVector commonVector29 = GGHttpRequest.parse<melrano.CommonVector>(data);
-            UserModel.getInstance().baseInfo.vipId = (int)commonVector29.aLong[0];
-            UserModel.getInstance().baseInfo.gold = commonVector29.aLong[1];
+            melrano.CommonVector response = GGHttpRequest.parse<melrano.CommonVector>(data);
+            UserModel.getInstance().baseInfo.vipId = (int)response.aLong[0];
+            UserModel.getInstance().baseInfo.gold = response.aLong[1];
         }
         else if (eventId == XConstant.UPDATE_HERO_EXP)
         {
-            melrano.CommonVector commonVector30 = GGHttpRequest.parse<melrano.CommonVector>(data);
+            melrano.CommonVector response = GGHttpRequest.parse<melrano.CommonVector>(data);
             List<long> list = new List<long>();
             // Groups of 4 are read, with three increments inside the body and one from the for.
             // Each group gets a leading 17 so it matches the reward list format.
-            for (int num12 = 0; num12 < commonVector30.aLong.Count; num12++)
+            for (int num12 = 0; num12 < response.aLong.Count; num12++)
             {
-                long id3 = commonVector30.aLong[num12++];
-                long value2 = commonVector30.aLong[num12++];
-                long item = commonVector30.aLong[num12++];
-                long value4 = commonVector30.aLong[num12];
+                long id3 = response.aLong[num12++];
+                long value2 = response.aLong[num12++];
+                long item = response.aLong[num12++];
+                long value4 = response.aLong[num12];
                 list.Add(17L);
                 list.Add(id3);
                 list.Add(value2);
@@ -681,23 +679,23 @@ public class NetController : MonoBehaviour
         }
         else if (eventId == XConstant.STONE_INVENTORY)
         {
-            melrano.CommonVector commonVector31 = GGHttpRequest.parse<melrano.CommonVector>(data);
+            melrano.CommonVector response = GGHttpRequest.parse<melrano.CommonVector>(data);
             // Each record takes 4 values: kind, stone id, level, amount. Kind 15 is a stone count;
             // any other kind is a soul count.
-            for (int num13 = 0; num13 < commonVector31.aLong.Count; num13++)
+            for (int num13 = 0; num13 < response.aLong.Count; num13++)
             {
-                long num14 = commonVector31.aLong[num13++];
-                int num15 = (int)commonVector31.aLong[num13++];
+                long num14 = response.aLong[num13++];
+                int num15 = (int)response.aLong[num13++];
                 StoneModel stoneModel = (StoneModel)GGDataBase.DB.dataStone[num15].ShallowCopy();
-                stoneModel.level = (int)commonVector31.aLong[num13++];
+                stoneModel.level = (int)response.aLong[num13++];
                 if (num14 == 15L)
                 {
-                    stoneModel.numbStone = (int)commonVector31.aLong[num13];
+                    stoneModel.numbStone = (int)response.aLong[num13];
                     UserModel.getInstance().addStone(stoneModel);
                 }
                 else
                 {
-                    stoneModel.numbStoneSoul = (int)commonVector31.aLong[num13];
+                    stoneModel.numbStoneSoul = (int)response.aLong[num13];
                     UserModel.getInstance().addStoneSoul(stoneModel);
                 }
             }
@@ -705,27 +703,27 @@ public class NetController : MonoBehaviour
         }
         else if (eventId == XConstant.POPUP_UP_VIP)
         {
-            melrano.CommonVector commonVector32 = GGHttpRequest.parse<melrano.CommonVector>(data);
-            string text3 = commonVector32.aString[0];
+            melrano.CommonVector response = GGHttpRequest.parse<melrano.CommonVector>(data);
+            string text3 = response.aString[0];
             PopupUpVipInfoScript.showYourself(text3);
         }
         else if (eventId == XConstant.MAIL_NOTIFY)
         {
-            melrano.CommonVector commonVector33 = GGHttpRequest.parse<melrano.CommonVector>(data);
-            UserModel.getInstance().countUnReadMail = (int)commonVector33.aLong[0];
+            melrano.CommonVector response = GGHttpRequest.parse<melrano.CommonVector>(data);
+            UserModel.getInstance().countUnReadMail = (int)response.aLong[0];
         }
         else
         {
             if (eventId == XConstant.GET_LIST_HORSE)
             {
-                melrano.BigListCommonVector bigListCommonVector = GGHttpRequest.parse<melrano.BigListCommonVector>(data);
+                melrano.BigListCommonVector response = GGHttpRequest.parse<melrano.BigListCommonVector>(data);
                 // Fewer than 3 sub-lists means nothing is parsed, but getAllHorse is still set to
                 // true below.
-                if (bigListCommonVector.bigVector.Count >= 3)
+                if (response.bigVector.Count >= 3)
                 {
-                    melrano.ListCommonVector listCommonVector = bigListCommonVector.bigVector[0];
-                    melrano.ListCommonVector listCommonVector2 = bigListCommonVector.bigVector[1];
-                    melrano.ListCommonVector listCommonVector3 = bigListCommonVector.bigVector[2];
+                    melrano.ListCommonVector listCommonVector = response.bigVector[0];
+                    melrano.ListCommonVector listCommonVector2 = response.bigVector[1];
+                    melrano.ListCommonVector listCommonVector3 = response.bigVector[2];
                     for (int num16 = 0; num16 < listCommonVector.aVector.Count; num16++)
                     {
                         int num17 = (int)listCommonVector.aVector[num16].aLong[0];
@@ -839,18 +837,18 @@ public class NetController : MonoBehaviour
                 // Set before parsing, so the flag is on even when the list is empty. The show
                 // flags are only ever set to true here.
                 UserModel.getInstance().getStatusAllGame = true;
-                melrano.CommonVector commonVector34 = GGHttpRequest.parse<melrano.CommonVector>(data);
-                for (int num27 = 0; num27 < commonVector34.aString.Count; num27++)
+                melrano.CommonVector response = GGHttpRequest.parse<melrano.CommonVector>(data);
+                for (int num27 = 0; num27 < response.aString.Count; num27++)
                 {
-                    if (commonVector34.aString[num27].Equals("luckyspin"))
+                    if (response.aString[num27].Equals("luckyspin"))
                     {
                         UserModel.getInstance().showLuckySpin = true;
                     }
-                    else if (commonVector34.aString[num27].Equals("mission7day"))
+                    else if (response.aString[num27].Equals("mission7day"))
                     {
                         UserModel.getInstance().showQuest7Day = true;
                     }
-                    else if (commonVector34.aString[num27].Equals("commit"))
+                    else if (response.aString[num27].Equals("commit"))
                     {
                         UserModel.getInstance().showCommission = true;
                     }
@@ -858,11 +856,11 @@ public class NetController : MonoBehaviour
             }
             else if (eventId == XConstant.CLAN_NOTIFY_AWARD)
             {
-                melrano.CommonVector commonVector35 = GGHttpRequest.parse<melrano.CommonVector>(data);
+                melrano.CommonVector response = GGHttpRequest.parse<melrano.CommonVector>(data);
                 // An empty payload leaves the award flag as it was.
-                if (commonVector35.aLong.Count > 0)
+                if (response.aLong.Count > 0)
                 {
-                    if (commonVector35.aLong[0] == 1L)
+                    if (response.aLong[0] == 1L)
                     {
                         UserModel.getInstance().haveClanAward = true;
                     }
