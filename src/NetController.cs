@@ -332,8 +332,7 @@ public class NetController : MonoBehaviour
             UserModel.User.heroSupport.idHero = (int)response.aLong[0];
             UserModel.User.heroSupport.ownerHero = response.aString[0];
 			UnityEngine.Debug.Log ("SP NAME: " + response.aString [0]);
-            string text = GGDataBase.getInstanse().getHero((int)response.aLong[0]).name;
-            string text2 = response.aString[0];
+            string heroName = GGDataBase.getInstanse().getHero((int)response.aLong[0]).name;
         }
         else if (eventId == XConstant.EVENT_COMPLETE)
         {
@@ -383,9 +382,9 @@ public class NetController : MonoBehaviour
         else if (eventId == XConstant.THUAN_STATUS)
         {
             melrano.CommonVector response = GGHttpRequest.parse<melrano.CommonVector>(data);
-            int num = (int)response.aLong[0];
+            int total = (int)response.aLong[0];
             // The marker lights from 5 upward.
-            if (num >= 5)
+            if (total >= 5)
             {
                 UserModel.getInstance().m_IsnoteThuan = true;
             }
@@ -547,9 +546,9 @@ public class NetController : MonoBehaviour
         {
             melrano.UserData response = GGHttpRequest.parse<melrano.UserData>(data);
             UserModel.User.dataKungfu.Clear();
-            for (int num2 = 0; num2 < response.aKungfu.Count; num2++)
+            for (int i = 0; i < response.aKungfu.Count; i++)
             {
-                melrano.PbKungfu pbKungfu = response.aKungfu[num2];
+                melrano.PbKungfu pbKungfu = response.aKungfu[i];
                 KungFuModel kungFuData = KungFuModel.parse(pbKungfu, true);
                 UserModel.User.addKungfu(kungFuData);
             }
@@ -559,9 +558,9 @@ public class NetController : MonoBehaviour
         {
             melrano.UserData response = GGHttpRequest.parse<melrano.UserData>(data);
             UserModel.User.dataCophu.Clear();
-            for (int num3 = 0; num3 < response.aAmulet.Count; num3++)
+            for (int i = 0; i < response.aAmulet.Count; i++)
             {
-                melrano.PbAmulet pbAmulet = response.aAmulet[num3];
+                melrano.PbAmulet pbAmulet = response.aAmulet[i];
                 CoPhuModel cophuData = CoPhuModel.parse(pbAmulet, true);
                 UserModel.User.addCophu(cophuData);
             }
@@ -571,9 +570,9 @@ public class NetController : MonoBehaviour
         {
             melrano.UserData response = GGHttpRequest.parse<melrano.UserData>(data);
             UserModel.User.dataGem.Clear();
-            for (int num4 = 0; num4 < response.aGem.Count; num4++)
+            for (int i = 0; i < response.aGem.Count; i++)
             {
-                melrano.PbGem pbGem = response.aGem[num4];
+                melrano.PbGem pbGem = response.aGem[i];
                 GemModel gemData = GemModel.parse(pbGem, true);
                 UserModel.User.addGem(gemData);
             }
@@ -585,16 +584,16 @@ public class NetController : MonoBehaviour
             UserModel.User.dataItemUse.Clear();
             // Pairs of (item id, count); the shared catalogue object is updated and stored as-is,
             // without a copy.
-            for (int num5 = 0; num5 < response.aLong.Count; num5 += 2)
+            for (int i = 0; i < response.aLong.Count; i += 2)
             {
-                int id2 = (int)response.aLong[num5];
-                int num6 = (int)response.aLong[num5 + 1];
-                if (id2 == 8)
+                int itemId = (int)response.aLong[i];
+                int count = (int)response.aLong[i + 1];
+                if (itemId == 8)
                 {
-                    Debug.Log("VIEN: " + num6);
+                    Debug.Log("VIEN: " + count);
                 }
-                ItemUseModel itemUse = GGDataBase.getInstanse().getItemUse(id2);
-                itemUse.count = num6;
+                ItemUseModel itemUse = GGDataBase.getInstanse().getItemUse(itemId);
+                itemUse.count = count;
                 UserModel.User.addItemUse(itemUse);
             }
             UserModel.User.getAllItemUse = true;
@@ -612,23 +611,23 @@ public class NetController : MonoBehaviour
             UserModel.User.miniHuyetTe.requirePointHT = new int[3];
             // The first two values are fees; from index 2 on, groups of 4 fill rows 0, 1, 2. More
             // than 3 groups overflow the 3-slot arrays.
-            int num7 = 0;
-            for (int num8 = 2; num8 < response.aLong.Count; num8 += 4)
+            int row = 0;
+            for (int i = 2; i < response.aLong.Count; i += 4)
             {
-                UserModel.User.miniHuyetTe.levelHT[num7] = (int)response.aLong[num8];
-                UserModel.User.miniHuyetTe.pointHT[num7] = (int)response.aLong[num8 + 1];
-                UserModel.User.miniHuyetTe.addPointHT[num7] = (int)response.aLong[num8 + 2];
-                UserModel.User.miniHuyetTe.requirePointHT[num7] = (int)response.aLong[num8 + 3];
-                num7++;
+                UserModel.User.miniHuyetTe.levelHT[row] = (int)response.aLong[i];
+                UserModel.User.miniHuyetTe.pointHT[row] = (int)response.aLong[i + 1];
+                UserModel.User.miniHuyetTe.addPointHT[row] = (int)response.aLong[i + 2];
+                UserModel.User.miniHuyetTe.requirePointHT[row] = (int)response.aLong[i + 3];
+                row++;
             }
         }
         else if (eventId == XConstant.KUNGFU_LIST_SOUL)
         {
             melrano.UserData response = GGHttpRequest.parse<melrano.UserData>(data);
             UserModel.User.dataKungfuSoul.Clear();
-            for (int num9 = 0; num9 < response.aKungfuSoul.Count; num9++)
+            for (int i = 0; i < response.aKungfuSoul.Count; i++)
             {
-                melrano.PbKungfuSoul pbKungfuSoul = response.aKungfuSoul[num9];
+                melrano.PbKungfuSoul pbKungfuSoul = response.aKungfuSoul[i];
                 KungFuModel kungFuModel = GGDataBase.DB.getKungFu(pbKungfuSoul.kungfuId).ShallowCopy();
                 kungFuModel.numberSoul = pbKungfuSoul.number;
                 kungFuModel.id = pbKungfuSoul.userId;
@@ -640,14 +639,14 @@ public class NetController : MonoBehaviour
         {
             melrano.CommonVector response = GGHttpRequest.parse<melrano.CommonVector>(data);
             UserModel.User.dataSkinSoul.Clear();
-            for (int num10 = 0; num10 < response.aLong.Count; num10 += 2)
+            for (int i = 0; i < response.aLong.Count; i += 2)
             {
-                int num11 = (int)response.aLong[num10];
-                int number = (int)response.aLong[num10 + 1];
-                SkinModel skinModel2 = GGDataBase.getInstanse().getSkin(num11).ShallowCopy();
-                skinModel2.number = number;
-                skinModel2.creatorType = 23;
-                UserModel.User.addSkinSoul(skinModel2);
+                int skinId = (int)response.aLong[i];
+                int number = (int)response.aLong[i + 1];
+                SkinModel skinModel = GGDataBase.getInstanse().getSkin(skinId).ShallowCopy();
+                skinModel.number = number;
+                skinModel.creatorType = 23;
+                UserModel.User.addSkinSoul(skinModel);
             }
             UserModel.User.getAllSkinSoul = true;
         }
@@ -663,17 +662,17 @@ public class NetController : MonoBehaviour
             List<long> list = new List<long>();
             // Groups of 4 are read, with three increments inside the body and one from the for.
             // Each group gets a leading 17 so it matches the reward list format.
-            for (int num12 = 0; num12 < response.aLong.Count; num12++)
+            for (int i = 0; i < response.aLong.Count; i++)
             {
-                long id3 = response.aLong[num12++];
-                long value2 = response.aLong[num12++];
-                long item = response.aLong[num12++];
-                long value4 = response.aLong[num12];
+                long heroKey = response.aLong[i++];
+                long level = response.aLong[i++];
+                long exp = response.aLong[i++];
+                long gainedExp = response.aLong[i];
                 list.Add(17L);
-                list.Add(id3);
-                list.Add(value2);
-                list.Add(item);
-                list.Add(value4);
+                list.Add(heroKey);
+                list.Add(level);
+                list.Add(exp);
+                list.Add(gainedExp);
             }
             RewardModel.parseListReward(list, false);
         }
@@ -682,20 +681,20 @@ public class NetController : MonoBehaviour
             melrano.CommonVector response = GGHttpRequest.parse<melrano.CommonVector>(data);
             // Each record takes 4 values: kind, stone id, level, amount. Kind 15 is a stone count;
             // any other kind is a soul count.
-            for (int num13 = 0; num13 < response.aLong.Count; num13++)
+            for (int i = 0; i < response.aLong.Count; i++)
             {
-                long num14 = response.aLong[num13++];
-                int num15 = (int)response.aLong[num13++];
-                StoneModel stoneModel = (StoneModel)GGDataBase.DB.dataStone[num15].ShallowCopy();
-                stoneModel.level = (int)response.aLong[num13++];
-                if (num14 == 15L)
+                long kind = response.aLong[i++];
+                int stoneId = (int)response.aLong[i++];
+                StoneModel stoneModel = (StoneModel)GGDataBase.DB.dataStone[stoneId].ShallowCopy();
+                stoneModel.level = (int)response.aLong[i++];
+                if (kind == 15L)
                 {
-                    stoneModel.numbStone = (int)response.aLong[num13];
+                    stoneModel.numbStone = (int)response.aLong[i];
                     UserModel.getInstance().addStone(stoneModel);
                 }
                 else
                 {
-                    stoneModel.numbStoneSoul = (int)response.aLong[num13];
+                    stoneModel.numbStoneSoul = (int)response.aLong[i];
                     UserModel.getInstance().addStoneSoul(stoneModel);
                 }
             }
@@ -704,8 +703,7 @@ public class NetController : MonoBehaviour
         else if (eventId == XConstant.POPUP_UP_VIP)
         {
             melrano.CommonVector response = GGHttpRequest.parse<melrano.CommonVector>(data);
-            string text3 = response.aString[0];
-            PopupUpVipInfoScript.showYourself(text3);
+            PopupUpVipInfoScript.showYourself(response.aString[0]);
         }
         else if (eventId == XConstant.MAIL_NOTIFY)
         {
@@ -721,76 +719,76 @@ public class NetController : MonoBehaviour
                 // true below.
                 if (response.bigVector.Count >= 3)
                 {
-                    melrano.ListCommonVector listCommonVector = response.bigVector[0];
-                    melrano.ListCommonVector listCommonVector2 = response.bigVector[1];
-                    melrano.ListCommonVector listCommonVector3 = response.bigVector[2];
-                    for (int num16 = 0; num16 < listCommonVector.aVector.Count; num16++)
+                    melrano.ListCommonVector horseList = response.bigVector[0];
+                    melrano.ListCommonVector equipList = response.bigVector[1];
+                    melrano.ListCommonVector foodList = response.bigVector[2];
+                    for (int i = 0; i < horseList.aVector.Count; i++)
                     {
-                        int num17 = (int)listCommonVector.aVector[num16].aLong[0];
-                        int num18 = (int)listCommonVector.aVector[num16].aLong[1];
-                        int exp2 = (int)listCommonVector.aVector[num16].aLong[2];
-                        int star2 = (int)listCommonVector.aVector[num16].aLong[3];
-                        int num19 = (int)listCommonVector.aVector[num16].aLong[4];
+                        int horseId = (int)horseList.aVector[i].aLong[0];
+                        int level = (int)horseList.aVector[i].aLong[1];
+                        int exp = (int)horseList.aVector[i].aLong[2];
+                        int star = (int)horseList.aVector[i].aLong[3];
+                        int soul = (int)horseList.aVector[i].aLong[4];
                         // Rows with level 0 and soul 0 are skipped; level 0 with souls left only
                         // adds a soul entry.
-                        if (num18 == 0 && num19 == 0)
+                        if (level == 0 && soul == 0)
                         {
                             continue;
                         }
-                        if (GGDataBase.DB.dataHorse.ContainsKey(num17))
+                        if (GGDataBase.DB.dataHorse.ContainsKey(horseId))
                         {
-                            HorseModel horseModel = (HorseModel)GGDataBase.DB.dataHorse[num17].ShallowCopy();
+                            HorseModel horseModel = (HorseModel)GGDataBase.DB.dataHorse[horseId].ShallowCopy();
                             horseModel.creatorType = 101;
-                            horseModel.level = num18;
-                            horseModel.exp = exp2;
-                            horseModel.star = star2;
+                            horseModel.level = level;
+                            horseModel.exp = exp;
+                            horseModel.star = star;
                             // Heroes with this horse equipped get the new copy, so their horse
                             // shows the new level, exp and star.
                             foreach (KeyValuePair<int, HeroModel> current in UserModel.getInstance().dataHero)
                             {
-                                if (current.Value.horse != null && current.Value.horse.id == num17)
+                                if (current.Value.horse != null && current.Value.horse.id == horseId)
                                 {
                                     horseModel.idHero = current.Value.id;
                                     current.Value.horse = horseModel;
                                 }
                             }
-                            HorseModel horseModel2 = new HorseModel(horseModel);
-                            horseModel2.numberSoul = num19;
-                            horseModel2.creatorType = 19;
-                            if (num18 > 0)
+                            HorseModel horseSoul = new HorseModel(horseModel);
+                            horseSoul.numberSoul = soul;
+                            horseSoul.creatorType = 19;
+                            if (level > 0)
                             {
                                 UserModel.getInstance().addHorse(horseModel);
                             }
-                            UserModel.getInstance().addHorseSoul(horseModel2);
+                            UserModel.getInstance().addHorseSoul(horseSoul);
                         }
                     }
-                    for (int num20 = 0; num20 < listCommonVector2.aVector.Count; num20++)
+                    for (int i = 0; i < equipList.aVector.Count; i++)
                     {
-                        int num21 = (int)listCommonVector2.aVector[num20].aLong[0];
-                        int num22 = (int)listCommonVector2.aVector[num20].aLong[1];
-                        if (num22 == 0)
+                        int equipId = (int)equipList.aVector[i].aLong[0];
+                        int number = (int)equipList.aVector[i].aLong[1];
+                        if (number == 0)
                         {
                             continue;
                         }
-                        if (GGDataBase.DB.horseEquip.ContainsKey(num21))
+                        if (GGDataBase.DB.horseEquip.ContainsKey(equipId))
                         {
-                            HorseEquipModel horseEquipModel = (HorseEquipModel)GGDataBase.DB.horseEquip[num21].ShallowCopy();
-                            horseEquipModel.number = num22;
+                            HorseEquipModel horseEquipModel = (HorseEquipModel)GGDataBase.DB.horseEquip[equipId].ShallowCopy();
+                            horseEquipModel.number = number;
                             UserModel.getInstance().addHorseEquip(horseEquipModel);
                         }
                     }
-                    for (int num23 = 0; num23 < listCommonVector3.aVector.Count; num23++)
+                    for (int i = 0; i < foodList.aVector.Count; i++)
                     {
-                        int num24 = (int)listCommonVector3.aVector[num23].aLong[0];
-                        int num25 = (int)listCommonVector3.aVector[num23].aLong[1];
-                        if (num25 == 0)
+                        int foodId = (int)foodList.aVector[i].aLong[0];
+                        int number = (int)foodList.aVector[i].aLong[1];
+                        if (number == 0)
                         {
                             continue;
                         }
-                        if (GGDataBase.DB.horseFood.ContainsKey(num24))
+                        if (GGDataBase.DB.horseFood.ContainsKey(foodId))
                         {
-                            HorseFoodModel horseFoodModel = (HorseFoodModel)GGDataBase.DB.horseFood[num24].ShallowCopy();
-                            horseFoodModel.number = num25;
+                            HorseFoodModel horseFoodModel = (HorseFoodModel)GGDataBase.DB.horseFood[foodId].ShallowCopy();
+                            horseFoodModel.number = number;
                             UserModel.getInstance().addHorseFood(horseFoodModel);
                         }
                     }
@@ -804,17 +802,17 @@ public class NetController : MonoBehaviour
                 List<ScrollModel> scrollList = new List<ScrollModel>();
                 List<ScrollFragmentModel> scrollFragmentList = new List<ScrollFragmentModel>();
                 Debug.Log("-------- Num scroll ret: " + aScroll.Count);
-                for (int num26 = 0; num26 < aScroll.Count; num26++)
+                for (int i = 0; i < aScroll.Count; i++)
                 {
-                    melrano.PbScroll pbScroll = aScroll[num26];
-                    int id4 = pbScroll.id;
-                    int number2 = pbScroll.number;
+                    melrano.PbScroll pbScroll = aScroll[i];
+                    int id = pbScroll.id;
+                    int number = pbScroll.number;
                     int type = pbScroll.type;
                     // Type 3 is a whole scroll and type 4 a fragment; other types are ignored.
                     if (type == 3)
                     {
-                        ScrollModel scrollModel = (ScrollModel)GGDataBase.DB.getScroll(id4).ShallowCopy();
-                        scrollModel.m_Number = number2;
+                        ScrollModel scrollModel = (ScrollModel)GGDataBase.DB.getScroll(id).ShallowCopy();
+                        scrollModel.m_Number = number;
                         scrollList.Add(scrollModel);
                         UserModel.getInstance().setScrollModel(scrollModel);
                     }
@@ -824,8 +822,8 @@ public class NetController : MonoBehaviour
                         {
                             continue;
                         }
-                        ScrollFragmentModel scrollFragmentModel = (ScrollFragmentModel)GGDataBase.DB.getScrollFragment(id4).ShallowCopy();
-                        scrollFragmentModel.m_Number = number2;
+                        ScrollFragmentModel scrollFragmentModel = (ScrollFragmentModel)GGDataBase.DB.getScrollFragment(id).ShallowCopy();
+                        scrollFragmentModel.m_Number = number;
                         scrollFragmentList.Add(scrollFragmentModel);
                         UserModel.getInstance().setScrollModelFragment(scrollFragmentModel);
                     }
@@ -838,17 +836,17 @@ public class NetController : MonoBehaviour
                 // flags are only ever set to true here.
                 UserModel.getInstance().getStatusAllGame = true;
                 melrano.CommonVector response = GGHttpRequest.parse<melrano.CommonVector>(data);
-                for (int num27 = 0; num27 < response.aString.Count; num27++)
+                for (int i = 0; i < response.aString.Count; i++)
                 {
-                    if (response.aString[num27].Equals("luckyspin"))
+                    if (response.aString[i].Equals("luckyspin"))
                     {
                         UserModel.getInstance().showLuckySpin = true;
                     }
-                    else if (response.aString[num27].Equals("mission7day"))
+                    else if (response.aString[i].Equals("mission7day"))
                     {
                         UserModel.getInstance().showQuest7Day = true;
                     }
-                    else if (response.aString[num27].Equals("commit"))
+                    else if (response.aString[i].Equals("commit"))
                     {
                         UserModel.getInstance().showCommission = true;
                     }
