@@ -92,24 +92,24 @@ public class NetController : MonoBehaviour
     {
         if (!this.nextScene.Equals(nextScene))
         {
-            bool flag = true;
+            bool shouldLoad = true;
             // On the card-sort screen with a finished sort, the target is stored on the user and
             // the sort screen finishes the change itself, so this method loads nothing.
             if (this.isSameScene("SortHeroCard"))
             {
-                SortCardScene component = GameObject.Find("Script").GetComponent<SortCardScene>();
-                if (component.sorted)
+                SortCardScene sortScene = GameObject.Find("Script").GetComponent<SortCardScene>();
+                if (sortScene.sorted)
                 {
                     UserModel.User.nextScene = nextScene;
-                    component.onSortHeroCardDone();
-                    flag = false;
+                    sortScene.onSortHeroCardDone();
+                    shouldLoad = false;
                 }
             }
             if (isShowAnim)
             {
                 // An active transition overlay means a change is already running; the second
                 // request is dropped.
-                if (flag && !this.m_AnimLoadingScene.gameObject.activeSelf)
+                if (shouldLoad && !this.m_AnimLoadingScene.gameObject.activeSelf)
                 {
                     Util.showGo(this.m_AnimLoadingScene.gameObject);
                     this.m_AnimLoadingScene.Play("start");
@@ -119,7 +119,7 @@ public class NetController : MonoBehaviour
                     base.StartCoroutine(this.loadScene());
                 }
             }
-            else if (flag)
+            else if (shouldLoad)
             {
                 this.nextScene = nextScene;
                 SceneManager.LoadScene(nextScene);
@@ -896,9 +896,9 @@ public class NetController : MonoBehaviour
             if (gameStateListener.activeSelf)
             {
                 JSONNode jsonnode = JSON.Parse(www.text);
-                int asInt = jsonnode["status"].AsInt;
-                string value = jsonnode["desc"].Value;
-                if (asInt == 0)
+                int status = jsonnode["status"].AsInt;
+                string desc = jsonnode["desc"].Value;
+                if (status == 0)
                 {
                     if (www.url.IndexOf("login?") >= 0)
                     {
@@ -939,7 +939,7 @@ public class NetController : MonoBehaviour
                 }
                 else
                 {
-                    Toast.show(value, 1.5f);
+                    Toast.show(desc, 1.5f);
                 }
             }
             i++;
