@@ -403,7 +403,7 @@ public class NetController : MonoBehaviour
             UserModel.User.baseInfo.strength = (int)response.aLong[0];
             // The value is narrowed to int before it becomes a TimeStruct, so it must fit in 32
             // bits.
-            UserModel.User.baseInfo.strengthCD = (TimeStruct)(long)((int)response.aLong[1]);
+            UserModel.User.baseInfo.strengthCD = (TimeStruct)(int)response.aLong[1];
         }
         else if (eventId == XConstant.CHECK_GIFT_BOX)
         {
@@ -454,7 +454,7 @@ public class NetController : MonoBehaviour
             UserModel.User.baseInfo.gold = response.aLong[2];
             UserModel.User.baseInfo.silver = response.aLong[3];
             UserModel.User.baseInfo.strength = (int)response.aLong[4];
-            UserModel.User.baseInfo.strengthCD = (TimeStruct)(long)((int)response.aLong[5]);
+            UserModel.User.baseInfo.strengthCD = (TimeStruct)(int)response.aLong[5];
             UserModel.User.countDownShield = (TimeStruct)response.aLong[6];
         }
         else if (eventId == XConstant.CLAN_UPDATE_JOIN)
