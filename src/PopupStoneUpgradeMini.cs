@@ -188,7 +188,7 @@ public class PopupStoneUpgradeMini : GameStateListener {
             }
 		}else if(eventId == XConstant.EQUIP_STONE_TO_SLOT)
 		{
-			CommonVector cv = GGHttpRequest.parse<CommonVector>(data);
+			GGHttpRequest.parse<CommonVector>(data);
             // The object is destroyed before the sound plays, but Destroy takes effect at frame
             // end, so the sound still runs. isBlockReceptGhep stays true, because close() is not
             // called on this path.
@@ -200,7 +200,6 @@ public class PopupStoneUpgradeMini : GameStateListener {
 		{
 			CommonVector cv = GGHttpRequest.parse<CommonVector>(data);
 			int result = (int)cv.aLong[1];
-			int defaul =(int)cv.aLong[0];
 			string stoneName = cv.aString[0];
 			// Index 0 and index 1 are removed so that index 0 now points at the first slot record.
 			// Every read below assumes this shift has already happened.
@@ -208,22 +207,22 @@ public class PopupStoneUpgradeMini : GameStateListener {
 			cv.aLong.RemoveAt(0);
 			
 			int type1 = 0;
-			int current1 = 0;
-			int pGold1 = 0;
-			int num1 = 0;
+			int id1 = 0;
+			int level1 = 0;
+			int number1 = 0;
 			int max1 = 0;
-			int ido1 = 0;
+			int status1 = 0;
 			int type2 = 0;
-			int current2 = 0;
-			int pGold2 = 0;
-			int num2 = 0;
+			int id2 = 0;
+			int number2 = 0;
 			int max2 = 0;
+			int status2 = 0;
 			
 			int type3 = 0;
-			int current3 = 0;
-			int pGold3 = 0;
-			int num3 = 0;
+			int id3 = 0;
+			int number3 = 0;
 			int max3 = 0;
+			int status3 = 0;
 			
 			// result gives how many slot records follow. A type 15/16 record has 6 values and a
 			// type 1 record has 5. After each record is read, its values are removed so the next
@@ -236,11 +235,11 @@ public class PopupStoneUpgradeMini : GameStateListener {
 				// from the same index 0.
 				if(type1 == 15 || type1 == 16)
 				{
-					current1 = (int)cv.aLong[1];
-					pGold1 = (int)cv.aLong[2];
-					num1 = (int)cv.aLong[3];
+					id1 = (int)cv.aLong[1];
+					level1 = (int)cv.aLong[2];
+					number1 = (int)cv.aLong[3];
 					max1 = (int)cv.aLong[4];
-					ido1 = (int)cv.aLong[5];
+					status1 = (int)cv.aLong[5];
 					cv.aLong.RemoveAt(0);
 					cv.aLong.RemoveAt(0);
 					cv.aLong.RemoveAt(0);
@@ -253,11 +252,11 @@ public class PopupStoneUpgradeMini : GameStateListener {
 				type1 = (int)cv.aLong[0];
 				if(type1 == 15 || type1 == 16)
 				{
-					current1 = (int)cv.aLong[1];
-					pGold1 = (int)cv.aLong[2];
-					num1 = (int)cv.aLong[3];
+					id1 = (int)cv.aLong[1];
+					level1 = (int)cv.aLong[2];
+					number1 = (int)cv.aLong[3];
 					max1 = (int)cv.aLong[4];
-					ido1 = (int)cv.aLong[5];
+					status1 = (int)cv.aLong[5];
 					cv.aLong.RemoveAt(0);
 					cv.aLong.RemoveAt(0);
 					cv.aLong.RemoveAt(0);
@@ -269,21 +268,21 @@ public class PopupStoneUpgradeMini : GameStateListener {
 				type2 = (int)cv.aLong[0];
 				if(type2 == 1)
 				{
-					current2 = (int)cv.aLong[1];
-					pGold2 = (int)cv.aLong[2];
-					num2 = (int)cv.aLong[3];
-					max2 = (int)cv.aLong[4];
+					id2 = (int)cv.aLong[1];
+					number2 = (int)cv.aLong[2];
+					max2 = (int)cv.aLong[3];
+					status2 = (int)cv.aLong[4];
 				}
 			}else if(result == 3)
 			{
 				type1 = (int)cv.aLong[0];
 				if(type1 == 15 || type1 == 16)
 				{
-					current1 = (int)cv.aLong[1];
-					pGold1 = (int)cv.aLong[2];
-					num1 = (int)cv.aLong[3];
+					id1 = (int)cv.aLong[1];
+					level1 = (int)cv.aLong[2];
+					number1 = (int)cv.aLong[3];
 					max1 = (int)cv.aLong[4];
-					ido1 = (int)cv.aLong[5];
+					status1 = (int)cv.aLong[5];
 					cv.aLong.RemoveAt(0);
 					cv.aLong.RemoveAt(0);
 					cv.aLong.RemoveAt(0);
@@ -295,10 +294,10 @@ public class PopupStoneUpgradeMini : GameStateListener {
 				type2 = (int)cv.aLong[0];
 				if(type2 == 1)
 				{
-					current2 = (int)cv.aLong[1];
-					pGold2 = (int)cv.aLong[2];
-					num2 = (int)cv.aLong[3];
-					max2 = (int)cv.aLong[4];
+					id2 = (int)cv.aLong[1];
+					number2 = (int)cv.aLong[2];
+					max2 = (int)cv.aLong[3];
+					status2 = (int)cv.aLong[4];
 					cv.aLong.RemoveAt(0);
 					cv.aLong.RemoveAt(0);
 					cv.aLong.RemoveAt(0);
@@ -309,10 +308,10 @@ public class PopupStoneUpgradeMini : GameStateListener {
 				type3 = (int)cv.aLong[0];
 				if(type3 == 1)
 				{
-					current3 = (int)cv.aLong[1];
-					pGold3 = (int)cv.aLong[2];
-					num3 = (int)cv.aLong[3];
-					max3 = (int)cv.aLong[4];
+					id3 = (int)cv.aLong[1];
+					number3 = (int)cv.aLong[2];
+					max3 = (int)cv.aLong[3];
+					status3 = (int)cv.aLong[4];
 					cv.aLong.RemoveAt(0);
 					cv.aLong.RemoveAt(0);
 					cv.aLong.RemoveAt(0);
@@ -323,24 +322,24 @@ public class PopupStoneUpgradeMini : GameStateListener {
 			
 			// The upgrade popup opens for any result. For results other than 1, 2 or 3, only
 			// fillData runs and no slot is filled.
-			GameObject popup1 = Util.createPrefabWithParent("Prefabs/Scene/Equip/PopupUpgradeSoulStone",Util.CanvasPopupPanel);
-			PopupUpgradeSoulStone popupUpgrade1 = popup1.GetComponent<PopupUpgradeSoulStone>();
-			popupUpgrade1.curHero = heroCur;
-			popupUpgrade1.curStone = stoneCur;
-			popupUpgrade1.fillData(result,stoneCur.resKey,stoneCur.level,slotGem,stoneName);
+			GameObject popupObject = Util.createPrefabWithParent("Prefabs/Scene/Equip/PopupUpgradeSoulStone",Util.CanvasPopupPanel);
+			PopupUpgradeSoulStone popupUpgrade = popupObject.GetComponent<PopupUpgradeSoulStone>();
+			popupUpgrade.curHero = heroCur;
+			popupUpgrade.curStone = stoneCur;
+			popupUpgrade.fillData(result,stoneCur.resKey,stoneCur.level,slotGem,stoneName);
 			if(result == 1)
 			{
-				popupUpgrade1.setSlotItem1(type1,current1,pGold1,num1,max1,ido1);
+				popupUpgrade.setSlotItem1(type1,id1,level1,number1,max1,status1);
 			}else if(result == 2)
 			{
-				popupUpgrade1.setSlotItem1(type1,current1,pGold1,num1,max1,ido1);
-				popupUpgrade1.setSlotItem2(type2,current2,pGold2,num2,max2);
+				popupUpgrade.setSlotItem1(type1,id1,level1,number1,max1,status1);
+				popupUpgrade.setSlotItem2(type2,id2,number2,max2,status2);
 			}else if(result == 3)
 			{
-				Debug.Log("MAX: "+max1+"|"+num2+"|"+num3);
-				popupUpgrade1.setSlotItem1(type1,current1,pGold1,num1,max1,ido1);
-				popupUpgrade1.setSlotItem2(type2,current2,pGold2,num2,max2);
-				popupUpgrade1.setSlotItem3(type3,current3,pGold3,num3,max3);
+				Debug.Log("MAX: "+max1+"|"+max2+"|"+max3);
+				popupUpgrade.setSlotItem1(type1,id1,level1,number1,max1,status1);
+				popupUpgrade.setSlotItem2(type2,id2,number2,max2,status2);
+				popupUpgrade.setSlotItem3(type3,id3,number3,max3,status3);
 			}
 			
 		}
