@@ -659,7 +659,7 @@ public class NetController : MonoBehaviour
         else if (eventId == XConstant.UPDATE_HERO_EXP)
         {
             melrano.CommonVector response = GGHttpRequest.parse<melrano.CommonVector>(data);
-            List<long> list = new List<long>();
+            List<long> rewardList = new List<long>();
             // Groups of 4 are read, with three increments inside the body and one from the for.
             // Each group gets a leading 17 so it matches the reward list format.
             for (int i = 0; i < response.aLong.Count; i++)
@@ -668,13 +668,13 @@ public class NetController : MonoBehaviour
                 long level = response.aLong[i++];
                 long exp = response.aLong[i++];
                 long gainedExp = response.aLong[i];
-                list.Add(17L);
-                list.Add(heroKey);
-                list.Add(level);
-                list.Add(exp);
-                list.Add(gainedExp);
+                rewardList.Add(17L);
+                rewardList.Add(heroKey);
+                rewardList.Add(level);
+                rewardList.Add(exp);
+                rewardList.Add(gainedExp);
             }
-            RewardModel.parseListReward(list, false);
+            RewardModel.parseListReward(rewardList, false);
         }
         else if (eventId == XConstant.STONE_INVENTORY)
         {
