@@ -657,7 +657,7 @@ public class ItemUseScene : GameStateListener
 			horse.numberSoul = (int)temp.aLong[0];
 
 			HorseModel mhouse = (HorseModel)GGDataBase.DB.getHorse(horse.resKey).ShallowCopy(); // sao chep ma;
-			mhouse.creatorType = 101;
+			mhouse.creatorType = Creator.HORSE;
 			mhouse.level = 1;
 			UserModel.getInstance().addHorse(mhouse);
 
@@ -678,7 +678,7 @@ public class ItemUseScene : GameStateListener
 			GGHttpRequest.getInstance().getListSkintoHero();
 
 			SkinModel newSkin = (SkinModel)GGDataBase.DB.getSkin(skinSoulModel.id).ShallowCopy();
-			newSkin.creatorType = 24;
+			newSkin.creatorType = Creator.SKIN_HERO2;
             newSkin.expired = expired;
 			UserModel.getInstance().addSkin(newSkin);
 			StartCoroutine(delayFillData());

@@ -228,7 +228,7 @@ public class NetController : MonoBehaviour
                 {
                     skinModel.indexUsed = indexUsed;
                     skinModel.expired = expired;
-                    skinModel.creatorType = 24;
+                    skinModel.creatorType = Creator.SKIN_HERO2;
                 }
                 UserModel.User.addSkin(skinModel);
             }
@@ -645,7 +645,7 @@ public class NetController : MonoBehaviour
                 int number = (int)response.aLong[i + 1];
                 SkinModel skinModel = GGDataBase.getInstanse().getSkin(skinId).ShallowCopy();
                 skinModel.number = number;
-                skinModel.creatorType = 23;
+                skinModel.creatorType = Creator.SKIN_HERO;
                 UserModel.User.addSkinSoul(skinModel);
             }
             UserModel.User.getAllSkinSoul = true;
@@ -661,14 +661,14 @@ public class NetController : MonoBehaviour
             melrano.CommonVector response = GGHttpRequest.parse<melrano.CommonVector>(data);
             List<long> rewardList = new List<long>();
             // Groups of 4 are read, with three increments inside the body and one from the for.
-            // Each group gets a leading 17 so it matches the reward list format.
+            // Each group gets a leading HERO_EXP (17) so it matches the reward list format.
             for (int i = 0; i < response.aLong.Count; i++)
             {
                 long heroKey = response.aLong[i++];
                 long level = response.aLong[i++];
                 long exp = response.aLong[i++];
                 long gainedExp = response.aLong[i];
-                rewardList.Add(17L);
+                rewardList.Add(Creator.HERO_EXP);
                 rewardList.Add(heroKey);
                 rewardList.Add(level);
                 rewardList.Add(exp);
@@ -738,7 +738,7 @@ public class NetController : MonoBehaviour
                         if (GGDataBase.DB.dataHorse.ContainsKey(horseId))
                         {
                             HorseModel horseModel = (HorseModel)GGDataBase.DB.dataHorse[horseId].ShallowCopy();
-                            horseModel.creatorType = 101;
+                            horseModel.creatorType = Creator.HORSE;
                             horseModel.level = level;
                             horseModel.exp = exp;
                             horseModel.star = star;
@@ -754,7 +754,7 @@ public class NetController : MonoBehaviour
                             }
                             HorseModel horseSoul = new HorseModel(horseModel);
                             horseSoul.numberSoul = soul;
-                            horseSoul.creatorType = 19;
+                            horseSoul.creatorType = Creator.HORSE_SOUL;
                             if (level > 0)
                             {
                                 UserModel.getInstance().addHorse(horseModel);

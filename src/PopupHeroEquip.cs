@@ -458,7 +458,7 @@ public class PopupHeroEquip : GameStateListener
 		}
 		if (lstItemQuickEquip.Count > 0) {
 			itemEquipInfo.idHero = heroNow.id;
-			itemEquipInfo.creatorType = 2;
+			itemEquipInfo.creatorType = Creator.GEM;
 			itemEquipInfo.idItem = -1;
 			m_ListItemEquip = lstItemQuickEquip;
 		} else {
@@ -568,7 +568,7 @@ public class PopupHeroEquip : GameStateListener
 
 		if (lstItemQuickEquip.Count > 0) {
 			itemEquipInfo.idHero = heroNow.id;
-			itemEquipInfo.creatorType = 3;
+			itemEquipInfo.creatorType = Creator.ITEM;
 			itemEquipInfo.idItem = -1;
 			m_ListItemEquip = lstItemQuickEquip;
 		} else {
@@ -1118,7 +1118,7 @@ public class PopupHeroEquip : GameStateListener
 				stoneModel.level = (int)commonVector.aLong[tmpIndex];
 				stoneModel.id = (int)commonVector.aLong[i + 1];
 				stoneModel.resKey = (int)commonVector.aLong[i + 1];
-				stoneModel.creatorType = 15;
+				stoneModel.creatorType = Creator.STONE;
 				heroNow.listStone.Add(stoneModel);
 				heroNow.lstStatusStone.Add((int)commonVector.aLong[i + 2]);
 			}
@@ -1163,7 +1163,7 @@ public class PopupHeroEquip : GameStateListener
 				stoneModel.level = (int)commonVector.aLong[tmp1];
 				stoneModel.id = (int)commonVector.aLong[i + 1];
 				stoneModel.resKey = (int)commonVector.aLong[i + 1];
-				stoneModel.creatorType = 15;
+				stoneModel.creatorType = Creator.STONE;
 				heroNow.listStone.Add(stoneModel);
 				heroNow.lstStatusStone.Add((int)commonVector.aLong[i + 2]);
 			}
@@ -1197,7 +1197,7 @@ public class PopupHeroEquip : GameStateListener
 				stoneModel.level = (int)commonVector.aLong[tmp2];
 				stoneModel.id = (int)commonVector.aLong[i + 1];
 				stoneModel.resKey = (int)commonVector.aLong[i + 1];
-				stoneModel.creatorType = 15;
+				stoneModel.creatorType = Creator.STONE;
 				heroNow.listStone.Add(stoneModel);
 				heroNow.lstStatusStone.Add((int)commonVector.aLong[i + 2]);
 			}

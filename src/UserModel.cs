@@ -498,7 +498,7 @@ public class UserModel : AModel
 	public void addHeroSoul (HeroModel soul)
 	{
 		if (soul.id > 0) {
-			soul.creatorType = 6;
+			soul.creatorType = Creator.HERO_SOUL;
 
 			if (dataHeroSoul.ContainsKey (soul.id)) {
 				dataHeroSoul [soul.id].soul += soul.soul;
@@ -598,7 +598,7 @@ public class UserModel : AModel
 	public void addSoulKungfu (KungFuModel mKungfu)
 	{
 		if (mKungfu.resKey > 0) {
-			mKungfu.creatorType = 9;
+			mKungfu.creatorType = Creator.KUNGFU_SOUL;
 			if (dataKungfuSoul.ContainsKey (mKungfu.resKey)) {
 				dataKungfuSoul [mKungfu.resKey].numberSoul += mKungfu.numberSoul;
 			} else {
