@@ -12,18 +12,17 @@ public sealed partial class PbMethodSerializer : TypeModel
 	/// </summary>
 	private static melrano.PbBattleResult Read(melrano.PbBattleResult instance, ProtoBuf.ProtoReader source)
 	{
-		int num;
+		int field;
 		// ReadFieldHeader returns 0 at the end of the enclosing sub-item or stream, which ends the
 		// loop.
-		while ((num = source.ReadFieldHeader()) > 0)
+		while ((field = source.ReadFieldHeader()) > 0)
 		{
-			if (num == 1)
+			if (field == 1)
 			{
 				// The instance is created only when the caller passed null. NoteObject registers
 				// it with the reader before any field is stored. Every branch repeats this so the
 				// first field seen, whichever it is, creates the object.
-				bool flag = instance == null;
-				if (flag)
+				if (instance == null)
 				{
 					melrano.PbBattleResult pbBattleResult = new melrano.PbBattleResult();
 					ProtoBuf.ProtoReader.NoteObject(pbBattleResult, source);
@@ -32,27 +31,24 @@ public sealed partial class PbMethodSerializer : TypeModel
 				int teamWin = source.ReadInt32();
 				instance.teamWin = teamWin;
 			}
-			else if (num == 2)
+			else if (field == 2)
 			{
-				bool flag2 = instance == null;
-				if (flag2)
+				if (instance == null)
 				{
-					melrano.PbBattleResult pbBattleResult2 = new melrano.PbBattleResult();
-					ProtoBuf.ProtoReader.NoteObject(pbBattleResult2, source);
-					instance = pbBattleResult2;
+					melrano.PbBattleResult pbBattleResult = new melrano.PbBattleResult();
+					ProtoBuf.ProtoReader.NoteObject(pbBattleResult, source);
+					instance = pbBattleResult;
 				}
-				List<long> list = instance.aBonus;
-				bool flag3 = list == null;
-				if (flag3)
+				List<long> bonuses = instance.aBonus;
+				if (bonuses == null)
 				{
-					list = new List<long>();
+					bonuses = new List<long>();
 				}
 				// WireType String means packed form: one length-prefixed block of varints under a
 				// single header (tag byte 0x12 for field 2, from 2<<3|2). Otherwise each element
 				// carries its own Variant header (0x10). Both forms must be accepted because a
 				// writer may use either.
-				bool flag4 = source.WireType != ProtoBuf.WireType.String;
-				if (flag4)
+				if (source.WireType != ProtoBuf.WireType.String)
 				{
 					int fieldNumber = source.FieldNumber;
 					// TryReadFieldHeader consumes the next header only when it carries the same
@@ -61,7 +57,7 @@ public sealed partial class PbMethodSerializer : TypeModel
 					// arrive later re-enter this branch.
 					do
 					{
-						list.Add(source.ReadInt64());
+						bonuses.Add(source.ReadInt64());
 					}
 					while (source.TryReadFieldHeader(fieldNumber));
 				}
@@ -72,312 +68,287 @@ public sealed partial class PbMethodSerializer : TypeModel
 					// adds no elements.
 					while (ProtoBuf.ProtoReader.HasSubValue(ProtoBuf.WireType.Variant, source))
 					{
-						list.Add(source.ReadInt64());
+						bonuses.Add(source.ReadInt64());
 					}
 					ProtoBuf.ProtoReader.EndSubItem(subItemToken, source);
 				}
 			}
-			else if (num == 3)
+			else if (field == 3)
 			{
-				bool flag6 = instance == null;
-				if (flag6)
+				if (instance == null)
 				{
-					melrano.PbBattleResult pbBattleResult3 = new melrano.PbBattleResult();
-					ProtoBuf.ProtoReader.NoteObject(pbBattleResult3, source);
-					instance = pbBattleResult3;
+					melrano.PbBattleResult pbBattleResult = new melrano.PbBattleResult();
+					ProtoBuf.ProtoReader.NoteObject(pbBattleResult, source);
+					instance = pbBattleResult;
 				}
 				int team1Point = source.ReadInt32();
 				instance.team1Point = team1Point;
 			}
-			else if (num == 4)
+			else if (field == 4)
 			{
-				bool flag7 = instance == null;
-				if (flag7)
+				if (instance == null)
 				{
-					melrano.PbBattleResult pbBattleResult4 = new melrano.PbBattleResult();
-					ProtoBuf.ProtoReader.NoteObject(pbBattleResult4, source);
-					instance = pbBattleResult4;
+					melrano.PbBattleResult pbBattleResult = new melrano.PbBattleResult();
+					ProtoBuf.ProtoReader.NoteObject(pbBattleResult, source);
+					instance = pbBattleResult;
 				}
 				int team2Point = source.ReadInt32();
 				instance.team2Point = team2Point;
 			}
-			else if (num == 5)
+			else if (field == 5)
 			{
-				bool flag8 = instance == null;
-				if (flag8)
+				if (instance == null)
 				{
-					melrano.PbBattleResult pbBattleResult5 = new melrano.PbBattleResult();
-					ProtoBuf.ProtoReader.NoteObject(pbBattleResult5, source);
-					instance = pbBattleResult5;
+					melrano.PbBattleResult pbBattleResult = new melrano.PbBattleResult();
+					ProtoBuf.ProtoReader.NoteObject(pbBattleResult, source);
+					instance = pbBattleResult;
 				}
 				int star = source.ReadInt32();
 				instance.star = star;
 			}
-			else if (num == 6)
+			else if (field == 6)
 			{
-				bool flag9 = instance == null;
-				if (flag9)
+				if (instance == null)
 				{
-					melrano.PbBattleResult pbBattleResult6 = new melrano.PbBattleResult();
-					ProtoBuf.ProtoReader.NoteObject(pbBattleResult6, source);
-					instance = pbBattleResult6;
+					melrano.PbBattleResult pbBattleResult = new melrano.PbBattleResult();
+					ProtoBuf.ProtoReader.NoteObject(pbBattleResult, source);
+					instance = pbBattleResult;
 				}
 				List<melrano.PbHeroAttack> attacks = instance.aAttack;
-				bool flag10 = attacks == null;
-				if (flag10)
+				if (attacks == null)
 				{
 					attacks = new List<melrano.PbHeroAttack>();
 				}
 				// Each hero attack is a length-delimited message. StartSubItem limits the nested
 				// Read to that length, and EndSubItem returns the reader to this message.
-				int fieldNumber2 = source.FieldNumber;
+				int fieldNumber = source.FieldNumber;
 				do
 				{
-					SubItemToken subItemToken2 = ProtoBuf.ProtoReader.StartSubItem(source);
+					SubItemToken subItemToken = ProtoBuf.ProtoReader.StartSubItem(source);
 					// Null is passed so every element is read into a new object.
 					attacks.Add(Read((melrano.PbHeroAttack)null, source));
-					ProtoBuf.ProtoReader.EndSubItem(subItemToken2, source);
+					ProtoBuf.ProtoReader.EndSubItem(subItemToken, source);
 				}
-				while (source.TryReadFieldHeader(fieldNumber2));
+				while (source.TryReadFieldHeader(fieldNumber));
 			}
-			else if (num == 7)
+			else if (field == 7)
 			{
-				bool flag11 = instance == null;
-				if (flag11)
+				if (instance == null)
 				{
-					melrano.PbBattleResult pbBattleResult7 = new melrano.PbBattleResult();
-					ProtoBuf.ProtoReader.NoteObject(pbBattleResult7, source);
-					instance = pbBattleResult7;
+					melrano.PbBattleResult pbBattleResult = new melrano.PbBattleResult();
+					ProtoBuf.ProtoReader.NoteObject(pbBattleResult, source);
+					instance = pbBattleResult;
 				}
 				int attackId = source.ReadInt32();
 				instance.attackId = attackId;
 			}
-			else if (num == 8)
+			else if (field == 8)
 			{
-				bool flag12 = instance == null;
-				if (flag12)
+				if (instance == null)
 				{
-					melrano.PbBattleResult pbBattleResult8 = new melrano.PbBattleResult();
-					ProtoBuf.ProtoReader.NoteObject(pbBattleResult8, source);
-					instance = pbBattleResult8;
+					melrano.PbBattleResult pbBattleResult = new melrano.PbBattleResult();
+					ProtoBuf.ProtoReader.NoteObject(pbBattleResult, source);
+					instance = pbBattleResult;
 				}
 				int battleId = source.ReadInt32();
 				instance.battleId = battleId;
 			}
-			else if (num == 9)
+			else if (field == 9)
 			{
-				bool flag13 = instance == null;
-				if (flag13)
+				if (instance == null)
 				{
-					melrano.PbBattleResult pbBattleResult9 = new melrano.PbBattleResult();
-					ProtoBuf.ProtoReader.NoteObject(pbBattleResult9, source);
-					instance = pbBattleResult9;
+					melrano.PbBattleResult pbBattleResult = new melrano.PbBattleResult();
+					ProtoBuf.ProtoReader.NoteObject(pbBattleResult, source);
+					instance = pbBattleResult;
 				}
 				List<melrano.PbBattleHero> team1 = instance.team1;
-				bool flag14 = team1 == null;
-				if (flag14)
+				if (team1 == null)
 				{
 					team1 = new List<melrano.PbBattleHero>();
 				}
 				// Same run-reading pattern as field 6, with PbBattleHero elements for team 1.
-				int fieldNumber3 = source.FieldNumber;
+				int fieldNumber = source.FieldNumber;
 				do
 				{
-					SubItemToken subItemToken3 = ProtoBuf.ProtoReader.StartSubItem(source);
+					SubItemToken subItemToken = ProtoBuf.ProtoReader.StartSubItem(source);
 					team1.Add(Read((melrano.PbBattleHero)null, source));
-					ProtoBuf.ProtoReader.EndSubItem(subItemToken3, source);
+					ProtoBuf.ProtoReader.EndSubItem(subItemToken, source);
 				}
-				while (source.TryReadFieldHeader(fieldNumber3));
+				while (source.TryReadFieldHeader(fieldNumber));
 			}
-			else if (num == 10)
+			else if (field == 10)
 			{
-				bool flag15 = instance == null;
-				if (flag15)
+				if (instance == null)
 				{
-					melrano.PbBattleResult pbBattleResult10 = new melrano.PbBattleResult();
-					ProtoBuf.ProtoReader.NoteObject(pbBattleResult10, source);
-					instance = pbBattleResult10;
+					melrano.PbBattleResult pbBattleResult = new melrano.PbBattleResult();
+					ProtoBuf.ProtoReader.NoteObject(pbBattleResult, source);
+					instance = pbBattleResult;
 				}
 				List<melrano.PbBattleHero> team2 = instance.team2;
-				bool flag16 = team2 == null;
-				if (flag16)
+				if (team2 == null)
 				{
 					team2 = new List<melrano.PbBattleHero>();
 				}
-				int fieldNumber4 = source.FieldNumber;
+				int fieldNumber = source.FieldNumber;
 				do
 				{
-					SubItemToken subItemToken4 = ProtoBuf.ProtoReader.StartSubItem(source);
+					SubItemToken subItemToken = ProtoBuf.ProtoReader.StartSubItem(source);
 					team2.Add(Read((melrano.PbBattleHero)null, source));
-					ProtoBuf.ProtoReader.EndSubItem(subItemToken4, source);
+					ProtoBuf.ProtoReader.EndSubItem(subItemToken, source);
 				}
-				while (source.TryReadFieldHeader(fieldNumber4));
+				while (source.TryReadFieldHeader(fieldNumber));
 			}
-			else if (num == 11)
+			else if (field == 11)
 			{
-				bool flag17 = instance == null;
-				if (flag17)
+				if (instance == null)
 				{
-					melrano.PbBattleResult pbBattleResult11 = new melrano.PbBattleResult();
-					ProtoBuf.ProtoReader.NoteObject(pbBattleResult11, source);
-					instance = pbBattleResult11;
+					melrano.PbBattleResult pbBattleResult = new melrano.PbBattleResult();
+					ProtoBuf.ProtoReader.NoteObject(pbBattleResult, source);
+					instance = pbBattleResult;
 				}
 				int heroSilver = source.ReadInt32();
 				instance.heroSilver = heroSilver;
 			}
-			else if (num == 12)
+			else if (field == 12)
 			{
-				bool flag18 = instance == null;
-				if (flag18)
+				if (instance == null)
 				{
-					melrano.PbBattleResult pbBattleResult12 = new melrano.PbBattleResult();
-					ProtoBuf.ProtoReader.NoteObject(pbBattleResult12, source);
-					instance = pbBattleResult12;
+					melrano.PbBattleResult pbBattleResult = new melrano.PbBattleResult();
+					ProtoBuf.ProtoReader.NoteObject(pbBattleResult, source);
+					instance = pbBattleResult;
 				}
 				int maxRound = source.ReadInt32();
 				instance.maxRound = maxRound;
 			}
-			else if (num == 13)
+			else if (field == 13)
 			{
-				bool flag19 = instance == null;
-				if (flag19)
+				if (instance == null)
 				{
-					melrano.PbBattleResult pbBattleResult13 = new melrano.PbBattleResult();
-					ProtoBuf.ProtoReader.NoteObject(pbBattleResult13, source);
-					instance = pbBattleResult13;
+					melrano.PbBattleResult pbBattleResult = new melrano.PbBattleResult();
+					ProtoBuf.ProtoReader.NoteObject(pbBattleResult, source);
+					instance = pbBattleResult;
 				}
 				int battleType = source.ReadInt32();
 				instance.battleType = battleType;
 			}
-			else if (num == 14)
+			else if (field == 14)
 			{
-				bool flag20 = instance == null;
-				if (flag20)
+				if (instance == null)
 				{
-					melrano.PbBattleResult pbBattleResult14 = new melrano.PbBattleResult();
-					ProtoBuf.ProtoReader.NoteObject(pbBattleResult14, source);
-					instance = pbBattleResult14;
+					melrano.PbBattleResult pbBattleResult = new melrano.PbBattleResult();
+					ProtoBuf.ProtoReader.NoteObject(pbBattleResult, source);
+					instance = pbBattleResult;
 				}
 				List<long> team1Statistic = instance.team1Statistic;
-				bool flag21 = team1Statistic == null;
-				if (flag21)
+				if (team1Statistic == null)
 				{
 					team1Statistic = new List<long>();
 				}
 				// team1Statistic, team2Statistic and aMedal follow the same packed-or-unpacked
 				// rule as aBonus. Medals are read as 32-bit values.
-				bool flag22 = source.WireType != ProtoBuf.WireType.String;
-				if (flag22)
+				if (source.WireType != ProtoBuf.WireType.String)
 				{
-					int fieldNumber5 = source.FieldNumber;
+					int fieldNumber = source.FieldNumber;
 					do
 					{
 						team1Statistic.Add(source.ReadInt64());
 					}
-					while (source.TryReadFieldHeader(fieldNumber5));
+					while (source.TryReadFieldHeader(fieldNumber));
 				}
 				else
 				{
-					SubItemToken subItemToken5 = ProtoBuf.ProtoReader.StartSubItem(source);
+					SubItemToken subItemToken = ProtoBuf.ProtoReader.StartSubItem(source);
 					while (ProtoBuf.ProtoReader.HasSubValue(ProtoBuf.WireType.Variant, source))
 					{
 						team1Statistic.Add(source.ReadInt64());
 					}
-					ProtoBuf.ProtoReader.EndSubItem(subItemToken5, source);
+					ProtoBuf.ProtoReader.EndSubItem(subItemToken, source);
 				}
 			}
-			else if (num == 15)
+			else if (field == 15)
 			{
-				bool flag24 = instance == null;
-				if (flag24)
+				if (instance == null)
 				{
-					melrano.PbBattleResult pbBattleResult15 = new melrano.PbBattleResult();
-					ProtoBuf.ProtoReader.NoteObject(pbBattleResult15, source);
-					instance = pbBattleResult15;
+					melrano.PbBattleResult pbBattleResult = new melrano.PbBattleResult();
+					ProtoBuf.ProtoReader.NoteObject(pbBattleResult, source);
+					instance = pbBattleResult;
 				}
 				List<long> team2Statistic = instance.team2Statistic;
-				bool flag25 = team2Statistic == null;
-				if (flag25)
+				if (team2Statistic == null)
 				{
 					team2Statistic = new List<long>();
 				}
-				bool flag26 = source.WireType != ProtoBuf.WireType.String;
-				if (flag26)
+				if (source.WireType != ProtoBuf.WireType.String)
 				{
-					int fieldNumber6 = source.FieldNumber;
+					int fieldNumber = source.FieldNumber;
 					do
 					{
 						team2Statistic.Add(source.ReadInt64());
 					}
-					while (source.TryReadFieldHeader(fieldNumber6));
+					while (source.TryReadFieldHeader(fieldNumber));
 				}
 				else
 				{
-					SubItemToken subItemToken6 = ProtoBuf.ProtoReader.StartSubItem(source);
+					SubItemToken subItemToken = ProtoBuf.ProtoReader.StartSubItem(source);
 					while (ProtoBuf.ProtoReader.HasSubValue(ProtoBuf.WireType.Variant, source))
 					{
 						team2Statistic.Add(source.ReadInt64());
 					}
-					ProtoBuf.ProtoReader.EndSubItem(subItemToken6, source);
+					ProtoBuf.ProtoReader.EndSubItem(subItemToken, source);
 				}
 			}
-			else if (num == 16)
+			else if (field == 16)
 			{
-				bool flag28 = instance == null;
-				if (flag28)
+				if (instance == null)
 				{
-					melrano.PbBattleResult pbBattleResult16 = new melrano.PbBattleResult();
-					ProtoBuf.ProtoReader.NoteObject(pbBattleResult16, source);
-					instance = pbBattleResult16;
+					melrano.PbBattleResult pbBattleResult = new melrano.PbBattleResult();
+					ProtoBuf.ProtoReader.NoteObject(pbBattleResult, source);
+					instance = pbBattleResult;
 				}
 				List<int> medals = instance.aMedal;
-				bool flag29 = medals == null;
-				if (flag29)
+				if (medals == null)
 				{
 					medals = new List<int>();
 				}
-				bool flag30 = source.WireType != ProtoBuf.WireType.String;
-				if (flag30)
+				if (source.WireType != ProtoBuf.WireType.String)
 				{
-					int fieldNumber7 = source.FieldNumber;
+					int fieldNumber = source.FieldNumber;
 					do
 					{
 						medals.Add(source.ReadInt32());
 					}
-					while (source.TryReadFieldHeader(fieldNumber7));
+					while (source.TryReadFieldHeader(fieldNumber));
 				}
 				else
 				{
-					SubItemToken subItemToken7 = ProtoBuf.ProtoReader.StartSubItem(source);
+					SubItemToken subItemToken = ProtoBuf.ProtoReader.StartSubItem(source);
 					while (ProtoBuf.ProtoReader.HasSubValue(ProtoBuf.WireType.Variant, source))
 					{
 						medals.Add(source.ReadInt32());
 					}
-					ProtoBuf.ProtoReader.EndSubItem(subItemToken7, source);
+					ProtoBuf.ProtoReader.EndSubItem(subItemToken, source);
 				}
 			}
 			else
 			{
 				// An unknown field number is kept as extension data, so writing the object again
 				// carries it through unchanged.
-				bool flag32 = instance == null;
-				if (flag32)
+				if (instance == null)
 				{
-					melrano.PbBattleResult pbBattleResult17 = new melrano.PbBattleResult();
-					ProtoBuf.ProtoReader.NoteObject(pbBattleResult17, source);
-					instance = pbBattleResult17;
+					melrano.PbBattleResult pbBattleResult = new melrano.PbBattleResult();
+					ProtoBuf.ProtoReader.NoteObject(pbBattleResult, source);
+					instance = pbBattleResult;
 				}
 				source.AppendExtensionData(instance);
 			}
 		}
 		// A message with no fields, including an empty sub-item, still yields a fresh instance, so
 		// Read never returns null.
-		bool flag33 = instance == null;
-		if (flag33)
+		if (instance == null)
 		{
-			melrano.PbBattleResult pbBattleResult18 = new melrano.PbBattleResult();
-			ProtoBuf.ProtoReader.NoteObject(pbBattleResult18, source);
-			instance = pbBattleResult18;
+			melrano.PbBattleResult pbBattleResult = new melrano.PbBattleResult();
+			ProtoBuf.ProtoReader.NoteObject(pbBattleResult, source);
+			instance = pbBattleResult;
 		}
 		return instance;
 	}
@@ -390,8 +361,7 @@ public sealed partial class PbMethodSerializer : TypeModel
 	{
 		// Only the exact type is accepted. A subclass would have fields this method never writes,
 		// so it throws instead.
-		bool flag = instance.GetType() != typeof(melrano.PbBattleVerify);
-		if (flag)
+		if (instance.GetType() != typeof(melrano.PbBattleVerify))
 		{
 			ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(melrano.PbBattleVerify), instance.GetType());
 		}
@@ -399,16 +369,14 @@ public sealed partial class PbMethodSerializer : TypeModel
 		// A zero battleId is skipped because an absent field reads back as 0. A nonzero value
 		// costs a header plus varint: 300 is written as 08 AC 02, where 08 is 1<<3|0. A negative
 		// int32 as a Variant takes ten bytes.
-		bool flag2 = battleId != 0;
-		if (flag2)
+		if (battleId != 0)
 		{
 			ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Variant, dest);
 			ProtoBuf.ProtoWriter.WriteInt32(battleId, dest);
 		}
 		// A null list writes nothing, the same as an empty one. Either reads back with no
 		// elements.
-		bool flag3 = instance.aInput != null;
-		if (flag3)
+		if (instance.aInput != null)
 		{
 			List<melrano.PbInput> aInput = instance.aInput;
 			aInput.ForEach(input =>
@@ -431,13 +399,12 @@ public sealed partial class PbMethodSerializer : TypeModel
 	/// </summary>
 	private static melrano.PbBattleVerify Read(melrano.PbBattleVerify instance, ProtoBuf.ProtoReader source)
 	{
-		int num;
-		while ((num = source.ReadFieldHeader()) > 0)
+		int field;
+		while ((field = source.ReadFieldHeader()) > 0)
 		{
-			if (num == 1)
+			if (field == 1)
 			{
-				bool flag = instance == null;
-				if (flag)
+				if (instance == null)
 				{
 					melrano.PbBattleVerify pbBattleVerify = new melrano.PbBattleVerify();
 					ProtoBuf.ProtoReader.NoteObject(pbBattleVerify, source);
@@ -446,18 +413,16 @@ public sealed partial class PbMethodSerializer : TypeModel
 				int battleId = source.ReadInt32();
 				instance.battleId = battleId;
 			}
-			else if (num == 2)
+			else if (field == 2)
 			{
-				bool flag2 = instance == null;
-				if (flag2)
+				if (instance == null)
 				{
-					melrano.PbBattleVerify pbBattleVerify2 = new melrano.PbBattleVerify();
-					ProtoBuf.ProtoReader.NoteObject(pbBattleVerify2, source);
-					instance = pbBattleVerify2;
+					melrano.PbBattleVerify pbBattleVerify = new melrano.PbBattleVerify();
+					ProtoBuf.ProtoReader.NoteObject(pbBattleVerify, source);
+					instance = pbBattleVerify;
 				}
 				List<melrano.PbInput> inputs = instance.aInput;
-				bool flag3 = inputs == null;
-				if (flag3)
+				if (inputs == null)
 				{
 					inputs = new List<melrano.PbInput>();
 				}
@@ -472,22 +437,20 @@ public sealed partial class PbMethodSerializer : TypeModel
 			}
 			else
 			{
-				bool flag4 = instance == null;
-				if (flag4)
+				if (instance == null)
 				{
-					melrano.PbBattleVerify pbBattleVerify3 = new melrano.PbBattleVerify();
-					ProtoBuf.ProtoReader.NoteObject(pbBattleVerify3, source);
-					instance = pbBattleVerify3;
+					melrano.PbBattleVerify pbBattleVerify = new melrano.PbBattleVerify();
+					ProtoBuf.ProtoReader.NoteObject(pbBattleVerify, source);
+					instance = pbBattleVerify;
 				}
 				source.AppendExtensionData(instance);
 			}
 		}
-		bool flag5 = instance == null;
-		if (flag5)
+		if (instance == null)
 		{
-			melrano.PbBattleVerify pbBattleVerify4 = new melrano.PbBattleVerify();
-			ProtoBuf.ProtoReader.NoteObject(pbBattleVerify4, source);
-			instance = pbBattleVerify4;
+			melrano.PbBattleVerify pbBattleVerify = new melrano.PbBattleVerify();
+			ProtoBuf.ProtoReader.NoteObject(pbBattleVerify, source);
+			instance = pbBattleVerify;
 		}
 		return instance;
 	}
@@ -498,20 +461,17 @@ public sealed partial class PbMethodSerializer : TypeModel
 	/// </summary>
 	private static void Write(melrano.PbBraveTrial instance, ProtoBuf.ProtoWriter dest)
 	{
-		bool flag = instance.GetType() != typeof(melrano.PbBraveTrial);
-		if (flag)
+		if (instance.GetType() != typeof(melrano.PbBraveTrial))
 		{
 			ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(melrano.PbBraveTrial), instance.GetType());
 		}
 		int stage = instance.stage;
-		bool flag2 = stage != 0;
-		if (flag2)
+		if (stage != 0)
 		{
 			ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Variant, dest);
 			ProtoBuf.ProtoWriter.WriteInt32(stage, dest);
 		}
-		bool flag3 = instance.chestAward != null;
-		if (flag3)
+		if (instance.chestAward != null)
 		{
 			List<melrano.PbGameAward> chestAward = instance.chestAward;
 			chestAward.ForEach(award =>
@@ -522,8 +482,7 @@ public sealed partial class PbMethodSerializer : TypeModel
 				ProtoBuf.ProtoWriter.EndSubItem(subItemToken, dest);
 			});
 		}
-		bool flag4 = instance.aStage != null;
-		if (flag4)
+		if (instance.aStage != null)
 		{
 			List<melrano.PbStage> aStage = instance.aStage;
 			aStage.ForEach(stageItem =>
@@ -536,8 +495,7 @@ public sealed partial class PbMethodSerializer : TypeModel
 		}
 		// time is a 64-bit varint. Zero is skipped like the 32-bit fields.
 		long time = instance.time;
-		bool flag5 = time != 0L;
-		if (flag5)
+		if (time != 0L)
 		{
 			ProtoBuf.ProtoWriter.WriteFieldHeader(4, ProtoBuf.WireType.Variant, dest);
 			ProtoBuf.ProtoWriter.WriteInt64(time, dest);
@@ -551,13 +509,12 @@ public sealed partial class PbMethodSerializer : TypeModel
 	/// </summary>
 	private static melrano.PbBraveTrial Read(melrano.PbBraveTrial instance, ProtoBuf.ProtoReader source)
 	{
-		int num;
-		while ((num = source.ReadFieldHeader()) > 0)
+		int field;
+		while ((field = source.ReadFieldHeader()) > 0)
 		{
-			if (num == 1)
+			if (field == 1)
 			{
-				bool flag = instance == null;
-				if (flag)
+				if (instance == null)
 				{
 					melrano.PbBraveTrial pbBraveTrial = new melrano.PbBraveTrial();
 					ProtoBuf.ProtoReader.NoteObject(pbBraveTrial, source);
@@ -566,18 +523,16 @@ public sealed partial class PbMethodSerializer : TypeModel
 				int stage = source.ReadInt32();
 				instance.stage = stage;
 			}
-			else if (num == 2)
+			else if (field == 2)
 			{
-				bool flag2 = instance == null;
-				if (flag2)
+				if (instance == null)
 				{
-					melrano.PbBraveTrial pbBraveTrial2 = new melrano.PbBraveTrial();
-					ProtoBuf.ProtoReader.NoteObject(pbBraveTrial2, source);
-					instance = pbBraveTrial2;
+					melrano.PbBraveTrial pbBraveTrial = new melrano.PbBraveTrial();
+					ProtoBuf.ProtoReader.NoteObject(pbBraveTrial, source);
+					instance = pbBraveTrial;
 				}
 				List<melrano.PbGameAward> chestAward = instance.chestAward;
-				bool flag3 = chestAward == null;
-				if (flag3)
+				if (chestAward == null)
 				{
 					chestAward = new List<melrano.PbGameAward>();
 				}
@@ -590,60 +545,55 @@ public sealed partial class PbMethodSerializer : TypeModel
 				}
 				while (source.TryReadFieldHeader(fieldNumber));
 			}
-			else if (num == 3)
+			else if (field == 3)
 			{
-				bool flag4 = instance == null;
-				if (flag4)
+				if (instance == null)
 				{
-					melrano.PbBraveTrial pbBraveTrial3 = new melrano.PbBraveTrial();
-					ProtoBuf.ProtoReader.NoteObject(pbBraveTrial3, source);
-					instance = pbBraveTrial3;
+					melrano.PbBraveTrial pbBraveTrial = new melrano.PbBraveTrial();
+					ProtoBuf.ProtoReader.NoteObject(pbBraveTrial, source);
+					instance = pbBraveTrial;
 				}
 				List<melrano.PbStage> stages = instance.aStage;
-				bool flag5 = stages == null;
-				if (flag5)
+				if (stages == null)
 				{
 					stages = new List<melrano.PbStage>();
 				}
-				int fieldNumber2 = source.FieldNumber;
+				int fieldNumber = source.FieldNumber;
 				do
 				{
-					SubItemToken subItemToken2 = ProtoBuf.ProtoReader.StartSubItem(source);
+					SubItemToken subItemToken = ProtoBuf.ProtoReader.StartSubItem(source);
 					stages.Add(Read((melrano.PbStage)null, source));
-					ProtoBuf.ProtoReader.EndSubItem(subItemToken2, source);
+					ProtoBuf.ProtoReader.EndSubItem(subItemToken, source);
 				}
-				while (source.TryReadFieldHeader(fieldNumber2));
+				while (source.TryReadFieldHeader(fieldNumber));
 			}
-			else if (num == 4)
+			else if (field == 4)
 			{
-				bool flag6 = instance == null;
-				if (flag6)
+				if (instance == null)
 				{
-					melrano.PbBraveTrial pbBraveTrial4 = new melrano.PbBraveTrial();
-					ProtoBuf.ProtoReader.NoteObject(pbBraveTrial4, source);
-					instance = pbBraveTrial4;
+					melrano.PbBraveTrial pbBraveTrial = new melrano.PbBraveTrial();
+					ProtoBuf.ProtoReader.NoteObject(pbBraveTrial, source);
+					instance = pbBraveTrial;
 				}
 				long time = source.ReadInt64();
 				instance.time = time;
 			}
 			else
 			{
-				bool flag7 = instance == null;
-				if (flag7)
+				if (instance == null)
 				{
-					melrano.PbBraveTrial pbBraveTrial5 = new melrano.PbBraveTrial();
-					ProtoBuf.ProtoReader.NoteObject(pbBraveTrial5, source);
-					instance = pbBraveTrial5;
+					melrano.PbBraveTrial pbBraveTrial = new melrano.PbBraveTrial();
+					ProtoBuf.ProtoReader.NoteObject(pbBraveTrial, source);
+					instance = pbBraveTrial;
 				}
 				source.AppendExtensionData(instance);
 			}
 		}
-		bool flag8 = instance == null;
-		if (flag8)
+		if (instance == null)
 		{
-			melrano.PbBraveTrial pbBraveTrial6 = new melrano.PbBraveTrial();
-			ProtoBuf.ProtoReader.NoteObject(pbBraveTrial6, source);
-			instance = pbBraveTrial6;
+			melrano.PbBraveTrial pbBraveTrial = new melrano.PbBraveTrial();
+			ProtoBuf.ProtoReader.NoteObject(pbBraveTrial, source);
+			instance = pbBraveTrial;
 		}
 		return instance;
 	}
@@ -653,20 +603,17 @@ public sealed partial class PbMethodSerializer : TypeModel
 	/// </summary>
 	private static void Write(melrano.PbGameAward instance, ProtoBuf.ProtoWriter dest)
 	{
-		bool flag = instance.GetType() != typeof(melrano.PbGameAward);
-		if (flag)
+		if (instance.GetType() != typeof(melrano.PbGameAward))
 		{
 			ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(melrano.PbGameAward), instance.GetType());
 		}
 		int status = instance.status;
-		bool flag2 = status != 0;
-		if (flag2)
+		if (status != 0)
 		{
 			ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Variant, dest);
 			ProtoBuf.ProtoWriter.WriteInt32(status, dest);
 		}
-		bool flag3 = instance.award != null;
-		if (flag3)
+		if (instance.award != null)
 		{
 			List<int> award = instance.award;
 			// Award values are written unpacked, one Variant header each. The reader accepts this
@@ -685,13 +632,12 @@ public sealed partial class PbMethodSerializer : TypeModel
 	/// </summary>
 	private static melrano.PbGameAward Read(melrano.PbGameAward instance, ProtoBuf.ProtoReader source)
 	{
-		int num;
-		while ((num = source.ReadFieldHeader()) > 0)
+		int field;
+		while ((field = source.ReadFieldHeader()) > 0)
 		{
-			if (num == 1)
+			if (field == 1)
 			{
-				bool flag = instance == null;
-				if (flag)
+				if (instance == null)
 				{
 					melrano.PbGameAward pbGameAward = new melrano.PbGameAward();
 					ProtoBuf.ProtoReader.NoteObject(pbGameAward, source);
@@ -700,23 +646,20 @@ public sealed partial class PbMethodSerializer : TypeModel
 				int status = source.ReadInt32();
 				instance.status = status;
 			}
-			else if (num == 2)
+			else if (field == 2)
 			{
-				bool flag2 = instance == null;
-				if (flag2)
+				if (instance == null)
 				{
-					melrano.PbGameAward pbGameAward2 = new melrano.PbGameAward();
-					ProtoBuf.ProtoReader.NoteObject(pbGameAward2, source);
-					instance = pbGameAward2;
+					melrano.PbGameAward pbGameAward = new melrano.PbGameAward();
+					ProtoBuf.ProtoReader.NoteObject(pbGameAward, source);
+					instance = pbGameAward;
 				}
 				List<int> award = instance.award;
-				bool flag3 = award == null;
-				if (flag3)
+				if (award == null)
 				{
 					award = new List<int>();
 				}
-				bool flag4 = source.WireType != ProtoBuf.WireType.String;
-				if (flag4)
+				if (source.WireType != ProtoBuf.WireType.String)
 				{
 					int fieldNumber = source.FieldNumber;
 					do
@@ -737,22 +680,20 @@ public sealed partial class PbMethodSerializer : TypeModel
 			}
 			else
 			{
-				bool flag6 = instance == null;
-				if (flag6)
+				if (instance == null)
 				{
-					melrano.PbGameAward pbGameAward3 = new melrano.PbGameAward();
-					ProtoBuf.ProtoReader.NoteObject(pbGameAward3, source);
-					instance = pbGameAward3;
+					melrano.PbGameAward pbGameAward = new melrano.PbGameAward();
+					ProtoBuf.ProtoReader.NoteObject(pbGameAward, source);
+					instance = pbGameAward;
 				}
 				source.AppendExtensionData(instance);
 			}
 		}
-		bool flag7 = instance == null;
-		if (flag7)
+		if (instance == null)
 		{
-			melrano.PbGameAward pbGameAward4 = new melrano.PbGameAward();
-			ProtoBuf.ProtoReader.NoteObject(pbGameAward4, source);
-			instance = pbGameAward4;
+			melrano.PbGameAward pbGameAward = new melrano.PbGameAward();
+			ProtoBuf.ProtoReader.NoteObject(pbGameAward, source);
+			instance = pbGameAward;
 		}
 		return instance;
 	}
@@ -763,42 +704,36 @@ public sealed partial class PbMethodSerializer : TypeModel
 	/// </summary>
 	private static void Write(melrano.PbGem instance, ProtoBuf.ProtoWriter dest)
 	{
-		bool flag = instance.GetType() != typeof(melrano.PbGem);
-		if (flag)
+		if (instance.GetType() != typeof(melrano.PbGem))
 		{
 			ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(melrano.PbGem), instance.GetType());
 		}
 		int id = instance.id;
-		bool flag2 = id != 0;
-		if (flag2)
+		if (id != 0)
 		{
 			ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Variant, dest);
 			ProtoBuf.ProtoWriter.WriteInt32(id, dest);
 		}
 		int gemId = instance.gemId;
-		bool flag3 = gemId != 0;
-		if (flag3)
+		if (gemId != 0)
 		{
 			ProtoBuf.ProtoWriter.WriteFieldHeader(2, ProtoBuf.WireType.Variant, dest);
 			ProtoBuf.ProtoWriter.WriteInt32(gemId, dest);
 		}
 		int heroId = instance.heroId;
-		bool flag4 = heroId != 0;
-		if (flag4)
+		if (heroId != 0)
 		{
 			ProtoBuf.ProtoWriter.WriteFieldHeader(3, ProtoBuf.WireType.Variant, dest);
 			ProtoBuf.ProtoWriter.WriteInt32(heroId, dest);
 		}
 		int level = instance.level;
-		bool flag5 = level != 0;
-		if (flag5)
+		if (level != 0)
 		{
 			ProtoBuf.ProtoWriter.WriteFieldHeader(4, ProtoBuf.WireType.Variant, dest);
 			ProtoBuf.ProtoWriter.WriteInt32(level, dest);
 		}
 		int point = instance.point;
-		bool flag6 = point != 0;
-		if (flag6)
+		if (point != 0)
 		{
 			ProtoBuf.ProtoWriter.WriteFieldHeader(5, ProtoBuf.WireType.Variant, dest);
 			ProtoBuf.ProtoWriter.WriteInt32(point, dest);
@@ -812,13 +747,12 @@ public sealed partial class PbMethodSerializer : TypeModel
 	/// </summary>
 	private static melrano.PbGem Read(melrano.PbGem instance, ProtoBuf.ProtoReader source)
 	{
-		int num;
-		while ((num = source.ReadFieldHeader()) > 0)
+		int field;
+		while ((field = source.ReadFieldHeader()) > 0)
 		{
-			if (num == 1)
+			if (field == 1)
 			{
-				bool flag = instance == null;
-				if (flag)
+				if (instance == null)
 				{
 					melrano.PbGem pbGem = new melrano.PbGem();
 					ProtoBuf.ProtoReader.NoteObject(pbGem, source);
@@ -827,72 +761,66 @@ public sealed partial class PbMethodSerializer : TypeModel
 				int id = source.ReadInt32();
 				instance.id = id;
 			}
-			else if (num == 2)
+			else if (field == 2)
 			{
-				bool flag2 = instance == null;
-				if (flag2)
+				if (instance == null)
 				{
-					melrano.PbGem pbGem2 = new melrano.PbGem();
-					ProtoBuf.ProtoReader.NoteObject(pbGem2, source);
-					instance = pbGem2;
+					melrano.PbGem pbGem = new melrano.PbGem();
+					ProtoBuf.ProtoReader.NoteObject(pbGem, source);
+					instance = pbGem;
 				}
 				int gemId = source.ReadInt32();
 				instance.gemId = gemId;
 			}
-			else if (num == 3)
+			else if (field == 3)
 			{
-				bool flag3 = instance == null;
-				if (flag3)
+				if (instance == null)
 				{
-					melrano.PbGem pbGem3 = new melrano.PbGem();
-					ProtoBuf.ProtoReader.NoteObject(pbGem3, source);
-					instance = pbGem3;
+					melrano.PbGem pbGem = new melrano.PbGem();
+					ProtoBuf.ProtoReader.NoteObject(pbGem, source);
+					instance = pbGem;
 				}
 				int heroId = source.ReadInt32();
 				instance.heroId = heroId;
 			}
-			else if (num == 4)
+			else if (field == 4)
 			{
-				bool flag4 = instance == null;
-				if (flag4)
+				if (instance == null)
 				{
-					melrano.PbGem pbGem4 = new melrano.PbGem();
-					ProtoBuf.ProtoReader.NoteObject(pbGem4, source);
-					instance = pbGem4;
+					melrano.PbGem pbGem = new melrano.PbGem();
+					ProtoBuf.ProtoReader.NoteObject(pbGem, source);
+					instance = pbGem;
 				}
 				int level = source.ReadInt32();
 				instance.level = level;
 			}
-			else if (num == 5)
+			else if (field == 5)
 			{
-				bool flag5 = instance == null;
-				if (flag5)
+				if (instance == null)
 				{
-					melrano.PbGem pbGem5 = new melrano.PbGem();
-					ProtoBuf.ProtoReader.NoteObject(pbGem5, source);
-					instance = pbGem5;
+					melrano.PbGem pbGem = new melrano.PbGem();
+					ProtoBuf.ProtoReader.NoteObject(pbGem, source);
+					instance = pbGem;
 				}
 				int point = source.ReadInt32();
 				instance.point = point;
 			}
 			else
 			{
-				bool flag6 = instance == null;
-				if (flag6)
+				if (instance == null)
 				{
-					melrano.PbGem pbGem6 = new melrano.PbGem();
-					ProtoBuf.ProtoReader.NoteObject(pbGem6, source);
-					instance = pbGem6;
+					melrano.PbGem pbGem = new melrano.PbGem();
+					ProtoBuf.ProtoReader.NoteObject(pbGem, source);
+					instance = pbGem;
 				}
 				source.AppendExtensionData(instance);
 			}
 		}
-		bool flag7 = instance == null;
-		if (flag7)
+		if (instance == null)
 		{
-			melrano.PbGem pbGem7 = new melrano.PbGem();
-			ProtoBuf.ProtoReader.NoteObject(pbGem7, source);
-			instance = pbGem7;
+			melrano.PbGem pbGem = new melrano.PbGem();
+			ProtoBuf.ProtoReader.NoteObject(pbGem, source);
+			instance = pbGem;
 		}
 		return instance;
 	}
