@@ -11,51 +11,44 @@ public sealed partial class PbMethodSerializer : TypeModel
 	/// </summary>
 	private static void Write(melrano.PbStone val, ProtoBuf.ProtoWriter dest)
 	{
-		Type type;
-		type = val.GetType();
+		Type type = val.GetType();
 		// Only the exact declared type is accepted. A subclass would lose its extra members, since
 		// no field for them is written, so it throws instead.
 		if (!(type == typeof(melrano.PbStone)))
 		{
 			ThrowUnexpectedSubtype(typeof(melrano.PbStone), type);
 		}
-		int id;
-		id = val.id;
+		int id = val.id;
 		if (id != 0)
 		{
 			ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Variant, dest);
 			ProtoBuf.ProtoWriter.WriteInt32(id, dest);
 		}
-		int stoneId;
-		stoneId = val.stoneId;
+		int stoneId = val.stoneId;
 		if (stoneId != 0)
 		{
 			ProtoBuf.ProtoWriter.WriteFieldHeader(2, ProtoBuf.WireType.Variant, dest);
 			ProtoBuf.ProtoWriter.WriteInt32(stoneId, dest);
 		}
-		int heroId;
-		heroId = val.heroId;
+		int heroId = val.heroId;
 		if (heroId != 0)
 		{
 			ProtoBuf.ProtoWriter.WriteFieldHeader(3, ProtoBuf.WireType.Variant, dest);
 			ProtoBuf.ProtoWriter.WriteInt32(heroId, dest);
 		}
-		int level;
-		level = val.level;
+		int level = val.level;
 		if (level != 0)
 		{
 			ProtoBuf.ProtoWriter.WriteFieldHeader(4, ProtoBuf.WireType.Variant, dest);
 			ProtoBuf.ProtoWriter.WriteInt32(level, dest);
 		}
-		int number;
-		number = val.number;
+		int number = val.number;
 		if (number != 0)
 		{
 			ProtoBuf.ProtoWriter.WriteFieldHeader(5, ProtoBuf.WireType.Variant, dest);
 			ProtoBuf.ProtoWriter.WriteInt32(number, dest);
 		}
-		int point;
-		point = val.point;
+		int point = val.point;
 		if (point != 0)
 		{
 			ProtoBuf.ProtoWriter.WriteFieldHeader(6, ProtoBuf.WireType.Variant, dest);
@@ -73,79 +66,73 @@ public sealed partial class PbMethodSerializer : TypeModel
 	/// </summary>
 	private static melrano.PbStone Read(melrano.PbStone attachTo, ProtoBuf.ProtoReader source)
 	{
-		int fieldNumber;
-		while ((fieldNumber = source.ReadFieldHeader()) > 0)
+		int field;
+		while ((field = source.ReadFieldHeader()) > 0)
 		{
-			switch (fieldNumber)
+			switch (field)
 			{
 			case 1:
 			{
 				// The object is created only when the first field arrives and is registered with
 				// NoteObject. This lets the reader's reference tracking resolve the instance. The
 				// same guard repeats in every case, because any field may come first.
-				if ((object)attachTo == null)
+				if (attachTo == null)
 				{
-					ProtoBuf.ProtoReader.NoteObject((object)(attachTo = new melrano.PbStone()), source);
+					ProtoBuf.ProtoReader.NoteObject(attachTo = new melrano.PbStone(), source);
 				}
-				int num2;
-				attachTo.id = (num2 = source.ReadInt32());
+				attachTo.id = source.ReadInt32();
 				break;
 			}
 			case 2:
 			{
-				if ((object)attachTo == null)
+				if (attachTo == null)
 				{
-					ProtoBuf.ProtoReader.NoteObject((object)(attachTo = new melrano.PbStone()), source);
+					ProtoBuf.ProtoReader.NoteObject(attachTo = new melrano.PbStone(), source);
 				}
-				int num2;
-				attachTo.stoneId = (num2 = source.ReadInt32());
+				attachTo.stoneId = source.ReadInt32();
 				break;
 			}
 			case 3:
 			{
-				if ((object)attachTo == null)
+				if (attachTo == null)
 				{
-					ProtoBuf.ProtoReader.NoteObject((object)(attachTo = new melrano.PbStone()), source);
+					ProtoBuf.ProtoReader.NoteObject(attachTo = new melrano.PbStone(), source);
 				}
-				int num2;
-				attachTo.heroId = (num2 = source.ReadInt32());
+				attachTo.heroId = source.ReadInt32();
 				break;
 			}
 			case 4:
 			{
-				if ((object)attachTo == null)
+				if (attachTo == null)
 				{
-					ProtoBuf.ProtoReader.NoteObject((object)(attachTo = new melrano.PbStone()), source);
+					ProtoBuf.ProtoReader.NoteObject(attachTo = new melrano.PbStone(), source);
 				}
-				int num2;
-				attachTo.level = (num2 = source.ReadInt32());
+				attachTo.level = source.ReadInt32();
 				break;
 			}
 			case 5:
 			{
-				if ((object)attachTo == null)
+				if (attachTo == null)
 				{
-					ProtoBuf.ProtoReader.NoteObject((object)(attachTo = new melrano.PbStone()), source);
+					ProtoBuf.ProtoReader.NoteObject(attachTo = new melrano.PbStone(), source);
 				}
-				int num2;
-				attachTo.number = (num2 = source.ReadInt32());
+				attachTo.number = source.ReadInt32();
 				break;
 			}
 			case 6:
 			{
-				if ((object)attachTo == null)
+				if (attachTo == null)
 				{
-					ProtoBuf.ProtoReader.NoteObject((object)(attachTo = new melrano.PbStone()), source);
+					ProtoBuf.ProtoReader.NoteObject(attachTo = new melrano.PbStone(), source);
 				}
-				int num2;
-				attachTo.point = (num2 = source.ReadInt32());
+				attachTo.point = source.ReadInt32();
 				break;
 			}
 			default:
 			{
-				if ((object)attachTo == null)
+				if (attachTo == null)
 				{
-					ProtoBuf.ProtoReader.NoteObject((object)(attachTo = new melrano.PbStone()), source);
+					ProtoBuf.ProtoReader.NoteObject(attachTo = new melrano.PbStone(), source);
 				}
 				// A field number this type does not know is stored on the object as extension data
 				// instead of being skipped, so it can be written out again.
@@ -156,9 +143,9 @@ public sealed partial class PbMethodSerializer : TypeModel
 		}
 		// An empty message, with no fields at all, still yields a new default instance, so the
 		// caller never gets null back.
-		if ((object)attachTo == null)
+		if (attachTo == null)
 		{
-			ProtoBuf.ProtoReader.NoteObject((object)(attachTo = new melrano.PbStone()), source);
+			ProtoBuf.ProtoReader.NoteObject(attachTo = new melrano.PbStone(), source);
 		}
 		return attachTo;
 	}
@@ -169,42 +156,36 @@ public sealed partial class PbMethodSerializer : TypeModel
 	/// </summary>
 	private static void Write(melrano.PbStoneSoul val, ProtoBuf.ProtoWriter dest)
 	{
-		Type type;
-		type = val.GetType();
+		Type type = val.GetType();
 		if (!(type == typeof(melrano.PbStoneSoul)))
 		{
 			ThrowUnexpectedSubtype(typeof(melrano.PbStoneSoul), type);
 		}
-		int id;
-		id = val.id;
+		int id = val.id;
 		if (id != 0)
 		{
 			ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Variant, dest);
 			ProtoBuf.ProtoWriter.WriteInt32(id, dest);
 		}
-		int stoneId;
-		stoneId = val.stoneId;
+		int stoneId = val.stoneId;
 		if (stoneId != 0)
 		{
 			ProtoBuf.ProtoWriter.WriteFieldHeader(2, ProtoBuf.WireType.Variant, dest);
 			ProtoBuf.ProtoWriter.WriteInt32(stoneId, dest);
 		}
-		int heroId;
-		heroId = val.heroId;
+		int heroId = val.heroId;
 		if (heroId != 0)
 		{
 			ProtoBuf.ProtoWriter.WriteFieldHeader(3, ProtoBuf.WireType.Variant, dest);
 			ProtoBuf.ProtoWriter.WriteInt32(heroId, dest);
 		}
-		int level;
-		level = val.level;
+		int level = val.level;
 		if (level != 0)
 		{
 			ProtoBuf.ProtoWriter.WriteFieldHeader(4, ProtoBuf.WireType.Variant, dest);
 			ProtoBuf.ProtoWriter.WriteInt32(level, dest);
 		}
-		int number;
-		number = val.number;
+		int number = val.number;
 		if (number != 0)
 		{
 			ProtoBuf.ProtoWriter.WriteFieldHeader(5, ProtoBuf.WireType.Variant, dest);
@@ -215,75 +196,70 @@ public sealed partial class PbMethodSerializer : TypeModel
 
 	private static melrano.PbStoneSoul Read(melrano.PbStoneSoul attachTo, ProtoBuf.ProtoReader source)
 	{
-		int fieldNumber;
-		while ((fieldNumber = source.ReadFieldHeader()) > 0)
+		int field;
+		while ((field = source.ReadFieldHeader()) > 0)
 		{
-			switch (fieldNumber)
+			switch (field)
 			{
 			case 1:
 			{
-				if ((object)attachTo == null)
+				if (attachTo == null)
 				{
-					ProtoBuf.ProtoReader.NoteObject((object)(attachTo = new melrano.PbStoneSoul()), source);
+					ProtoBuf.ProtoReader.NoteObject(attachTo = new melrano.PbStoneSoul(), source);
 				}
-				int num2;
-				attachTo.id = (num2 = source.ReadInt32());
+				attachTo.id = source.ReadInt32();
 				break;
 			}
 			case 2:
 			{
-				if ((object)attachTo == null)
+				if (attachTo == null)
 				{
-					ProtoBuf.ProtoReader.NoteObject((object)(attachTo = new melrano.PbStoneSoul()), source);
+					ProtoBuf.ProtoReader.NoteObject(attachTo = new melrano.PbStoneSoul(), source);
 				}
-				int num2;
-				attachTo.stoneId = (num2 = source.ReadInt32());
+				attachTo.stoneId = source.ReadInt32();
 				break;
 			}
 			case 3:
 			{
-				if ((object)attachTo == null)
+				if (attachTo == null)
 				{
-					ProtoBuf.ProtoReader.NoteObject((object)(attachTo = new melrano.PbStoneSoul()), source);
+					ProtoBuf.ProtoReader.NoteObject(attachTo = new melrano.PbStoneSoul(), source);
 				}
-				int num2;
-				attachTo.heroId = (num2 = source.ReadInt32());
+				attachTo.heroId = source.ReadInt32();
 				break;
 			}
 			case 4:
 			{
-				if ((object)attachTo == null)
+				if (attachTo == null)
 				{
-					ProtoBuf.ProtoReader.NoteObject((object)(attachTo = new melrano.PbStoneSoul()), source);
+					ProtoBuf.ProtoReader.NoteObject(attachTo = new melrano.PbStoneSoul(), source);
 				}
-				int num2;
-				attachTo.level = (num2 = source.ReadInt32());
+				attachTo.level = source.ReadInt32();
 				break;
 			}
 			case 5:
 			{
-				if ((object)attachTo == null)
+				if (attachTo == null)
 				{
-					ProtoBuf.ProtoReader.NoteObject((object)(attachTo = new melrano.PbStoneSoul()), source);
+					ProtoBuf.ProtoReader.NoteObject(attachTo = new melrano.PbStoneSoul(), source);
 				}
-				int num2;
-				attachTo.number = (num2 = source.ReadInt32());
+				attachTo.number = source.ReadInt32();
 				break;
 			}
 			default:
 			{
-				if ((object)attachTo == null)
+				if (attachTo == null)
 				{
-					ProtoBuf.ProtoReader.NoteObject((object)(attachTo = new melrano.PbStoneSoul()), source);
+					ProtoBuf.ProtoReader.NoteObject(attachTo = new melrano.PbStoneSoul(), source);
 				}
 				source.AppendExtensionData(attachTo);
 				break;
 			}
 			}
 		}
-		if ((object)attachTo == null)
+		if (attachTo == null)
 		{
-			ProtoBuf.ProtoReader.NoteObject((object)(attachTo = new melrano.PbStoneSoul()), source);
+			ProtoBuf.ProtoReader.NoteObject(attachTo = new melrano.PbStoneSoul(), source);
 		}
 		return attachTo;
 	}
@@ -294,63 +270,54 @@ public sealed partial class PbMethodSerializer : TypeModel
 	/// </summary>
 	private static void Write(melrano.PbTopUserInfo val, ProtoBuf.ProtoWriter dest)
 	{
-		Type type;
-		type = val.GetType();
+		Type type = val.GetType();
 		if (!(type == typeof(melrano.PbTopUserInfo)))
 		{
 			ThrowUnexpectedSubtype(typeof(melrano.PbTopUserInfo), type);
 		}
-		int id;
-		id = val.id;
+		int id = val.id;
 		if (id != 0)
 		{
 			ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Variant, dest);
 			ProtoBuf.ProtoWriter.WriteInt32(id, dest);
 		}
-		string username;
-		username = val.username;
+		string username = val.username;
 		if (username != null && !(username == ""))
 		{
 			ProtoBuf.ProtoWriter.WriteFieldHeader(2, ProtoBuf.WireType.String, dest);
 			ProtoBuf.ProtoWriter.WriteString(username, dest);
 		}
-		string screenname;
-		screenname = val.screenname;
+		string screenname = val.screenname;
 		if (screenname != null && !(screenname == ""))
 		{
 			ProtoBuf.ProtoWriter.WriteFieldHeader(3, ProtoBuf.WireType.String, dest);
 			ProtoBuf.ProtoWriter.WriteString(screenname, dest);
 		}
-		int heroId;
-		heroId = val.heroId;
+		int heroId = val.heroId;
 		if (heroId != 0)
 		{
 			ProtoBuf.ProtoWriter.WriteFieldHeader(4, ProtoBuf.WireType.Variant, dest);
 			ProtoBuf.ProtoWriter.WriteInt32(heroId, dest);
 		}
-		string detail;
-		detail = val.detail;
+		string detail = val.detail;
 		if (detail != null && !(detail == ""))
 		{
 			ProtoBuf.ProtoWriter.WriteFieldHeader(5, ProtoBuf.WireType.String, dest);
 			ProtoBuf.ProtoWriter.WriteString(detail, dest);
 		}
-		string iconMedal;
-		iconMedal = val.iconMedal;
+		string iconMedal = val.iconMedal;
 		if (iconMedal != null && !(iconMedal == ""))
 		{
 			ProtoBuf.ProtoWriter.WriteFieldHeader(6, ProtoBuf.WireType.String, dest);
 			ProtoBuf.ProtoWriter.WriteString(iconMedal, dest);
 		}
-		string iconMedalInfo;
-		iconMedalInfo = val.iconMedalInfo;
+		string iconMedalInfo = val.iconMedalInfo;
 		if (iconMedalInfo != null && !(iconMedalInfo == ""))
 		{
 			ProtoBuf.ProtoWriter.WriteFieldHeader(7, ProtoBuf.WireType.String, dest);
 			ProtoBuf.ProtoWriter.WriteString(iconMedalInfo, dest);
 		}
-		int avatar;
-		avatar = val.avatar;
+		int avatar = val.avatar;
 		if (avatar != 0)
 		{
 			ProtoBuf.ProtoWriter.WriteFieldHeader(8, ProtoBuf.WireType.Variant, dest);
@@ -361,26 +328,25 @@ public sealed partial class PbMethodSerializer : TypeModel
 
 	private static melrano.PbTopUserInfo Read(melrano.PbTopUserInfo attachTo, ProtoBuf.ProtoReader source)
 	{
-		int fieldNumber;
-		while ((fieldNumber = source.ReadFieldHeader()) > 0)
+		int field;
+		while ((field = source.ReadFieldHeader()) > 0)
 		{
-			switch (fieldNumber)
+			switch (field)
 			{
 			case 1:
 			{
-				if ((object)attachTo == null)
+				if (attachTo == null)
 				{
-					ProtoBuf.ProtoReader.NoteObject((object)(attachTo = new melrano.PbTopUserInfo()), source);
+					ProtoBuf.ProtoReader.NoteObject(attachTo = new melrano.PbTopUserInfo(), source);
 				}
-				int num2;
-				attachTo.id = (num2 = source.ReadInt32());
+				attachTo.id = source.ReadInt32();
 				break;
 			}
 			case 2:
 			{
-				if ((object)attachTo == null)
+				if (attachTo == null)
 				{
-					ProtoBuf.ProtoReader.NoteObject((object)(attachTo = new melrano.PbTopUserInfo()), source);
+					ProtoBuf.ProtoReader.NoteObject(attachTo = new melrano.PbTopUserInfo(), source);
 				}
 				string text;
 				// A null string from the reader leaves the current value in place. A present empty
@@ -393,9 +359,9 @@ public sealed partial class PbMethodSerializer : TypeModel
 			}
 			case 3:
 			{
-				if ((object)attachTo == null)
+				if (attachTo == null)
 				{
-					ProtoBuf.ProtoReader.NoteObject((object)(attachTo = new melrano.PbTopUserInfo()), source);
+					ProtoBuf.ProtoReader.NoteObject(attachTo = new melrano.PbTopUserInfo(), source);
 				}
 				string text;
 				if ((text = source.ReadString()) != null)
@@ -406,19 +372,18 @@ public sealed partial class PbMethodSerializer : TypeModel
 			}
 			case 4:
 			{
-				if ((object)attachTo == null)
+				if (attachTo == null)
 				{
-					ProtoBuf.ProtoReader.NoteObject((object)(attachTo = new melrano.PbTopUserInfo()), source);
+					ProtoBuf.ProtoReader.NoteObject(attachTo = new melrano.PbTopUserInfo(), source);
 				}
-				int num2;
-				attachTo.heroId = (num2 = source.ReadInt32());
+				attachTo.heroId = source.ReadInt32();
 				break;
 			}
 			case 5:
 			{
-				if ((object)attachTo == null)
+				if (attachTo == null)
 				{
-					ProtoBuf.ProtoReader.NoteObject((object)(attachTo = new melrano.PbTopUserInfo()), source);
+					ProtoBuf.ProtoReader.NoteObject(attachTo = new melrano.PbTopUserInfo(), source);
 				}
 				string text;
 				if ((text = source.ReadString()) != null)
@@ -429,9 +394,9 @@ public sealed partial class PbMethodSerializer : TypeModel
 			}
 			case 6:
 			{
-				if ((object)attachTo == null)
+				if (attachTo == null)
 				{
-					ProtoBuf.ProtoReader.NoteObject((object)(attachTo = new melrano.PbTopUserInfo()), source);
+					ProtoBuf.ProtoReader.NoteObject(attachTo = new melrano.PbTopUserInfo(), source);
 				}
 				string text;
 				if ((text = source.ReadString()) != null)
@@ -442,9 +407,9 @@ public sealed partial class PbMethodSerializer : TypeModel
 			}
 			case 7:
 			{
-				if ((object)attachTo == null)
+				if (attachTo == null)
 				{
-					ProtoBuf.ProtoReader.NoteObject((object)(attachTo = new melrano.PbTopUserInfo()), source);
+					ProtoBuf.ProtoReader.NoteObject(attachTo = new melrano.PbTopUserInfo(), source);
 				}
 				string text;
 				if ((text = source.ReadString()) != null)
@@ -455,28 +420,27 @@ public sealed partial class PbMethodSerializer : TypeModel
 			}
 			case 8:
 			{
-				if ((object)attachTo == null)
+				if (attachTo == null)
 				{
-					ProtoBuf.ProtoReader.NoteObject((object)(attachTo = new melrano.PbTopUserInfo()), source);
+					ProtoBuf.ProtoReader.NoteObject(attachTo = new melrano.PbTopUserInfo(), source);
 				}
-				int num2;
-				attachTo.avatar = (num2 = source.ReadInt32());
+				attachTo.avatar = source.ReadInt32();
 				break;
 			}
 			default:
 			{
-				if ((object)attachTo == null)
+				if (attachTo == null)
 				{
-					ProtoBuf.ProtoReader.NoteObject((object)(attachTo = new melrano.PbTopUserInfo()), source);
+					ProtoBuf.ProtoReader.NoteObject(attachTo = new melrano.PbTopUserInfo(), source);
 				}
 				source.AppendExtensionData(attachTo);
 				break;
 			}
 			}
 		}
-		if ((object)attachTo == null)
+		if (attachTo == null)
 		{
-			ProtoBuf.ProtoReader.NoteObject((object)(attachTo = new melrano.PbTopUserInfo()), source);
+			ProtoBuf.ProtoReader.NoteObject(attachTo = new melrano.PbTopUserInfo(), source);
 		}
 		return attachTo;
 	}
@@ -487,35 +451,30 @@ public sealed partial class PbMethodSerializer : TypeModel
 	/// </summary>
 	private static void Write(melrano.PbTopUsers val, ProtoBuf.ProtoWriter dest)
 	{
-		Type type;
-		type = val.GetType();
+		Type type = val.GetType();
 		if (!(type == typeof(melrano.PbTopUsers)))
 		{
 			ThrowUnexpectedSubtype(typeof(melrano.PbTopUsers), type);
 		}
-		int showType;
-		showType = val.showType;
+		int showType = val.showType;
 		if (showType != 0)
 		{
 			ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Variant, dest);
 			ProtoBuf.ProtoWriter.WriteInt32(showType, dest);
 		}
-		string iconInfo;
-		iconInfo = val.iconInfo;
+		string iconInfo = val.iconInfo;
 		if (iconInfo != null && !(iconInfo == ""))
 		{
 			ProtoBuf.ProtoWriter.WriteFieldHeader(2, ProtoBuf.WireType.String, dest);
 			ProtoBuf.ProtoWriter.WriteString(iconInfo, dest);
 		}
-		long countDown;
-		countDown = val.countDown;
+		long countDown = val.countDown;
 		if (countDown != 0)
 		{
 			ProtoBuf.ProtoWriter.WriteFieldHeader(3, ProtoBuf.WireType.Variant, dest);
 			ProtoBuf.ProtoWriter.WriteInt64(countDown, dest);
 		}
-		string name;
-		name = val.name;
+		string name = val.name;
 		if (name != null && !(name == ""))
 		{
 			ProtoBuf.ProtoWriter.WriteFieldHeader(4, ProtoBuf.WireType.String, dest);
@@ -523,24 +482,20 @@ public sealed partial class PbMethodSerializer : TypeModel
 		}
 		// A null list writes nothing. An empty list also writes nothing, so both read back the
 		// same way.
-		IList aUser;
-		aUser = val.aUser;
+		IList aUser = val.aUser;
 		if (aUser != null)
 		{
 			IList list = aUser;
-			int i;
 			// Elements are cast to PbTopUserInfo. A list that holds any other type throws here,
 			// partway through the output.
-			for (i = 0; i < list.Count; i++)
+			for (int i = 0; i < list.Count; i++)
 			{
-				melrano.PbTopUserInfo pbTopUserInfo;
-				pbTopUserInfo = (melrano.PbTopUserInfo)list[i];
+				melrano.PbTopUserInfo pbTopUserInfo = (melrano.PbTopUserInfo)list[i];
 				// Nested messages use the String wire type, which means length-delimited.
 				// StartSubItem and EndSubItem must always be paired, so the length prefix covers
 				// exactly what Write produces.
 				ProtoBuf.ProtoWriter.WriteFieldHeader(5, ProtoBuf.WireType.String, dest);
-				ProtoBuf.SubItemToken subItemToken;
-				subItemToken = ProtoBuf.ProtoWriter.StartSubItem(pbTopUserInfo, dest);
+				ProtoBuf.SubItemToken subItemToken = ProtoBuf.ProtoWriter.StartSubItem(pbTopUserInfo, dest);
 				Write(pbTopUserInfo, dest);
 				ProtoBuf.ProtoWriter.EndSubItem(subItemToken, dest);
 			}
@@ -550,26 +505,25 @@ public sealed partial class PbMethodSerializer : TypeModel
 
 	private static melrano.PbTopUsers Read(melrano.PbTopUsers attachTo, ProtoBuf.ProtoReader source)
 	{
-		int fieldNumber;
-		while ((fieldNumber = source.ReadFieldHeader()) > 0)
+		int field;
+		while ((field = source.ReadFieldHeader()) > 0)
 		{
-			switch (fieldNumber)
+			switch (field)
 			{
 			case 1:
 			{
-				if ((object)attachTo == null)
+				if (attachTo == null)
 				{
-					ProtoBuf.ProtoReader.NoteObject((object)(attachTo = new melrano.PbTopUsers()), source);
+					ProtoBuf.ProtoReader.NoteObject(attachTo = new melrano.PbTopUsers(), source);
 				}
-				int num2;
-				attachTo.showType = (num2 = source.ReadInt32());
+				attachTo.showType = source.ReadInt32();
 				break;
 			}
 			case 2:
 			{
-				if ((object)attachTo == null)
+				if (attachTo == null)
 				{
-					ProtoBuf.ProtoReader.NoteObject((object)(attachTo = new melrano.PbTopUsers()), source);
+					ProtoBuf.ProtoReader.NoteObject(attachTo = new melrano.PbTopUsers(), source);
 				}
 				string text;
 				if ((text = source.ReadString()) != null)
@@ -580,21 +534,20 @@ public sealed partial class PbMethodSerializer : TypeModel
 			}
 			case 3:
 			{
-				if ((object)attachTo == null)
+				if (attachTo == null)
 				{
-					ProtoBuf.ProtoReader.NoteObject((object)(attachTo = new melrano.PbTopUsers()), source);
+					ProtoBuf.ProtoReader.NoteObject(attachTo = new melrano.PbTopUsers(), source);
 				}
-				long num4;
 				// Read as int64 to match the writer. Reading it as an int32 would truncate values
 				// beyond the int range.
-				attachTo.countDown = (num4 = source.ReadInt64());
+				attachTo.countDown = source.ReadInt64();
 				break;
 			}
 			case 4:
 			{
-				if ((object)attachTo == null)
+				if (attachTo == null)
 				{
-					ProtoBuf.ProtoReader.NoteObject((object)(attachTo = new melrano.PbTopUsers()), source);
+					ProtoBuf.ProtoReader.NoteObject(attachTo = new melrano.PbTopUsers(), source);
 				}
 				string text;
 				if ((text = source.ReadString()) != null)
@@ -605,9 +558,9 @@ public sealed partial class PbMethodSerializer : TypeModel
 			}
 			case 5:
 			{
-				if ((object)attachTo == null)
+				if (attachTo == null)
 				{
-					ProtoBuf.ProtoReader.NoteObject((object)(attachTo = new melrano.PbTopUsers()), source);
+					ProtoBuf.ProtoReader.NoteObject(attachTo = new melrano.PbTopUsers(), source);
 				}
 				IList list;
 				// If the record has no list yet, a new list is used to collect the elements.
@@ -619,33 +572,31 @@ public sealed partial class PbMethodSerializer : TypeModel
 				// TryReadFieldHeader takes the next element only while the next header matches it,
 				// so a run of consecutive entries is read in one pass. Entries that come later,
 				// split by other fields, enter this case again and are added to the list.
-				int num = source.FieldNumber;
+				int fieldNumber = source.FieldNumber;
 				do
 				{
-					ProtoBuf.SubItemToken subItemToken2;
-					subItemToken2 = ProtoBuf.ProtoReader.StartSubItem(source);
-					melrano.PbTopUserInfo value;
-					value = Read((melrano.PbTopUserInfo)null, source);
-					ProtoBuf.ProtoReader.EndSubItem(subItemToken2, source);
+					ProtoBuf.SubItemToken subItemToken = ProtoBuf.ProtoReader.StartSubItem(source);
+					melrano.PbTopUserInfo value = Read((melrano.PbTopUserInfo)null, source);
+					ProtoBuf.ProtoReader.EndSubItem(subItemToken, source);
 					list.Add(value);
 				}
-				while (source.TryReadFieldHeader(num));
+				while (source.TryReadFieldHeader(fieldNumber));
 				break;
 			}
 			default:
 			{
-				if ((object)attachTo == null)
+				if (attachTo == null)
 				{
-					ProtoBuf.ProtoReader.NoteObject((object)(attachTo = new melrano.PbTopUsers()), source);
+					ProtoBuf.ProtoReader.NoteObject(attachTo = new melrano.PbTopUsers(), source);
 				}
 				source.AppendExtensionData(attachTo);
 				break;
 			}
 			}
 		}
-		if ((object)attachTo == null)
+		if (attachTo == null)
 		{
-			ProtoBuf.ProtoReader.NoteObject((object)(attachTo = new melrano.PbTopUsers()), source);
+			ProtoBuf.ProtoReader.NoteObject(attachTo = new melrano.PbTopUsers(), source);
 		}
 		return attachTo;
 	}
@@ -656,46 +607,38 @@ public sealed partial class PbMethodSerializer : TypeModel
 	/// </summary>
 	private static void Write(melrano.RequestData val, ProtoBuf.ProtoWriter dest)
 	{
-		Type type;
-		type = val.GetType();
+		Type type = val.GetType();
 		if (!(type == typeof(melrano.RequestData)))
 		{
 			ThrowUnexpectedSubtype(typeof(melrano.RequestData), type);
 		}
-		string session;
-		session = val.session;
+		string session = val.session;
 		if (session != null && !(session == ""))
 		{
 			ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.String, dest);
 			ProtoBuf.ProtoWriter.WriteString(session, dest);
 		}
-		melrano.Action action;
-		action = val.action;
+		melrano.Action action = val.action;
 		// A missing single action writes nothing, and the reader then keeps whatever action the
 		// target already has.
-		if ((object)action != null)
+		if (action != null)
 		{
 			ProtoBuf.ProtoWriter.WriteFieldHeader(2, ProtoBuf.WireType.String, dest);
-			ProtoBuf.SubItemToken subItemToken;
-			subItemToken = ProtoBuf.ProtoWriter.StartSubItem(action, dest);
+			ProtoBuf.SubItemToken subItemToken = ProtoBuf.ProtoWriter.StartSubItem(action, dest);
 			Write(action, dest);
 			ProtoBuf.ProtoWriter.EndSubItem(subItemToken, dest);
 		}
-		IList newAction;
-		newAction = val.newAction;
+		IList newAction = val.newAction;
 		if (newAction != null)
 		{
 			IList list = newAction;
-			int i;
-			for (i = 0; i < list.Count; i++)
+			for (int i = 0; i < list.Count; i++)
 			{
-				melrano.Action action2;
-				action2 = (melrano.Action)list[i];
+				melrano.Action newActionEntry = (melrano.Action)list[i];
 				ProtoBuf.ProtoWriter.WriteFieldHeader(3, ProtoBuf.WireType.String, dest);
-				ProtoBuf.SubItemToken subItemToken2;
-				subItemToken2 = ProtoBuf.ProtoWriter.StartSubItem(action2, dest);
-				Write(action2, dest);
-				ProtoBuf.ProtoWriter.EndSubItem(subItemToken2, dest);
+				ProtoBuf.SubItemToken subItemToken = ProtoBuf.ProtoWriter.StartSubItem(newActionEntry, dest);
+				Write(newActionEntry, dest);
+				ProtoBuf.ProtoWriter.EndSubItem(subItemToken, dest);
 			}
 		}
 		ProtoBuf.ProtoWriter.AppendExtensionData(val, dest);
@@ -703,16 +646,16 @@ public sealed partial class PbMethodSerializer : TypeModel
 
 	private static melrano.RequestData Read(melrano.RequestData attachTo, ProtoBuf.ProtoReader source)
 	{
-		int fieldNumber;
-		while ((fieldNumber = source.ReadFieldHeader()) > 0)
+		int field;
+		while ((field = source.ReadFieldHeader()) > 0)
 		{
-			switch (fieldNumber)
+			switch (field)
 			{
 			case 1:
 			{
-				if ((object)attachTo == null)
+				if (attachTo == null)
 				{
-					ProtoBuf.ProtoReader.NoteObject((object)(attachTo = new melrano.RequestData()), source);
+					ProtoBuf.ProtoReader.NoteObject(attachTo = new melrano.RequestData(), source);
 				}
 				string text;
 				if ((text = source.ReadString()) != null)
@@ -723,21 +666,18 @@ public sealed partial class PbMethodSerializer : TypeModel
 			}
 			case 2:
 			{
-				if ((object)attachTo == null)
+				if (attachTo == null)
 				{
-					ProtoBuf.ProtoReader.NoteObject((object)(attachTo = new melrano.RequestData()), source);
+					ProtoBuf.ProtoReader.NoteObject(attachTo = new melrano.RequestData(), source);
 				}
 				// A single nested action is merged into the action already on the record, if there
 				// is one. Fields present in the new bytes overwrite it, and fields absent from
 				// them keep their old values. The result is stored only when non-null.
-				melrano.Action existing;
-				existing = attachTo.action;
-				ProtoBuf.SubItemToken subItemToken;
-				subItemToken = ProtoBuf.ProtoReader.StartSubItem(source);
-				melrano.Action action;
-				action = Read(existing, source);
+				melrano.Action existing = attachTo.action;
+				ProtoBuf.SubItemToken subItemToken = ProtoBuf.ProtoReader.StartSubItem(source);
+				melrano.Action action = Read(existing, source);
 				ProtoBuf.ProtoReader.EndSubItem(subItemToken, source);
-				if ((object)action != null)
+				if (action != null)
 				{
 					attachTo.action = action;
 				}
@@ -745,9 +685,9 @@ public sealed partial class PbMethodSerializer : TypeModel
 			}
 			case 3:
 			{
-				if ((object)attachTo == null)
+				if (attachTo == null)
 				{
-					ProtoBuf.ProtoReader.NoteObject((object)(attachTo = new melrano.RequestData()), source);
+					ProtoBuf.ProtoReader.NoteObject(attachTo = new melrano.RequestData(), source);
 				}
 				IList list;
 				if ((list = attachTo.newAction) == null)
@@ -757,33 +697,31 @@ public sealed partial class PbMethodSerializer : TypeModel
 				// Consecutive field 3 entries are read in one pass. Each element is read with a
 				// null target, so it is always a new Action and never a merge into an existing
 				// one.
-				int num = source.FieldNumber;
+				int fieldNumber = source.FieldNumber;
 				do
 				{
-					ProtoBuf.SubItemToken subItemToken2;
-					subItemToken2 = ProtoBuf.ProtoReader.StartSubItem(source);
-					melrano.Action value;
-					value = Read((melrano.Action)null, source);
-					ProtoBuf.ProtoReader.EndSubItem(subItemToken2, source);
+					ProtoBuf.SubItemToken subItemToken = ProtoBuf.ProtoReader.StartSubItem(source);
+					melrano.Action value = Read((melrano.Action)null, source);
+					ProtoBuf.ProtoReader.EndSubItem(subItemToken, source);
 					list.Add(value);
 				}
-				while (source.TryReadFieldHeader(num));
+				while (source.TryReadFieldHeader(fieldNumber));
 				break;
 			}
 			default:
 			{
-				if ((object)attachTo == null)
+				if (attachTo == null)
 				{
-					ProtoBuf.ProtoReader.NoteObject((object)(attachTo = new melrano.RequestData()), source);
+					ProtoBuf.ProtoReader.NoteObject(attachTo = new melrano.RequestData(), source);
 				}
 				source.AppendExtensionData(attachTo);
 				break;
 			}
 			}
 		}
-		if ((object)attachTo == null)
+		if (attachTo == null)
 		{
-			ProtoBuf.ProtoReader.NoteObject((object)(attachTo = new melrano.RequestData()), source);
+			ProtoBuf.ProtoReader.NoteObject(attachTo = new melrano.RequestData(), source);
 		}
 		return attachTo;
 	}
@@ -794,25 +732,20 @@ public sealed partial class PbMethodSerializer : TypeModel
 	/// </summary>
 	private static void Write(melrano.ResponseData val, ProtoBuf.ProtoWriter dest)
 	{
-		Type type;
-		type = val.GetType();
+		Type type = val.GetType();
 		if (!(type == typeof(melrano.ResponseData)))
 		{
 			ThrowUnexpectedSubtype(typeof(melrano.ResponseData), type);
 		}
-		IList aAction;
-		aAction = val.aAction;
+		IList aAction = val.aAction;
 		if (aAction != null)
 		{
 			IList list = aAction;
-			int i;
-			for (i = 0; i < list.Count; i++)
+			for (int i = 0; i < list.Count; i++)
 			{
-				melrano.Action action;
-				action = (melrano.Action)list[i];
+				melrano.Action action = (melrano.Action)list[i];
 				ProtoBuf.ProtoWriter.WriteFieldHeader(2, ProtoBuf.WireType.String, dest);
-				ProtoBuf.SubItemToken subItemToken;
-				subItemToken = ProtoBuf.ProtoWriter.StartSubItem(action, dest);
+				ProtoBuf.SubItemToken subItemToken = ProtoBuf.ProtoWriter.StartSubItem(action, dest);
 				Write(action, dest);
 				ProtoBuf.ProtoWriter.EndSubItem(subItemToken, dest);
 			}
@@ -826,16 +759,16 @@ public sealed partial class PbMethodSerializer : TypeModel
 	/// </summary>
 	private static melrano.ResponseData Read(melrano.ResponseData attachTo, ProtoBuf.ProtoReader source)
 	{
-		int fieldNumber;
-		while ((fieldNumber = source.ReadFieldHeader()) > 0)
+		int field;
+		while ((field = source.ReadFieldHeader()) > 0)
 		{
-			switch (fieldNumber)
+			switch (field)
 			{
 			case 2:
 			{
-				if ((object)attachTo == null)
+				if (attachTo == null)
 				{
-					ProtoBuf.ProtoReader.NoteObject((object)(attachTo = new melrano.ResponseData()), source);
+					ProtoBuf.ProtoReader.NoteObject(attachTo = new melrano.ResponseData(), source);
 				}
 				IList list;
 				if ((list = attachTo.aAction) == null)
@@ -844,33 +777,31 @@ public sealed partial class PbMethodSerializer : TypeModel
 				}
 				// Consecutive field 2 entries are read here as one run, one new Action for each
 				// length-prefixed sub-message.
-				int num = source.FieldNumber;
+				int fieldNumber = source.FieldNumber;
 				do
 				{
-					ProtoBuf.SubItemToken subItemToken;
-					subItemToken = ProtoBuf.ProtoReader.StartSubItem(source);
-					melrano.Action value;
-					value = Read((melrano.Action)null, source);
+					ProtoBuf.SubItemToken subItemToken = ProtoBuf.ProtoReader.StartSubItem(source);
+					melrano.Action value = Read((melrano.Action)null, source);
 					ProtoBuf.ProtoReader.EndSubItem(subItemToken, source);
 					list.Add(value);
 				}
-				while (source.TryReadFieldHeader(num));
+				while (source.TryReadFieldHeader(fieldNumber));
 				break;
 			}
 			default:
 			{
-				if ((object)attachTo == null)
+				if (attachTo == null)
 				{
-					ProtoBuf.ProtoReader.NoteObject((object)(attachTo = new melrano.ResponseData()), source);
+					ProtoBuf.ProtoReader.NoteObject(attachTo = new melrano.ResponseData(), source);
 				}
 				source.AppendExtensionData(attachTo);
 				break;
 			}
 			}
 		}
-		if ((object)attachTo == null)
+		if (attachTo == null)
 		{
-			ProtoBuf.ProtoReader.NoteObject((object)(attachTo = new melrano.ResponseData()), source);
+			ProtoBuf.ProtoReader.NoteObject(attachTo = new melrano.ResponseData(), source);
 		}
 		return attachTo;
 	}
@@ -881,49 +812,42 @@ public sealed partial class PbMethodSerializer : TypeModel
 	/// </summary>
 	private static void Write(melrano.TopBattle val, ProtoBuf.ProtoWriter dest)
 	{
-		Type type;
-		type = val.GetType();
+		Type type = val.GetType();
 		if (!(type == typeof(melrano.TopBattle)))
 		{
 			ThrowUnexpectedSubtype(typeof(melrano.TopBattle), type);
 		}
-		int userId;
-		userId = val.userId;
+		int userId = val.userId;
 		if (userId != 0)
 		{
 			ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Variant, dest);
 			ProtoBuf.ProtoWriter.WriteInt32(userId, dest);
 		}
-		string screenname;
-		screenname = val.screenname;
+		string screenname = val.screenname;
 		if (screenname != null && !(screenname == ""))
 		{
 			ProtoBuf.ProtoWriter.WriteFieldHeader(2, ProtoBuf.WireType.String, dest);
 			ProtoBuf.ProtoWriter.WriteString(screenname, dest);
 		}
-		int rank;
-		rank = val.rank;
+		int rank = val.rank;
 		if (rank != 0)
 		{
 			ProtoBuf.ProtoWriter.WriteFieldHeader(3, ProtoBuf.WireType.Variant, dest);
 			ProtoBuf.ProtoWriter.WriteInt32(rank, dest);
 		}
-		int level;
-		level = val.level;
+		int level = val.level;
 		if (level != 0)
 		{
 			ProtoBuf.ProtoWriter.WriteFieldHeader(4, ProtoBuf.WireType.Variant, dest);
 			ProtoBuf.ProtoWriter.WriteInt32(level, dest);
 		}
-		int trophy;
-		trophy = val.trophy;
+		int trophy = val.trophy;
 		if (trophy != 0)
 		{
 			ProtoBuf.ProtoWriter.WriteFieldHeader(5, ProtoBuf.WireType.Variant, dest);
 			ProtoBuf.ProtoWriter.WriteInt32(trophy, dest);
 		}
-		int stealTrophy;
-		stealTrophy = val.stealTrophy;
+		int stealTrophy = val.stealTrophy;
 		if (stealTrophy != 0)
 		{
 			ProtoBuf.ProtoWriter.WriteFieldHeader(6, ProtoBuf.WireType.Variant, dest);
@@ -934,26 +858,25 @@ public sealed partial class PbMethodSerializer : TypeModel
 
 	private static melrano.TopBattle Read(melrano.TopBattle attachTo, ProtoBuf.ProtoReader source)
 	{
-		int fieldNumber;
-		while ((fieldNumber = source.ReadFieldHeader()) > 0)
+		int field;
+		while ((field = source.ReadFieldHeader()) > 0)
 		{
-			switch (fieldNumber)
+			switch (field)
 			{
 			case 1:
 			{
-				if ((object)attachTo == null)
+				if (attachTo == null)
 				{
-					ProtoBuf.ProtoReader.NoteObject((object)(attachTo = new melrano.TopBattle()), source);
+					ProtoBuf.ProtoReader.NoteObject(attachTo = new melrano.TopBattle(), source);
 				}
-				int num2;
-				attachTo.userId = (num2 = source.ReadInt32());
+				attachTo.userId = source.ReadInt32();
 				break;
 			}
 			case 2:
 			{
-				if ((object)attachTo == null)
+				if (attachTo == null)
 				{
-					ProtoBuf.ProtoReader.NoteObject((object)(attachTo = new melrano.TopBattle()), source);
+					ProtoBuf.ProtoReader.NoteObject(attachTo = new melrano.TopBattle(), source);
 				}
 				string text;
 				if ((text = source.ReadString()) != null)
@@ -964,58 +887,54 @@ public sealed partial class PbMethodSerializer : TypeModel
 			}
 			case 3:
 			{
-				if ((object)attachTo == null)
+				if (attachTo == null)
 				{
-					ProtoBuf.ProtoReader.NoteObject((object)(attachTo = new melrano.TopBattle()), source);
+					ProtoBuf.ProtoReader.NoteObject(attachTo = new melrano.TopBattle(), source);
 				}
-				int num2;
-				attachTo.rank = (num2 = source.ReadInt32());
+				attachTo.rank = source.ReadInt32();
 				break;
 			}
 			case 4:
 			{
-				if ((object)attachTo == null)
+				if (attachTo == null)
 				{
-					ProtoBuf.ProtoReader.NoteObject((object)(attachTo = new melrano.TopBattle()), source);
+					ProtoBuf.ProtoReader.NoteObject(attachTo = new melrano.TopBattle(), source);
 				}
-				int num2;
-				attachTo.level = (num2 = source.ReadInt32());
+				attachTo.level = source.ReadInt32();
 				break;
 			}
 			case 5:
 			{
-				if ((object)attachTo == null)
+				if (attachTo == null)
 				{
-					ProtoBuf.ProtoReader.NoteObject((object)(attachTo = new melrano.TopBattle()), source);
+					ProtoBuf.ProtoReader.NoteObject(attachTo = new melrano.TopBattle(), source);
 				}
-				int num2;
-				attachTo.trophy = (num2 = source.ReadInt32());
+				attachTo.trophy = source.ReadInt32();
 				break;
 			}
 			case 6:
 			{
-				if ((object)attachTo == null)
+				if (attachTo == null)
 				{
-					ProtoBuf.ProtoReader.NoteObject((object)(attachTo = new melrano.TopBattle()), source);
+					ProtoBuf.ProtoReader.NoteObject(attachTo = new melrano.TopBattle(), source);
 				}
-				int num2;
-				attachTo.stealTrophy = (num2 = source.ReadInt32());
+				attachTo.stealTrophy = source.ReadInt32();
 				break;
 			}
 			default:
 			{
-				if ((object)attachTo == null)
+				if (attachTo == null)
 				{
-					ProtoBuf.ProtoReader.NoteObject((object)(attachTo = new melrano.TopBattle()), source);
+					ProtoBuf.ProtoReader.NoteObject(attachTo = new melrano.TopBattle(), source);
 				}
 				source.AppendExtensionData(attachTo);
 				break;
 			}
 			}
 		}
-		if ((object)attachTo == null)
+		if (attachTo == null)
 		{
-			ProtoBuf.ProtoReader.NoteObject((object)(attachTo = new melrano.TopBattle()), source);
+			ProtoBuf.ProtoReader.NoteObject(attachTo = new melrano.TopBattle(), source);
 		}
 		return attachTo;
 	}
