@@ -7,12 +7,12 @@ public sealed partial class PbMethodSerializer : global::ProtoBuf.Meta.TypeModel
     /// </summary>
     private static global::melrano.Login Read(global::melrano.Login obj, global::ProtoBuf.ProtoReader reader)
     {
-        int num;
+        int field;
         // ReadFieldHeader returns 0 at the end of the stream or of the current sub-item, which
         // ends the loop.
-        while ((num = reader.ReadFieldHeader()) > 0)
+        while ((field = reader.ReadFieldHeader()) > 0)
         {
-            switch (num)
+            switch (field)
             {
                 case 1:
                     // The object is created only when the first field arrives. NoteObject
@@ -32,31 +32,31 @@ public sealed partial class PbMethodSerializer : global::ProtoBuf.Meta.TypeModel
                     // only when it is non-null.
                     global::melrano.User subObject = obj.user;
                     global::ProtoBuf.SubItemToken token = global::ProtoBuf.ProtoReader.StartSubItem(reader);
-                    global::melrano.User val = PbMethodSerializer.Read(subObject, reader);
+                    global::melrano.User user = PbMethodSerializer.Read(subObject, reader);
                     global::ProtoBuf.ProtoReader.EndSubItem(token, reader);
-                    subObject = val;
+                    subObject = user;
                     if (subObject != null) {obj.user = subObject;}
                     break;
                 }
                 case 3:
                 {
                     if (obj == null) {global::ProtoBuf.ProtoReader.NoteObject(obj = new global::melrano.Login(), reader);}
-                    System.Collections.Generic.List<int> list = obj.aHeroId;
-                    if (list == null) {list = new System.Collections.Generic.List<int>();}
+                    System.Collections.Generic.List<int> heroIds = obj.aHeroId;
+                    if (heroIds == null) {heroIds = new System.Collections.Generic.List<int>();}
                     // Field 3 may arrive packed, as one length-delimited block with wire type
                     // String, or with one header per value. Both forms are accepted. For example,
                     // [7, 9] packed is 0x1A 0x02 0x07 0x09, and unpacked it is 0x18 0x07 0x18
                     // 0x09.
                     if (reader.WireType == global::ProtoBuf.WireType.String)
                     {
-                        global::ProtoBuf.SubItemToken token2 = global::ProtoBuf.ProtoReader.StartSubItem(reader);
+                        global::ProtoBuf.SubItemToken token = global::ProtoBuf.ProtoReader.StartSubItem(reader);
                         // HasSubValue stays true until the packed block's length is used up, so an
                         // empty block adds nothing.
                         while (global::ProtoBuf.ProtoReader.HasSubValue(global::ProtoBuf.WireType.Variant, reader))
                         {
-                            list.Add(reader.ReadInt32());
+                            heroIds.Add(reader.ReadInt32());
                         }
-                        global::ProtoBuf.ProtoReader.EndSubItem(token2, reader);
+                        global::ProtoBuf.ProtoReader.EndSubItem(token, reader);
                     }
                     else
                     {
@@ -67,7 +67,7 @@ public sealed partial class PbMethodSerializer : global::ProtoBuf.Meta.TypeModel
                         // same field enters this case again.
                         do
                         {
-                            list.Add(reader.ReadInt32());
+                            heroIds.Add(reader.ReadInt32());
                         } while (reader.TryReadFieldHeader(fieldNumber));
                     }
                     break;
@@ -75,31 +75,31 @@ public sealed partial class PbMethodSerializer : global::ProtoBuf.Meta.TypeModel
                 case 4:
                 {
                     if (obj == null) { global::ProtoBuf.ProtoReader.NoteObject(obj = new global::melrano.Login(), reader); }
-                    System.Collections.Generic.List<string> list2 = obj.aMsg;
-                    if (list2 == null) { list2 = new System.Collections.Generic.List<string>(); }
+                    System.Collections.Generic.List<string> msgs = obj.aMsg;
+                    if (msgs == null) { msgs = new System.Collections.Generic.List<string>(); }
                     // Strings cannot be packed, so field 4 is read only in the
                     // one-header-per-value form.
                     int fieldNumber = reader.FieldNumber;
                     do
                     {
-                        list2.Add(reader.ReadString());
+                        msgs.Add(reader.ReadString());
                     } while (reader.TryReadFieldHeader(fieldNumber));
                     break;
                 }
                 case 5:
                 {
                     if (obj == null) {global::ProtoBuf.ProtoReader.NoteObject(obj = new global::melrano.Login(), reader);}
-                    System.Collections.Generic.List<global::melrano.PbHero> list3 = obj.aHero;
-                    if (list3 == null) {list3 = new System.Collections.Generic.List<global::melrano.PbHero>();}
+                    System.Collections.Generic.List<global::melrano.PbHero> heroes = obj.aHero;
+                    if (heroes == null) {heroes = new System.Collections.Generic.List<global::melrano.PbHero>();}
                     int fieldNumber = reader.FieldNumber;
                     do
                     {
                         global::ProtoBuf.SubItemToken token = global::ProtoBuf.ProtoReader.StartSubItem(reader);
                         // Each hero is read starting from default, so every element is a fresh
                         // PbHero and is never merged into an earlier entry.
-                        global::melrano.PbHero value = PbMethodSerializer.Read(default(global::melrano.PbHero), reader);
+                        global::melrano.PbHero hero = PbMethodSerializer.Read(default(global::melrano.PbHero), reader);
                         global::ProtoBuf.ProtoReader.EndSubItem(token, reader);
-                        list3.Add(value);
+                        heroes.Add(hero);
                     } while (reader.TryReadFieldHeader(fieldNumber));
                     break;
                 }
@@ -126,39 +126,39 @@ public sealed partial class PbMethodSerializer : global::ProtoBuf.Meta.TypeModel
         // The wire format carries no type information, so a subclass is rejected rather than
         // written as a plain Mail.
         if (obj.GetType() != typeof(global::melrano.Mail)) ThrowUnexpectedSubtype(typeof(global::melrano.Mail), obj.GetType());
-        int num = obj.id;
+        int id = obj.id;
         // A Mail with id 0 adds no bytes for field 1. On read, an absent field leaves the member
         // as the constructor set it.
-        if ((num != 0)) { global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Variant, writer); global::ProtoBuf.ProtoWriter.WriteInt32(num, writer); }
-        string str = obj.title;
+        if ((id != 0)) { global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Variant, writer); global::ProtoBuf.ProtoWriter.WriteInt32(id, writer); }
+        string title = obj.title;
         // Null and empty titles are both skipped, so a reader cannot tell them apart.
-        if (str != null && !("" == str))
+        if (title != null && !("" == title))
         {
             global::ProtoBuf.ProtoWriter.WriteFieldHeader(2, global::ProtoBuf.WireType.String, writer);
-            global::ProtoBuf.ProtoWriter.WriteString(str, writer);
+            global::ProtoBuf.ProtoWriter.WriteString(title, writer);
         }
-        string str0 = obj.message;
-        if ((null != str0) && ("" != str0))
+        string message = obj.message;
+        if ((null != message) && ("" != message))
         {
             global::ProtoBuf.ProtoWriter.WriteFieldHeader(3, global::ProtoBuf.WireType.String, writer);
-            global::ProtoBuf.ProtoWriter.WriteString(str0, writer);
+            global::ProtoBuf.ProtoWriter.WriteString(message, writer);
         }
-        System.Collections.Generic.List<int> list = obj.bonus;
+        System.Collections.Generic.List<int> bonus = obj.bonus;
         // Each bonus value gets its own header, which is the unpacked form. For example, bonus [3,
         // 5] becomes 0x20 0x03 0x20 0x05. A null or empty list writes nothing.
-        if (list != null) { foreach (int val in list) { global::ProtoBuf.ProtoWriter.WriteFieldHeader(4, global::ProtoBuf.WireType.Variant, writer); global::ProtoBuf.ProtoWriter.WriteInt32(val, writer); } }
-        bool flag = obj.msgType;
+        if (bonus != null) { foreach (int val in bonus) { global::ProtoBuf.ProtoWriter.WriteFieldHeader(4, global::ProtoBuf.WireType.Variant, writer); global::ProtoBuf.ProtoWriter.WriteInt32(val, writer); } }
+        bool msgType = obj.msgType;
         // False is the default and is omitted. True is written as field 5 with the value 1.
-        if (flag)
+        if (msgType)
         {
             global::ProtoBuf.ProtoWriter.WriteFieldHeader(5, global::ProtoBuf.WireType.Variant, writer);
-            global::ProtoBuf.ProtoWriter.WriteBoolean(flag, writer);
+            global::ProtoBuf.ProtoWriter.WriteBoolean(msgType, writer);
         }
-        int num2 = obj.receive;
-        if ((num2 != 0)) { global::ProtoBuf.ProtoWriter.WriteFieldHeader(6, global::ProtoBuf.WireType.Variant, writer); global::ProtoBuf.ProtoWriter.WriteInt32(num2, writer); }
-        long num3 = obj.time;
+        int receive = obj.receive;
+        if ((receive != 0)) { global::ProtoBuf.ProtoWriter.WriteFieldHeader(6, global::ProtoBuf.WireType.Variant, writer); global::ProtoBuf.ProtoWriter.WriteInt32(receive, writer); }
+        long time = obj.time;
         // time is written as a signed 64-bit varint. For example, 300 becomes 0x38 0xAC 0x02.
-        if ((num3 != 0L)) { global::ProtoBuf.ProtoWriter.WriteFieldHeader(7, global::ProtoBuf.WireType.Variant, writer); global::ProtoBuf.ProtoWriter.WriteInt64(num3, writer); }
+        if ((time != 0L)) { global::ProtoBuf.ProtoWriter.WriteFieldHeader(7, global::ProtoBuf.WireType.Variant, writer); global::ProtoBuf.ProtoWriter.WriteInt64(time, writer); }
         // Preserved unknown fields are written after the known ones, so the field order on the
         // wire is not always ascending.
         global::ProtoBuf.ProtoWriter.AppendExtensionData(obj, writer);
@@ -169,37 +169,37 @@ public sealed partial class PbMethodSerializer : global::ProtoBuf.Meta.TypeModel
     /// </summary>
     private static global::melrano.Mail Read(global::melrano.Mail obj, global::ProtoBuf.ProtoReader reader)
     {
-        int num;
-        while ((num = reader.ReadFieldHeader()) > 0)
+        int field;
+        while ((field = reader.ReadFieldHeader()) > 0)
         {
-            switch (num)
+            switch (field)
             {
                 case 1:
                     if (obj == null) {global::ProtoBuf.ProtoReader.NoteObject(obj = new global::melrano.Mail(), reader);}
-                    int val = reader.ReadInt32();
-                    obj.id = val;
+                    int id = reader.ReadInt32();
+                    obj.id = id;
                     break;
                 case 2:
                     if (obj == null) {global::ProtoBuf.ProtoReader.NoteObject(obj = new global::melrano.Mail(), reader);}
-                    string str = reader.ReadString();
-                    if (null != str)
+                    string title = reader.ReadString();
+                    if (null != title)
                     {
-                        obj.title = str;
+                        obj.title = title;
                     }
                     break;
                 case 3:
                     if (obj == null) {global::ProtoBuf.ProtoReader.NoteObject(obj = new global::melrano.Mail(), reader);}
-                    string val0 = reader.ReadString();
-                    if (null != val0)
+                    string message = reader.ReadString();
+                    if (null != message)
                     {
-                        obj.message = val0;
+                        obj.message = message;
                     }
                     break;
                 case 4:
                 {
                     if (obj == null) {global::ProtoBuf.ProtoReader.NoteObject(obj = new global::melrano.Mail(), reader);}
-                    System.Collections.Generic.List<int> list = obj.bonus;
-                    if (list == null) {list = new System.Collections.Generic.List<int>();}
+                    System.Collections.Generic.List<int> bonus = obj.bonus;
+                    if (bonus == null) {bonus = new System.Collections.Generic.List<int>();}
                     // As in Login, field 4 accepts both the packed and the unpacked form,
                     // whichever the peer sends.
                     if (reader.WireType == global::ProtoBuf.WireType.String)
@@ -207,7 +207,7 @@ public sealed partial class PbMethodSerializer : global::ProtoBuf.Meta.TypeModel
                         global::ProtoBuf.SubItemToken token = global::ProtoBuf.ProtoReader.StartSubItem(reader);
                         while (global::ProtoBuf.ProtoReader.HasSubValue(global::ProtoBuf.WireType.Variant, reader))
                         {
-                            list.Add(reader.ReadInt32());
+                            bonus.Add(reader.ReadInt32());
                         }
                         global::ProtoBuf.ProtoReader.EndSubItem(token, reader);
                     }
@@ -216,27 +216,27 @@ public sealed partial class PbMethodSerializer : global::ProtoBuf.Meta.TypeModel
                         int fieldNumber = reader.FieldNumber;
                         do
                         {
-                            list.Add(reader.ReadInt32());
+                            bonus.Add(reader.ReadInt32());
                         } while (reader.TryReadFieldHeader(fieldNumber));
                     }
                     break;
                 }
                 case 5:
                     if (obj == null) {global::ProtoBuf.ProtoReader.NoteObject(obj = new global::melrano.Mail(), reader);}
-                    bool val1 = reader.ReadBoolean();
-                    obj.msgType = val1;
+                    bool msgType = reader.ReadBoolean();
+                    obj.msgType = msgType;
                     break;
                 case 6:
                     if (obj == null) {global::ProtoBuf.ProtoReader.NoteObject(obj = new global::melrano.Mail(), reader);}
-                    int val2 = reader.ReadInt32();
-                    obj.receive = val2;
+                    int receive = reader.ReadInt32();
+                    obj.receive = receive;
                     break;
                 case 7:
                     if (obj == null) {global::ProtoBuf.ProtoReader.NoteObject(obj = new global::melrano.Mail(), reader);}
                     // This must stay a plain signed varint to match WriteInt64. A zigzag or
                     // fixed-width encoding on one side alone would misread every time value.
-                    long val3 = reader.ReadInt64();
-                    obj.time = val3;
+                    long time = reader.ReadInt64();
+                    obj.time = time;
                     break;
                 default:
                     if (obj == null) {global::ProtoBuf.ProtoReader.NoteObject(obj = new global::melrano.Mail(), reader);}
@@ -254,16 +254,16 @@ public sealed partial class PbMethodSerializer : global::ProtoBuf.Meta.TypeModel
     {
         // A subclass is rejected here for the same reason as in Mail.
         if (obj.GetType() != typeof(global::melrano.MsgLog)) ThrowUnexpectedSubtype(typeof(global::melrano.MsgLog), obj.GetType());
-        int num = obj.id;
-        if ((num != 0)) { global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Variant, writer); global::ProtoBuf.ProtoWriter.WriteInt32(num, writer); }
-        string str = obj.message;
-        if (null != str && "" != str)
+        int id = obj.id;
+        if ((id != 0)) { global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Variant, writer); global::ProtoBuf.ProtoWriter.WriteInt32(id, writer); }
+        string message = obj.message;
+        if (null != message && "" != message)
         {
             global::ProtoBuf.ProtoWriter.WriteFieldHeader(2, global::ProtoBuf.WireType.String, writer);
-            global::ProtoBuf.ProtoWriter.WriteString(str, writer);
+            global::ProtoBuf.ProtoWriter.WriteString(message, writer);
         }
-        long num2 = obj.time;
-        if ((num2 != 0L)) { global::ProtoBuf.ProtoWriter.WriteFieldHeader(3, global::ProtoBuf.WireType.Variant, writer); global::ProtoBuf.ProtoWriter.WriteInt64(num2, writer); }
+        long time = obj.time;
+        if ((time != 0L)) { global::ProtoBuf.ProtoWriter.WriteFieldHeader(3, global::ProtoBuf.WireType.Variant, writer); global::ProtoBuf.ProtoWriter.WriteInt64(time, writer); }
         global::ProtoBuf.ProtoWriter.AppendExtensionData(obj, writer);
     }
     /// <summary>
@@ -271,28 +271,28 @@ public sealed partial class PbMethodSerializer : global::ProtoBuf.Meta.TypeModel
     /// </summary>
     private static global::melrano.MsgLog Read(global::melrano.MsgLog obj, global::ProtoBuf.ProtoReader reader)
     {
-        int num;
-        while ((num = reader.ReadFieldHeader()) > 0)
+        int field;
+        while ((field = reader.ReadFieldHeader()) > 0)
         {
-            switch (num)
+            switch (field)
             {
                 case 1:
                     if (obj == null) {global::ProtoBuf.ProtoReader.NoteObject(obj = new global::melrano.MsgLog(), reader);}
-                    int val = reader.ReadInt32();
-                    obj.id = val;
+                    int id = reader.ReadInt32();
+                    obj.id = id;
                     break;
                 case 2:
                     if (obj == null) {global::ProtoBuf.ProtoReader.NoteObject(obj = new global::melrano.MsgLog(), reader);}
-                    string str = reader.ReadString();
-                    if (null != str)
+                    string message = reader.ReadString();
+                    if (null != message)
                     {
-                        obj.message = str;
+                        obj.message = message;
                     }
                     break;
                 case 3:
                     if (obj == null) {global::ProtoBuf.ProtoReader.NoteObject(obj = new global::melrano.MsgLog(), reader);}
-                    long val0 = reader.ReadInt64();
-                    obj.time = val0;
+                    long time = reader.ReadInt64();
+                    obj.time = time;
                     break;
                 default:
                     if (obj == null) {global::ProtoBuf.ProtoReader.NoteObject(obj = new global::melrano.MsgLog(), reader);}
@@ -310,18 +310,18 @@ public sealed partial class PbMethodSerializer : global::ProtoBuf.Meta.TypeModel
     private static void Write(global::melrano.PbAmulet obj, global::ProtoBuf.ProtoWriter writer)
     {
         if (obj.GetType() != typeof(global::melrano.PbAmulet)) ThrowUnexpectedSubtype(typeof(global::melrano.PbAmulet), obj.GetType());
-        int num = obj.id;
-        if ((num != 0)) { global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Variant, writer); global::ProtoBuf.ProtoWriter.WriteInt32(num, writer); }
-        int num2 = obj.amuletId;
-        if ((num2 != 0)) { global::ProtoBuf.ProtoWriter.WriteFieldHeader(2, global::ProtoBuf.WireType.Variant, writer); global::ProtoBuf.ProtoWriter.WriteInt32(num2, writer); }
-        int num3 = obj.heroId;
-        if ((num3 != 0)) { global::ProtoBuf.ProtoWriter.WriteFieldHeader(3, global::ProtoBuf.WireType.Variant, writer); global::ProtoBuf.ProtoWriter.WriteInt32(num3, writer); }
-        System.Collections.Generic.List<int> list = obj.point;
+        int id = obj.id;
+        if ((id != 0)) { global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Variant, writer); global::ProtoBuf.ProtoWriter.WriteInt32(id, writer); }
+        int amuletId = obj.amuletId;
+        if ((amuletId != 0)) { global::ProtoBuf.ProtoWriter.WriteFieldHeader(2, global::ProtoBuf.WireType.Variant, writer); global::ProtoBuf.ProtoWriter.WriteInt32(amuletId, writer); }
+        int heroId = obj.heroId;
+        if ((heroId != 0)) { global::ProtoBuf.ProtoWriter.WriteFieldHeader(3, global::ProtoBuf.WireType.Variant, writer); global::ProtoBuf.ProtoWriter.WriteInt32(heroId, writer); }
+        System.Collections.Generic.List<int> point = obj.point;
         // point is written unpacked under field 4, one header per value. The reader takes both
         // forms.
-        if (list != null) { foreach (int val in list) { global::ProtoBuf.ProtoWriter.WriteFieldHeader(4, global::ProtoBuf.WireType.Variant, writer); global::ProtoBuf.ProtoWriter.WriteInt32(val, writer); } }
-        int num4 = obj.level;
-        if ((num4 != 0)) { global::ProtoBuf.ProtoWriter.WriteFieldHeader(5, global::ProtoBuf.WireType.Variant, writer); global::ProtoBuf.ProtoWriter.WriteInt32(num4, writer); }
+        if (point != null) { foreach (int val in point) { global::ProtoBuf.ProtoWriter.WriteFieldHeader(4, global::ProtoBuf.WireType.Variant, writer); global::ProtoBuf.ProtoWriter.WriteInt32(val, writer); } }
+        int level = obj.level;
+        if ((level != 0)) { global::ProtoBuf.ProtoWriter.WriteFieldHeader(5, global::ProtoBuf.WireType.Variant, writer); global::ProtoBuf.ProtoWriter.WriteInt32(level, writer); }
         global::ProtoBuf.ProtoWriter.AppendExtensionData(obj, writer);
     }
     /// <summary>
@@ -329,31 +329,31 @@ public sealed partial class PbMethodSerializer : global::ProtoBuf.Meta.TypeModel
     /// </summary>
     private static global::melrano.PbAmulet Read(global::melrano.PbAmulet obj, global::ProtoBuf.ProtoReader reader)
     {
-        int num;
-        while ((num = reader.ReadFieldHeader()) > 0)
+        int field;
+        while ((field = reader.ReadFieldHeader()) > 0)
         {
-            switch (num)
+            switch (field)
             {
                 case 1:
                     if (obj == null) {global::ProtoBuf.ProtoReader.NoteObject(obj = new global::melrano.PbAmulet(), reader);}
-                    int val = reader.ReadInt32();
-                    obj.id = val;
+                    int id = reader.ReadInt32();
+                    obj.id = id;
                     break;
                 case 2:
                     if (obj == null) {global::ProtoBuf.ProtoReader.NoteObject(obj = new global::melrano.PbAmulet(), reader);}
-                    int val0 = reader.ReadInt32();
-                    obj.amuletId = val0;
+                    int amuletId = reader.ReadInt32();
+                    obj.amuletId = amuletId;
                     break;
                 case 3:
                     if (obj == null) {global::ProtoBuf.ProtoReader.NoteObject(obj = new global::melrano.PbAmulet(), reader);}
-                    int val1 = reader.ReadInt32();
-                    obj.heroId = val1;
+                    int heroId = reader.ReadInt32();
+                    obj.heroId = heroId;
                     break;
                 case 4:
                 {
                     if (obj == null) {global::ProtoBuf.ProtoReader.NoteObject(obj = new global::melrano.PbAmulet(), reader);}
-                    System.Collections.Generic.List<int> list = obj.point;
-                    if (list == null) {list = new System.Collections.Generic.List<int>();}
+                    System.Collections.Generic.List<int> point = obj.point;
+                    if (point == null) {point = new System.Collections.Generic.List<int>();}
                     // A packed point block is read until its length is used up. The unpacked form
                     // reads each adjacent header with the same number.
                     if (reader.WireType == global::ProtoBuf.WireType.String)
@@ -361,7 +361,7 @@ public sealed partial class PbMethodSerializer : global::ProtoBuf.Meta.TypeModel
                         global::ProtoBuf.SubItemToken token = global::ProtoBuf.ProtoReader.StartSubItem(reader);
                         while (global::ProtoBuf.ProtoReader.HasSubValue(global::ProtoBuf.WireType.Variant, reader))
                         {
-                            list.Add(reader.ReadInt32());
+                            point.Add(reader.ReadInt32());
                         }
                         global::ProtoBuf.ProtoReader.EndSubItem(token, reader);
                     }
@@ -370,15 +370,15 @@ public sealed partial class PbMethodSerializer : global::ProtoBuf.Meta.TypeModel
                         int fieldNumber = reader.FieldNumber;
                         do
                         {
-                            list.Add(reader.ReadInt32());
+                            point.Add(reader.ReadInt32());
                         } while (reader.TryReadFieldHeader(fieldNumber));
                     }
                     break;
                 }
                 case 5:
                     if (obj == null) {global::ProtoBuf.ProtoReader.NoteObject(obj = new global::melrano.PbAmulet(), reader);}
-                    int val2 = reader.ReadInt32();
-                    obj.level = val2;
+                    int level = reader.ReadInt32();
+                    obj.level = level;
                     break;
                 default:
                     if (obj == null) {global::ProtoBuf.ProtoReader.NoteObject(obj = new global::melrano.PbAmulet(), reader);}
@@ -396,26 +396,26 @@ public sealed partial class PbMethodSerializer : global::ProtoBuf.Meta.TypeModel
     private static void Write(global::melrano.PbAtkInfor obj, global::ProtoBuf.ProtoWriter writer)
     {
         if (obj.GetType() != typeof(global::melrano.PbAtkInfor)) ThrowUnexpectedSubtype(typeof(global::melrano.PbAtkInfor), obj.GetType());
-        int num = obj.pos;
-        if ((num != 0)) { global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Variant, writer); global::ProtoBuf.ProtoWriter.WriteInt32(num, writer); }
-        int num2 = obj.atkType;
-        if ((num2 != 0)) { global::ProtoBuf.ProtoWriter.WriteFieldHeader(2, global::ProtoBuf.WireType.Variant, writer); global::ProtoBuf.ProtoWriter.WriteInt32(num2, writer); }
-        int num3 = obj.effectType;
-        if ((num3 != 0)) { global::ProtoBuf.ProtoWriter.WriteFieldHeader(3, global::ProtoBuf.WireType.Variant, writer); global::ProtoBuf.ProtoWriter.WriteInt32(num3, writer); }
-        int num4 = obj.hp;
+        int pos = obj.pos;
+        if ((pos != 0)) { global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Variant, writer); global::ProtoBuf.ProtoWriter.WriteInt32(pos, writer); }
+        int atkType = obj.atkType;
+        if ((atkType != 0)) { global::ProtoBuf.ProtoWriter.WriteFieldHeader(2, global::ProtoBuf.WireType.Variant, writer); global::ProtoBuf.ProtoWriter.WriteInt32(atkType, writer); }
+        int effectType = obj.effectType;
+        if ((effectType != 0)) { global::ProtoBuf.ProtoWriter.WriteFieldHeader(3, global::ProtoBuf.WireType.Variant, writer); global::ProtoBuf.ProtoWriter.WriteInt32(effectType, writer); }
+        int hp = obj.hp;
         // hp is a signed int32. A negative value such as -1 is sign-extended to 64 bits and takes
         // 10 bytes on the wire, while 100 takes one byte.
-        if ((num4 != 0)) { global::ProtoBuf.ProtoWriter.WriteFieldHeader(4, global::ProtoBuf.WireType.Variant, writer); global::ProtoBuf.ProtoWriter.WriteInt32(num4, writer); }
-        int num5 = obj.effectHp;
+        if ((hp != 0)) { global::ProtoBuf.ProtoWriter.WriteFieldHeader(4, global::ProtoBuf.WireType.Variant, writer); global::ProtoBuf.ProtoWriter.WriteInt32(hp, writer); }
+        int effectHp = obj.effectHp;
         // effectHp can also be negative and then costs 10 bytes, just like hp.
-        if ((num5 != 0)) { global::ProtoBuf.ProtoWriter.WriteFieldHeader(5, global::ProtoBuf.WireType.Variant, writer); global::ProtoBuf.ProtoWriter.WriteInt32(num5, writer); }
-        int num6 = obj.anger;
-        if ((num6 != 0)) { global::ProtoBuf.ProtoWriter.WriteFieldHeader(6, global::ProtoBuf.WireType.Variant, writer); global::ProtoBuf.ProtoWriter.WriteInt32(num6, writer); }
-        int num7 = obj.changePos;
-        if ((num7 != 0)) { global::ProtoBuf.ProtoWriter.WriteFieldHeader(7, global::ProtoBuf.WireType.Variant, writer); global::ProtoBuf.ProtoWriter.WriteInt32(num7, writer); }
-        System.Collections.Generic.List<int> list = obj.newEffect;
+        if ((effectHp != 0)) { global::ProtoBuf.ProtoWriter.WriteFieldHeader(5, global::ProtoBuf.WireType.Variant, writer); global::ProtoBuf.ProtoWriter.WriteInt32(effectHp, writer); }
+        int anger = obj.anger;
+        if ((anger != 0)) { global::ProtoBuf.ProtoWriter.WriteFieldHeader(6, global::ProtoBuf.WireType.Variant, writer); global::ProtoBuf.ProtoWriter.WriteInt32(anger, writer); }
+        int changePos = obj.changePos;
+        if ((changePos != 0)) { global::ProtoBuf.ProtoWriter.WriteFieldHeader(7, global::ProtoBuf.WireType.Variant, writer); global::ProtoBuf.ProtoWriter.WriteInt32(changePos, writer); }
+        System.Collections.Generic.List<int> newEffect = obj.newEffect;
         // newEffect is written unpacked under field 8, using the tag byte 0x40 before each value.
-        if (list != null) { foreach (int val in list) { global::ProtoBuf.ProtoWriter.WriteFieldHeader(8, global::ProtoBuf.WireType.Variant, writer); global::ProtoBuf.ProtoWriter.WriteInt32(val, writer); } }
+        if (newEffect != null) { foreach (int val in newEffect) { global::ProtoBuf.ProtoWriter.WriteFieldHeader(8, global::ProtoBuf.WireType.Variant, writer); global::ProtoBuf.ProtoWriter.WriteInt32(val, writer); } }
         global::ProtoBuf.ProtoWriter.AppendExtensionData(obj, writer);
     }
     /// <summary>
@@ -423,58 +423,58 @@ public sealed partial class PbMethodSerializer : global::ProtoBuf.Meta.TypeModel
     /// </summary>
     private static global::melrano.PbAtkInfor Read(global::melrano.PbAtkInfor obj, global::ProtoBuf.ProtoReader reader)
     {
-        int num;
-        while ((num = reader.ReadFieldHeader()) > 0)
+        int field;
+        while ((field = reader.ReadFieldHeader()) > 0)
         {
-            switch (num)
+            switch (field)
             {
                 case 1:
                     if (obj == null) {global::ProtoBuf.ProtoReader.NoteObject(obj = new global::melrano.PbAtkInfor(), reader);}
-                    int val = reader.ReadInt32();
-                    obj.pos = val;
+                    int pos = reader.ReadInt32();
+                    obj.pos = pos;
                     break;
                 case 2:
                     if (obj == null) {global::ProtoBuf.ProtoReader.NoteObject(obj = new global::melrano.PbAtkInfor(), reader);}
-                    int val0 = reader.ReadInt32();
-                    obj.atkType = val0;
+                    int atkType = reader.ReadInt32();
+                    obj.atkType = atkType;
                     break;
                 case 3:
                     if (obj == null) {global::ProtoBuf.ProtoReader.NoteObject(obj = new global::melrano.PbAtkInfor(), reader);}
-                    int val1 = reader.ReadInt32();
-                    obj.effectType = val1;
+                    int effectType = reader.ReadInt32();
+                    obj.effectType = effectType;
                     break;
                 case 4:
                     if (obj == null) {global::ProtoBuf.ProtoReader.NoteObject(obj = new global::melrano.PbAtkInfor(), reader);}
-                    int val2 = reader.ReadInt32();
-                    obj.hp = val2;
+                    int hp = reader.ReadInt32();
+                    obj.hp = hp;
                     break;
                 case 5:
                     if (obj == null) {global::ProtoBuf.ProtoReader.NoteObject(obj = new global::melrano.PbAtkInfor(), reader);}
-                    int val3 = reader.ReadInt32();
-                    obj.effectHp = val3;
+                    int effectHp = reader.ReadInt32();
+                    obj.effectHp = effectHp;
                     break;
                 case 6:
                     if (obj == null) {global::ProtoBuf.ProtoReader.NoteObject(obj = new global::melrano.PbAtkInfor(), reader);}
-                    int val4 = reader.ReadInt32();
-                    obj.anger = val4;
+                    int anger = reader.ReadInt32();
+                    obj.anger = anger;
                     break;
                 case 7:
                     if (obj == null) {global::ProtoBuf.ProtoReader.NoteObject(obj = new global::melrano.PbAtkInfor(), reader);}
-                    int val5 = reader.ReadInt32();
-                    obj.changePos = val5;
+                    int changePos = reader.ReadInt32();
+                    obj.changePos = changePos;
                     break;
                 case 8:
                 {
                     if (obj == null) {global::ProtoBuf.ProtoReader.NoteObject(obj = new global::melrano.PbAtkInfor(), reader);}
-                    System.Collections.Generic.List<int> list = obj.newEffect;
-                    if (list == null) {list = new System.Collections.Generic.List<int>();}
+                    System.Collections.Generic.List<int> newEffect = obj.newEffect;
+                    if (newEffect == null) {newEffect = new System.Collections.Generic.List<int>();}
                     // Field 8 accepts the packed form (tag 0x42) and the unpacked form (tag 0x40).
                     if (reader.WireType == global::ProtoBuf.WireType.String)
                     {
                         global::ProtoBuf.SubItemToken token = global::ProtoBuf.ProtoReader.StartSubItem(reader);
                         while (global::ProtoBuf.ProtoReader.HasSubValue(global::ProtoBuf.WireType.Variant, reader))
                         {
-                            list.Add(reader.ReadInt32());
+                            newEffect.Add(reader.ReadInt32());
                         }
                         global::ProtoBuf.ProtoReader.EndSubItem(token, reader);
                     }
@@ -483,7 +483,7 @@ public sealed partial class PbMethodSerializer : global::ProtoBuf.Meta.TypeModel
                         int fieldNumber = reader.FieldNumber;
                         do
                         {
-                            list.Add(reader.ReadInt32());
+                            newEffect.Add(reader.ReadInt32());
                         } while (reader.TryReadFieldHeader(fieldNumber));
                     }
                     break;
@@ -504,20 +504,20 @@ public sealed partial class PbMethodSerializer : global::ProtoBuf.Meta.TypeModel
     private static void Write(global::melrano.PbAttack obj, global::ProtoBuf.ProtoWriter writer)
     {
         if (obj.GetType() != typeof(global::melrano.PbAttack)) ThrowUnexpectedSubtype(typeof(global::melrano.PbAttack), obj.GetType());
-        int num = obj.team;
-        if ((num != 0)) { global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Variant, writer); global::ProtoBuf.ProtoWriter.WriteInt32(num, writer); }
-        int num0 = obj.pos;
-        if ((num0 != 0)) { global::ProtoBuf.ProtoWriter.WriteFieldHeader(2, global::ProtoBuf.WireType.Variant, writer); global::ProtoBuf.ProtoWriter.WriteInt32(num0, writer); }
-        int num1 = obj.actionId;
-        if ((num1 != 0)) { global::ProtoBuf.ProtoWriter.WriteFieldHeader(3, global::ProtoBuf.WireType.Variant, writer); global::ProtoBuf.ProtoWriter.WriteInt32(num1, writer); }
-        int num2 = obj.anger;
-        if ((num2 != 0)) { global::ProtoBuf.ProtoWriter.WriteFieldHeader(4, global::ProtoBuf.WireType.Variant, writer); global::ProtoBuf.ProtoWriter.WriteInt32(num2, writer); }
-        System.Collections.Generic.List<int> list = obj.removeEffect;
+        int team = obj.team;
+        if ((team != 0)) { global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Variant, writer); global::ProtoBuf.ProtoWriter.WriteInt32(team, writer); }
+        int pos = obj.pos;
+        if ((pos != 0)) { global::ProtoBuf.ProtoWriter.WriteFieldHeader(2, global::ProtoBuf.WireType.Variant, writer); global::ProtoBuf.ProtoWriter.WriteInt32(pos, writer); }
+        int actionId = obj.actionId;
+        if ((actionId != 0)) { global::ProtoBuf.ProtoWriter.WriteFieldHeader(3, global::ProtoBuf.WireType.Variant, writer); global::ProtoBuf.ProtoWriter.WriteInt32(actionId, writer); }
+        int anger = obj.anger;
+        if ((anger != 0)) { global::ProtoBuf.ProtoWriter.WriteFieldHeader(4, global::ProtoBuf.WireType.Variant, writer); global::ProtoBuf.ProtoWriter.WriteInt32(anger, writer); }
+        System.Collections.Generic.List<int> removeEffect = obj.removeEffect;
         // Each removeEffect value is preceded by tag 0x28. An empty list writes nothing.
-        if (list != null) { foreach (int val in list) { global::ProtoBuf.ProtoWriter.WriteFieldHeader(5, global::ProtoBuf.WireType.Variant, writer); global::ProtoBuf.ProtoWriter.WriteInt32(val, writer); } }
-        System.Collections.Generic.List<int> list0 = obj.beEffect;
+        if (removeEffect != null) { foreach (int val in removeEffect) { global::ProtoBuf.ProtoWriter.WriteFieldHeader(5, global::ProtoBuf.WireType.Variant, writer); global::ProtoBuf.ProtoWriter.WriteInt32(val, writer); } }
+        System.Collections.Generic.List<int> beEffect = obj.beEffect;
         // Each beEffect value is preceded by tag 0x30.
-        if (list0 != null) { foreach (int val in list0) { global::ProtoBuf.ProtoWriter.WriteFieldHeader(6, global::ProtoBuf.WireType.Variant, writer); global::ProtoBuf.ProtoWriter.WriteInt32(val, writer); } }
+        if (beEffect != null) { foreach (int val in beEffect) { global::ProtoBuf.ProtoWriter.WriteFieldHeader(6, global::ProtoBuf.WireType.Variant, writer); global::ProtoBuf.ProtoWriter.WriteInt32(val, writer); } }
         global::ProtoBuf.ProtoWriter.AppendExtensionData(obj, writer);
     }
     /// <summary>
@@ -526,36 +526,36 @@ public sealed partial class PbMethodSerializer : global::ProtoBuf.Meta.TypeModel
     /// </summary>
     private static global::melrano.PbAttack Read(global::melrano.PbAttack obj, global::ProtoBuf.ProtoReader reader)
     {
-        int num;
-        while ((num = reader.ReadFieldHeader()) > 0)
+        int field;
+        while ((field = reader.ReadFieldHeader()) > 0)
         {
-            switch (num)
+            switch (field)
             {
                 case 1:
                     if (obj == null) {global::ProtoBuf.ProtoReader.NoteObject(obj = new global::melrano.PbAttack(), reader);}
-                    int val = reader.ReadInt32();
-                    obj.team = val;
+                    int team = reader.ReadInt32();
+                    obj.team = team;
                     break;
                 case 2:
                     if (obj == null) {global::ProtoBuf.ProtoReader.NoteObject(obj = new global::melrano.PbAttack(), reader);}
-                    int val0 = reader.ReadInt32();
-                    obj.pos = val0;
+                    int pos = reader.ReadInt32();
+                    obj.pos = pos;
                     break;
                 case 3:
                     if (obj == null) {global::ProtoBuf.ProtoReader.NoteObject(obj = new global::melrano.PbAttack(), reader);}
-                    int val1 = reader.ReadInt32();
-                    obj.actionId = val1;
+                    int actionId = reader.ReadInt32();
+                    obj.actionId = actionId;
                     break;
                 case 4:
                     if (obj == null) {global::ProtoBuf.ProtoReader.NoteObject(obj = new global::melrano.PbAttack(), reader);}
-                    int val2 = reader.ReadInt32();
-                    obj.anger = val2;
+                    int anger = reader.ReadInt32();
+                    obj.anger = anger;
                     break;
                 case 5:
                 {
                     if (obj == null) {global::ProtoBuf.ProtoReader.NoteObject(obj = new global::melrano.PbAttack(), reader);}
-                    System.Collections.Generic.List<int> list = obj.removeEffect;
-                    if (list == null) {list = new System.Collections.Generic.List<int>();}
+                    System.Collections.Generic.List<int> removeEffect = obj.removeEffect;
+                    if (removeEffect == null) {removeEffect = new System.Collections.Generic.List<int>();}
                     // Field 5 may arrive packed (tag 0x2A) or unpacked (tag 0x28). Both forms are
                     // accepted.
                     if (reader.WireType == global::ProtoBuf.WireType.String)
@@ -563,7 +563,7 @@ public sealed partial class PbMethodSerializer : global::ProtoBuf.Meta.TypeModel
                         global::ProtoBuf.SubItemToken token = global::ProtoBuf.ProtoReader.StartSubItem(reader);
                         while (global::ProtoBuf.ProtoReader.HasSubValue(global::ProtoBuf.WireType.Variant, reader))
                         {
-                            list.Add(reader.ReadInt32());
+                            removeEffect.Add(reader.ReadInt32());
                         }
                         global::ProtoBuf.ProtoReader.EndSubItem(token, reader);
                     }
@@ -572,7 +572,7 @@ public sealed partial class PbMethodSerializer : global::ProtoBuf.Meta.TypeModel
                         int fieldNumber = reader.FieldNumber;
                         do
                         {
-                            list.Add(reader.ReadInt32());
+                            removeEffect.Add(reader.ReadInt32());
                         } while (reader.TryReadFieldHeader(fieldNumber));
                     }
                     break;
@@ -580,25 +580,25 @@ public sealed partial class PbMethodSerializer : global::ProtoBuf.Meta.TypeModel
                 case 6:
                 {
                     if (obj == null) {global::ProtoBuf.ProtoReader.NoteObject(obj = new global::melrano.PbAttack(), reader);}
-                    System.Collections.Generic.List<int> list0 = obj.beEffect;
-                    if (list0 == null) {list0 = new System.Collections.Generic.List<int>();}
+                    System.Collections.Generic.List<int> beEffect = obj.beEffect;
+                    if (beEffect == null) {beEffect = new System.Collections.Generic.List<int>();}
                     // Field 6 may arrive packed (tag 0x32) or unpacked (tag 0x30). Both forms are
                     // accepted.
                     if (reader.WireType == global::ProtoBuf.WireType.String)
                     {
-                        global::ProtoBuf.SubItemToken token0 = global::ProtoBuf.ProtoReader.StartSubItem(reader);
+                        global::ProtoBuf.SubItemToken token = global::ProtoBuf.ProtoReader.StartSubItem(reader);
                         while (global::ProtoBuf.ProtoReader.HasSubValue(global::ProtoBuf.WireType.Variant, reader))
                         {
-                            list0.Add(reader.ReadInt32());
+                            beEffect.Add(reader.ReadInt32());
                         }
-                        global::ProtoBuf.ProtoReader.EndSubItem(token0, reader);
+                        global::ProtoBuf.ProtoReader.EndSubItem(token, reader);
                     }
                     else
                     {
                         int fieldNumber = reader.FieldNumber;
                         do
                         {
-                            list0.Add(reader.ReadInt32());
+                            beEffect.Add(reader.ReadInt32());
                         } while (reader.TryReadFieldHeader(fieldNumber));
                     }
                     break;
