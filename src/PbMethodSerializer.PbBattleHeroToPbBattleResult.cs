@@ -9,14 +9,14 @@
         private static void Write(melrano.PbBattleHero obj, ProtoBuf.ProtoWriter writer)
         {
             if((object)obj.GetType() != (object)typeof(melrano.PbBattleHero)) ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(melrano.PbBattleHero), obj.GetType());
-            int num;
-            if ((num = obj.heroId) != default(int)) {
+            int intValue;
+            if ((intValue = obj.heroId) != default(int)) {
                 ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Variant, writer);
-                ProtoBuf.ProtoWriter.WriteInt32(num, writer);
+                ProtoBuf.ProtoWriter.WriteInt32(intValue, writer);
             }
-            if ((num = obj.pos) != default(int)) {
+            if ((intValue = obj.pos) != default(int)) {
                 ProtoBuf.ProtoWriter.WriteFieldHeader(2, global::ProtoBuf.WireType.Variant, writer);
-                ProtoBuf.ProtoWriter.WriteInt32(num, writer);
+                ProtoBuf.ProtoWriter.WriteInt32(intValue, writer);
             }
             if((obj.point != null))
             {
@@ -45,34 +45,34 @@
                     ProtoBuf.ProtoWriter.WriteSingle(item, writer);
                 }
             }
-            if ((num = obj.horseId) != default(int)) {
+            if ((intValue = obj.horseId) != default(int)) {
                 ProtoBuf.ProtoWriter.WriteFieldHeader(6, global::ProtoBuf.WireType.Variant, writer);
-                ProtoBuf.ProtoWriter.WriteInt32(num, writer);
+                ProtoBuf.ProtoWriter.WriteInt32(intValue, writer);
             }
-            if ((num = obj.overStar) != default(int)) {
+            if ((intValue = obj.overStar) != default(int)) {
                 ProtoBuf.ProtoWriter.WriteFieldHeader(7, global::ProtoBuf.WireType.Variant, writer);
-                ProtoBuf.ProtoWriter.WriteInt32(num, writer);
+                ProtoBuf.ProtoWriter.WriteInt32(intValue, writer);
             }
-            if ((num = obj.skin) != default(int)) {
+            if ((intValue = obj.skin) != default(int)) {
                 ProtoBuf.ProtoWriter.WriteFieldHeader(8, global::ProtoBuf.WireType.Variant, writer);
-                ProtoBuf.ProtoWriter.WriteInt32(num, writer);
+                ProtoBuf.ProtoWriter.WriteInt32(intValue, writer);
             }
             ProtoBuf.ProtoWriter.AppendExtensionData(obj, writer);
         }
         
         private static melrano.PbBattleHero Read(melrano.PbBattleHero obj, ProtoBuf.ProtoReader reader)
         {
-            int num;
-            while ((num = reader.ReadFieldHeader()) > 0)
+            int fieldNumber;
+            while ((fieldNumber = reader.ReadFieldHeader()) > 0)
             {
-                if(num != 1){
-                    if(num != 2){
-                        if(num != 3){
-                            if(num != 4){
-                                if(num != 5){
-                                    if(num != 6){
-                                        if(num != 7){
-                                            if(num != 8){
+                if(fieldNumber != 1){
+                    if(fieldNumber != 2){
+                        if(fieldNumber != 3){
+                            if(fieldNumber != 4){
+                                if(fieldNumber != 5){
+                                    if(fieldNumber != 6){
+                                        if(fieldNumber != 7){
+                                            if(fieldNumber != 8){
                                                 if(obj == null) ProtoBuf.ProtoReader.NoteObject(obj = new melrano.PbBattleHero(), reader);
                                                 reader.AppendExtensionData(obj);
                                             }
@@ -179,10 +179,10 @@
         private static void Write(melrano.PbBattleInfo obj, ProtoBuf.ProtoWriter writer)
         {
             if((object)obj.GetType() != (object)typeof(melrano.PbBattleInfo)) ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(melrano.PbBattleInfo), obj.GetType());
-            int num;
-            if ((num = obj.mode) != default(int)) {
+            int intValue;
+            if ((intValue = obj.mode) != default(int)) {
                 ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Variant, writer);
-                ProtoBuf.ProtoWriter.WriteInt32(num, writer);
+                ProtoBuf.ProtoWriter.WriteInt32(intValue, writer);
             }
             if((obj.data != null))
             {
@@ -194,11 +194,11 @@
         
         private static melrano.PbBattleInfo Read(melrano.PbBattleInfo obj, ProtoBuf.ProtoReader reader)
         {
-            int num;
-            while ((num = reader.ReadFieldHeader()) > 0)
+            int fieldNumber;
+            while ((fieldNumber = reader.ReadFieldHeader()) > 0)
             {
-                if(num != 1){
-                    if(num != 2){
+                if(fieldNumber != 1){
+                    if(fieldNumber != 2){
                         if(obj == null) ProtoBuf.ProtoReader.NoteObject(obj = new melrano.PbBattleInfo(), reader);
                         reader.AppendExtensionData(obj);
                     }
@@ -206,9 +206,9 @@
                     {
                         if(obj == null) ProtoBuf.ProtoReader.NoteObject(obj = new melrano.PbBattleInfo(), reader);
                         // ------ Read Bytes Area
-                        byte[] _temp;
-                        if((object)(_temp = ProtoBuf.ProtoReader.AppendBytes(obj.data, reader)) != null)
-                            obj.data = _temp;
+                        byte[] bytes;
+                        if((bytes = ProtoBuf.ProtoReader.AppendBytes(obj.data, reader)) != null)
+                            obj.data = bytes;
                     }
                 }
                 else
@@ -224,10 +224,10 @@
         private static void Write(melrano.PbBattlePrepare obj, ProtoBuf.ProtoWriter writer)
         {
             if((object)obj.GetType() != (object)typeof(melrano.PbBattlePrepare)) ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(melrano.PbBattlePrepare), obj.GetType());
-            int num;
-            if ((num = obj.battleType) != default(int)) {
+            int intValue;
+            if ((intValue = obj.battleType) != default(int)) {
                 ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Variant, writer);
-                ProtoBuf.ProtoWriter.WriteInt32(num, writer);
+                ProtoBuf.ProtoWriter.WriteInt32(intValue, writer);
             }
             if((obj.ranInt != null))
             {
@@ -260,25 +260,25 @@
                     ProtoBuf.ProtoWriter.EndSubItem(token, writer);
                 }
             }
-            if ((num = obj.battleId) != default(int)) {
+            if ((intValue = obj.battleId) != default(int)) {
                 ProtoBuf.ProtoWriter.WriteFieldHeader(5, global::ProtoBuf.WireType.Variant, writer);
-                ProtoBuf.ProtoWriter.WriteInt32(num, writer);
+                ProtoBuf.ProtoWriter.WriteInt32(intValue, writer);
             }
-            if ((num = obj.serviceVerify) != default(int)) {
+            if ((intValue = obj.serviceVerify) != default(int)) {
                 ProtoBuf.ProtoWriter.WriteFieldHeader(6, global::ProtoBuf.WireType.Variant, writer);
-                ProtoBuf.ProtoWriter.WriteInt32(num, writer);
+                ProtoBuf.ProtoWriter.WriteInt32(intValue, writer);
             }
-            if ((num = obj.attackId) != default(int)) {
+            if ((intValue = obj.attackId) != default(int)) {
                 ProtoBuf.ProtoWriter.WriteFieldHeader(7, global::ProtoBuf.WireType.Variant, writer);
-                ProtoBuf.ProtoWriter.WriteInt32(num, writer);
+                ProtoBuf.ProtoWriter.WriteInt32(intValue, writer);
             }
-            if ((num = obj.oppId) != default(int)) {
+            if ((intValue = obj.oppId) != default(int)) {
                 ProtoBuf.ProtoWriter.WriteFieldHeader(8, global::ProtoBuf.WireType.Variant, writer);
-                ProtoBuf.ProtoWriter.WriteInt32(num, writer);
+                ProtoBuf.ProtoWriter.WriteInt32(intValue, writer);
             }
-            if ((num = obj.numberRound) != default(int)) {
+            if ((intValue = obj.numberRound) != default(int)) {
                 ProtoBuf.ProtoWriter.WriteFieldHeader(9, global::ProtoBuf.WireType.Variant, writer);
-                ProtoBuf.ProtoWriter.WriteInt32(num, writer);
+                ProtoBuf.ProtoWriter.WriteInt32(intValue, writer);
             }
             if(obj.inputs != null)
             {
@@ -291,34 +291,34 @@
                     ProtoBuf.ProtoWriter.EndSubItem(token, writer);
                 }
             }
-            if ((num = obj.heroSilver) != default(int)) {
+            if ((intValue = obj.heroSilver) != default(int)) {
                 ProtoBuf.ProtoWriter.WriteFieldHeader(11, global::ProtoBuf.WireType.Variant, writer);
-                ProtoBuf.ProtoWriter.WriteInt32(num, writer);
+                ProtoBuf.ProtoWriter.WriteInt32(intValue, writer);
             }
-            if ((num = obj.autoMode) != default(int)) {
+            if ((intValue = obj.autoMode) != default(int)) {
                 ProtoBuf.ProtoWriter.WriteFieldHeader(12, global::ProtoBuf.WireType.Variant, writer);
-                ProtoBuf.ProtoWriter.WriteInt32(num, writer);
+                ProtoBuf.ProtoWriter.WriteInt32(intValue, writer);
             }
             ProtoBuf.ProtoWriter.AppendExtensionData(obj, writer);
         }
         
         private static melrano.PbBattlePrepare Read(melrano.PbBattlePrepare obj, ProtoBuf.ProtoReader reader)
         {
-            int num;
-            while ((num = reader.ReadFieldHeader()) > 0)
+            int fieldNumber;
+            while ((fieldNumber = reader.ReadFieldHeader()) > 0)
             {
-                if(num != 1){
-                    if(num != 2){
-                        if(num != 3){
-                            if(num != 4){
-                                if(num != 5){
-                                    if(num != 6){
-                                        if(num != 7){
-                                            if(num != 8){
-                                                if(num != 9){
-                                                    if(num != 10){
-                                                        if(num != 11){
-                                                            if(num != 12){
+                if(fieldNumber != 1){
+                    if(fieldNumber != 2){
+                        if(fieldNumber != 3){
+                            if(fieldNumber != 4){
+                                if(fieldNumber != 5){
+                                    if(fieldNumber != 6){
+                                        if(fieldNumber != 7){
+                                            if(fieldNumber != 8){
+                                                if(fieldNumber != 9){
+                                                    if(fieldNumber != 10){
+                                                        if(fieldNumber != 11){
+                                                            if(fieldNumber != 12){
                                                                 if(obj == null) ProtoBuf.ProtoReader.NoteObject(obj = new melrano.PbBattlePrepare(), reader);
                                                                 reader.AppendExtensionData(obj);
                                                             }
@@ -446,11 +446,11 @@
             if((object)obj.GetType() != (object)typeof(melrano.PbBattleReplay)) ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(melrano.PbBattleReplay), obj.GetType());
             if(obj.preparedBattle != null)
             {
-                melrano.PbBattlePrepare val = obj.preparedBattle;
+                melrano.PbBattlePrepare preparedBattle = obj.preparedBattle;
                 // ------ Write Object Area
                 ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.String, writer);
-                var token = ProtoBuf.ProtoWriter.StartSubItem(val, writer);
-                Write(val, writer);
+                var token = ProtoBuf.ProtoWriter.StartSubItem(preparedBattle, writer);
+                Write(preparedBattle, writer);
                 ProtoBuf.ProtoWriter.EndSubItem(token, writer);
             }
             if(obj.aInput != null)
@@ -469,11 +469,11 @@
         
         private static melrano.PbBattleReplay Read(melrano.PbBattleReplay obj, ProtoBuf.ProtoReader reader)
         {
-            int num;
-            while ((num = reader.ReadFieldHeader()) > 0)
+            int fieldNumber;
+            while ((fieldNumber = reader.ReadFieldHeader()) > 0)
             {
-                if(num != 1){
-                    if(num != 2){
+                if(fieldNumber != 1){
+                    if(fieldNumber != 2){
                         if(obj == null) ProtoBuf.ProtoReader.NoteObject(obj = new melrano.PbBattleReplay(), reader);
                         reader.AppendExtensionData(obj);
                     }
@@ -497,11 +497,11 @@
                     if(obj == null) ProtoBuf.ProtoReader.NoteObject(obj = new melrano.PbBattleReplay(), reader);
                     ProtoBuf.SubItemToken token;
                     // ------ Read Object Area
-                    melrano.PbBattlePrepare val = obj.preparedBattle;
+                    melrano.PbBattlePrepare preparedBattle = obj.preparedBattle;
                     token = ProtoBuf.ProtoReader.StartSubItem(reader);
-                    val = Read(val, reader);
+                    preparedBattle = Read(preparedBattle, reader);
                     ProtoBuf.ProtoReader.EndSubItem(token, reader);
-                    if((object)val != null) obj.preparedBattle = val;
+                    if(preparedBattle != null) obj.preparedBattle = preparedBattle;
                 }
             }
             if(obj == null) ProtoBuf.ProtoReader.NoteObject(obj = new melrano.PbBattleReplay(), reader);
@@ -511,10 +511,10 @@
         private static void Write(melrano.PbBattleResult obj, ProtoBuf.ProtoWriter writer)
         {
             if((object)obj.GetType() != (object)typeof(melrano.PbBattleResult)) ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(melrano.PbBattleResult), obj.GetType());
-            int num;
-            if ((num = obj.teamWin) != default(int)) {
+            int intValue;
+            if ((intValue = obj.teamWin) != default(int)) {
                 ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Variant, writer);
-                ProtoBuf.ProtoWriter.WriteInt32(num, writer);
+                ProtoBuf.ProtoWriter.WriteInt32(intValue, writer);
             }
             if((obj.aBonus != null))
             {
@@ -525,17 +525,17 @@
                     ProtoBuf.ProtoWriter.WriteInt64(item, writer);
                 }
             }
-            if ((num = obj.team1Point) != default(int)) {
+            if ((intValue = obj.team1Point) != default(int)) {
                 ProtoBuf.ProtoWriter.WriteFieldHeader(3, global::ProtoBuf.WireType.Variant, writer);
-                ProtoBuf.ProtoWriter.WriteInt32(num, writer);
+                ProtoBuf.ProtoWriter.WriteInt32(intValue, writer);
             }
-            if ((num = obj.team2Point) != default(int)) {
+            if ((intValue = obj.team2Point) != default(int)) {
                 ProtoBuf.ProtoWriter.WriteFieldHeader(4, global::ProtoBuf.WireType.Variant, writer);
-                ProtoBuf.ProtoWriter.WriteInt32(num, writer);
+                ProtoBuf.ProtoWriter.WriteInt32(intValue, writer);
             }
-            if ((num = obj.star) != default(int)) {
+            if ((intValue = obj.star) != default(int)) {
                 ProtoBuf.ProtoWriter.WriteFieldHeader(5, global::ProtoBuf.WireType.Variant, writer);
-                ProtoBuf.ProtoWriter.WriteInt32(num, writer);
+                ProtoBuf.ProtoWriter.WriteInt32(intValue, writer);
             }
             if(obj.aAttack != null)
             {
@@ -548,13 +548,13 @@
                     ProtoBuf.ProtoWriter.EndSubItem(token, writer);
                 }
             }
-            if ((num = obj.attackId) != default(int)) {
+            if ((intValue = obj.attackId) != default(int)) {
                 ProtoBuf.ProtoWriter.WriteFieldHeader(7, global::ProtoBuf.WireType.Variant, writer);
-                ProtoBuf.ProtoWriter.WriteInt32(num, writer);
+                ProtoBuf.ProtoWriter.WriteInt32(intValue, writer);
             }
-            if ((num = obj.battleId) != default(int)) {
+            if ((intValue = obj.battleId) != default(int)) {
                 ProtoBuf.ProtoWriter.WriteFieldHeader(8, global::ProtoBuf.WireType.Variant, writer);
-                ProtoBuf.ProtoWriter.WriteInt32(num, writer);
+                ProtoBuf.ProtoWriter.WriteInt32(intValue, writer);
             }
             if(obj.team1 != null)
             {
@@ -578,17 +578,17 @@
                     ProtoBuf.ProtoWriter.EndSubItem(token, writer);
                 }
             }
-            if ((num = obj.heroSilver) != default(int)) {
+            if ((intValue = obj.heroSilver) != default(int)) {
                 ProtoBuf.ProtoWriter.WriteFieldHeader(11, global::ProtoBuf.WireType.Variant, writer);
-                ProtoBuf.ProtoWriter.WriteInt32(num, writer);
+                ProtoBuf.ProtoWriter.WriteInt32(intValue, writer);
             }
-            if ((num = obj.maxRound) != default(int)) {
+            if ((intValue = obj.maxRound) != default(int)) {
                 ProtoBuf.ProtoWriter.WriteFieldHeader(12, global::ProtoBuf.WireType.Variant, writer);
-                ProtoBuf.ProtoWriter.WriteInt32(num, writer);
+                ProtoBuf.ProtoWriter.WriteInt32(intValue, writer);
             }
-            if ((num = obj.battleType) != default(int)) {
+            if ((intValue = obj.battleType) != default(int)) {
                 ProtoBuf.ProtoWriter.WriteFieldHeader(13, global::ProtoBuf.WireType.Variant, writer);
-                ProtoBuf.ProtoWriter.WriteInt32(num, writer);
+                ProtoBuf.ProtoWriter.WriteInt32(intValue, writer);
             }
             if((obj.team1Statistic != null))
             {
