@@ -9,34 +9,33 @@ public sealed partial class PbMethodSerializer : ProtoBuf.Meta.TypeModel {
     private static void Write(melrano.PbHorse root, ProtoBuf.ProtoWriter writer) {
         // Only the exact type is accepted. A subclass could carry fields this writer never emits,
         // so it throws rather than write part of the object.
-        if(((object)root).GetType() != typeof(melrano.PbHorse)) {
-            ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(melrano.PbHorse), ((object)root).GetType());
+        if(root.GetType() != typeof(melrano.PbHorse)) {
+            ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(melrano.PbHorse), root.GetType());
         }
         // A zero is never written. On read, an absent field keeps whatever value a new instance
         // starts with. Field 1 as a varint gets the tag byte (1 << 3) | 0 = 8.
-        int num;
-        if((num = root.id) != (int)0) {
+        int intValue;
+        if((intValue = root.id) != 0) {
             ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Variant, writer);
             // A negative int is written as a sign-extended varint and takes 10 bytes. A value of
             // 300 takes 2 bytes.
-            ProtoBuf.ProtoWriter.WriteInt32(num, writer);
+            ProtoBuf.ProtoWriter.WriteInt32(intValue, writer);
         }
-        if((num = root.level) != (int)0) {
+        if((intValue = root.level) != 0) {
             ProtoBuf.ProtoWriter.WriteFieldHeader(2, ProtoBuf.WireType.Variant, writer);
-            ProtoBuf.ProtoWriter.WriteInt32(num, writer);
+            ProtoBuf.ProtoWriter.WriteInt32(intValue, writer);
         }
-        if((num = root.exp) != (int)0) {
+        if((intValue = root.exp) != 0) {
             ProtoBuf.ProtoWriter.WriteFieldHeader(3, ProtoBuf.WireType.Variant, writer);
-            ProtoBuf.ProtoWriter.WriteInt32(num, writer);
+            ProtoBuf.ProtoWriter.WriteInt32(intValue, writer);
         }
-        if((num = root.star) != (int)0) {
+        if((intValue = root.star) != 0) {
             ProtoBuf.ProtoWriter.WriteFieldHeader(4, ProtoBuf.WireType.Variant, writer);
-            ProtoBuf.ProtoWriter.WriteInt32(num, writer);
+            ProtoBuf.ProtoWriter.WriteInt32(intValue, writer);
         }
         // Unknown fields captured on read are written after the known ones. A message can pass
-        // through this type without losing fields it does not model. The type must implement
-        // IExtensible, or the cast throws.
-        ProtoBuf.ProtoWriter.AppendExtensionData((ProtoBuf.IExtensible)root, writer);
+        // through this type without losing fields it does not model.
+        ProtoBuf.ProtoWriter.AppendExtensionData(root, writer);
     }
     private static melrano.PbHorse Read(melrano.PbHorse value, ProtoBuf.ProtoReader reader) {
         int field;
@@ -48,10 +47,10 @@ public sealed partial class PbMethodSerializer : ProtoBuf.Meta.TypeModel {
                     // The instance is created on the first field and registered with the reader
                     // through NoteObject before any field is set. When the caller supplies a
                     // value, that value is filled in place.
-                    if(((object)value) == null) {
-                        melrano.PbHorse __newInstance = new melrano.PbHorse();
-                        ProtoBuf.ProtoReader.NoteObject(__newInstance, reader);
-                        value = __newInstance;
+                    if(value == null) {
+                        melrano.PbHorse created = new melrano.PbHorse();
+                        ProtoBuf.ProtoReader.NoteObject(created, reader);
+                        value = created;
                     }
                     // Fields may arrive in any order. If a scalar field appears more than once,
                     // the last value wins.
@@ -59,51 +58,51 @@ public sealed partial class PbMethodSerializer : ProtoBuf.Meta.TypeModel {
                     break;
                 }
                 case 2: {
-                    if(((object)value) == null) {
-                        melrano.PbHorse __newInstance = new melrano.PbHorse();
-                        ProtoBuf.ProtoReader.NoteObject(__newInstance, reader);
-                        value = __newInstance;
+                    if(value == null) {
+                        melrano.PbHorse created = new melrano.PbHorse();
+                        ProtoBuf.ProtoReader.NoteObject(created, reader);
+                        value = created;
                     }
                     value.level = reader.ReadInt32();
                     break;
                 }
                 case 3: {
-                    if(((object)value) == null) {
-                        melrano.PbHorse __newInstance = new melrano.PbHorse();
-                        ProtoBuf.ProtoReader.NoteObject(__newInstance, reader);
-                        value = __newInstance;
+                    if(value == null) {
+                        melrano.PbHorse created = new melrano.PbHorse();
+                        ProtoBuf.ProtoReader.NoteObject(created, reader);
+                        value = created;
                     }
                     value.exp = reader.ReadInt32();
                     break;
                 }
                 case 4: {
-                    if(((object)value) == null) {
-                        melrano.PbHorse __newInstance = new melrano.PbHorse();
-                        ProtoBuf.ProtoReader.NoteObject(__newInstance, reader);
-                        value = __newInstance;
+                    if(value == null) {
+                        melrano.PbHorse created = new melrano.PbHorse();
+                        ProtoBuf.ProtoReader.NoteObject(created, reader);
+                        value = created;
                     }
                     value.star = reader.ReadInt32();
                     break;
                 }
                 default: {
-                    if(((object)value) == null) {
-                        melrano.PbHorse __newInstance = new melrano.PbHorse();
-                        ProtoBuf.ProtoReader.NoteObject(__newInstance, reader);
-                        value = __newInstance;
+                    if(value == null) {
+                        melrano.PbHorse created = new melrano.PbHorse();
+                        ProtoBuf.ProtoReader.NoteObject(created, reader);
+                        value = created;
                     }
                     // Field numbers this reader does not know are kept as raw extension data
                     // rather than dropped.
-                    reader.AppendExtensionData((ProtoBuf.IExtensible)value);
+                    reader.AppendExtensionData(value);
                     break;
                 }
             }
         }
         // An empty message has no fields, so a new instance is created here. This method never
         // returns null.
-        if(((object)value) == null) {
-            melrano.PbHorse __newInstance = new melrano.PbHorse();
-            ProtoBuf.ProtoReader.NoteObject(__newInstance, reader);
-            value = __newInstance;
+        if(value == null) {
+            melrano.PbHorse created = new melrano.PbHorse();
+            ProtoBuf.ProtoReader.NoteObject(created, reader);
+            value = created;
         }
         return value;
     }
@@ -112,25 +111,25 @@ public sealed partial class PbMethodSerializer : ProtoBuf.Meta.TypeModel {
     /// string in field 5.
     /// </summary>
     private static void Write(melrano.PbIdentifySlot root, ProtoBuf.ProtoWriter writer) {
-        if(((object)root).GetType() != typeof(melrano.PbIdentifySlot)) {
-            ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(melrano.PbIdentifySlot), ((object)root).GetType());
+        if(root.GetType() != typeof(melrano.PbIdentifySlot)) {
+            ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(melrano.PbIdentifySlot), root.GetType());
         }
-        int num;
-        if((num = root.id) != (int)0) {
+        int intValue;
+        if((intValue = root.id) != 0) {
             ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Variant, writer);
-            ProtoBuf.ProtoWriter.WriteInt32(num, writer);
+            ProtoBuf.ProtoWriter.WriteInt32(intValue, writer);
         }
-        if((num = root.level) != (int)0) {
+        if((intValue = root.level) != 0) {
             ProtoBuf.ProtoWriter.WriteFieldHeader(2, ProtoBuf.WireType.Variant, writer);
-            ProtoBuf.ProtoWriter.WriteInt32(num, writer);
+            ProtoBuf.ProtoWriter.WriteInt32(intValue, writer);
         }
-        if((num = root.point) != (int)0) {
+        if((intValue = root.point) != 0) {
             ProtoBuf.ProtoWriter.WriteFieldHeader(3, ProtoBuf.WireType.Variant, writer);
-            ProtoBuf.ProtoWriter.WriteInt32(num, writer);
+            ProtoBuf.ProtoWriter.WriteInt32(intValue, writer);
         }
-        if((num = root.count) != (int)0) {
+        if((intValue = root.count) != 0) {
             ProtoBuf.ProtoWriter.WriteFieldHeader(4, ProtoBuf.WireType.Variant, writer);
-            ProtoBuf.ProtoWriter.WriteInt32(num, writer);
+            ProtoBuf.ProtoWriter.WriteInt32(intValue, writer);
         }
         string str;
         // Null and the empty string are both skipped. After a round trip, either one comes back as
@@ -139,7 +138,7 @@ public sealed partial class PbMethodSerializer : ProtoBuf.Meta.TypeModel {
             ProtoBuf.ProtoWriter.WriteFieldHeader(5, ProtoBuf.WireType.String, writer);
             ProtoBuf.ProtoWriter.WriteString(str, writer);
         }
-        ProtoBuf.ProtoWriter.AppendExtensionData((ProtoBuf.IExtensible)root, writer);
+        ProtoBuf.ProtoWriter.AppendExtensionData(root, writer);
     }
     /// <summary>
     /// Field numbers match the writer above. A slot nested in a PbItem is read through this method,
@@ -150,66 +149,66 @@ public sealed partial class PbMethodSerializer : ProtoBuf.Meta.TypeModel {
         while ((field = reader.ReadFieldHeader()) > 0) {
             switch(field) {
                 case 1: {
-                    if(((object)value) == null) {
-                        melrano.PbIdentifySlot __newInstance = new melrano.PbIdentifySlot();
-                        ProtoBuf.ProtoReader.NoteObject(__newInstance, reader);
-                        value = __newInstance;
+                    if(value == null) {
+                        melrano.PbIdentifySlot created = new melrano.PbIdentifySlot();
+                        ProtoBuf.ProtoReader.NoteObject(created, reader);
+                        value = created;
                     }
                     value.id = reader.ReadInt32();
                     break;
                 }
                 case 2: {
-                    if(((object)value) == null) {
-                        melrano.PbIdentifySlot __newInstance = new melrano.PbIdentifySlot();
-                        ProtoBuf.ProtoReader.NoteObject(__newInstance, reader);
-                        value = __newInstance;
+                    if(value == null) {
+                        melrano.PbIdentifySlot created = new melrano.PbIdentifySlot();
+                        ProtoBuf.ProtoReader.NoteObject(created, reader);
+                        value = created;
                     }
                     value.level = reader.ReadInt32();
                     break;
                 }
                 case 3: {
-                    if(((object)value) == null) {
-                        melrano.PbIdentifySlot __newInstance = new melrano.PbIdentifySlot();
-                        ProtoBuf.ProtoReader.NoteObject(__newInstance, reader);
-                        value = __newInstance;
+                    if(value == null) {
+                        melrano.PbIdentifySlot created = new melrano.PbIdentifySlot();
+                        ProtoBuf.ProtoReader.NoteObject(created, reader);
+                        value = created;
                     }
                     value.point = reader.ReadInt32();
                     break;
                 }
                 case 4: {
-                    if(((object)value) == null) {
-                        melrano.PbIdentifySlot __newInstance = new melrano.PbIdentifySlot();
-                        ProtoBuf.ProtoReader.NoteObject(__newInstance, reader);
-                        value = __newInstance;
+                    if(value == null) {
+                        melrano.PbIdentifySlot created = new melrano.PbIdentifySlot();
+                        ProtoBuf.ProtoReader.NoteObject(created, reader);
+                        value = created;
                     }
                     value.count = reader.ReadInt32();
                     break;
                 }
                 case 5: {
-                    if(((object)value) == null) {
-                        melrano.PbIdentifySlot __newInstance = new melrano.PbIdentifySlot();
-                        ProtoBuf.ProtoReader.NoteObject(__newInstance, reader);
-                        value = __newInstance;
+                    if(value == null) {
+                        melrano.PbIdentifySlot created = new melrano.PbIdentifySlot();
+                        ProtoBuf.ProtoReader.NoteObject(created, reader);
+                        value = created;
                     }
-                    var __x = reader.ReadString();
-                    if (__x != null) value.desc = __x;
+                    var desc = reader.ReadString();
+                    if (desc != null) value.desc = desc;
                     break;
                 }
                 default: {
-                    if(((object)value) == null) {
-                        melrano.PbIdentifySlot __newInstance = new melrano.PbIdentifySlot();
-                        ProtoBuf.ProtoReader.NoteObject(__newInstance, reader);
-                        value = __newInstance;
+                    if(value == null) {
+                        melrano.PbIdentifySlot created = new melrano.PbIdentifySlot();
+                        ProtoBuf.ProtoReader.NoteObject(created, reader);
+                        value = created;
                     }
-                    reader.AppendExtensionData((ProtoBuf.IExtensible)value);
+                    reader.AppendExtensionData(value);
                     break;
                 }
             }
         }
-        if(((object)value) == null) {
-            melrano.PbIdentifySlot __newInstance = new melrano.PbIdentifySlot();
-            ProtoBuf.ProtoReader.NoteObject(__newInstance, reader);
-            value = __newInstance;
+        if(value == null) {
+            melrano.PbIdentifySlot created = new melrano.PbIdentifySlot();
+            ProtoBuf.ProtoReader.NoteObject(created, reader);
+            value = created;
         }
         return value;
     }
@@ -217,25 +216,24 @@ public sealed partial class PbMethodSerializer : ProtoBuf.Meta.TypeModel {
     /// Writes PbInput as turn in field 1 and the aPos elements in field 2.
     /// </summary>
     private static void Write(melrano.PbInput root, ProtoBuf.ProtoWriter writer) {
-        if(((object)root).GetType() != typeof(melrano.PbInput)) {
-            ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(melrano.PbInput), ((object)root).GetType());
+        if(root.GetType() != typeof(melrano.PbInput)) {
+            ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(melrano.PbInput), root.GetType());
         }
-        int num;
-        if((num = root.turn) != (int)0) {
+        int intValue;
+        if((intValue = root.turn) != 0) {
             ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Variant, writer);
-            ProtoBuf.ProtoWriter.WriteInt32(num, writer);
+            ProtoBuf.ProtoWriter.WriteInt32(intValue, writer);
         }
         // Each element gets its own header, so the list is written unpacked. A null list and an
         // empty list both write nothing, so a reader cannot tell them apart.
-        var _aPos = root.aPos;
-        if(_aPos != null) {
-            var _aPos__iter = _aPos;
-            foreach (var _aPos__value in _aPos__iter) {
+        var aPos = root.aPos;
+        if(aPos != null) {
+            foreach (var pos in aPos) {
                     ProtoBuf.ProtoWriter.WriteFieldHeader(2, ProtoBuf.WireType.Variant, writer);
-                    ProtoBuf.ProtoWriter.WriteInt32(_aPos__value, writer);
+                    ProtoBuf.ProtoWriter.WriteInt32(pos, writer);
             }
         }
-        ProtoBuf.ProtoWriter.AppendExtensionData((ProtoBuf.IExtensible)root, writer);
+        ProtoBuf.ProtoWriter.AppendExtensionData(root, writer);
     }
     /// <summary>
     /// The reader accepts field 2 unpacked or packed, even though the writer above only emits it
@@ -246,61 +244,61 @@ public sealed partial class PbMethodSerializer : ProtoBuf.Meta.TypeModel {
         while ((field = reader.ReadFieldHeader()) > 0) {
             switch(field) {
                 case 1: {
-                    if(((object)value) == null) {
-                        melrano.PbInput __newInstance = new melrano.PbInput();
-                        ProtoBuf.ProtoReader.NoteObject(__newInstance, reader);
-                        value = __newInstance;
+                    if(value == null) {
+                        melrano.PbInput created = new melrano.PbInput();
+                        ProtoBuf.ProtoReader.NoteObject(created, reader);
+                        value = created;
                     }
                     value.turn = reader.ReadInt32();
                     break;
                 }
                 case 2: {
-                    if(((object)value) == null) {
-                        melrano.PbInput __newInstance = new melrano.PbInput();
-                        ProtoBuf.ProtoReader.NoteObject(__newInstance, reader);
-                        value = __newInstance;
+                    if(value == null) {
+                        melrano.PbInput created = new melrano.PbInput();
+                        ProtoBuf.ProtoReader.NoteObject(created, reader);
+                        value = created;
                     }
-                    var _tmp = value.aPos;
-                    if(_tmp == null) {
-                        _tmp = new List<int>();
+                    var aPos = value.aPos;
+                    if(aPos == null) {
+                        aPos = new List<int>();
                     }
                     // A repeated number can arrive unpacked, with one header per element, or
                     // packed as a single length-delimited block. The wire type tells the two
                     // apart, so both layouts decode into the same list.
                     if(reader.WireType != ProtoBuf.WireType.String) {
-                        int num = reader.FieldNumber;
+                        int fieldNumber = reader.FieldNumber;
                         // Unpacked elements. TryReadFieldHeader consumes the next header only when
                         // it has this same field number, so a run of adjacent elements is read in
                         // one pass. A later run of the same field that is not adjacent enters this
                         // case again and appends again.
                         do {
-                            _tmp.Add(reader.ReadInt32());
-                        } while(reader.TryReadFieldHeader(num));
+                            aPos.Add(reader.ReadInt32());
+                        } while(reader.TryReadFieldHeader(fieldNumber));
                     } else {
                         // Packed block. HasSubValue keeps returning true until the length prefix
                         // is used up, so an empty block adds nothing. Elements here are varints,
                         // so their sizes vary.
                         var token = ProtoBuf.ProtoReader.StartSubItem(reader);
-                        while(ProtoBuf.ProtoReader.HasSubValue(ProtoBuf.WireType.Variant, reader)) _tmp.Add(reader.ReadInt32());
+                        while(ProtoBuf.ProtoReader.HasSubValue(ProtoBuf.WireType.Variant, reader)) aPos.Add(reader.ReadInt32());
                         ProtoBuf.ProtoReader.EndSubItem(token, reader);
                     }
                     break;
                 }
                 default: {
-                    if(((object)value) == null) {
-                        melrano.PbInput __newInstance = new melrano.PbInput();
-                        ProtoBuf.ProtoReader.NoteObject(__newInstance, reader);
-                        value = __newInstance;
+                    if(value == null) {
+                        melrano.PbInput created = new melrano.PbInput();
+                        ProtoBuf.ProtoReader.NoteObject(created, reader);
+                        value = created;
                     }
-                    reader.AppendExtensionData((ProtoBuf.IExtensible)value);
+                    reader.AppendExtensionData(value);
                     break;
                 }
             }
         }
-        if(((object)value) == null) {
-            melrano.PbInput __newInstance = new melrano.PbInput();
-            ProtoBuf.ProtoReader.NoteObject(__newInstance, reader);
-            value = __newInstance;
+        if(value == null) {
+            melrano.PbInput created = new melrano.PbInput();
+            ProtoBuf.ProtoReader.NoteObject(created, reader);
+            value = created;
         }
         return value;
     }
@@ -309,83 +307,80 @@ public sealed partial class PbMethodSerializer : ProtoBuf.Meta.TypeModel {
     /// nested slot messages. Field numbers 1 to 12 must match the Read below.
     /// </summary>
     private static void Write(melrano.PbItem root, ProtoBuf.ProtoWriter writer) {
-        if(((object)root).GetType() != typeof(melrano.PbItem)) {
-            ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(melrano.PbItem), ((object)root).GetType());
+        if(root.GetType() != typeof(melrano.PbItem)) {
+            ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(melrano.PbItem), root.GetType());
         }
-        int num;
-        if((num = root.id) != (int)0) {
+        int intValue;
+        if((intValue = root.id) != 0) {
             ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Variant, writer);
-            ProtoBuf.ProtoWriter.WriteInt32(num, writer);
+            ProtoBuf.ProtoWriter.WriteInt32(intValue, writer);
         }
-        if((num = root.itemId) != (int)0) {
+        if((intValue = root.itemId) != 0) {
             ProtoBuf.ProtoWriter.WriteFieldHeader(2, ProtoBuf.WireType.Variant, writer);
-            ProtoBuf.ProtoWriter.WriteInt32(num, writer);
+            ProtoBuf.ProtoWriter.WriteInt32(intValue, writer);
         }
-        if((num = root.heroId) != (int)0) {
+        if((intValue = root.heroId) != 0) {
             ProtoBuf.ProtoWriter.WriteFieldHeader(3, ProtoBuf.WireType.Variant, writer);
-            ProtoBuf.ProtoWriter.WriteInt32(num, writer);
+            ProtoBuf.ProtoWriter.WriteInt32(intValue, writer);
         }
-        if((num = root.level) != (int)0) {
+        if((intValue = root.level) != 0) {
             ProtoBuf.ProtoWriter.WriteFieldHeader(4, ProtoBuf.WireType.Variant, writer);
-            ProtoBuf.ProtoWriter.WriteInt32(num, writer);
+            ProtoBuf.ProtoWriter.WriteInt32(intValue, writer);
         }
-        if((num = root.point) != (int)0) {
+        if((intValue = root.point) != 0) {
             ProtoBuf.ProtoWriter.WriteFieldHeader(5, ProtoBuf.WireType.Variant, writer);
-            ProtoBuf.ProtoWriter.WriteInt32(num, writer);
+            ProtoBuf.ProtoWriter.WriteInt32(intValue, writer);
         }
-        if((num = root.type) != (int)0) {
+        if((intValue = root.type) != 0) {
             ProtoBuf.ProtoWriter.WriteFieldHeader(6, ProtoBuf.WireType.Variant, writer);
-            ProtoBuf.ProtoWriter.WriteInt32(num, writer);
+            ProtoBuf.ProtoWriter.WriteInt32(intValue, writer);
         }
-        if((num = root.value) != (int)0) {
+        if((intValue = root.value) != 0) {
             ProtoBuf.ProtoWriter.WriteFieldHeader(7, ProtoBuf.WireType.Variant, writer);
-            ProtoBuf.ProtoWriter.WriteInt32(num, writer);
+            ProtoBuf.ProtoWriter.WriteInt32(intValue, writer);
         }
-        if((num = root.specLevel) != (int)0) {
+        if((intValue = root.specLevel) != 0) {
             ProtoBuf.ProtoWriter.WriteFieldHeader(8, ProtoBuf.WireType.Variant, writer);
-            ProtoBuf.ProtoWriter.WriteInt32(num, writer);
+            ProtoBuf.ProtoWriter.WriteInt32(intValue, writer);
         }
-        var _specPoint = root.specPoint;
-        if(_specPoint != null) {
-            var _specPoint__iter = _specPoint;
-            foreach (var _specPoint__value in _specPoint__iter) {
+        var specPoint = root.specPoint;
+        if(specPoint != null) {
+            foreach (var point in specPoint) {
                     // Floats use Fixed32: 4 bytes per element, plus the header byte (9 << 3) | 5 =
                     // 77 for each one.
                     ProtoBuf.ProtoWriter.WriteFieldHeader(9, ProtoBuf.WireType.Fixed32, writer);
-                    ProtoBuf.ProtoWriter.WriteSingle(_specPoint__value, writer);
+                    ProtoBuf.ProtoWriter.WriteSingle(point, writer);
             }
         }
-        long num2;
+        long longValue;
         // expTime is the only 64-bit field in this type. A zero is omitted, like the 32-bit
         // fields.
-        if((num2 = root.expTime) != (long)0) {
+        if((longValue = root.expTime) != 0L) {
             ProtoBuf.ProtoWriter.WriteFieldHeader(10, ProtoBuf.WireType.Variant, writer);
-            ProtoBuf.ProtoWriter.WriteInt64(num2, writer);
+            ProtoBuf.ProtoWriter.WriteInt64(longValue, writer);
         }
-        var _identifyPoint = root.identifyPoint;
-        if(_identifyPoint != null) {
-            var _identifyPoint__iter = _identifyPoint;
+        var identifyPoint = root.identifyPoint;
+        if(identifyPoint != null) {
             // Each element is an unpacked varint under field 11, with the header byte (11 << 3) |
             // 0 = 88.
-            foreach (var _identifyPoint__value in _identifyPoint__iter) {
+            foreach (var point in identifyPoint) {
                     ProtoBuf.ProtoWriter.WriteFieldHeader(11, ProtoBuf.WireType.Variant, writer);
-                    ProtoBuf.ProtoWriter.WriteInt32(_identifyPoint__value, writer);
+                    ProtoBuf.ProtoWriter.WriteInt32(point, writer);
             }
         }
-        var _identify = root.identify;
-        if(_identify != null) {
-            var _identify__iter = _identify;
-            foreach (var _identify__value in _identify__iter) {
+        var identify = root.identify;
+        if(identify != null) {
+            foreach (var slot in identify) {
                     ProtoBuf.ProtoWriter.WriteFieldHeader(12, ProtoBuf.WireType.String, writer);
                     // StartSubItem and EndSubItem wrap each slot in a length-delimited block whose
                     // header byte is (12 << 3) | 2 = 98. The slot's own extension data goes inside
                     // that block. The slot writer's exact-type check applies to every element.
-                    var token = ProtoBuf.ProtoWriter.StartSubItem(_identify__value, writer);
-                    Write(_identify__value, writer);
+                    var token = ProtoBuf.ProtoWriter.StartSubItem(slot, writer);
+                    Write(slot, writer);
                     ProtoBuf.ProtoWriter.EndSubItem(token, writer);
             }
         }
-        ProtoBuf.ProtoWriter.AppendExtensionData((ProtoBuf.IExtensible)root, writer);
+        ProtoBuf.ProtoWriter.AppendExtensionData(root, writer);
     }
     /// <summary>
     /// Field numbers match the writer above. Fields 9 and 11 accept either packed or unpacked
@@ -396,106 +391,106 @@ public sealed partial class PbMethodSerializer : ProtoBuf.Meta.TypeModel {
         while ((field = reader.ReadFieldHeader()) > 0) {
             switch(field) {
                 case 1: {
-                    if(((object)value) == null) {
-                        melrano.PbItem __newInstance = new melrano.PbItem();
-                        ProtoBuf.ProtoReader.NoteObject(__newInstance, reader);
-                        value = __newInstance;
+                    if(value == null) {
+                        melrano.PbItem created = new melrano.PbItem();
+                        ProtoBuf.ProtoReader.NoteObject(created, reader);
+                        value = created;
                     }
                     value.id = reader.ReadInt32();
                     break;
                 }
                 case 2: {
-                    if(((object)value) == null) {
-                        melrano.PbItem __newInstance = new melrano.PbItem();
-                        ProtoBuf.ProtoReader.NoteObject(__newInstance, reader);
-                        value = __newInstance;
+                    if(value == null) {
+                        melrano.PbItem created = new melrano.PbItem();
+                        ProtoBuf.ProtoReader.NoteObject(created, reader);
+                        value = created;
                     }
                     value.itemId = reader.ReadInt32();
                     break;
                 }
                 case 3: {
-                    if(((object)value) == null) {
-                        melrano.PbItem __newInstance = new melrano.PbItem();
-                        ProtoBuf.ProtoReader.NoteObject(__newInstance, reader);
-                        value = __newInstance;
+                    if(value == null) {
+                        melrano.PbItem created = new melrano.PbItem();
+                        ProtoBuf.ProtoReader.NoteObject(created, reader);
+                        value = created;
                     }
                     value.heroId = reader.ReadInt32();
                     break;
                 }
                 case 4: {
-                    if(((object)value) == null) {
-                        melrano.PbItem __newInstance = new melrano.PbItem();
-                        ProtoBuf.ProtoReader.NoteObject(__newInstance, reader);
-                        value = __newInstance;
+                    if(value == null) {
+                        melrano.PbItem created = new melrano.PbItem();
+                        ProtoBuf.ProtoReader.NoteObject(created, reader);
+                        value = created;
                     }
                     value.level = reader.ReadInt32();
                     break;
                 }
                 case 5: {
-                    if(((object)value) == null) {
-                        melrano.PbItem __newInstance = new melrano.PbItem();
-                        ProtoBuf.ProtoReader.NoteObject(__newInstance, reader);
-                        value = __newInstance;
+                    if(value == null) {
+                        melrano.PbItem created = new melrano.PbItem();
+                        ProtoBuf.ProtoReader.NoteObject(created, reader);
+                        value = created;
                     }
                     value.point = reader.ReadInt32();
                     break;
                 }
                 case 6: {
-                    if(((object)value) == null) {
-                        melrano.PbItem __newInstance = new melrano.PbItem();
-                        ProtoBuf.ProtoReader.NoteObject(__newInstance, reader);
-                        value = __newInstance;
+                    if(value == null) {
+                        melrano.PbItem created = new melrano.PbItem();
+                        ProtoBuf.ProtoReader.NoteObject(created, reader);
+                        value = created;
                     }
                     value.type = reader.ReadInt32();
                     break;
                 }
                 case 7: {
-                    if(((object)value) == null) {
-                        melrano.PbItem __newInstance = new melrano.PbItem();
-                        ProtoBuf.ProtoReader.NoteObject(__newInstance, reader);
-                        value = __newInstance;
+                    if(value == null) {
+                        melrano.PbItem created = new melrano.PbItem();
+                        ProtoBuf.ProtoReader.NoteObject(created, reader);
+                        value = created;
                     }
                     value.value = reader.ReadInt32();
                     break;
                 }
                 case 8: {
-                    if(((object)value) == null) {
-                        melrano.PbItem __newInstance = new melrano.PbItem();
-                        ProtoBuf.ProtoReader.NoteObject(__newInstance, reader);
-                        value = __newInstance;
+                    if(value == null) {
+                        melrano.PbItem created = new melrano.PbItem();
+                        ProtoBuf.ProtoReader.NoteObject(created, reader);
+                        value = created;
                     }
                     value.specLevel = reader.ReadInt32();
                     break;
                 }
                 case 9: {
-                    if(((object)value) == null) {
-                        melrano.PbItem __newInstance = new melrano.PbItem();
-                        ProtoBuf.ProtoReader.NoteObject(__newInstance, reader);
-                        value = __newInstance;
+                    if(value == null) {
+                        melrano.PbItem created = new melrano.PbItem();
+                        ProtoBuf.ProtoReader.NoteObject(created, reader);
+                        value = created;
                     }
-                    var _tmp = value.specPoint;
-                    if(_tmp == null) {
-                        _tmp = new List<float>();
+                    var specPoint = value.specPoint;
+                    if(specPoint == null) {
+                        specPoint = new List<float>();
                     }
                     // This decodes both ways, like aPos, but each element is a fixed 4-byte float.
                     // A packed block of 3 floats has a 12-byte payload.
                     if(reader.WireType != ProtoBuf.WireType.String) {
-                        int num = reader.FieldNumber;
+                        int fieldNumber = reader.FieldNumber;
                         do {
-                            _tmp.Add(reader.ReadSingle());
-                        } while(reader.TryReadFieldHeader(num));
+                            specPoint.Add(reader.ReadSingle());
+                        } while(reader.TryReadFieldHeader(fieldNumber));
                     } else {
                         var token = ProtoBuf.ProtoReader.StartSubItem(reader);
-                        while(ProtoBuf.ProtoReader.HasSubValue(ProtoBuf.WireType.Fixed32, reader)) _tmp.Add(reader.ReadSingle());
+                        while(ProtoBuf.ProtoReader.HasSubValue(ProtoBuf.WireType.Fixed32, reader)) specPoint.Add(reader.ReadSingle());
                         ProtoBuf.ProtoReader.EndSubItem(token, reader);
                     }
                     break;
                 }
                 case 10: {
-                    if(((object)value) == null) {
-                        melrano.PbItem __newInstance = new melrano.PbItem();
-                        ProtoBuf.ProtoReader.NoteObject(__newInstance, reader);
-                        value = __newInstance;
+                    if(value == null) {
+                        melrano.PbItem created = new melrano.PbItem();
+                        ProtoBuf.ProtoReader.NoteObject(created, reader);
+                        value = created;
                     }
                     // expTime is read as a 64-bit varint to match the writer. A 32-bit read would
                     // mishandle values outside int range.
@@ -503,67 +498,67 @@ public sealed partial class PbMethodSerializer : ProtoBuf.Meta.TypeModel {
                     break;
                 }
                 case 11: {
-                    if(((object)value) == null) {
-                        melrano.PbItem __newInstance = new melrano.PbItem();
-                        ProtoBuf.ProtoReader.NoteObject(__newInstance, reader);
-                        value = __newInstance;
+                    if(value == null) {
+                        melrano.PbItem created = new melrano.PbItem();
+                        ProtoBuf.ProtoReader.NoteObject(created, reader);
+                        value = created;
                     }
                     // This decodes both ways, like aPos, with varint elements.
-                    var _tmp = value.identifyPoint;
-                    if(_tmp == null) {
-                        _tmp = new List<int>();
+                    var identifyPoint = value.identifyPoint;
+                    if(identifyPoint == null) {
+                        identifyPoint = new List<int>();
                     }
                     if(reader.WireType != ProtoBuf.WireType.String) {
-                        int num = reader.FieldNumber;
+                        int fieldNumber = reader.FieldNumber;
                         do {
-                            _tmp.Add(reader.ReadInt32());
-                        } while(reader.TryReadFieldHeader(num));
+                            identifyPoint.Add(reader.ReadInt32());
+                        } while(reader.TryReadFieldHeader(fieldNumber));
                     } else {
                         var token = ProtoBuf.ProtoReader.StartSubItem(reader);
-                        while(ProtoBuf.ProtoReader.HasSubValue(ProtoBuf.WireType.Variant, reader)) _tmp.Add(reader.ReadInt32());
+                        while(ProtoBuf.ProtoReader.HasSubValue(ProtoBuf.WireType.Variant, reader)) identifyPoint.Add(reader.ReadInt32());
                         ProtoBuf.ProtoReader.EndSubItem(token, reader);
                     }
                     break;
                 }
                 case 12: {
-                    if(((object)value) == null) {
-                        melrano.PbItem __newInstance = new melrano.PbItem();
-                        ProtoBuf.ProtoReader.NoteObject(__newInstance, reader);
-                        value = __newInstance;
+                    if(value == null) {
+                        melrano.PbItem created = new melrano.PbItem();
+                        ProtoBuf.ProtoReader.NoteObject(created, reader);
+                        value = created;
                     }
-                    var _tmp = value.identify;
-                    if(_tmp == null) {
-                        _tmp = new List<melrano.PbIdentifySlot>();
+                    var identify = value.identify;
+                    if(identify == null) {
+                        identify = new List<melrano.PbIdentifySlot>();
                     }
                     // Message elements only come in the repeated-header form. Each element is its
                     // own length-delimited block.
-                    int num = reader.FieldNumber;
+                    int fieldNumber = reader.FieldNumber;
                     do {
                         // The token bounds the nested read. The PbIdentifySlot reader stops at the
                         // end of its block and does not consume the parent's remaining fields.
                         var token = ProtoBuf.ProtoReader.StartSubItem(reader);
                         // Passing null makes the nested reader build a new slot. Even an empty
                         // block returns an instance.
-                        _tmp.Add(Read((melrano.PbIdentifySlot)null, reader));
+                        identify.Add(Read((melrano.PbIdentifySlot)null, reader));
                         ProtoBuf.ProtoReader.EndSubItem(token, reader);
-                    } while(reader.TryReadFieldHeader(num));
+                    } while(reader.TryReadFieldHeader(fieldNumber));
                     break;
                 }
                 default: {
-                    if(((object)value) == null) {
-                        melrano.PbItem __newInstance = new melrano.PbItem();
-                        ProtoBuf.ProtoReader.NoteObject(__newInstance, reader);
-                        value = __newInstance;
+                    if(value == null) {
+                        melrano.PbItem created = new melrano.PbItem();
+                        ProtoBuf.ProtoReader.NoteObject(created, reader);
+                        value = created;
                     }
-                    reader.AppendExtensionData((ProtoBuf.IExtensible)value);
+                    reader.AppendExtensionData(value);
                     break;
                 }
             }
         }
-        if(((object)value) == null) {
-            melrano.PbItem __newInstance = new melrano.PbItem();
-            ProtoBuf.ProtoReader.NoteObject(__newInstance, reader);
-            value = __newInstance;
+        if(value == null) {
+            melrano.PbItem created = new melrano.PbItem();
+            ProtoBuf.ProtoReader.NoteObject(created, reader);
+            value = created;
         }
         return value;
     }
@@ -571,83 +566,83 @@ public sealed partial class PbMethodSerializer : ProtoBuf.Meta.TypeModel {
     /// Writes PbKungfu as four 32-bit varints in fields 1 to 4. Zeros are omitted.
     /// </summary>
     private static void Write(melrano.PbKungfu root, ProtoBuf.ProtoWriter writer) {
-        if(((object)root).GetType() != typeof(melrano.PbKungfu)) {
-            ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(melrano.PbKungfu), ((object)root).GetType());
+        if(root.GetType() != typeof(melrano.PbKungfu)) {
+            ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(melrano.PbKungfu), root.GetType());
         }
-        int num;
-        if((num = root.id) != (int)0) {
+        int intValue;
+        if((intValue = root.id) != 0) {
             ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Variant, writer);
-            ProtoBuf.ProtoWriter.WriteInt32(num, writer);
+            ProtoBuf.ProtoWriter.WriteInt32(intValue, writer);
         }
-        if((num = root.kungfuId) != (int)0) {
+        if((intValue = root.kungfuId) != 0) {
             ProtoBuf.ProtoWriter.WriteFieldHeader(2, ProtoBuf.WireType.Variant, writer);
-            ProtoBuf.ProtoWriter.WriteInt32(num, writer);
+            ProtoBuf.ProtoWriter.WriteInt32(intValue, writer);
         }
-        if((num = root.heroId) != (int)0) {
+        if((intValue = root.heroId) != 0) {
             ProtoBuf.ProtoWriter.WriteFieldHeader(3, ProtoBuf.WireType.Variant, writer);
-            ProtoBuf.ProtoWriter.WriteInt32(num, writer);
+            ProtoBuf.ProtoWriter.WriteInt32(intValue, writer);
         }
-        if((num = root.level) != (int)0) {
+        if((intValue = root.level) != 0) {
             ProtoBuf.ProtoWriter.WriteFieldHeader(4, ProtoBuf.WireType.Variant, writer);
-            ProtoBuf.ProtoWriter.WriteInt32(num, writer);
+            ProtoBuf.ProtoWriter.WriteInt32(intValue, writer);
         }
-        ProtoBuf.ProtoWriter.AppendExtensionData((ProtoBuf.IExtensible)root, writer);
+        ProtoBuf.ProtoWriter.AppendExtensionData(root, writer);
     }
     private static melrano.PbKungfu Read(melrano.PbKungfu value, ProtoBuf.ProtoReader reader) {
         int field;
         while ((field = reader.ReadFieldHeader()) > 0) {
             switch(field) {
                 case 1: {
-                    if(((object)value) == null) {
-                        melrano.PbKungfu __newInstance = new melrano.PbKungfu();
-                        ProtoBuf.ProtoReader.NoteObject(__newInstance, reader);
-                        value = __newInstance;
+                    if(value == null) {
+                        melrano.PbKungfu created = new melrano.PbKungfu();
+                        ProtoBuf.ProtoReader.NoteObject(created, reader);
+                        value = created;
                     }
                     value.id = reader.ReadInt32();
                     break;
                 }
                 case 2: {
-                    if(((object)value) == null) {
-                        melrano.PbKungfu __newInstance = new melrano.PbKungfu();
-                        ProtoBuf.ProtoReader.NoteObject(__newInstance, reader);
-                        value = __newInstance;
+                    if(value == null) {
+                        melrano.PbKungfu created = new melrano.PbKungfu();
+                        ProtoBuf.ProtoReader.NoteObject(created, reader);
+                        value = created;
                     }
                     value.kungfuId = reader.ReadInt32();
                     break;
                 }
                 case 3: {
-                    if(((object)value) == null) {
-                        melrano.PbKungfu __newInstance = new melrano.PbKungfu();
-                        ProtoBuf.ProtoReader.NoteObject(__newInstance, reader);
-                        value = __newInstance;
+                    if(value == null) {
+                        melrano.PbKungfu created = new melrano.PbKungfu();
+                        ProtoBuf.ProtoReader.NoteObject(created, reader);
+                        value = created;
                     }
                     value.heroId = reader.ReadInt32();
                     break;
                 }
                 case 4: {
-                    if(((object)value) == null) {
-                        melrano.PbKungfu __newInstance = new melrano.PbKungfu();
-                        ProtoBuf.ProtoReader.NoteObject(__newInstance, reader);
-                        value = __newInstance;
+                    if(value == null) {
+                        melrano.PbKungfu created = new melrano.PbKungfu();
+                        ProtoBuf.ProtoReader.NoteObject(created, reader);
+                        value = created;
                     }
                     value.level = reader.ReadInt32();
                     break;
                 }
                 default: {
-                    if(((object)value) == null) {
-                        melrano.PbKungfu __newInstance = new melrano.PbKungfu();
-                        ProtoBuf.ProtoReader.NoteObject(__newInstance, reader);
-                        value = __newInstance;
+                    if(value == null) {
+                        melrano.PbKungfu created = new melrano.PbKungfu();
+                        ProtoBuf.ProtoReader.NoteObject(created, reader);
+                        value = created;
                     }
-                    reader.AppendExtensionData((ProtoBuf.IExtensible)value);
+                    reader.AppendExtensionData(value);
                     break;
                 }
             }
         }
-        if(((object)value) == null) {
-            melrano.PbKungfu __newInstance = new melrano.PbKungfu();
-            ProtoBuf.ProtoReader.NoteObject(__newInstance, reader);
-            value = __newInstance;
+        if(value == null) {
+            melrano.PbKungfu created = new melrano.PbKungfu();
+            ProtoBuf.ProtoReader.NoteObject(created, reader);
+            value = created;
         }
         return value;
     }
@@ -655,70 +650,70 @@ public sealed partial class PbMethodSerializer : ProtoBuf.Meta.TypeModel {
     /// Writes PbKungfuSoul as three 32-bit varints in fields 1 to 3. Zeros are omitted.
     /// </summary>
     private static void Write(melrano.PbKungfuSoul root, ProtoBuf.ProtoWriter writer) {
-        if(((object)root).GetType() != typeof(melrano.PbKungfuSoul)) {
-            ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(melrano.PbKungfuSoul), ((object)root).GetType());
+        if(root.GetType() != typeof(melrano.PbKungfuSoul)) {
+            ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(melrano.PbKungfuSoul), root.GetType());
         }
-        int num;
-        if((num = root.userId) != (int)0) {
+        int intValue;
+        if((intValue = root.userId) != 0) {
             ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Variant, writer);
-            ProtoBuf.ProtoWriter.WriteInt32(num, writer);
+            ProtoBuf.ProtoWriter.WriteInt32(intValue, writer);
         }
-        if((num = root.kungfuId) != (int)0) {
+        if((intValue = root.kungfuId) != 0) {
             ProtoBuf.ProtoWriter.WriteFieldHeader(2, ProtoBuf.WireType.Variant, writer);
-            ProtoBuf.ProtoWriter.WriteInt32(num, writer);
+            ProtoBuf.ProtoWriter.WriteInt32(intValue, writer);
         }
-        if((num = root.number) != (int)0) {
+        if((intValue = root.number) != 0) {
             ProtoBuf.ProtoWriter.WriteFieldHeader(3, ProtoBuf.WireType.Variant, writer);
-            ProtoBuf.ProtoWriter.WriteInt32(num, writer);
+            ProtoBuf.ProtoWriter.WriteInt32(intValue, writer);
         }
-        ProtoBuf.ProtoWriter.AppendExtensionData((ProtoBuf.IExtensible)root, writer);
+        ProtoBuf.ProtoWriter.AppendExtensionData(root, writer);
     }
     private static melrano.PbKungfuSoul Read(melrano.PbKungfuSoul value, ProtoBuf.ProtoReader reader) {
         int field;
         while ((field = reader.ReadFieldHeader()) > 0) {
             switch(field) {
                 case 1: {
-                    if(((object)value) == null) {
-                        melrano.PbKungfuSoul __newInstance = new melrano.PbKungfuSoul();
-                        ProtoBuf.ProtoReader.NoteObject(__newInstance, reader);
-                        value = __newInstance;
+                    if(value == null) {
+                        melrano.PbKungfuSoul created = new melrano.PbKungfuSoul();
+                        ProtoBuf.ProtoReader.NoteObject(created, reader);
+                        value = created;
                     }
                     value.userId = reader.ReadInt32();
                     break;
                 }
                 case 2: {
-                    if(((object)value) == null) {
-                        melrano.PbKungfuSoul __newInstance = new melrano.PbKungfuSoul();
-                        ProtoBuf.ProtoReader.NoteObject(__newInstance, reader);
-                        value = __newInstance;
+                    if(value == null) {
+                        melrano.PbKungfuSoul created = new melrano.PbKungfuSoul();
+                        ProtoBuf.ProtoReader.NoteObject(created, reader);
+                        value = created;
                     }
                     value.kungfuId = reader.ReadInt32();
                     break;
                 }
                 case 3: {
-                    if(((object)value) == null) {
-                        melrano.PbKungfuSoul __newInstance = new melrano.PbKungfuSoul();
-                        ProtoBuf.ProtoReader.NoteObject(__newInstance, reader);
-                        value = __newInstance;
+                    if(value == null) {
+                        melrano.PbKungfuSoul created = new melrano.PbKungfuSoul();
+                        ProtoBuf.ProtoReader.NoteObject(created, reader);
+                        value = created;
                     }
                     value.number = reader.ReadInt32();
                     break;
                 }
                 default: {
-                    if(((object)value) == null) {
-                        melrano.PbKungfuSoul __newInstance = new melrano.PbKungfuSoul();
-                        ProtoBuf.ProtoReader.NoteObject(__newInstance, reader);
-                        value = __newInstance;
+                    if(value == null) {
+                        melrano.PbKungfuSoul created = new melrano.PbKungfuSoul();
+                        ProtoBuf.ProtoReader.NoteObject(created, reader);
+                        value = created;
                     }
-                    reader.AppendExtensionData((ProtoBuf.IExtensible)value);
+                    reader.AppendExtensionData(value);
                     break;
                 }
             }
         }
-        if(((object)value) == null) {
-            melrano.PbKungfuSoul __newInstance = new melrano.PbKungfuSoul();
-            ProtoBuf.ProtoReader.NoteObject(__newInstance, reader);
-            value = __newInstance;
+        if(value == null) {
+            melrano.PbKungfuSoul created = new melrano.PbKungfuSoul();
+            ProtoBuf.ProtoReader.NoteObject(created, reader);
+            value = created;
         }
         return value;
     }
@@ -727,22 +722,21 @@ public sealed partial class PbMethodSerializer : ProtoBuf.Meta.TypeModel {
     /// list writes just the extension data.
     /// </summary>
     private static void Write(melrano.PbListBattleInfo root, ProtoBuf.ProtoWriter writer) {
-        if(((object)root).GetType() != typeof(melrano.PbListBattleInfo)) {
-            ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(melrano.PbListBattleInfo), ((object)root).GetType());
+        if(root.GetType() != typeof(melrano.PbListBattleInfo)) {
+            ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(melrano.PbListBattleInfo), root.GetType());
         }
-        var _aBattle = root.aBattle;
-        if(_aBattle != null) {
-            var _aBattle__iter = _aBattle;
-            foreach (var _aBattle__value in _aBattle__iter) {
+        var aBattle = root.aBattle;
+        if(aBattle != null) {
+            foreach (var battle in aBattle) {
                     // Each battle becomes its own length-delimited block under field 1. Message
                     // lists are never packed.
                     ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.String, writer);
-                    var token = ProtoBuf.ProtoWriter.StartSubItem(_aBattle__value, writer);
-                    Write(_aBattle__value, writer);
+                    var token = ProtoBuf.ProtoWriter.StartSubItem(battle, writer);
+                    Write(battle, writer);
                     ProtoBuf.ProtoWriter.EndSubItem(token, writer);
             }
         }
-        ProtoBuf.ProtoWriter.AppendExtensionData((ProtoBuf.IExtensible)root, writer);
+        ProtoBuf.ProtoWriter.AppendExtensionData(root, writer);
     }
     /// <summary>
     /// This mirrors the writer. Each element arrives under a field 1 header and is a nested
@@ -753,40 +747,40 @@ public sealed partial class PbMethodSerializer : ProtoBuf.Meta.TypeModel {
         while ((field = reader.ReadFieldHeader()) > 0) {
             switch(field) {
                 case 1: {
-                    if(((object)value) == null) {
-                        melrano.PbListBattleInfo __newInstance = new melrano.PbListBattleInfo();
-                        ProtoBuf.ProtoReader.NoteObject(__newInstance, reader);
-                        value = __newInstance;
+                    if(value == null) {
+                        melrano.PbListBattleInfo created = new melrano.PbListBattleInfo();
+                        ProtoBuf.ProtoReader.NoteObject(created, reader);
+                        value = created;
                     }
-                    var _tmp = value.aBattle;
-                    if(_tmp == null) {
-                        _tmp = new List<melrano.PbBattleInfo>();
+                    var aBattle = value.aBattle;
+                    if(aBattle == null) {
+                        aBattle = new List<melrano.PbBattleInfo>();
                     }
                     // Adjacent field 1 headers are consumed in this loop. A non-adjacent repeat
                     // enters the case again.
-                    int num = reader.FieldNumber;
+                    int fieldNumber = reader.FieldNumber;
                     do {
                         var token = ProtoBuf.ProtoReader.StartSubItem(reader);
-                        _tmp.Add(Read((melrano.PbBattleInfo)null, reader));
+                        aBattle.Add(Read((melrano.PbBattleInfo)null, reader));
                         ProtoBuf.ProtoReader.EndSubItem(token, reader);
-                    } while(reader.TryReadFieldHeader(num));
+                    } while(reader.TryReadFieldHeader(fieldNumber));
                     break;
                 }
                 default: {
-                    if(((object)value) == null) {
-                        melrano.PbListBattleInfo __newInstance = new melrano.PbListBattleInfo();
-                        ProtoBuf.ProtoReader.NoteObject(__newInstance, reader);
-                        value = __newInstance;
+                    if(value == null) {
+                        melrano.PbListBattleInfo created = new melrano.PbListBattleInfo();
+                        ProtoBuf.ProtoReader.NoteObject(created, reader);
+                        value = created;
                     }
-                    reader.AppendExtensionData((ProtoBuf.IExtensible)value);
+                    reader.AppendExtensionData(value);
                     break;
                 }
             }
         }
-        if(((object)value) == null) {
-            melrano.PbListBattleInfo __newInstance = new melrano.PbListBattleInfo();
-            ProtoBuf.ProtoReader.NoteObject(__newInstance, reader);
-            value = __newInstance;
+        if(value == null) {
+            melrano.PbListBattleInfo created = new melrano.PbListBattleInfo();
+            ProtoBuf.ProtoReader.NoteObject(created, reader);
+            value = created;
         }
         return value;
     }
@@ -795,26 +789,25 @@ public sealed partial class PbMethodSerializer : ProtoBuf.Meta.TypeModel {
     /// as a nested block under field 2.
     /// </summary>
     private static void Write(melrano.PbListTopUser root, ProtoBuf.ProtoWriter writer) {
-        if(((object)root).GetType() != typeof(melrano.PbListTopUser)) {
-            ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(melrano.PbListTopUser), ((object)root).GetType());
+        if(root.GetType() != typeof(melrano.PbListTopUser)) {
+            ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(melrano.PbListTopUser), root.GetType());
         }
-        int num;
-        if((num = root.tabId) != (int)0) {
+        int intValue;
+        if((intValue = root.tabId) != 0) {
             ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Variant, writer);
-            ProtoBuf.ProtoWriter.WriteInt32(num, writer);
+            ProtoBuf.ProtoWriter.WriteInt32(intValue, writer);
         }
-        var _aTop = root.aTop;
-        if(_aTop != null) {
-            var _aTop__iter = _aTop;
-            foreach (var _aTop__value in _aTop__iter) {
+        var aTop = root.aTop;
+        if(aTop != null) {
+            foreach (var entry in aTop) {
                     // The header byte is (2 << 3) | 2 = 18. The length prefix written by
                     // EndSubItem covers only this entry.
                     ProtoBuf.ProtoWriter.WriteFieldHeader(2, ProtoBuf.WireType.String, writer);
-                    var token = ProtoBuf.ProtoWriter.StartSubItem(_aTop__value, writer);
-                    Write(_aTop__value, writer);
+                    var token = ProtoBuf.ProtoWriter.StartSubItem(entry, writer);
+                    Write(entry, writer);
                     ProtoBuf.ProtoWriter.EndSubItem(token, writer);
             }
         }
-        ProtoBuf.ProtoWriter.AppendExtensionData((ProtoBuf.IExtensible)root, writer);
+        ProtoBuf.ProtoWriter.AppendExtensionData(root, writer);
     }
 }
