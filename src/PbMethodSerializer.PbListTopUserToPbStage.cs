@@ -93,13 +93,13 @@ public sealed partial class PbMethodSerializer : TypeModel {
 				// Wire type String means length-delimited. StartSubItem and EndSubItem put the
 				// hero's encoded length in front of its fields.
 				ProtoWriter.WriteFieldHeader(2, WireType.String, writer);
-				SubItemToken token = ProtoWriter.StartSubItem((object)hero, writer);
+				SubItemToken token = ProtoWriter.StartSubItem(hero, writer);
 				Write(hero, writer);
 				ProtoWriter.EndSubItem(token, writer);
 			}
 		}
 		// Unknown fields kept from an earlier read go last, after all known fields.
-		ProtoWriter.AppendExtensionData((IExtensible)instance, writer);
+		ProtoWriter.AppendExtensionData(instance, writer);
 	}
 
 	private static PbMyTrialTeam Read(PbMyTrialTeam instance, ProtoReader reader) {
@@ -213,11 +213,11 @@ public sealed partial class PbMethodSerializer : TypeModel {
 		CommonVector aValue = instance.aValue;
 		if (aValue != null) {
 			ProtoWriter.WriteFieldHeader(7, WireType.String, writer);
-			SubItemToken token = ProtoWriter.StartSubItem((object)aValue, writer);
+			SubItemToken token = ProtoWriter.StartSubItem(aValue, writer);
 			Write(aValue, writer);
 			ProtoWriter.EndSubItem(token, writer);
 		}
-		ProtoWriter.AppendExtensionData((IExtensible)instance, writer);
+		ProtoWriter.AppendExtensionData(instance, writer);
 	}
 
 	private static PbNewHero Read(PbNewHero instance, ProtoReader reader) {
@@ -342,7 +342,7 @@ public sealed partial class PbMethodSerializer : TypeModel {
 			ProtoWriter.WriteFieldHeader(5, WireType.Variant, writer);
 			ProtoWriter.WriteInt32(type, writer);
 		}
-		ProtoWriter.AppendExtensionData((IExtensible)instance, writer);
+		ProtoWriter.AppendExtensionData(instance, writer);
 	}
 
 	private static PbScroll Read(PbScroll instance, ProtoReader reader) {
@@ -427,7 +427,7 @@ public sealed partial class PbMethodSerializer : TypeModel {
 		PbHero hero = instance.hero;
 		if (hero != null) {
 			ProtoWriter.WriteFieldHeader(1, WireType.String, writer);
-			SubItemToken token = ProtoWriter.StartSubItem((object)hero, writer);
+			SubItemToken token = ProtoWriter.StartSubItem(hero, writer);
 			Write(hero, writer);
 			ProtoWriter.EndSubItem(token, writer);
 		}
@@ -435,7 +435,7 @@ public sealed partial class PbMethodSerializer : TypeModel {
 		if (skills != null) {
 			foreach (PbKungfu skill in skills) {
 				ProtoWriter.WriteFieldHeader(2, WireType.String, writer);
-				SubItemToken token = ProtoWriter.StartSubItem((object)skill, writer);
+				SubItemToken token = ProtoWriter.StartSubItem(skill, writer);
 				Write(skill, writer);
 				ProtoWriter.EndSubItem(token, writer);
 			}
@@ -444,7 +444,7 @@ public sealed partial class PbMethodSerializer : TypeModel {
 		if (items != null) {
 			foreach (PbItem item in items) {
 				ProtoWriter.WriteFieldHeader(3, WireType.String, writer);
-				SubItemToken token = ProtoWriter.StartSubItem((object)item, writer);
+				SubItemToken token = ProtoWriter.StartSubItem(item, writer);
 				Write(item, writer);
 				ProtoWriter.EndSubItem(token, writer);
 			}
@@ -453,12 +453,12 @@ public sealed partial class PbMethodSerializer : TypeModel {
 		if (gems != null) {
 			foreach (PbGem gem in gems) {
 				ProtoWriter.WriteFieldHeader(4, WireType.String, writer);
-				SubItemToken token = ProtoWriter.StartSubItem((object)gem, writer);
+				SubItemToken token = ProtoWriter.StartSubItem(gem, writer);
 				Write(gem, writer);
 				ProtoWriter.EndSubItem(token, writer);
 			}
 		}
-		ProtoWriter.AppendExtensionData((IExtensible)instance, writer);
+		ProtoWriter.AppendExtensionData(instance, writer);
 	}
 
 	private static PbSlot Read(PbSlot instance, ProtoReader reader) {
@@ -613,7 +613,7 @@ public sealed partial class PbMethodSerializer : TypeModel {
 		if (aHero != null) {
 			foreach (PbHero hero in aHero) {
 				ProtoWriter.WriteFieldHeader(9, WireType.String, writer);
-				SubItemToken token = ProtoWriter.StartSubItem((object)hero, writer);
+				SubItemToken token = ProtoWriter.StartSubItem(hero, writer);
 				Write(hero, writer);
 				ProtoWriter.EndSubItem(token, writer);
 			}
@@ -628,7 +628,7 @@ public sealed partial class PbMethodSerializer : TypeModel {
 			ProtoWriter.WriteFieldHeader(11, WireType.Variant, writer);
 			ProtoWriter.WriteInt32(avatar, writer);
 		}
-		ProtoWriter.AppendExtensionData((IExtensible)instance, writer);
+		ProtoWriter.AppendExtensionData(instance, writer);
 	}
 
 	private static PbStage Read(PbStage instance, ProtoReader reader) {
