@@ -10,13 +10,13 @@ public sealed partial class PbMethodSerializer : TypeModel
     /// </summary>
     private static global::melrano.UserData Read(global::melrano.UserData instance, global::ProtoBuf.ProtoReader source)
     {
-        int num;
+        int field;
         // ReadFieldHeader returns 0 at the end of the current message or sub-message, which ends
         // the loop. Fields may arrive in any order. A scalar field that appears twice keeps the
         // last value read.
-        while ((num = source.ReadFieldHeader()) > 0)
+        while ((field = source.ReadFieldHeader()) > 0)
         {
-            switch (num)
+            switch (field)
             {
                 case 1:
                     {
@@ -40,7 +40,6 @@ public sealed partial class PbMethodSerializer : TypeModel
                         // same list object.
                         do
                         {
-                            global::System.Collections.Generic.List<global::melrano.PbHero> now = list;
                             // Each element is length-prefixed. For field 1 the header byte is (1
                             // << 3) | 2 = 0x0A, followed by the element's byte length.
                             // StartSubItem limits the reader to those bytes, so the nested Read
@@ -53,7 +52,7 @@ public sealed partial class PbMethodSerializer : TypeModel
                             // It closes the element's length limit so the outer loop reads the
                             // parent's fields again.
                             global::ProtoBuf.ProtoReader.EndSubItem(token, source);
-                            now.Add(item);
+                            list.Add(item);
                         } while (source.TryReadFieldHeader(fieldNumber));
                         continue;
                     }
@@ -70,11 +69,10 @@ public sealed partial class PbMethodSerializer : TypeModel
                         var fieldNumber = source.FieldNumber;
                         do
                         {
-                            global::System.Collections.Generic.List<global::melrano.PbItem> now = list;
                             var token = global::ProtoBuf.ProtoReader.StartSubItem(source);
                             var item = Read((global::melrano.PbItem)null, source);
                             global::ProtoBuf.ProtoReader.EndSubItem(token, source);
-                            now.Add(item);
+                            list.Add(item);
                         } while (source.TryReadFieldHeader(fieldNumber));
                         continue;
                     }
@@ -89,11 +87,10 @@ public sealed partial class PbMethodSerializer : TypeModel
                         var fieldNumber = source.FieldNumber;
                         do
                         {
-                            global::System.Collections.Generic.List<global::melrano.PbGem> now = list;
                             var token = global::ProtoBuf.ProtoReader.StartSubItem(source);
                             var item = Read((global::melrano.PbGem)null, source);
                             global::ProtoBuf.ProtoReader.EndSubItem(token, source);
-                            now.Add(item);
+                            list.Add(item);
                         } while (source.TryReadFieldHeader(fieldNumber));
                         continue;
                     }
@@ -130,10 +127,10 @@ public sealed partial class PbMethodSerializer : TypeModel
                     if (instance == null) { instance = new global::melrano.UserData(); global::ProtoBuf.ProtoReader.NoteObject(instance, source); }
                     // Name is only replaced when the read result is not null, so a null result
                     // leaves any name already on a passed-in instance.
-                    var str = source.ReadString();
-                    if (str != null)
+                    var name = source.ReadString();
+                    if (name != null)
                     {
-                        instance.name = str;
+                        instance.name = name;
                     }
                     continue;
                 case 11:
@@ -147,11 +144,10 @@ public sealed partial class PbMethodSerializer : TypeModel
                         var fieldNumber = source.FieldNumber;
                         do
                         {
-                            global::System.Collections.Generic.List<global::melrano.PbKungfu> now = list;
                             var token = global::ProtoBuf.ProtoReader.StartSubItem(source);
                             var item = Read((global::melrano.PbKungfu)null, source);
                             global::ProtoBuf.ProtoReader.EndSubItem(token, source);
-                            now.Add(item);
+                            list.Add(item);
                         } while (source.TryReadFieldHeader(fieldNumber));
                         continue;
                     }
@@ -166,11 +162,10 @@ public sealed partial class PbMethodSerializer : TypeModel
                         var fieldNumber = source.FieldNumber;
                         do
                         {
-                            global::System.Collections.Generic.List<global::melrano.PbKungfuSoul> now = list;
                             var token = global::ProtoBuf.ProtoReader.StartSubItem(source);
                             var item = Read((global::melrano.PbKungfuSoul)null, source);
                             global::ProtoBuf.ProtoReader.EndSubItem(token, source);
-                            now.Add(item);
+                            list.Add(item);
                         } while (source.TryReadFieldHeader(fieldNumber));
                         continue;
                     }
@@ -222,11 +217,10 @@ public sealed partial class PbMethodSerializer : TypeModel
                         var fieldNumber = source.FieldNumber;
                         do
                         {
-                            global::System.Collections.Generic.List<global::melrano.PbAmulet> now = list;
                             var token = global::ProtoBuf.ProtoReader.StartSubItem(source);
                             var item = Read((global::melrano.PbAmulet)null, source);
                             global::ProtoBuf.ProtoReader.EndSubItem(token, source);
-                            now.Add(item);
+                            list.Add(item);
                         } while (source.TryReadFieldHeader(fieldNumber));
                         continue;
                     }
@@ -241,11 +235,10 @@ public sealed partial class PbMethodSerializer : TypeModel
                         var fieldNumber = source.FieldNumber;
                         do
                         {
-                            global::System.Collections.Generic.List<global::melrano.PbStone> now = list;
                             var token = global::ProtoBuf.ProtoReader.StartSubItem(source);
                             var item = Read((global::melrano.PbStone)null, source);
                             global::ProtoBuf.ProtoReader.EndSubItem(token, source);
-                            now.Add(item);
+                            list.Add(item);
                         } while (source.TryReadFieldHeader(fieldNumber));
                         continue;
                     }
