@@ -14,23 +14,22 @@ public sealed partial class PbMethodSerializer : TypeModel {
       while ((field = reader.ReadFieldHeader()) > 0) switch (field) {
          case 1:
             if (obj == null) {
-               melrano.ListCommonVector local;
+               melrano.ListCommonVector created;
                // NoteObject registers the new instance with the reader before any child is read.
                // Keep the creation and the NoteObject call together, and ahead of the element
                // reads.
-               ProtoBuf.ProtoReader.NoteObject(local = new melrano.ListCommonVector(), reader);
-               obj = local;
+               ProtoBuf.ProtoReader.NoteObject(created = new melrano.ListCommonVector(), reader);
+               obj = created;
             }
             global::System.Collections.Generic.List<melrano.CommonVector> aVector;
             if ((aVector = obj.aVector) == null) aVector = new global::System.Collections.Generic.List<melrano.CommonVector>(); {
-               int num = reader.FieldNumber;
+               int fieldNumber = reader.FieldNumber;
                // The first element's header was already consumed by ReadFieldHeader, so the body
-               // runs at least once. TryReadFieldHeader(num) consumes the next header only if it
-               // carries the same field number, so adjacent repeats are read in one pass. Any
+               // runs at least once. TryReadFieldHeader(fieldNumber) consumes the next header only
+               // if it carries the same field number, so adjacent repeats are read in one pass. Any
                // other number is left for the outer loop, and repeats separated by other fields
                // come back through case 1.
                do {
-                  global::System.Collections.Generic.List<melrano.CommonVector> list = aVector;
                   // StartSubItem reads the length prefix and limits the nested read to that many
                   // bytes. EndSubItem must receive the same token, and it is what returns the
                   // reader to the parent message.
@@ -39,15 +38,15 @@ public sealed partial class PbMethodSerializer : TypeModel {
                   // entry.
                   melrano.CommonVector item = PbMethodSerializer.Read(default(melrano.CommonVector), reader);
                   ProtoBuf.ProtoReader.EndSubItem(token, reader);
-                  list.Add(item);
-               } while (reader.TryReadFieldHeader(num));
+                  aVector.Add(item);
+               } while (reader.TryReadFieldHeader(fieldNumber));
             }
             continue;
          default:
             if (obj == null) {
-               melrano.ListCommonVector local2;
-               ProtoBuf.ProtoReader.NoteObject(local2 = new melrano.ListCommonVector(), reader);
-               obj = local2;
+               melrano.ListCommonVector created;
+               ProtoBuf.ProtoReader.NoteObject(created = new melrano.ListCommonVector(), reader);
+               obj = created;
             }
             // Any field number other than 1 is not dropped. It is stored on obj as extension data,
             // and Write replays it through AppendExtensionData, so fields this code does not know
@@ -58,9 +57,9 @@ public sealed partial class PbMethodSerializer : TypeModel {
       // A message with no fields, such as a zero-length sub-item or an empty stream, still yields
       // an empty instance, never null.
       if (obj == null) {
-         melrano.ListCommonVector local3;
-         ProtoBuf.ProtoReader.NoteObject(local3 = new melrano.ListCommonVector(), reader);
-         obj = local3;
+         melrano.ListCommonVector created;
+         ProtoBuf.ProtoReader.NoteObject(created = new melrano.ListCommonVector(), reader);
+         obj = created;
       }
       return obj;
    }
@@ -73,17 +72,16 @@ public sealed partial class PbMethodSerializer : TypeModel {
          // A null list writes nothing, and so does an empty one, so the reader cannot tell them
          // apart. With no field-1 records, Read never touches aMember.
          if (items != null) {
-            global::System.Collections.Generic.List<melrano.KingdomMember> trg = items;
-            foreach (melrano.KingdomMember src in trg) {
+            foreach (melrano.KingdomMember src in items) {
                // Each element gets its own header, field 1 with wire type 2 (length-delimited),
                // which is the tag byte (1 << 3) | 2 = 0x0A. Three members therefore produce three
                // records, each starting with 0x0A.
                ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.String, writer);
                // StartSubItem and EndSubItem bracket the element so the writer can emit its length
                // prefix. They must pair with the same token.
-               ProtoBuf.SubItemToken value = ProtoBuf.ProtoWriter.StartSubItem(src, writer);
+               ProtoBuf.SubItemToken token = ProtoBuf.ProtoWriter.StartSubItem(src, writer);
                PbMethodSerializer.Write(src, writer);
-               ProtoBuf.ProtoWriter.EndSubItem(value, writer);
+               ProtoBuf.ProtoWriter.EndSubItem(token, writer);
             }
          }
       }
@@ -101,35 +99,34 @@ public sealed partial class PbMethodSerializer : TypeModel {
       while ((field = reader.ReadFieldHeader()) > 0) switch (field) {
          case 1:
             if (obj == null) {
-               melrano.ListKingdomMember local;
-               ProtoBuf.ProtoReader.NoteObject(local = new melrano.ListKingdomMember(), reader);
-               obj = local;
+               melrano.ListKingdomMember created;
+               ProtoBuf.ProtoReader.NoteObject(created = new melrano.ListKingdomMember(), reader);
+               obj = created;
             }
             global::System.Collections.Generic.List<melrano.KingdomMember> aMember;
             if ((aMember = obj.aMember) == null) aMember = new global::System.Collections.Generic.List<melrano.KingdomMember>(); {
-               int num = reader.FieldNumber;
+               int fieldNumber = reader.FieldNumber;
                do {
-                  global::System.Collections.Generic.List<melrano.KingdomMember> list = aMember;
                   ProtoBuf.SubItemToken token = ProtoBuf.ProtoReader.StartSubItem(reader);
                   melrano.KingdomMember item = PbMethodSerializer.Read(default(melrano.KingdomMember), reader);
                   ProtoBuf.ProtoReader.EndSubItem(token, reader);
-                  list.Add(item);
-               } while (reader.TryReadFieldHeader(num));
+                  aMember.Add(item);
+               } while (reader.TryReadFieldHeader(fieldNumber));
             }
             continue;
          default:
             if (obj == null) {
-               melrano.ListKingdomMember local2;
-               ProtoBuf.ProtoReader.NoteObject(local2 = new melrano.ListKingdomMember(), reader);
-               obj = local2;
+               melrano.ListKingdomMember created;
+               ProtoBuf.ProtoReader.NoteObject(created = new melrano.ListKingdomMember(), reader);
+               obj = created;
             }
             reader.AppendExtensionData(obj);
             continue;
       }
       if (obj == null) {
-         melrano.ListKingdomMember local3;
-         ProtoBuf.ProtoReader.NoteObject(local3 = new melrano.ListKingdomMember(), reader);
-         obj = local3;
+         melrano.ListKingdomMember created;
+         ProtoBuf.ProtoReader.NoteObject(created = new melrano.ListKingdomMember(), reader);
+         obj = created;
       }
       return obj;
    }
@@ -138,12 +135,11 @@ public sealed partial class PbMethodSerializer : TypeModel {
       if (obj.GetType() != typeof(melrano.ListMail)) TypeModel.ThrowUnexpectedSubtype(typeof(melrano.ListMail), obj.GetType()); {
          global::System.Collections.Generic.List<melrano.Mail> items = obj.aMail;
          if (items != null) {
-            global::System.Collections.Generic.List<melrano.Mail> trg = items;
-            foreach (melrano.Mail src in trg) {
+            foreach (melrano.Mail src in items) {
                ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.String, writer);
-               ProtoBuf.SubItemToken value = ProtoBuf.ProtoWriter.StartSubItem(src, writer);
+               ProtoBuf.SubItemToken token = ProtoBuf.ProtoWriter.StartSubItem(src, writer);
                PbMethodSerializer.Write(src, writer);
-               ProtoBuf.ProtoWriter.EndSubItem(value, writer);
+               ProtoBuf.ProtoWriter.EndSubItem(token, writer);
             }
          }
       }
@@ -158,35 +154,34 @@ public sealed partial class PbMethodSerializer : TypeModel {
       while ((field = reader.ReadFieldHeader()) > 0) switch (field) {
          case 1:
             if (obj == null) {
-               melrano.ListMail local;
-               ProtoBuf.ProtoReader.NoteObject(local = new melrano.ListMail(), reader);
-               obj = local;
+               melrano.ListMail created;
+               ProtoBuf.ProtoReader.NoteObject(created = new melrano.ListMail(), reader);
+               obj = created;
             }
             global::System.Collections.Generic.List<melrano.Mail> aMail;
             if ((aMail = obj.aMail) == null) aMail = new global::System.Collections.Generic.List<melrano.Mail>(); {
-               int num = reader.FieldNumber;
+               int fieldNumber = reader.FieldNumber;
                do {
-                  global::System.Collections.Generic.List<melrano.Mail> list = aMail;
                   ProtoBuf.SubItemToken token = ProtoBuf.ProtoReader.StartSubItem(reader);
                   melrano.Mail item = PbMethodSerializer.Read(default(melrano.Mail), reader);
                   ProtoBuf.ProtoReader.EndSubItem(token, reader);
-                  list.Add(item);
-               } while (reader.TryReadFieldHeader(num));
+                  aMail.Add(item);
+               } while (reader.TryReadFieldHeader(fieldNumber));
             }
             continue;
          default:
             if (obj == null) {
-               melrano.ListMail local2;
-               ProtoBuf.ProtoReader.NoteObject(local2 = new melrano.ListMail(), reader);
-               obj = local2;
+               melrano.ListMail created;
+               ProtoBuf.ProtoReader.NoteObject(created = new melrano.ListMail(), reader);
+               obj = created;
             }
             reader.AppendExtensionData(obj);
             continue;
       }
       if (obj == null) {
-         melrano.ListMail local3;
-         ProtoBuf.ProtoReader.NoteObject(local3 = new melrano.ListMail(), reader);
-         obj = local3;
+         melrano.ListMail created;
+         ProtoBuf.ProtoReader.NoteObject(created = new melrano.ListMail(), reader);
+         obj = created;
       }
       return obj;
    }
@@ -195,12 +190,11 @@ public sealed partial class PbMethodSerializer : TypeModel {
       if (obj.GetType() != typeof(melrano.ListMsg)) TypeModel.ThrowUnexpectedSubtype(typeof(melrano.ListMsg), obj.GetType()); {
          global::System.Collections.Generic.List<melrano.MsgLog> items = obj.aMsg;
          if (items != null) {
-            global::System.Collections.Generic.List<melrano.MsgLog> trg = items;
-            foreach (melrano.MsgLog src in trg) {
+            foreach (melrano.MsgLog src in items) {
                ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.String, writer);
-               ProtoBuf.SubItemToken value = ProtoBuf.ProtoWriter.StartSubItem(src, writer);
+               ProtoBuf.SubItemToken token = ProtoBuf.ProtoWriter.StartSubItem(src, writer);
                PbMethodSerializer.Write(src, writer);
-               ProtoBuf.ProtoWriter.EndSubItem(value, writer);
+               ProtoBuf.ProtoWriter.EndSubItem(token, writer);
             }
          }
       }
@@ -215,35 +209,34 @@ public sealed partial class PbMethodSerializer : TypeModel {
       while ((field = reader.ReadFieldHeader()) > 0) switch (field) {
          case 1:
             if (obj == null) {
-               melrano.ListMsg local;
-               ProtoBuf.ProtoReader.NoteObject(local = new melrano.ListMsg(), reader);
-               obj = local;
+               melrano.ListMsg created;
+               ProtoBuf.ProtoReader.NoteObject(created = new melrano.ListMsg(), reader);
+               obj = created;
             }
             global::System.Collections.Generic.List<melrano.MsgLog> aMsg;
             if ((aMsg = obj.aMsg) == null) aMsg = new global::System.Collections.Generic.List<melrano.MsgLog>(); {
-               int num = reader.FieldNumber;
+               int fieldNumber = reader.FieldNumber;
                do {
-                  global::System.Collections.Generic.List<melrano.MsgLog> list = aMsg;
                   ProtoBuf.SubItemToken token = ProtoBuf.ProtoReader.StartSubItem(reader);
                   melrano.MsgLog item = PbMethodSerializer.Read(default(melrano.MsgLog), reader);
                   ProtoBuf.ProtoReader.EndSubItem(token, reader);
-                  list.Add(item);
-               } while (reader.TryReadFieldHeader(num));
+                  aMsg.Add(item);
+               } while (reader.TryReadFieldHeader(fieldNumber));
             }
             continue;
          default:
             if (obj == null) {
-               melrano.ListMsg local2;
-               ProtoBuf.ProtoReader.NoteObject(local2 = new melrano.ListMsg(), reader);
-               obj = local2;
+               melrano.ListMsg created;
+               ProtoBuf.ProtoReader.NoteObject(created = new melrano.ListMsg(), reader);
+               obj = created;
             }
             reader.AppendExtensionData(obj);
             continue;
       }
       if (obj == null) {
-         melrano.ListMsg local3;
-         ProtoBuf.ProtoReader.NoteObject(local3 = new melrano.ListMsg(), reader);
-         obj = local3;
+         melrano.ListMsg created;
+         ProtoBuf.ProtoReader.NoteObject(created = new melrano.ListMsg(), reader);
+         obj = created;
       }
       return obj;
    }
@@ -252,12 +245,11 @@ public sealed partial class PbMethodSerializer : TypeModel {
       if (obj.GetType() != typeof(melrano.ListPbHero)) TypeModel.ThrowUnexpectedSubtype(typeof(melrano.ListPbHero), obj.GetType()); {
          global::System.Collections.Generic.List<melrano.PbHero> items = obj.aHero;
          if (items != null) {
-            global::System.Collections.Generic.List<melrano.PbHero> trg = items;
-            foreach (melrano.PbHero src in trg) {
+            foreach (melrano.PbHero src in items) {
                ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.String, writer);
-               ProtoBuf.SubItemToken value = ProtoBuf.ProtoWriter.StartSubItem(src, writer);
+               ProtoBuf.SubItemToken token = ProtoBuf.ProtoWriter.StartSubItem(src, writer);
                PbMethodSerializer.Write(src, writer);
-               ProtoBuf.ProtoWriter.EndSubItem(value, writer);
+               ProtoBuf.ProtoWriter.EndSubItem(token, writer);
             }
          }
       }
@@ -272,35 +264,34 @@ public sealed partial class PbMethodSerializer : TypeModel {
       while ((field = reader.ReadFieldHeader()) > 0) switch (field) {
          case 1:
             if (obj == null) {
-               melrano.ListPbHero local;
-               ProtoBuf.ProtoReader.NoteObject(local = new melrano.ListPbHero(), reader);
-               obj = local;
+               melrano.ListPbHero created;
+               ProtoBuf.ProtoReader.NoteObject(created = new melrano.ListPbHero(), reader);
+               obj = created;
             }
             global::System.Collections.Generic.List<melrano.PbHero> aHero;
             if ((aHero = obj.aHero) == null) aHero = new global::System.Collections.Generic.List<melrano.PbHero>(); {
-               int num = reader.FieldNumber;
+               int fieldNumber = reader.FieldNumber;
                do {
-                  global::System.Collections.Generic.List<melrano.PbHero> list = aHero;
                   ProtoBuf.SubItemToken token = ProtoBuf.ProtoReader.StartSubItem(reader);
                   melrano.PbHero item = PbMethodSerializer.Read(default(melrano.PbHero), reader);
                   ProtoBuf.ProtoReader.EndSubItem(token, reader);
-                  list.Add(item);
-               } while (reader.TryReadFieldHeader(num));
+                  aHero.Add(item);
+               } while (reader.TryReadFieldHeader(fieldNumber));
             }
             continue;
          default:
             if (obj == null) {
-               melrano.ListPbHero local2;
-               ProtoBuf.ProtoReader.NoteObject(local2 = new melrano.ListPbHero(), reader);
-               obj = local2;
+               melrano.ListPbHero created;
+               ProtoBuf.ProtoReader.NoteObject(created = new melrano.ListPbHero(), reader);
+               obj = created;
             }
             reader.AppendExtensionData(obj);
             continue;
       }
       if (obj == null) {
-         melrano.ListPbHero local3;
-         ProtoBuf.ProtoReader.NoteObject(local3 = new melrano.ListPbHero(), reader);
-         obj = local3;
+         melrano.ListPbHero created;
+         ProtoBuf.ProtoReader.NoteObject(created = new melrano.ListPbHero(), reader);
+         obj = created;
       }
       return obj;
    }
@@ -309,12 +300,11 @@ public sealed partial class PbMethodSerializer : TypeModel {
       if (obj.GetType() != typeof(melrano.ListPbScroll)) TypeModel.ThrowUnexpectedSubtype(typeof(melrano.ListPbScroll), obj.GetType()); {
          global::System.Collections.Generic.List<melrano.PbScroll> items = obj.aScroll;
          if (items != null) {
-            global::System.Collections.Generic.List<melrano.PbScroll> trg = items;
-            foreach (melrano.PbScroll src in trg) {
+            foreach (melrano.PbScroll src in items) {
                ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.String, writer);
-               ProtoBuf.SubItemToken value = ProtoBuf.ProtoWriter.StartSubItem(src, writer);
+               ProtoBuf.SubItemToken token = ProtoBuf.ProtoWriter.StartSubItem(src, writer);
                PbMethodSerializer.Write(src, writer);
-               ProtoBuf.ProtoWriter.EndSubItem(value, writer);
+               ProtoBuf.ProtoWriter.EndSubItem(token, writer);
             }
          }
       }
@@ -329,35 +319,34 @@ public sealed partial class PbMethodSerializer : TypeModel {
       while ((field = reader.ReadFieldHeader()) > 0) switch (field) {
          case 1:
             if (obj == null) {
-               melrano.ListPbScroll local;
-               ProtoBuf.ProtoReader.NoteObject(local = new melrano.ListPbScroll(), reader);
-               obj = local;
+               melrano.ListPbScroll created;
+               ProtoBuf.ProtoReader.NoteObject(created = new melrano.ListPbScroll(), reader);
+               obj = created;
             }
             global::System.Collections.Generic.List<melrano.PbScroll> aScroll;
             if ((aScroll = obj.aScroll) == null) aScroll = new global::System.Collections.Generic.List<melrano.PbScroll>(); {
-               int num = reader.FieldNumber;
+               int fieldNumber = reader.FieldNumber;
                do {
-                  global::System.Collections.Generic.List<melrano.PbScroll> list = aScroll;
                   ProtoBuf.SubItemToken token = ProtoBuf.ProtoReader.StartSubItem(reader);
                   melrano.PbScroll item = PbMethodSerializer.Read(default(melrano.PbScroll), reader);
                   ProtoBuf.ProtoReader.EndSubItem(token, reader);
-                  list.Add(item);
-               } while (reader.TryReadFieldHeader(num));
+                  aScroll.Add(item);
+               } while (reader.TryReadFieldHeader(fieldNumber));
             }
             continue;
          default:
             if (obj == null) {
-               melrano.ListPbScroll local2;
-               ProtoBuf.ProtoReader.NoteObject(local2 = new melrano.ListPbScroll(), reader);
-               obj = local2;
+               melrano.ListPbScroll created;
+               ProtoBuf.ProtoReader.NoteObject(created = new melrano.ListPbScroll(), reader);
+               obj = created;
             }
             reader.AppendExtensionData(obj);
             continue;
       }
       if (obj == null) {
-         melrano.ListPbScroll local3;
-         ProtoBuf.ProtoReader.NoteObject(local3 = new melrano.ListPbScroll(), reader);
-         obj = local3;
+         melrano.ListPbScroll created;
+         ProtoBuf.ProtoReader.NoteObject(created = new melrano.ListPbScroll(), reader);
+         obj = created;
       }
       return obj;
    }
@@ -371,23 +360,21 @@ public sealed partial class PbMethodSerializer : TypeModel {
       if (obj.GetType() != typeof(melrano.ListTopBattle)) TypeModel.ThrowUnexpectedSubtype(typeof(melrano.ListTopBattle), obj.GetType()); {
          global::System.Collections.Generic.List<melrano.TopBattle> items = obj.aTop10;
          if (items != null) {
-            global::System.Collections.Generic.List<melrano.TopBattle> trg = items;
-            foreach (melrano.TopBattle src in trg) {
+            foreach (melrano.TopBattle src in items) {
                ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.String, writer);
-               ProtoBuf.SubItemToken value = ProtoBuf.ProtoWriter.StartSubItem(src, writer);
+               ProtoBuf.SubItemToken token = ProtoBuf.ProtoWriter.StartSubItem(src, writer);
                PbMethodSerializer.Write(src, writer);
-               ProtoBuf.ProtoWriter.EndSubItem(value, writer);
+               ProtoBuf.ProtoWriter.EndSubItem(token, writer);
             }
          }
       } {
-         global::System.Collections.Generic.List<melrano.TopBattle> items2 = obj.aTop;
-         if (items2 != null) {
-            global::System.Collections.Generic.List<melrano.TopBattle> trg2 = items2;
-            foreach (melrano.TopBattle src2 in trg2) {
+         global::System.Collections.Generic.List<melrano.TopBattle> items = obj.aTop;
+         if (items != null) {
+            foreach (melrano.TopBattle src in items) {
                ProtoBuf.ProtoWriter.WriteFieldHeader(2, ProtoBuf.WireType.String, writer);
-               ProtoBuf.SubItemToken value2 = ProtoBuf.ProtoWriter.StartSubItem(src2, writer);
-               PbMethodSerializer.Write(src2, writer);
-               ProtoBuf.ProtoWriter.EndSubItem(value2, writer);
+               ProtoBuf.SubItemToken token = ProtoBuf.ProtoWriter.StartSubItem(src, writer);
+               PbMethodSerializer.Write(src, writer);
+               ProtoBuf.ProtoWriter.EndSubItem(token, writer);
             }
          }
       }
@@ -399,55 +386,53 @@ public sealed partial class PbMethodSerializer : TypeModel {
       while ((field = reader.ReadFieldHeader()) > 0) switch (field) {
          case 1:
             if (obj == null) {
-               melrano.ListTopBattle local;
-               ProtoBuf.ProtoReader.NoteObject(local = new melrano.ListTopBattle(), reader);
-               obj = local;
+               melrano.ListTopBattle created;
+               ProtoBuf.ProtoReader.NoteObject(created = new melrano.ListTopBattle(), reader);
+               obj = created;
             }
             global::System.Collections.Generic.List<melrano.TopBattle> aBattle;
             // The local aBattle holds aTop10, the field-1 list.
             if ((aBattle = obj.aTop10) == null) aBattle = new global::System.Collections.Generic.List<melrano.TopBattle>(); {
-               int num = reader.FieldNumber;
+               int fieldNumber = reader.FieldNumber;
                do {
-                  global::System.Collections.Generic.List<melrano.TopBattle> list = aBattle;
                   ProtoBuf.SubItemToken token = ProtoBuf.ProtoReader.StartSubItem(reader);
                   melrano.TopBattle item = PbMethodSerializer.Read(default(melrano.TopBattle), reader);
                   ProtoBuf.ProtoReader.EndSubItem(token, reader);
-                  list.Add(item);
-               } while (reader.TryReadFieldHeader(num));
+                  aBattle.Add(item);
+               } while (reader.TryReadFieldHeader(fieldNumber));
             }
             continue;
          case 2:
             if (obj == null) {
-               melrano.ListTopBattle local2;
-               ProtoBuf.ProtoReader.NoteObject(local2 = new melrano.ListTopBattle(), reader);
-               obj = local2;
+               melrano.ListTopBattle created;
+               ProtoBuf.ProtoReader.NoteObject(created = new melrano.ListTopBattle(), reader);
+               obj = created;
             }
             global::System.Collections.Generic.List<melrano.TopBattle> aTop;
             // Field 2 fills aTop with the same element reader as field 1.
             if ((aTop = obj.aTop) == null) aTop = new global::System.Collections.Generic.List<melrano.TopBattle>(); {
-               int num2 = reader.FieldNumber;
+               int fieldNumber = reader.FieldNumber;
                do {
-                  global::System.Collections.Generic.List<melrano.TopBattle> list2 = aTop;
-                  ProtoBuf.SubItemToken token2 = ProtoBuf.ProtoReader.StartSubItem(reader);
-                  melrano.TopBattle item2 = PbMethodSerializer.Read(default(melrano.TopBattle), reader);
-                  ProtoBuf.ProtoReader.EndSubItem(token2, reader);
-                  list2.Add(item2);
-               } while (reader.TryReadFieldHeader(num2));
+                  ProtoBuf.SubItemToken token = ProtoBuf.ProtoReader.StartSubItem(reader);
+                  melrano.TopBattle item = PbMethodSerializer.Read(default(melrano.TopBattle), reader);
+                  ProtoBuf.ProtoReader.EndSubItem(token, reader);
+                  aTop.Add(item);
+               } while (reader.TryReadFieldHeader(fieldNumber));
             }
             continue;
          default:
             if (obj == null) {
-               melrano.ListTopBattle local3;
-               ProtoBuf.ProtoReader.NoteObject(local3 = new melrano.ListTopBattle(), reader);
-               obj = local3;
+               melrano.ListTopBattle created;
+               ProtoBuf.ProtoReader.NoteObject(created = new melrano.ListTopBattle(), reader);
+               obj = created;
             }
             reader.AppendExtensionData(obj);
             continue;
       }
       if (obj == null) {
-         melrano.ListTopBattle local4;
-         ProtoBuf.ProtoReader.NoteObject(local4 = new melrano.ListTopBattle(), reader);
-         obj = local4;
+         melrano.ListTopBattle created;
+         ProtoBuf.ProtoReader.NoteObject(created = new melrano.ListTopBattle(), reader);
+         obj = created;
       }
       return obj;
    }
@@ -460,12 +445,11 @@ public sealed partial class PbMethodSerializer : TypeModel {
       if (obj.GetType() != typeof(melrano.ListTopUser)) TypeModel.ThrowUnexpectedSubtype(typeof(melrano.ListTopUser), obj.GetType()); {
          global::System.Collections.Generic.List<melrano.ListUser> items = obj.aTop;
          if (items != null) {
-            global::System.Collections.Generic.List<melrano.ListUser> trg = items;
-            foreach (melrano.ListUser src in trg) {
+            foreach (melrano.ListUser src in items) {
                ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.String, writer);
-               ProtoBuf.SubItemToken value = ProtoBuf.ProtoWriter.StartSubItem(src, writer);
+               ProtoBuf.SubItemToken token = ProtoBuf.ProtoWriter.StartSubItem(src, writer);
                PbMethodSerializer.Write(src, writer);
-               ProtoBuf.ProtoWriter.EndSubItem(value, writer);
+               ProtoBuf.ProtoWriter.EndSubItem(token, writer);
             }
          }
       }
@@ -477,35 +461,34 @@ public sealed partial class PbMethodSerializer : TypeModel {
       while ((field = reader.ReadFieldHeader()) > 0) switch (field) {
          case 1:
             if (obj == null) {
-               melrano.ListTopUser local;
-               ProtoBuf.ProtoReader.NoteObject(local = new melrano.ListTopUser(), reader);
-               obj = local;
+               melrano.ListTopUser created;
+               ProtoBuf.ProtoReader.NoteObject(created = new melrano.ListTopUser(), reader);
+               obj = created;
             }
             global::System.Collections.Generic.List<melrano.ListUser> aTop;
             if ((aTop = obj.aTop) == null) aTop = new global::System.Collections.Generic.List<melrano.ListUser>(); {
-               int num = reader.FieldNumber;
+               int fieldNumber = reader.FieldNumber;
                do {
-                  global::System.Collections.Generic.List<melrano.ListUser> list = aTop;
                   ProtoBuf.SubItemToken token = ProtoBuf.ProtoReader.StartSubItem(reader);
                   melrano.ListUser item = PbMethodSerializer.Read(default(melrano.ListUser), reader);
                   ProtoBuf.ProtoReader.EndSubItem(token, reader);
-                  list.Add(item);
-               } while (reader.TryReadFieldHeader(num));
+                  aTop.Add(item);
+               } while (reader.TryReadFieldHeader(fieldNumber));
             }
             continue;
          default:
             if (obj == null) {
-               melrano.ListTopUser local2;
-               ProtoBuf.ProtoReader.NoteObject(local2 = new melrano.ListTopUser(), reader);
-               obj = local2;
+               melrano.ListTopUser created;
+               ProtoBuf.ProtoReader.NoteObject(created = new melrano.ListTopUser(), reader);
+               obj = created;
             }
             reader.AppendExtensionData(obj);
             continue;
       }
       if (obj == null) {
-         melrano.ListTopUser local3;
-         ProtoBuf.ProtoReader.NoteObject(local3 = new melrano.ListTopUser(), reader);
-         obj = local3;
+         melrano.ListTopUser created;
+         ProtoBuf.ProtoReader.NoteObject(created = new melrano.ListTopUser(), reader);
+         obj = created;
       }
       return obj;
    }
@@ -514,12 +497,11 @@ public sealed partial class PbMethodSerializer : TypeModel {
       if (obj.GetType() != typeof(melrano.ListTower)) TypeModel.ThrowUnexpectedSubtype(typeof(melrano.ListTower), obj.GetType()); {
          global::System.Collections.Generic.List<melrano.Tower> items = obj.aTowr;
          if (items != null) {
-            global::System.Collections.Generic.List<melrano.Tower> trg = items;
-            foreach (melrano.Tower src in trg) {
+            foreach (melrano.Tower src in items) {
                ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.String, writer);
-               ProtoBuf.SubItemToken value = ProtoBuf.ProtoWriter.StartSubItem(src, writer);
+               ProtoBuf.SubItemToken token = ProtoBuf.ProtoWriter.StartSubItem(src, writer);
                PbMethodSerializer.Write(src, writer);
-               ProtoBuf.ProtoWriter.EndSubItem(value, writer);
+               ProtoBuf.ProtoWriter.EndSubItem(token, writer);
             }
          }
       }
@@ -535,35 +517,34 @@ public sealed partial class PbMethodSerializer : TypeModel {
       while ((field = reader.ReadFieldHeader()) > 0) switch (field) {
          case 1:
             if (obj == null) {
-               melrano.ListTower local;
-               ProtoBuf.ProtoReader.NoteObject(local = new melrano.ListTower(), reader);
-               obj = local;
+               melrano.ListTower created;
+               ProtoBuf.ProtoReader.NoteObject(created = new melrano.ListTower(), reader);
+               obj = created;
             }
             global::System.Collections.Generic.List<melrano.Tower> aTowr;
             if ((aTowr = obj.aTowr) == null) aTowr = new global::System.Collections.Generic.List<melrano.Tower>(); {
-               int num = reader.FieldNumber;
+               int fieldNumber = reader.FieldNumber;
                do {
-                  global::System.Collections.Generic.List<melrano.Tower> list = aTowr;
                   ProtoBuf.SubItemToken token = ProtoBuf.ProtoReader.StartSubItem(reader);
                   melrano.Tower item = PbMethodSerializer.Read(default(melrano.Tower), reader);
                   ProtoBuf.ProtoReader.EndSubItem(token, reader);
-                  list.Add(item);
-               } while (reader.TryReadFieldHeader(num));
+                  aTowr.Add(item);
+               } while (reader.TryReadFieldHeader(fieldNumber));
             }
             continue;
          default:
             if (obj == null) {
-               melrano.ListTower local2;
-               ProtoBuf.ProtoReader.NoteObject(local2 = new melrano.ListTower(), reader);
-               obj = local2;
+               melrano.ListTower created;
+               ProtoBuf.ProtoReader.NoteObject(created = new melrano.ListTower(), reader);
+               obj = created;
             }
             reader.AppendExtensionData(obj);
             continue;
       }
       if (obj == null) {
-         melrano.ListTower local3;
-         ProtoBuf.ProtoReader.NoteObject(local3 = new melrano.ListTower(), reader);
-         obj = local3;
+         melrano.ListTower created;
+         ProtoBuf.ProtoReader.NoteObject(created = new melrano.ListTower(), reader);
+         obj = created;
       }
       return obj;
    }
@@ -572,12 +553,11 @@ public sealed partial class PbMethodSerializer : TypeModel {
       if (obj.GetType() != typeof(melrano.ListUser)) TypeModel.ThrowUnexpectedSubtype(typeof(melrano.ListUser), obj.GetType()); {
          global::System.Collections.Generic.List<melrano.User> items = obj.aUser;
          if (items != null) {
-            global::System.Collections.Generic.List<melrano.User> trg = items;
-            foreach (melrano.User src in trg) {
+            foreach (melrano.User src in items) {
                ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.String, writer);
-               ProtoBuf.SubItemToken value = ProtoBuf.ProtoWriter.StartSubItem(src, writer);
+               ProtoBuf.SubItemToken token = ProtoBuf.ProtoWriter.StartSubItem(src, writer);
                PbMethodSerializer.Write(src, writer);
-               ProtoBuf.ProtoWriter.EndSubItem(value, writer);
+               ProtoBuf.ProtoWriter.EndSubItem(token, writer);
             }
          }
       } {
@@ -601,27 +581,26 @@ public sealed partial class PbMethodSerializer : TypeModel {
       while ((field = reader.ReadFieldHeader()) > 0) switch (field) {
          case 1:
             if (obj == null) {
-               melrano.ListUser local;
-               ProtoBuf.ProtoReader.NoteObject(local = new melrano.ListUser(), reader);
-               obj = local;
+               melrano.ListUser created;
+               ProtoBuf.ProtoReader.NoteObject(created = new melrano.ListUser(), reader);
+               obj = created;
             }
             global::System.Collections.Generic.List<melrano.User> aUser;
             if ((aUser = obj.aUser) == null) aUser = new global::System.Collections.Generic.List<melrano.User>(); {
-               int num = reader.FieldNumber;
+               int fieldNumber = reader.FieldNumber;
                do {
-                  global::System.Collections.Generic.List<melrano.User> list = aUser;
                   ProtoBuf.SubItemToken token = ProtoBuf.ProtoReader.StartSubItem(reader);
                   melrano.User item = PbMethodSerializer.Read(default(melrano.User), reader);
                   ProtoBuf.ProtoReader.EndSubItem(token, reader);
-                  list.Add(item);
-               } while (reader.TryReadFieldHeader(num));
+                  aUser.Add(item);
+               } while (reader.TryReadFieldHeader(fieldNumber));
             }
             continue;
          case 2:
             if (obj == null) {
-               melrano.ListUser local2;
-               ProtoBuf.ProtoReader.NoteObject(local2 = new melrano.ListUser(), reader);
-               obj = local2;
+               melrano.ListUser created;
+               ProtoBuf.ProtoReader.NoteObject(created = new melrano.ListUser(), reader);
+               obj = created;
             }
             string text = reader.ReadString();
             // Only a non-null result overwrites name. A repeated field 2 replaces the earlier
@@ -630,17 +609,17 @@ public sealed partial class PbMethodSerializer : TypeModel {
                obj.name = text; continue;
          default:
             if (obj == null) {
-               melrano.ListUser local3;
-               ProtoBuf.ProtoReader.NoteObject(local3 = new melrano.ListUser(), reader);
-               obj = local3;
+               melrano.ListUser created;
+               ProtoBuf.ProtoReader.NoteObject(created = new melrano.ListUser(), reader);
+               obj = created;
             }
             reader.AppendExtensionData(obj);
             continue;
       }
       if (obj == null) {
-         melrano.ListUser local4;
-         ProtoBuf.ProtoReader.NoteObject(local4 = new melrano.ListUser(), reader);
-         obj = local4;
+         melrano.ListUser created;
+         ProtoBuf.ProtoReader.NoteObject(created = new melrano.ListUser(), reader);
+         obj = created;
       }
       return obj;
    }
@@ -649,12 +628,11 @@ public sealed partial class PbMethodSerializer : TypeModel {
       if (obj.GetType() != typeof(melrano.ListUserData)) TypeModel.ThrowUnexpectedSubtype(typeof(melrano.ListUserData), obj.GetType()); {
          global::System.Collections.Generic.List<melrano.UserData> items = obj.uData;
          if (items != null) {
-            global::System.Collections.Generic.List<melrano.UserData> trg = items;
-            foreach (melrano.UserData src in trg) {
+            foreach (melrano.UserData src in items) {
                ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.String, writer);
-               ProtoBuf.SubItemToken value = ProtoBuf.ProtoWriter.StartSubItem(src, writer);
+               ProtoBuf.SubItemToken token = ProtoBuf.ProtoWriter.StartSubItem(src, writer);
                PbMethodSerializer.Write(src, writer);
-               ProtoBuf.ProtoWriter.EndSubItem(value, writer);
+               ProtoBuf.ProtoWriter.EndSubItem(token, writer);
             }
          }
       }
@@ -670,35 +648,34 @@ public sealed partial class PbMethodSerializer : TypeModel {
       while ((field = reader.ReadFieldHeader()) > 0) switch (field) {
          case 1:
             if (obj == null) {
-               melrano.ListUserData local;
-               ProtoBuf.ProtoReader.NoteObject(local = new melrano.ListUserData(), reader);
-               obj = local;
+               melrano.ListUserData created;
+               ProtoBuf.ProtoReader.NoteObject(created = new melrano.ListUserData(), reader);
+               obj = created;
             }
             global::System.Collections.Generic.List<melrano.UserData> uData;
             if ((uData = obj.uData) == null) uData = new global::System.Collections.Generic.List<melrano.UserData>(); {
-               int num = reader.FieldNumber;
+               int fieldNumber = reader.FieldNumber;
                do {
-                  global::System.Collections.Generic.List<melrano.UserData> list = uData;
                   ProtoBuf.SubItemToken token = ProtoBuf.ProtoReader.StartSubItem(reader);
                   melrano.UserData item = PbMethodSerializer.Read(default(melrano.UserData), reader);
                   ProtoBuf.ProtoReader.EndSubItem(token, reader);
-                  list.Add(item);
-               } while (reader.TryReadFieldHeader(num));
+                  uData.Add(item);
+               } while (reader.TryReadFieldHeader(fieldNumber));
             }
             continue;
          default:
             if (obj == null) {
-               melrano.ListUserData local2;
-               ProtoBuf.ProtoReader.NoteObject(local2 = new melrano.ListUserData(), reader);
-               obj = local2;
+               melrano.ListUserData created;
+               ProtoBuf.ProtoReader.NoteObject(created = new melrano.ListUserData(), reader);
+               obj = created;
             }
             reader.AppendExtensionData(obj);
             continue;
       }
       if (obj == null) {
-         melrano.ListUserData local3;
-         ProtoBuf.ProtoReader.NoteObject(local3 = new melrano.ListUserData(), reader);
-         obj = local3;
+         melrano.ListUserData created;
+         ProtoBuf.ProtoReader.NoteObject(created = new melrano.ListUserData(), reader);
+         obj = created;
       }
       return obj;
    }
@@ -719,46 +696,42 @@ public sealed partial class PbMethodSerializer : TypeModel {
          melrano.User user = obj.user;
          // user is written as a nested field-2 message (tag 0x12) only when it is non-null.
          if (user != null) {
-            melrano.User trg = user;
             ProtoBuf.ProtoWriter.WriteFieldHeader(2, ProtoBuf.WireType.String, writer);
-            ProtoBuf.SubItemToken value = ProtoBuf.ProtoWriter.StartSubItem(trg, writer);
-            PbMethodSerializer.Write(trg, writer);
-            ProtoBuf.ProtoWriter.EndSubItem(value, writer);
+            ProtoBuf.SubItemToken token = ProtoBuf.ProtoWriter.StartSubItem(user, writer);
+            PbMethodSerializer.Write(user, writer);
+            ProtoBuf.ProtoWriter.EndSubItem(token, writer);
          }
       } {
          global::System.Collections.Generic.List<int> heroIds = obj.aHeroId;
          if (heroIds != null) {
-            global::System.Collections.Generic.List<int> trg2 = heroIds;
-            foreach (int num in trg2) {
+            foreach (int heroId in heroIds) {
                // Hero ids are written unpacked, each with its own field-3 varint header (tag
                // 0x18). For example, [7, 300] becomes 18 07 18 AC 02. A negative id takes ten
                // bytes, because a negative int32 is sign-extended to 64 bits in varint form.
                ProtoBuf.ProtoWriter.WriteFieldHeader(3, ProtoBuf.WireType.Variant, writer);
-               ProtoBuf.ProtoWriter.WriteInt32(num, writer);
+               ProtoBuf.ProtoWriter.WriteInt32(heroId, writer);
             }
          }
       } {
          global::System.Collections.Generic.List<string> msgs = obj.aMsg;
          if (msgs != null) {
-            global::System.Collections.Generic.List<string> trg3 = msgs;
-            foreach (string text in trg3) {
+            foreach (string msg in msgs) {
                // Each message string is its own field-4 record (tag 0x22), so list order is kept
                // on the wire.
                ProtoBuf.ProtoWriter.WriteFieldHeader(4, ProtoBuf.WireType.String, writer);
-               ProtoBuf.ProtoWriter.WriteString(text, writer);
+               ProtoBuf.ProtoWriter.WriteString(msg, writer);
             }
          }
       } {
          global::System.Collections.Generic.List<melrano.PbHero> heroes = obj.aHero;
          if (heroes != null) {
-            global::System.Collections.Generic.List<melrano.PbHero> trg4 = heroes;
-            foreach (melrano.PbHero src in trg4) {
+            foreach (melrano.PbHero src in heroes) {
                // Heroes go out as field 5 (tag 0x2A), each a length-delimited PbHero written by
                // the same Write overload that ListPbHero uses.
                ProtoBuf.ProtoWriter.WriteFieldHeader(5, ProtoBuf.WireType.String, writer);
-               ProtoBuf.SubItemToken value2 = ProtoBuf.ProtoWriter.StartSubItem(src, writer);
+               ProtoBuf.SubItemToken token = ProtoBuf.ProtoWriter.StartSubItem(src, writer);
                PbMethodSerializer.Write(src, writer);
-               ProtoBuf.ProtoWriter.EndSubItem(value2, writer);
+               ProtoBuf.ProtoWriter.EndSubItem(token, writer);
             }
          }
       }
