@@ -142,7 +142,7 @@ public sealed partial class PbMethodSerializer : TypeModel
 	{
 		// Only the exact type is accepted; any subclass throws, because this writer knows only the
 		// fields declared on this type.
-		if(((object)value).GetType() != typeof(global::melrano.CommonVector)) TypeModel.ThrowUnexpectedSubtype(typeof(global::melrano.CommonVector), ((object)value).GetType());
+		if(value.GetType() != typeof(global::melrano.CommonVector)) TypeModel.ThrowUnexpectedSubtype(typeof(global::melrano.CommonVector), value.GetType());
 		var aLong = value.aLong;
 		if(aLong != null) {
 			foreach(var item in aLong) {
@@ -174,7 +174,7 @@ public sealed partial class PbMethodSerializer : TypeModel
 		{
 			case 1: {
 				if (value == null) { var newItem = new global::melrano.CommonVector(); ProtoReader.NoteObject(newItem, source); value = newItem; };
-				var tmp = value.aLong ?? new List<long>();
+				var aLong = value.aLong ?? new List<long>();
 				// Both encodings of this repeated field are accepted: a length-delimited packed
 				// block of varints, or one varint per field header. Write emits only the unpacked
 				// form, so the packed branch is needed only for data encoded elsewhere.
@@ -184,19 +184,19 @@ public sealed partial class PbMethodSerializer : TypeModel
 					// than at a field header. The token must go back to EndSubItem so the reader
 					// returns to the outer message's bounds.
 					SubItemToken token = ProtoReader.StartSubItem(source);
-					while (ProtoReader.HasSubValue(WireType.Variant, source)) tmp.Add(source.ReadInt64());
+					while (ProtoReader.HasSubValue(WireType.Variant, source)) aLong.Add(source.ReadInt64());
 					ProtoReader.EndSubItem(token, source);
 				}
-				else do tmp.Add(source.ReadInt64()); while(source.TryReadFieldHeader(1)); break;
+				else do aLong.Add(source.ReadInt64()); while(source.TryReadFieldHeader(1)); break;
 			}
 			case 2: {
 				if (value == null) { var newItem = new global::melrano.CommonVector(); ProtoReader.NoteObject(newItem, source); value = newItem; };
-				var tmp = value.aString ?? new List<string>();
+				var aString = value.aString ?? new List<string>();
 				// Strings cannot be packed, so only the repeated-header form is read.
 				// TryReadFieldHeader(2) consumes the next header only if it is field 2 again.
 				// Otherwise the header is left for the outer loop, which comes back to this case
 				// for a later entry that is not adjacent.
-				do tmp.Add(source.ReadString()); while(source.TryReadFieldHeader(2));
+				do aString.Add(source.ReadString()); while(source.TryReadFieldHeader(2));
 				break;
 			}
 			default: {
@@ -213,31 +213,31 @@ public sealed partial class PbMethodSerializer : TypeModel
 	/// </summary>
 	private static void Write(global::melrano.DefenseLog value, ProtoWriter dest)
 	{
-		if(((object)value).GetType() != typeof(global::melrano.DefenseLog)) TypeModel.ThrowUnexpectedSubtype(typeof(global::melrano.DefenseLog), ((object)value).GetType());
-		var tmpscreenname = value.screenname;
+		if(value.GetType() != typeof(global::melrano.DefenseLog)) TypeModel.ThrowUnexpectedSubtype(typeof(global::melrano.DefenseLog), value.GetType());
+		var screenname = value.screenname;
 		// Null and empty strings are both omitted. Either one reads back as whatever the field
 		// already held before Read set anything.
-		if(tmpscreenname != null && tmpscreenname != "") {
+		if(screenname != null && screenname != "") {
 			ProtoWriter.WriteFieldHeader(1, WireType.String, dest);
-			ProtoWriter.WriteString(tmpscreenname, dest);
+			ProtoWriter.WriteString(screenname, dest);
 		}
-		var tmpsilver = value.silver;
+		var silver = value.silver;
 		// Zero is not written, so a reader cannot tell an explicit 0 from an absent field.
-		if(tmpsilver != default(long))
+		if(silver != default(long))
 		{
 			ProtoWriter.WriteFieldHeader(2, WireType.Variant, dest);
-			ProtoWriter.WriteInt64(tmpsilver, dest);
+			ProtoWriter.WriteInt64(silver, dest);
 		}
-		var tmpmessage = value.message;
-		if(tmpmessage != null && tmpmessage != "") {
+		var message = value.message;
+		if(message != null && message != "") {
 			ProtoWriter.WriteFieldHeader(3, WireType.String, dest);
-			ProtoWriter.WriteString(tmpmessage, dest);
+			ProtoWriter.WriteString(message, dest);
 		}
-		var tmptime = value.time;
-		if(tmptime != default(long))
+		var time = value.time;
+		if(time != default(long))
 		{
 			ProtoWriter.WriteFieldHeader(4, WireType.Variant, dest);
-			ProtoWriter.WriteInt64(tmptime, dest);
+			ProtoWriter.WriteInt64(time, dest);
 		}
 		ProtoWriter.AppendExtensionData(value, dest);
 	}
@@ -288,7 +288,7 @@ public sealed partial class PbMethodSerializer : TypeModel
 	/// </summary>
 	private static void Write(global::melrano.Kingdom value, ProtoWriter dest)
 	{
-		if(((object)value).GetType() != typeof(global::melrano.Kingdom)) TypeModel.ThrowUnexpectedSubtype(typeof(global::melrano.Kingdom), ((object)value).GetType());
+		if(value.GetType() != typeof(global::melrano.Kingdom)) TypeModel.ThrowUnexpectedSubtype(typeof(global::melrano.Kingdom), value.GetType());
 		var point = value.point;
 		if(point != null) {
 			foreach(var item in point) {
@@ -330,36 +330,36 @@ public sealed partial class PbMethodSerializer : TypeModel
 		{
 			case 1: {
 				if (value == null) { var newItem = new global::melrano.Kingdom(); ProtoReader.NoteObject(newItem, source); value = newItem; };
-				var tmp = value.point ?? new List<int>();
+				var point = value.point ?? new List<int>();
 				// This uses the same dual packed/unpacked handling as CommonVector field 1, with
 				// 32-bit values.
 				if(source.WireType == WireType.String)
 				{
 					SubItemToken token = ProtoReader.StartSubItem(source);
-					while (ProtoReader.HasSubValue(WireType.Variant, source)) tmp.Add(source.ReadInt32());
+					while (ProtoReader.HasSubValue(WireType.Variant, source)) point.Add(source.ReadInt32());
 					ProtoReader.EndSubItem(token, source);
 				}
-				else do tmp.Add(source.ReadInt32()); while(source.TryReadFieldHeader(1)); break;
+				else do point.Add(source.ReadInt32()); while(source.TryReadFieldHeader(1)); break;
 			}
 			case 2: {
 				if (value == null) { var newItem = new global::melrano.Kingdom(); ProtoReader.NoteObject(newItem, source); value = newItem; };
-				var tmp = value.rank ?? new List<int>();
+				var rank = value.rank ?? new List<int>();
 				if(source.WireType == WireType.String)
 				{
 					SubItemToken token = ProtoReader.StartSubItem(source);
-					while (ProtoReader.HasSubValue(WireType.Variant, source)) tmp.Add(source.ReadInt32());
+					while (ProtoReader.HasSubValue(WireType.Variant, source)) rank.Add(source.ReadInt32());
 					ProtoReader.EndSubItem(token, source);
 				}
-				else do tmp.Add(source.ReadInt32()); while(source.TryReadFieldHeader(2)); break;
+				else do rank.Add(source.ReadInt32()); while(source.TryReadFieldHeader(2)); break;
 			}
 			case 3: {
 				if (value == null) { var newItem = new global::melrano.Kingdom(); ProtoReader.NoteObject(newItem, source); value = newItem; };
-				var tmp = value.member ?? new List<global::melrano.ListKingdomMember>();
+				var member = value.member ?? new List<global::melrano.ListKingdomMember>();
 				do {
 					SubItemToken token = ProtoReader.StartSubItem(source);
 					// Each adjacent field-3 entry is its own length-delimited message read with a
 					// null target, so every element becomes a new instance.
-					tmp.Add(Read((global::melrano.ListKingdomMember) null, source));
+					member.Add(Read((global::melrano.ListKingdomMember) null, source));
 					ProtoReader.EndSubItem(token, source);
 				} while(source.TryReadFieldHeader(3));
 				break;
@@ -378,69 +378,69 @@ public sealed partial class PbMethodSerializer : TypeModel
 	/// </summary>
 	private static void Write(global::melrano.KingdomMember value, ProtoWriter dest)
 	{
-		if(((object)value).GetType() != typeof(global::melrano.KingdomMember)) TypeModel.ThrowUnexpectedSubtype(typeof(global::melrano.KingdomMember), ((object)value).GetType());
-		var tmpuserId = value.userId;
-		if(tmpuserId != default(int))
+		if(value.GetType() != typeof(global::melrano.KingdomMember)) TypeModel.ThrowUnexpectedSubtype(typeof(global::melrano.KingdomMember), value.GetType());
+		var userId = value.userId;
+		if(userId != default(int))
 		{
 			ProtoWriter.WriteFieldHeader(1, WireType.Variant, dest);
-			ProtoWriter.WriteInt32(tmpuserId, dest);
+			ProtoWriter.WriteInt32(userId, dest);
 		}
-		var tmpusername = value.username;
-		if(tmpusername != null && tmpusername != "") {
+		var username = value.username;
+		if(username != null && username != "") {
 			ProtoWriter.WriteFieldHeader(2, WireType.String, dest);
-			ProtoWriter.WriteString(tmpusername, dest);
+			ProtoWriter.WriteString(username, dest);
 		}
-		var tmpscreenname = value.screenname;
-		if(tmpscreenname != null && tmpscreenname != "") {
+		var screenname = value.screenname;
+		if(screenname != null && screenname != "") {
 			ProtoWriter.WriteFieldHeader(3, WireType.String, dest);
-			ProtoWriter.WriteString(tmpscreenname, dest);
+			ProtoWriter.WriteString(screenname, dest);
 		}
-		var tmprankTrophy = value.rankTrophy;
-		if(tmprankTrophy != default(int))
+		var rankTrophy = value.rankTrophy;
+		if(rankTrophy != default(int))
 		{
 			ProtoWriter.WriteFieldHeader(4, WireType.Variant, dest);
-			ProtoWriter.WriteInt32(tmprankTrophy, dest);
+			ProtoWriter.WriteInt32(rankTrophy, dest);
 		}
-		var tmpheroId = value.heroId;
-		if(tmpheroId != default(int))
+		var heroId = value.heroId;
+		if(heroId != default(int))
 		{
 			ProtoWriter.WriteFieldHeader(5, WireType.Variant, dest);
-			ProtoWriter.WriteInt32(tmpheroId, dest);
+			ProtoWriter.WriteInt32(heroId, dest);
 		}
-		var tmppoint = value.point;
-		if(tmppoint != default(int))
+		var point = value.point;
+		if(point != default(int))
 		{
 			ProtoWriter.WriteFieldHeader(6, WireType.Variant, dest);
-			ProtoWriter.WriteInt32(tmppoint, dest);
+			ProtoWriter.WriteInt32(point, dest);
 		}
-		var tmpstealPoint = value.stealPoint;
-		if(tmpstealPoint != default(int))
+		var stealPoint = value.stealPoint;
+		if(stealPoint != default(int))
 		{
 			ProtoWriter.WriteFieldHeader(7, WireType.Variant, dest);
-			ProtoWriter.WriteInt32(tmpstealPoint, dest);
+			ProtoWriter.WriteInt32(stealPoint, dest);
 		}
-		var tmprankGame = value.rankGame;
-		if(tmprankGame != default(int))
+		var rankGame = value.rankGame;
+		if(rankGame != default(int))
 		{
 			ProtoWriter.WriteFieldHeader(8, WireType.Variant, dest);
-			ProtoWriter.WriteInt32(tmprankGame, dest);
+			ProtoWriter.WriteInt32(rankGame, dest);
 		}
-		var tmplevel = value.level;
-		if(tmplevel != default(int))
+		var level = value.level;
+		if(level != default(int))
 		{
 			ProtoWriter.WriteFieldHeader(9, WireType.Variant, dest);
-			ProtoWriter.WriteInt32(tmplevel, dest);
+			ProtoWriter.WriteInt32(level, dest);
 		}
-		var tmpkingdom = value.kingdom;
-		if(tmpkingdom != null && tmpkingdom != "") {
+		var kingdom = value.kingdom;
+		if(kingdom != null && kingdom != "") {
 			ProtoWriter.WriteFieldHeader(10, WireType.String, dest);
-			ProtoWriter.WriteString(tmpkingdom, dest);
+			ProtoWriter.WriteString(kingdom, dest);
 		}
-		var tmpavatar = value.avatar;
-		if(tmpavatar != default(int))
+		var avatar = value.avatar;
+		if(avatar != default(int))
 		{
 			ProtoWriter.WriteFieldHeader(11, WireType.Variant, dest);
-			ProtoWriter.WriteInt32(tmpavatar, dest);
+			ProtoWriter.WriteInt32(avatar, dest);
 		}
 		ProtoWriter.AppendExtensionData(value, dest);
 	}
@@ -533,7 +533,7 @@ public sealed partial class PbMethodSerializer : TypeModel
 	/// </summary>
 	private static void Write(global::melrano.ListActivity value, ProtoWriter dest)
 	{
-		if(((object)value).GetType() != typeof(global::melrano.ListActivity)) TypeModel.ThrowUnexpectedSubtype(typeof(global::melrano.ListActivity), ((object)value).GetType());
+		if(value.GetType() != typeof(global::melrano.ListActivity)) TypeModel.ThrowUnexpectedSubtype(typeof(global::melrano.ListActivity), value.GetType());
 		var aLog = value.aLog;
 		if(aLog != null) {
 			foreach(var item in aLog) {
@@ -556,10 +556,10 @@ public sealed partial class PbMethodSerializer : TypeModel
 		{
 			case 1: {
 				if (value == null) { var newItem = new global::melrano.ListActivity(); ProtoReader.NoteObject(newItem, source); value = newItem; };
-				var tmp = value.aLog ?? new List<global::melrano.ActivityLog>();
+				var aLog = value.aLog ?? new List<global::melrano.ActivityLog>();
 				do {
 					SubItemToken token = ProtoReader.StartSubItem(source);
-					tmp.Add(Read((global::melrano.ActivityLog) null, source));
+					aLog.Add(Read((global::melrano.ActivityLog) null, source));
 					ProtoReader.EndSubItem(token, source);
 				} while(source.TryReadFieldHeader(1));
 				break;
@@ -578,11 +578,11 @@ public sealed partial class PbMethodSerializer : TypeModel
 	/// </summary>
 	private static void Write(global::melrano.ListBonusProto value, ProtoWriter dest)
 	{
-		if(((object)value).GetType() != typeof(global::melrano.ListBonusProto)) TypeModel.ThrowUnexpectedSubtype(typeof(global::melrano.ListBonusProto), ((object)value).GetType());
-		var tmptitle = value.title;
-		if(tmptitle != null && tmptitle != "") {
+		if(value.GetType() != typeof(global::melrano.ListBonusProto)) TypeModel.ThrowUnexpectedSubtype(typeof(global::melrano.ListBonusProto), value.GetType());
+		var title = value.title;
+		if(title != null && title != "") {
 			ProtoWriter.WriteFieldHeader(1, WireType.String, dest);
-			ProtoWriter.WriteString(tmptitle, dest);
+			ProtoWriter.WriteString(title, dest);
 		}
 		var aBonus = value.aBonus;
 		if(aBonus != null) {
@@ -612,10 +612,10 @@ public sealed partial class PbMethodSerializer : TypeModel
 			}
 			case 2: {
 				if (value == null) { var newItem = new global::melrano.ListBonusProto(); ProtoReader.NoteObject(newItem, source); value = newItem; };
-				var tmp = value.aBonus ?? new List<global::melrano.BonusProto>();
+				var aBonus = value.aBonus ?? new List<global::melrano.BonusProto>();
 				do {
 					SubItemToken token = ProtoReader.StartSubItem(source);
-					tmp.Add(Read((global::melrano.BonusProto) null, source));
+					aBonus.Add(Read((global::melrano.BonusProto) null, source));
 					ProtoReader.EndSubItem(token, source);
 				} while(source.TryReadFieldHeader(2));
 				break;
@@ -634,7 +634,7 @@ public sealed partial class PbMethodSerializer : TypeModel
 	/// </summary>
 	private static void Write(global::melrano.ListCommonVector value, ProtoWriter dest)
 	{
-		if(((object)value).GetType() != typeof(global::melrano.ListCommonVector)) TypeModel.ThrowUnexpectedSubtype(typeof(global::melrano.ListCommonVector), ((object)value).GetType());
+		if(value.GetType() != typeof(global::melrano.ListCommonVector)) TypeModel.ThrowUnexpectedSubtype(typeof(global::melrano.ListCommonVector), value.GetType());
 		var aVector = value.aVector;
 		if(aVector != null) {
 			foreach(var item in aVector) {
