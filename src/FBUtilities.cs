@@ -12,7 +12,6 @@ public class FBUtilities
 	public delegate void FBUtilitiesDelegate (object data);
 
 	private FBUtilities.FBUtilitiesDelegate m_LoginSuccessCallback;
-	private FBUtilities.FBUtilitiesDelegate m_ProfilePhotoSuccessCallback;
 
 
 	public FBUtilities() {
@@ -238,7 +237,6 @@ public class FBUtilities
 	public void getProfilePhotoUrl(string id, FBUtilities.FBUtilitiesDelegate onProfilePhotoSuccessCallback = null, int width = 100, int height = 100) {
 		// Each reply goes to the callback passed with its own request, so overlapping requests
 		// stay separate.
-		m_ProfilePhotoSuccessCallback = onProfilePhotoSuccessCallback;
 
 		string queryString = "/" + id + "/picture?redirect=false&width=" + width + "&height=" + height;
 		FB.API(queryString, HttpMethod.GET, result => {
