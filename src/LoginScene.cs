@@ -162,12 +162,15 @@ public class LoginScene : GameStateListener
             wwwDownload = WWW.LoadFromCacheOrDownload(BundleURL, Hash128.Parse(version + string.Empty));
             yield return wwwDownload;
 
-            // On error the pack stays at the head of the queue and the chain stops, so
-            // downloadAssetDone is never reached and the server form stays hidden.
+            // On error the pack stays at the head of the queue, and closing the error tries it
+            // again.
             if (wwwDownload.error != null && wwwDownload.error.Length > 0)
             {
                 Debug.Log(wwwDownload.error);
-                PopupConfirm.showYourSelf("Có lỗi khi tải " + name + " " + wwwDownload.error, "Đóng", string.Empty);
+                PopupConfirm.showYourSelf("Có lỗi khi tải " + name + " " + wwwDownload.error, "Đóng", string.Empty, delegate(object arg0)
+                {
+                    StartCoroutine(DownloadAndCache());
+                });
             }
             else
             {
@@ -273,10 +276,9 @@ public class LoginScene : GameStateListener
             Debug.Log("aaaaaaaaaaaaaa");
             try
             {
-                // Versions are compared as integers after dropping dots, e.g. "1.2.10" becomes
-                // 1210 and "1.3.0" becomes 130, so parts of different widths compare wrongly.
-                int serverVersion = int.Parse(jsonNode["platestVersion"].Value.Replace(".", string.Empty));
-                int clientVersion = int.Parse(ClientInfo.version.Replace(".", string.Empty));
+                // Versions are compared part by part, so "1.2.10" is older than "1.3.0".
+                Version serverVersion = new Version(jsonNode["platestVersion"].Value);
+                Version clientVersion = new Version(ClientInfo.version);
                 // A client newer than the server's latest version sets submitApple.
                 if (clientVersion > serverVersion)
                 {
@@ -307,6 +309,8 @@ public class LoginScene : GameStateListener
 			}else{
 				if(evvaTor != null){
 					evvaTor.ShowPopupEvvatorAfterRegister();
+					username = evvaTor.inputUserNameLogin.text;
+					password = evvaTor.Password;
 				}
 			}
 			GGHttpRequest.getInstance().loginChooseServer(username , password);
@@ -447,9 +451,9 @@ public class LoginScene : GameStateListener
             bool forceUpdate = jsonNode["forceUpdate"].AsBool;
             string latestVersionUrl = jsonNode["latestVersionUrl"].Value;
 
-            // Same dot-dropping integer comparison as in the "sub" branch.
-            int currentVersion = int.Parse(latestVersion.Replace(".", string.Empty));
-            int localVersion = int.Parse(ClientInfo.version.Replace(".", string.Empty));
+            // Compared part by part, as in the "sub" branch.
+            Version currentVersion = new Version(latestVersion);
+            Version localVersion = new Version(ClientInfo.version);
 
             UserModel.getInstance().lstShowBuy.Clear();
 
