@@ -271,6 +271,55 @@ namespace Tests
             Assert.True(target.mEffect.ContainsKey(BattleConfig.EFFECT_CONGELATION));
             Assert.False(target.canTarget());
             Assert.True(target.isMatLuot(true));
+
+            // A little immunity (5%) resists only rolls below it: this roll of 10 freezes.
+            HeroBattleEntity guarded = model.getHeroBattleEntity(2, Hero(3, 1, 1000, 400, 5000));
+            model.mode.setTeam(false, new HeroBattleEntity[] { target, guarded, null, null, null, null, null, null, null });
+            guarded.specPoint[14] = 500;
+            guarded.beBuff(new HeroAttackEntity(), caster, freeze);
+            Assert.True(guarded.mEffect.ContainsKey(BattleConfig.EFFECT_CONGELATION));
+        }
+
+        /// <summary>
+        /// The target codes of skills (PVPMode.findOpponent): the front row is the first of the rows
+        /// 0-2, 3-5, 6-8 with a living hero; codes ending _OPP pick from the other side; the two
+        /// lowest hp are the two lowest however they come; zero defence still has a highest.
+        /// </summary>
+        [Fact]
+        public void SkillTargetCodesPickTheirHeroes()
+        {
+            LogIn();
+            BattleModel model = BattleModel.getInstance();
+            HeroBattleEntity[] own = new HeroBattleEntity[9];
+            own[0] = model.getHeroBattleEntity(1, Hero(1, 0, 1000, 400, 5000));
+            own[1] = model.getHeroBattleEntity(1, Hero(2, 1, 1000, 400, 3000));
+            own[2] = model.getHeroBattleEntity(1, Hero(3, 2, 1000, 300, 2000));
+            HeroBattleEntity[] enemy = new HeroBattleEntity[9];
+            for (int pos = 3; pos < 6; pos++)
+            {
+                enemy[pos] = model.getHeroBattleEntity(2, Hero(pos - 2, pos, 1000, pos == 4 ? 100 : 400, 5000));
+            }
+            System.Reflection.MethodInfo find = typeof(PVPMode).GetMethod("findOpponent", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance,
+                new[] { typeof(int), typeof(int), typeof(HeroBattleEntity[]), typeof(HeroBattleEntity[]), typeof(HeroBattleEntity) });
+            System.Func<int, HeroBattleEntity[], IList<HeroBattleEntity>> targets = (code, enemies) => (IList<HeroBattleEntity>)find.Invoke(model.mode, new object[] { code, 0, own, enemies, null });
+
+            Assert.Equal(new[] { 3, 4, 5 }, targets(BattleConfig.OPP_FRONT_COLUMN, enemy).Select(h => h.pos));
+            Assert.Same(enemy[4], targets(BattleConfig.OPP_HEAL_MIN_DEF_OPP, enemy).Single());
+            Assert.Same(own[2], targets(BattleConfig.OPP_HEAL_MIN_DEF, enemy).Single());
+            Assert.Equal(new[] { 1, 2 }, targets(BattleConfig.OPP_HEAL_2_MIN_HP, enemy).Select(h => h.pos).OrderBy(pos => pos));
+            HeroBattleEntity[] bare = { model.getHeroBattleEntity(2, Hero(1, 0, 1000, 0, 5000)), null, null, null, null, null, null, null, null };
+            Assert.Same(bare[0], targets(BattleConfig.OPP_ATK_MAX_DEF, bare).Single());
+        }
+
+        /// <summary>Honour by each hero's kills: two give 20, and one hero may kill all nine.</summary>
+        [Fact]
+        public void HonourCountsEveryHerosKills()
+        {
+            PVPMode mode = new PVPMode();
+            int[] kills = Field<int[]>(mode, "numberHeroKill");
+            kills[0] = 2;
+            kills[1] = 9;
+            Assert.Equal(20, mode.BonusHornor);
         }
     }
 }

@@ -27,10 +27,9 @@ namespace battle.common
         internal HeroBattleEntity[] team2 = new HeroBattleEntity[9];
 
         /// <summary>
-        /// Honour per hero indexed by that hero's kill count; any count of 9 or more is out of
-        /// range and throws.
+        /// Honour per hero indexed by that hero's kill count, 0 to 9 (a whole team).
         /// </summary>
-        internal int[] HORNOR = new int[] { 0, 0, 20, 50, 100, 200, 200, 200, 0 };
+        internal int[] HORNOR = new int[] { 0, 0, 20, 50, 100, 200, 200, 200, 0, 0 };
 
         /// <summary>
         /// Kill counts per slot, summed through HORNOR by BonusHornor.

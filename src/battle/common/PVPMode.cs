@@ -360,15 +360,15 @@ namespace battle.common
                     case BattleConfig.OPP_FRONT_COLUMN:
                         for (int i = 0; i < 3; i++)
                         {
-                            // The groups are tried in order. The first one that yields any living
-                            // target is used, and the later groups are not checked.
+                            // The rows (0-2, 3-5, 6-8) are tried in order. The first one that
+                            // yields any living target is used, and the later rows are not checked.
                             if (aOpp.Count == 0)
                             {
                                 for (int j = 0; j < 3; j++)
                                 {
-                                    if (defTeam[i + j] != null && defTeam[i + j].point[BattleConfig.HP] > 0 && (defTeam[i + j].canTarget()))
+                                    if (defTeam[i * 3 + j] != null && defTeam[i * 3 + j].point[BattleConfig.HP] > 0 && (defTeam[i * 3 + j].canTarget()))
                                     {
-                                        aOpp.Add(defTeam[i + j]);
+                                        aOpp.Add(defTeam[i * 3 + j]);
                                     }
                                 }
                             }
@@ -523,7 +523,7 @@ namespace battle.common
                     case BattleConfig.OPP_HEAL_2_MIN_HP:
                         return find2MinHpOpponent(atkTeam);
                     case BattleConfig.OPP_HEAL_MIN_DEF:
-                        aOpp.Add(defTeam[findOpponentMinDef(defTeam)]);
+                        aOpp.Add(atkTeam[findOpponentMinDef(atkTeam)]);
                         break;
                     case BattleConfig.OPP_HEAL_MIN_HP_PERCENT:
                         aOpp.Add(atkTeam[findMyTeamMinHpPercent(atkTeam)]);
@@ -538,7 +538,7 @@ namespace battle.common
                         aOpp.Add(atkTeam[findMaxCritOpponent(atkTeam)]);
                         break;
                     case BattleConfig.OPP_HEAL_MIN_DEF_OPP:
-                        aOpp.Add(atkTeam[findOpponentMinDef(atkTeam)]);
+                        aOpp.Add(defTeam[findOpponentMinDef(defTeam)]);
                         break;
                 }
             }
@@ -710,7 +710,9 @@ namespace battle.common
                     }
                     else
                     {
-                        if (aOpp[0].point[BattleConfig.HP] > aOpp[1].point[BattleConfig.HP])
+                        // The lower of the two goes to the end, so a candidate replaces the
+                        // higher one first.
+                        if (aOpp[0].point[BattleConfig.HP] < aOpp[1].point[BattleConfig.HP])
                         {
                             HeroBattleEntity p = aOpp[0];
                             aOpp.Remove(p);
@@ -827,13 +829,11 @@ namespace battle.common
         private int findMaxDefOpponent(HeroBattleEntity[] defTeam)
         {
             int index = -1;
-            int maxDef = 0;
+            int maxDef = -1;
             for (int i = 0; i < defTeam.Length; i++)
             {
                 if (defTeam[i] != null && defTeam[i].point[BattleConfig.HP] > 0 && (defTeam[i].canTarget()))
                 {
-                    // maxDef starts at 0, so a hero with zero DEF is never chosen. If all heroes
-                    // have zero DEF, the result is -1.
                     if (defTeam[i].point[BattleConfig.DEF] > maxDef)
                     {
                         maxDef = defTeam[i].point[BattleConfig.DEF];

@@ -120,8 +120,8 @@ namespace battle.dependence
 
         // Codes that pick from the acting team, and codes that pick from the other team, as
         // PVPMode.findOpponent reads them.
-        public static readonly int[] MY_SIDE = { OPP_SELF, OPP_TEAM, OPP_CROSS, OPP_COLUMN, OPP_HEAL_2_MEMBER, OPP_HEAL_MIN_HP, OPP_HEAL_2_MIN_HP, OPP_HEAL_MIN_HP_PERCENT, OPP_HEAL_MAX_ATK, OPP_HEAL_MAX_CRIT, OPP_HEAL_MIN_DEF_OPP };
-        public static readonly int[] OPP_SIDE = { OPP_FRONT_E, OPP_FRONT_COLUMN, OPP_BACK_COLUMN, OPP_ALL, OPP_RANDOM_5, OPP_RANDOM_3, OPP_RANDOM_2, OPP_RANDOM_1, OPP_ATK_MAX_DEF, OPP_HEAL_MAX_ATK_OPP, OPP_HEAL_MAX_ANGER, OPP_HEAL_MIN_HP_OPP, OPP_HEAL_MIN_DEF, OPP_HEAL_MAX_HP_OPP };
+        public static readonly int[] MY_SIDE = { OPP_SELF, OPP_TEAM, OPP_CROSS, OPP_COLUMN, OPP_HEAL_2_MEMBER, OPP_HEAL_MIN_HP, OPP_HEAL_2_MIN_HP, OPP_HEAL_MIN_HP_PERCENT, OPP_HEAL_MAX_ATK, OPP_HEAL_MAX_CRIT, OPP_HEAL_MIN_DEF };
+        public static readonly int[] OPP_SIDE = { OPP_FRONT_E, OPP_FRONT_COLUMN, OPP_BACK_COLUMN, OPP_ALL, OPP_RANDOM_5, OPP_RANDOM_3, OPP_RANDOM_2, OPP_RANDOM_1, OPP_ATK_MAX_DEF, OPP_HEAL_MAX_ATK_OPP, OPP_HEAL_MAX_ANGER, OPP_HEAL_MIN_HP_OPP, OPP_HEAL_MIN_DEF_OPP, OPP_HEAL_MAX_HP_OPP };
         // Codes whose damage is halved by each living hero in front of the target.
         public static readonly int[] OPP_EFFECT_DAMAGE = { OPP_BACK_COLUMN };
 

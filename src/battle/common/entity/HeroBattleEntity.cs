@@ -1229,10 +1229,10 @@ namespace battle.common.entity
 
 	  public virtual bool addEffect(IList<int?> aEffect, int effectId)
 	  {
-		// For effects in the immunity list, a positive specPoint[14] resists when it is below the
-		// roll. A false return means the effect is not recorded and the caller skips the
+		// For effects in the immunity list, a positive specPoint[14] resists when the roll is below
+		// it. A false return means the effect is not recorded and the caller skips the
 		// EffectCount.
-		if (BattleUtil.containIntValue(BattleConfig.EFFECT_MIEN_CHONG, effectId) && specPoint[14] / 100f > 0 && specPoint[14] / 100f < mode.nextRand())
+		if (BattleUtil.containIntValue(BattleConfig.EFFECT_MIEN_CHONG, effectId) && specPoint[14] / 100f > 0 && mode.nextRand() < specPoint[14] / 100f)
 		{
 		  return false;
 		}
