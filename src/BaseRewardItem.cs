@@ -203,11 +203,11 @@ public class BaseRewardItem : MonoBehaviour {
 	}
 
 	private void addSoul(HeroSouldReward reward){
-		HeroModel hero = UserModel.User.getHeroSoul (reward.id);
-		// For hero souls the fallback template is returned without ShallowCopy, so setting soul
-		// below writes into that shared object.
+		HeroModel hero = UserModel.User.getHeroSoul (reward.id).ShallowCopy ();
+		// Both the player's entry and the fallback template are copied, so setting soul below
+		// changes neither.
 		if (hero.resKey <= 0) {
-			hero = GGDataBase.DB.getHero (reward.resKey);
+			hero = GGDataBase.DB.getHero (reward.resKey).ShallowCopy ();
 		}
 		hero.soul = reward.count;
 
@@ -378,10 +378,10 @@ public class BaseRewardItem : MonoBehaviour {
 	}
 
 	private void addSoulHorse(HorseSouldReward reward){
-		HorseModel horse = UserModel.User.getHorseSoul (reward.id);
+		HorseModel horse = (HorseModel)UserModel.User.getHorseSoul (reward.id).ShallowCopy ();
 		if (horse.resKey <= 0) {
-			// No copy is made here, so numberSoul is written onto the database horse template.
-			horse = GGDataBase.DB.getHorse (reward.resKey);
+			// Copied like the player's entry, so numberSoul is not written onto the database template.
+			horse = (HorseModel)GGDataBase.DB.getHorse (reward.resKey).ShallowCopy ();
 		}
 		horse.numberSoul = reward.count;
 

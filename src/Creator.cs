@@ -16,11 +16,7 @@ public class Creator : AModel {
 
     public const int CLAN_DONATE = 13;
     
-    /// <summary>
-    /// STRENGTH and SKIN_HERO2 share the value 24, so a switch on creatorType cannot tell them
-    /// apart.
-    /// </summary>
-    public const int STRENGTH = 24;
+    public const int STRENGTH = 14;
     
     public const int STONE = 15;
 

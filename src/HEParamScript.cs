@@ -61,6 +61,11 @@ public class HEParamScript : MonoBehaviour {
         //noi luc
         m_TxtAnger.text = hero.getStrAngerPoint(level);
 
+        m_TxtBaoKich.text = hero.getStrBaoPoint(level);
+        m_TxtNeTranh.text = hero.getStrNeTranhPoint(level);
+        m_TxtChinhXac.text = hero.getStrChinhXacPoint(level);
+        m_TxtPhongBao.text = hero.getStrPhongBaoPoint(level);
+
         //fate
         StringBuilder sb = new StringBuilder();
         // The lookups assume fate, item, kungfu and newfate each resolve to an entry; the results

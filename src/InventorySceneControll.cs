@@ -433,7 +433,7 @@ public class InventorySceneControll : GameStateListener {
                     CoPhuModel _p = cp.Value;
                     l1.Add(_p);
                 }
-                fillData(l1);
+                fillData(l);
             }
             else
             {

@@ -844,11 +844,11 @@ public class UserModel : AModel
 			stone.creatorType = 16;
 			stone.name = stone.name + " - Cấp " + stone.level;
 			stone.desc = "Mảnh đá " + stone.desc;
-			// Replacement removes the entry based on numbStone. The usage path and the list both
-			// count numbStoneSoul.
+			// A replaced entry is dropped when its numbStoneSoul is zero or less, as in
+			// useStoneSoul.
 			if (dataStoneSoul.ContainsKey (key)) {
 				dataStoneSoul [key] = stone;
-				if (dataStoneSoul [key].numbStone <= 0) {
+				if (dataStoneSoul [key].numbStoneSoul <= 0) {
 					dataStoneSoul.Remove (key);
 				}
 			} else {

@@ -38,6 +38,11 @@ namespace Tests
             Until(() => TextOf(level, "m_Level") == "Lv. 3");
             Assert.Equal("Thiết Vệ", TextOf(Field<HEIdolScript>(equip, "m_HEIdol"), "m_TxtName"));
             Assert.Equal("50/600", TextOf(level, "m_TxtExp"));
+            // Its stat panel shows crit, dodge, accuracy and block too.
+            HEParamScript param = Field<HEParamScript>(equip, "m_HEParam");
+            HeroModel hero = UserModel.User.getHero(3);
+            Assert.Equal(new[] { hero.crit, hero.flee, hero.accurate, hero.block }.Select(v => v.ToString()),
+                new[] { "m_TxtBaoKich", "m_TxtNeTranh", "m_TxtChinhXac", "m_TxtPhongBao" }.Select(f => TextOf(param, f)));
             NoExceptions();
         }
 
@@ -232,6 +237,12 @@ namespace Tests
         {
             LogInToHome();
             InventorySceneControll inventory = OpenInventory();
+            // The amulet tab with the defence filter lists amulet 101 (type 1: attack and defence),
+            // not 102 (type 3: attack and crit).
+            PressTab(inventory.tabGroup, 6);
+            inventory.fillter.captionText.text = "Phòng thủ";
+            inventory.fillterData();
+            Until(() => inventory.viewListItem.GetComponentsInChildren<ItemInventory>().Select(cell => Field<Creator>(cell, "mItem").id).SequenceEqual(new[] { 101 }));
             // Amulet 101 (345.json) in its upgrade popup, as its info's upgrade button opens it: the
             // support price and the stones spent come from the amulet config (340).
             PopupUpgradeCophu.showYourSelf1(101);
@@ -458,6 +469,8 @@ namespace Tests
             Assert.Equal(0, UserModel.User.getHero(3).star);
             Assert.True(Toasted("Thu hồi tàn hồn thành công, bạn hãy vào danh sách tướng để xem!"));
             Assert.Equal(new[] { "Thiết Vệ", "Hòm Vàng" }, Object.FindObjectOfType<PopupGif>().GetComponentsInChildren<ItemGif>().Select(c => TextOf(c, "name")));
+            // Showing the souls left the game data's hero 3 as it was.
+            Assert.Equal(0, GGDataBase.DB.getHero(3).soul);
             NoExceptions();
         }
 

@@ -24,6 +24,13 @@ namespace Tests
             ItemUse chest = Object.FindObjectsOfType<ItemUse>().First(cell => cell.mItem.id == 1);
             Assert.Equal("Hòm Vàng", TextOf(chest, "m_TextName"));
             Assert.Equal("x2", TextOf(chest, "m_TextCount"));
+            // The stone list (230.json) holds four pieces of Đá Thủy level 1; they stay when the list is
+            // asked for again, as after a fusion.
+            Assert.Equal(4, UserModel.User.getStoneSoul(3, 1).numbStoneSoul);
+            UserModel.User.getAllStone = false;
+            scene.fillData();
+            Until(() => UserModel.User.getAllStone);
+            Assert.Equal(4, UserModel.User.getStoneSoul(3, 1).numbStoneSoul);
 
             // The bag's hero cards (310.json); their use-ten button (361.json): the answer names a hero and ten souls of another.
             scene.useItemX10(UserModel.User.getItemUse(ItemUseModel.HERO_CARD));
