@@ -426,13 +426,6 @@ public class InventorySceneControll : GameStateListener {
             if (UserModel.getInstance().getAllCophu)
             {
                 List<CoPhuModel> l = PopupListGem.getListCophuByTypeClass(currentFill, currentQuality, true);
-                List<CoPhuModel> l1 = new List<CoPhuModel>();
-                foreach (var cp in UserModel.User.dataCophu)
-                {
-
-                    CoPhuModel _p = cp.Value;
-                    l1.Add(_p);
-                }
                 fillData(l);
             }
             else
